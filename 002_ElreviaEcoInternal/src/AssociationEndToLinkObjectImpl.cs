@@ -1,0 +1,80 @@
+namespace Elrevia.Eco.Internal
+{
+  using Elrevia.Delphi;
+  using Elrevia.Eco.Internal.Units;
+  using Elrevia.Eco.UmlRt;
+  using Elrevia.Eco.UmlRt.Impl;
+  using System.Runtime.CompilerServices;
+
+  [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
+  public sealed class AssociationEndToLinkObjectImpl : AssociationEndImplBase, IAssociationEnd, IStructuralFeature, IFeature, IModelElement
+  {
+    private AssociationEndNormalImpl fMainend;
+
+    /// <summary>
+    /// The type is the owner of the opposite end, so that opposite end must be set before this is
+    /// read.
+    /// </summary>
+    public override IClassifier Type_ => ((IFeature) base.OppositeEnd).Owner;
+
+    public override bool IsNavigable => fMainend.IsNavigable;
+
+    public OrderingKind Ordering => fMainend.get_Ordering();
+
+    public override AggregationKind Aggregation => fMainend.Aggregation;
+
+    /// <summary>
+    /// This kind of end reports a fixed single kind and does not copy the kind of the main end.
+    /// </summary>
+    public override AssociationEndKind AssociationEndKind => AssociationEndKind.aekSingleAvoidAccumulatingInRegion;
+
+    public IQualifierCollection Qualifiers => fMainend.get_Qualifiers();
+
+    public override IAssociationEnd MainAssociationEnd => (IAssociationEnd) fMainend;
+
+    public AssociationEndToLinkObjectImpl(
+      string Name,
+      AssociationEndNormalImpl MainEnd,
+      UmlClassImpl ClassImpl)
+      : base(ClassImpl, Name)
+    {
+      fMainend = MainEnd;
+      AssociationInfo = MainEnd.AssociationInfo;
+      base.Visibility = ((UmlFeatureImpl) MainEnd).Visibility;
+      base.Multiplicity = ((UmlStructuralFeatureImpl) MainEnd).Multiplicity;
+      base.Changeability = ((UmlStructuralFeatureImpl) MainEnd).Changeability;
+      // An end leading to a link object is never embedded, and its ordering tag copies the main
+      // end's.
+      TaggedValueImpl.SetValue(EcoTaggedValues.Embed.Tag, "False");
+      TaggedValueImpl.SetValue(EcoTaggedValues.Ordered.Tag, UmlTaggedValues.BoolAsString(EcoTaggedValues.Ordered.GetValue(MainEnd.get_TaggedValues())));
+      // The loopback index follows the main end's only when the link class is explicit and the end
+      // is navigable. For example, a main index of 4 gives 5. In every other case it is -1.
+      LoopbackIndex = !AssociationInfo.AssociationClassImpl.IsImplicit && IsNavigable ? MainEnd.LoopbackIndex + 1 : -1;
+    }
+
+    public override void Ecoify(int IndexInAllStructuralFeatures)
+    {
+      fEcoAssociationEndImpl = new EcoAssociationEndImpl(this, IndexInAllStructuralFeatures);
+    }
+
+    static AssociationEndToLinkObjectImpl() => RuntimeHelpers.RunClassConstructor(typeof (BoldSystemRT).TypeHandle);
+
+    public bool IsSame(IModelElement value) => base.IsSame(value);
+    public int GetIsSameHashCode() => base.GetIsSameHashCode();
+    public string Name => base.get_Name();
+    public IConstraintCollection Constraints => base.get_Constraints();
+    public ITaggedValueCollection TaggedValues => base.get_TaggedValues();
+    public IPackage Package => base.get_Package();
+    public ScopeKind OwnerScope => base.get_OwnerScope();
+    public VisibilityKind Visibility => base.get_Visibility();
+    public IClassifier Owner => base.get_Owner();
+    public FeatureType FeatureType => base.get_FeatureType();
+    public IEcoFeature EcoFeature => base.get_EcoFeature();
+    public IMultiplicity Multiplicity => base.Multiplicity;
+    public ChangeableKind Changeability => base.Changeability;
+    public IEcoStructuralFeature EcoStructuralFeature => base.get_EcoStructuralFeature();
+    public IAssociationEnd OppositeEnd => base.OppositeEnd;
+    public IAssociation Association => base.get_Association();
+    public IEcoAssociationEnd EcoAssociationEnd => base.get_EcoAssociationEnd();
+  }
+}

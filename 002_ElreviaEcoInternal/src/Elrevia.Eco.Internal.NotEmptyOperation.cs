@@ -1,0 +1,32 @@
+namespace Elrevia.Eco.Internal
+{
+    using Elrevia.Eco;
+    using Elrevia.Eco.Internal.Units;
+    using Elrevia.Eco.Ocl.Support;
+    using Elrevia.Eco.ObjectRepresentation;
+    using Elrevia.Eco.Resources;
+
+    [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpNotEmpty")]
+    internal class NotEmptyOperation : OclOperationBase
+    {
+        protected override void Init()
+        {
+            InternalInit("notEmpty", new IOclType[]{base.Support.ListType}, base.Support.BooleanType);
+        }
+
+        public override void Evaluate(IOclOperationParameters Params)
+        {
+            IElementCollection list = base.Support.GetAsList(Params.Values[0]);
+            // A list value that cannot be read as a list counts as non-empty here, unlike size,
+            // which reports zero.
+            if (list == null)
+            {
+                base.Support.MakeNewBoolean(Params.Result, true);
+            }
+            else
+            {
+                base.Support.MakeNewBoolean(Params.Result, list.Count != 0);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Elrevia.Eco.Internal
+{
+    using Elrevia.Eco;
+    using Elrevia.Eco.Internal.Units;
+    using Elrevia.Eco.Ocl.Support;
+    using Elrevia.Eco.ObjectRepresentation;
+    using Elrevia.Eco.Resources;
+
+    [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderby")]
+    internal class OrderByOperation : OrderingOperation
+    {
+        protected override void Init()
+        {
+            InternalInit("orderBy", new IOclType[]{base.Support.ListType, null}, OclResultTypeDeduceMethod.OclParameter1Type);
+            base.RepeatParameters = 1;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Elrevia.Eco.Internal
+{
+    using System;
+    using Elrevia.Eco;
+    using Elrevia.Eco.Internal.Units;
+    using Elrevia.Eco.Ocl.Support;
+    using Elrevia.Eco.ObjectRepresentation;
+    using Elrevia.Eco.Resources;
+
+    [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderGeneric")]
+    internal class OrderGenericOperation : OclOperationBase
+    {
+        protected override void Init()
+        {
+            InternalInit("orderGeneric", new IOclType[]{base.Support.ListType, null, base.Support.OclSortDirection}, OclResultTypeDeduceMethod.OclParameter1Type);
+            base.RepeatParameters = 2;
+        }
+
+        public override void Evaluate(IOclOperationParameters Params)
+        {
+            throw new Exception("Internal Error, this should never be called");
+        }
+    }
+}

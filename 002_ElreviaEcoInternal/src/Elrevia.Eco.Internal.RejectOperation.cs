@@ -1,0 +1,28 @@
+namespace Elrevia.Eco.Internal
+{
+    using Elrevia.Eco;
+    using Elrevia.Eco.Internal.Units;
+    using Elrevia.Eco.Ocl.Support;
+    using Elrevia.Eco.ObjectRepresentation;
+    using Elrevia.Eco.Resources;
+
+    [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpreject")]
+    internal class RejectOperation : OclOperationBase
+    {
+        protected override void Init()
+        {
+            InternalInit("reject", new IOclType[]{base.Support.ListType, base.Support.BooleanType}, OclResultTypeDeduceMethod.OclParameter1Type);
+        }
+
+        public override void Evaluate(IOclOperationParameters Params)
+        {
+            IElementCollection resultList = base.Support.GetAsList(Params.Result);
+            // Values[0] is the condition and Values[1] the current element, the reverse of the
+            // declared order.
+            if (resultList != null && !base.Support.GetAsBoolean(Params.Values[0]))
+            {
+                resultList.Add(Params.Values[1].Element);
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Elrevia.Eco.Internal
+{
+    using System;
+    using Elrevia.Eco;
+    using Elrevia.Eco.Internal.Units;
+    using Elrevia.Eco.Ocl.Support;
+    using Elrevia.Eco.ObjectRepresentation;
+    using Elrevia.Eco.Resources;
+
+    [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpToUpper")]
+    internal class ToUpperOperation : OclOperationBase
+    {
+        protected override void Init()
+        {
+            InternalInit("toUpper", new IOclType[]{base.Support.StringType}, base.Support.StringType);
+        }
+
+        public override void Evaluate(IOclOperationParameters Params)
+        {
+            base.Support.MakeNewString(Params.Result, base.Support.GetAsString(Params.Values[0]).ToUpper());
+        }
+    }
+}

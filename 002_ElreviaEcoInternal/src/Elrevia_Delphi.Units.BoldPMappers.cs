@@ -1,0 +1,117 @@
+using System;
+using System.Security.Permissions;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Reflection;
+using Elrevia.Delphi;
+using Elrevia.Eco.Collections;
+using Elrevia.Eco.DataRepresentation;
+using Elrevia.Eco.Exceptions;
+using Elrevia.Eco.ExceptionStore;
+using Elrevia.Eco.Expression;
+using Elrevia.Eco.Identity;
+using Elrevia.Eco.Internal.DefaultImpl;
+using Elrevia.Eco.Logging;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Persistence.Configuration;
+using Elrevia.Eco.Persistence.Connection;
+using Elrevia.Eco.Persistence.ORMapping;
+using Elrevia.Eco.RTLPatch;
+using Elrevia.Eco.Services;
+using Elrevia.Eco.SystemModel;
+using ValriVo;
+using Array = System.Array;
+using Math = Elrevia.Eco.RTLPatch.Math;
+using Type = System.Type;
+using TObject = Elrevia.Delphi.TObject;
+
+namespace Elrevia.Eco.Internal
+{
+  internal partial class FactoryHost2
+  {
+    public IDatabaseCollection Databases;
+    public TDatabaseCollection DatabasesRT;
+    public ObjectIdList IdList;
+    public Datablock ValueSpace;
+    public UpdatePrecondition Precondition;
+    public IdTranslationList TranslationList;
+    public int TimeStamp;
+    public UpdateResult aResult;
+    public SyncVersion aSyncVersion;
+    public ISyncSink SyncSink;
+    public Datablock SecKeyDatablock;
+    /// <summary>
+    /// Delphi-style object helpers below all forward to TObjectHelper.
+    /// </summary>
+    public void Free()
+    {
+      TObjectHelper.Free(this);
+    }
+  
+    [return: TAliasType(typeof(DelphiClassRef))]
+    public DelphiClassRef ClassType()
+    {
+      return TObjectHelper.ClassType(this);
+    }
+  
+    [TMethod(MethodKind.mkClassProcedure)]
+    public static string ClassName(HostFactory Self)
+    {
+      return TObjectHelper.ClassName(Self);
+    }
+  
+    [TMethod(MethodKind.mkClassProcedure)]
+    public static bool ClassNameIs(HostFactory Self, [In] string Name)
+    {
+      return TObjectHelper.ClassNameIs(Self, Name);
+    }
+  
+    [TMethod(MethodKind.mkClassProcedure)]
+    [return: TAliasType(typeof(DelphiClassRef))]
+    public static DelphiClassRef ClassParent(HostFactory Self)
+    {
+      return TObjectHelper.ClassParent(Self);
+    }
+  
+    [TMethod(MethodKind.mkClassProcedure)]
+    public static Type ClassInfo(HostFactory Self)
+    {
+      return TObjectHelper.ClassInfo(Self);
+    }
+  
+    [TMethod(MethodKind.mkClassProcedure)]
+    public static bool InheritsFrom(HostFactory Self, DelphiClassRef AClass)
+    {
+      return TObjectHelper.InheritsFrom(Self, AClass);
+    }
+  
+    [TMethod(MethodKind.mkClassProcedure)]
+    public static MemberInfo MethodAddress(HostFactory Self, [In] string AName)
+    {
+      return TObjectHelper.MethodAddress(Self, AName);
+    }
+  
+    [TMethod(MethodKind.mkClassProcedure)]
+    public static string MethodName(HostFactory Self, MemberInfo ACode)
+    {
+      return TObjectHelper.MethodName(Self, ACode);
+    }
+  
+    public object FieldAddress([In] string AName)
+    {
+      return TObjectHelper.FieldAddress(this, AName);
+    }
+  
+    public void Dispatch(ref object Message)
+    {
+      TObjectHelper.Dispatch(this, ref Message);
+    }
+    /// <summary>
+    /// Makes sure the BoldPMappers unit is initialised before this class is first used.
+    /// </summary>
+    static FactoryHost2()
+    {
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldPMappers).TypeHandle);
+    }
+  }
+}

@@ -1,0 +1,124 @@
+using System.CodeDom.Compiler;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+using Elrevia.Delphi.Units;
+using Elrevia.Eco;
+using Elrevia.Eco.Cache;
+using Elrevia.Eco.Framework;
+using Elrevia.Eco.Impl;
+using Elrevia.Eco.Internal;
+using Elrevia.Eco.Internal.CoreGate;
+using Elrevia.Eco.Internal.ExceptionsAndDialogs;
+using Elrevia.Eco.Internal.Units;
+using Elrevia.Eco.ObjectSpaceInterfaces;
+using Elrevia.Eco.ObjectStorage;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Persistence.Connection;
+using Elrevia.Eco.Persistence.Criteria;
+using Elrevia.Eco.Persistence.ORMapping;
+using Elrevia.Eco.Services;
+using Elrevia.Eco.Support;
+using Elrevia.Eco.UmlRt;
+
+namespace Elrevia.Eco.Internal
+{
+	/// <summary>This class handles undo. It holds a handler for BoldUndo.</summary>
+	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldUndoHandler")]
+	public sealed class UndoImpl : EcoSpacePartWithTypeSystem, IDefaultUndoImpl
+	{
+		/// <summary>
+		/// The wrapper sends cache calls through the undo handler and then to NextCache.
+		/// </summary>
+		private UndoCacheWrapper fUndoableCache;
+		private TBoldUndoHandler fUndoService;
+		/// <summary>Service used for undo.</summary>
+		public IUndoService get_UndoService()
+		{
+			IUndoService res = fUndoService;
+			return res;
+		}
+
+		/// <summary>Cache that enables undo.</summary>
+		public ICache get_UndoableCache()
+		{
+			ICache res = fUndoableCache;
+			return res;
+		}
+
+		public IObjectRepresentationProvider get_ObjectRepresentationProvider()
+		{
+			IObjectRepresentationProvider res = fUndoService.ObjectRepresentationProvider;
+			return res;
+		}
+		public void set_ObjectRepresentationProvider(IObjectRepresentationProvider value)
+		{
+			fUndoService.ObjectRepresentationProvider = value;
+		}
+
+		public IPersistenceHandler get_PersistenceHandler()
+		{
+			IPersistenceHandler res = fUndoService.PersistenceHandler;
+			return res;
+		}
+		public void set_PersistenceHandler(IPersistenceHandler value)
+		{
+			fUndoService.PersistenceHandler = value;
+		}
+
+		public ICache get_Cache()
+		{
+			ICache res = fUndoService.Cache;
+			return res;
+		}
+		/// <summary>
+		/// The handler and the wrapper must point at the same cache; setting only one would send
+		/// wrapped calls to a different store than the one undo tracks.
+		/// </summary>
+		public void set_Cache(ICache value)
+		{
+			fUndoService.Cache = value;
+			fUndoableCache.NextCache = value;
+		}
+
+		/// <summary>
+		/// All three collaborators must be set before activation. The handler is activated before
+		/// the wrapper that depends on it.
+		/// </summary>
+		protected override void DoActivate()
+		{
+			EnsurePropertySet(this.get_ObjectRepresentationProvider(), "ObjectRepresentationProvider");
+			EnsurePropertySet(this.get_Cache(), "Cache");
+			EnsurePropertySet(this.get_PersistenceHandler(), "PersistenceHandler");
+			fUndoService.Activate();
+			fUndoableCache.Activate();
+		}
+
+		protected override void DoDeactivate()
+		{
+			fUndoService.Deactivate();
+			fUndoableCache.Deactivate();
+		}
+
+		public UndoImpl(IEcoTypeSystem TypeSystem) : base(TypeSystem)
+		{
+			// The wrapper is built on the handler, so the handler has to exist first.
+			fUndoService = new TBoldUndoHandler(TypeSystem);
+			fUndoableCache = new UndoCacheWrapper(fUndoService);
+		}
+
+		static UndoImpl()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldUndoHandler).TypeHandle);
+		}
+
+		public new void Activate()
+		{
+			base.Activate();
+		}
+
+		public new void Deactivate()
+		{
+			base.Deactivate();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+#pragma warning disable 414
+namespace EvsaTo.JaldeNo
+{
+	/// <summary>
+	/// The unit name attribute ties this enum to the Registration unit.
+	/// </summary>
+	[global::Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.Registration")]
+	public enum RegistrationType : byte {
+		Client, 
+		Server, 
+		CustomerEntry
+	}
+}

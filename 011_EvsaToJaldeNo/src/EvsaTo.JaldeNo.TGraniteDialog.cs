@@ -1,0 +1,35 @@
+#pragma warning disable 0108 // new keyword hiding
+
+namespace EvsaTo.JaldeNo {
+
+    [global::Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.GraniteDialog")]
+    public partial class TGraniteDialog : global::System.Windows.Forms.Form {
+        
+        [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
+        [global::System.CLSCompliantAttribute(false)]
+        public partial class TGraniteDialogMeta : global::Elrevia.Delphi.__na21253d601aa31a4612b438b {
+            /// <summary>
+            /// Records the form type this metaclass creates. It sets no class parent.
+            /// </summary>
+            public TGraniteDialogMeta() {
+                this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TGraniteDialog).TypeHandle;
+            }
+            
+            /// <summary>
+            /// Fills the shared field la with the one instance that derived metaclasses use as
+            /// their parent.
+            /// </summary>
+            static TGraniteDialogMeta() {
+                global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta.la = new global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta();
+                global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TGraniteDialog).TypeHandle);
+            }
+            /// <summary>
+            /// Factory for a plain TGraniteDialog. Derived metaclasses hide it with their own.
+            /// </summary>
+            public virtual object CreateInstance() {
+                return new global::EvsaTo.JaldeNo.TGraniteDialog();
+            }
+        }
+    }
+}
+#pragma warning restore 0108

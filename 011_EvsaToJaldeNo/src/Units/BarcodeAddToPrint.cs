@@ -1,0 +1,27 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.SysUtils;
+    using EvsaTo.JaldeNo;
+    using CoreClassesUnit;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.DataAccess;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.Rules;
+    using Elrevia.Eco.SchemaInfo;
+    using InventoryClassesUnit;
+    
+    /// <summary>
+    /// Holds only a TBarcodeAddToPrint reference; this class declares no methods for adding stock
+    /// to a print run.
+    /// </summary>
+    public sealed class BarcodeAddToPrint
+    {
+        private TBarcodeAddToPrint TBarcodeAddToPrint;
+    }
+}

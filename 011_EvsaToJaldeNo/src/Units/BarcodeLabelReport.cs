@@ -1,0 +1,30 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.SysUtils;
+    using EvsaTo.JaldeNo;
+    using CoreClassesUnit;
+    using Elrevia.EcoReporting;
+    using InventoryClassesUnit;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.ObjectSet;
+    using Elrevia.Eco.SchemaInfo;
+    using JaldeNoEcoSpace.Units;
+    
+    /// <summary>
+    /// Holds two fields, a TBarcodeLabelReport and a TTempBarcodeLabel, and no methods; report
+    /// layout is not defined here.
+    /// </summary>
+    public sealed class BarcodeLabelReport
+    {
+        private TBarcodeLabelReport TBarcodeLabelReport;
+        
+        private TTempBarcodeLabel TTempBarcodeLabel;
+    }
+}

@@ -1,0 +1,30 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.SysUtils;
+    using EvsaTo.JaldeNo;
+    using CoreClassesUnit;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.DataAccess;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.Rules;
+    using Elrevia.Eco.SchemaInfo;
+    using Elrevia.Eco.UserControl;
+    using JaldeNoEcoSpace.Units;
+    using InventoryClassesUnit;
+    using FinanceClassesUnit;
+    
+    /// <summary>
+    /// Holds only a TBarcodePrintGeneration reference; label generation logic is not declared in
+    /// this class, which has no methods.
+    /// </summary>
+    public sealed class BarcodePrintGeneration
+    {
+        private TBarcodePrintGeneration TBarcodePrintGeneration;
+    }
+}

@@ -1,0 +1,31 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.Menus;
+    using Elrevia.Delphi.SysUtils;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.DataAccess;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.ObjectSet;
+    using Elrevia.Eco.Rules;
+    using Elrevia.Eco.SchemaInfo;
+    using Elrevia.Eco.UserControl;
+    using EvsaTo.JaldeNo;
+    using CoreClassesUnit;
+    using JaldeNoEcoSpace.Units;
+    using InventoryClassesUnit;
+    
+    /// <summary>
+    /// Holds only a TBarcodePrintMainForm reference; the class declares no methods, so printing
+    /// behaviour is not defined here.
+    /// </summary>
+    public sealed class BarcodePrintMainForm
+    {
+        private TBarcodePrintMainForm TBarcodePrintMainForm;
+    }
+}

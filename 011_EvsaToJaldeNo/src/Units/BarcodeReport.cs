@@ -1,0 +1,25 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.SysUtils;
+    using Elrevia.EcoReporting;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.ObjectSet;
+    using Elrevia.Eco.SchemaInfo;
+    using EvsaTo.JaldeNo;
+    using JaldeNoEcoSpace.Units;
+    
+    /// <summary>
+    /// Holds only a TBarcodeReport reference; this sealed class declares no methods of its own.
+    /// </summary>
+    public sealed class BarcodeReport
+    {
+        private TBarcodeReport TBarcodeReport;
+    }
+}

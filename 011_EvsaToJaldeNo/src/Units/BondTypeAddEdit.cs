@@ -1,0 +1,24 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.SysUtils;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.ObjectSet;
+    using Elrevia.Eco.SchemaInfo;
+    using EvsaTo.JaldeNo;
+    using FinanceClassesUnit;
+    
+    /// <summary>
+    /// Holds a single TBondTypeAddEdit field and declares no methods of its own.
+    /// </summary>
+    public sealed class BondTypeAddEdit
+    {
+        private TBondTypeAddEdit TBondTypeAddEdit;
+    }
+}

@@ -1,0 +1,29 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.ComCtrls;
+    using Elrevia.Delphi.SysUtils;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.DataAccess;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.ObjectSet;
+    using Elrevia.Eco.Rules;
+    using Elrevia.Eco.SchemaInfo;
+    using Elrevia.Eco.UserControl;
+    using EvsaTo.JaldeNo;
+    using FinanceClassesUnit;
+    
+    /// <summary>
+    /// Holds only a TBondTypes reference; listing or editing bond types is not declared in this
+    /// class.
+    /// </summary>
+    public sealed class BondTypes
+    {
+        private TBondTypes TBondTypes;
+    }
+}

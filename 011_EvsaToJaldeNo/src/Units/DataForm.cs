@@ -1,0 +1,24 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.SysUtils;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.Rules;
+    using Elrevia.Eco.SchemaInfo;
+    using Elrevia.Eco.UserControl;
+    using EvsaTo.JaldeNo;
+    using JaldeNoEcoSpace.Units;
+    
+    /// <summary>
+    /// Holds a single TDataForm field; this sealed class declares no members beyond that reference.
+    /// </summary>
+    public sealed class DataForm
+    {
+        private TDataForm TDataForm;
+    }
+}

@@ -1,0 +1,14 @@
+using Elrevia.Delphi;
+using HireCommon;
+
+namespace EvsaTo.JaldeNo.Units {
+
+	public sealed class EcoDialogWithStaff {
+		private static class Declarations {
+			/// <summary>
+			/// Being static, this holds at most one shared reference, null until assigned.
+			/// </summary>
+			private static TEcoDialogWithStaff TEcoDialogWithStaff;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using CoreClassesUnit.Units;
+using Elrevia.Delphi;
+using HireCommon;
+
+namespace EvsaTo.JaldeNo.Units {
+
+	public sealed class HireDocket {
+		private static class Declarations {
+			/// <summary>
+			/// Being static, this holds at most one shared reference, null until assigned.
+			/// </summary>
+			private static THireDocket THireDocket;
+		}
+	}
+}

@@ -1,0 +1,29 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Runtime.CompilerServices;
+
+
+	public sealed class IHireEcoSpace 
+	{
+		
+		static IHireEcoSpace()
+		{
+			// Force class intialization of all units that define
+            // Starter Methods for Class Constructors
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+
+            Initialize();
+		}
+
+		public static void Initialize()
+		{
+		}
+		
+		private static class Globals
+		{
+			// ****** Globals ******
+
+			private static EvsaTo.JaldeNo.IHireEcoSpace IHireEcoSpace;
+		}
+	}
+}

@@ -1,0 +1,23 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.SysUtils;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.SchemaInfo;
+    using EvsaTo.JaldeNo;
+    using JaldeNoEcoSpace.Units;
+    
+    /// <summary>
+    /// Holds a single TLabelsBase field; this sealed class declares nothing beyond that reference.
+    /// </summary>
+    public sealed class LabelsBase
+    {
+        private TLabelsBase TLabelsBase;
+    }
+}

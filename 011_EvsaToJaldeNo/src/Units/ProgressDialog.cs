@@ -1,0 +1,22 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.ComCtrls;
+    using Elrevia.Delphi.SysUtils;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.SchemaInfo;
+    using EvsaTo.JaldeNo;
+    
+    /// <summary>
+    /// Holds a single TProgressDialog field and declares no methods of its own.
+    /// </summary>
+    public sealed class ProgressDialog
+    {
+        private TProgressDialog TProgressDialog;
+    }
+}

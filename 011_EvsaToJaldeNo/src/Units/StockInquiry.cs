@@ -1,0 +1,14 @@
+using Elrevia.Delphi;
+using HireCommon;
+
+namespace EvsaTo.JaldeNo.Units {
+
+	public sealed class StockInquiry {
+		private static class Declarations {
+			/// <summary>
+			/// This static field is reachable only from inside StockInquiry.
+			/// </summary>
+			private static TStockInquiry TStockInquiry;
+		}
+	}
+}

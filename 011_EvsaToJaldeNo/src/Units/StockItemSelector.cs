@@ -1,0 +1,30 @@
+namespace EvsaTo.JaldeNo.Units
+{
+    using System.Windows.Forms;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Classes;
+    using Elrevia.Delphi.Controls;
+    using Elrevia.Delphi.Forms;
+    using Elrevia.Delphi.SysUtils;
+    using EvsaTo.JaldeNo;
+    using CoreClassesUnit;
+    using Elrevia.Eco.Handles;
+    using Elrevia.Eco.Interfaces;
+    using Elrevia.Eco.DataAccess;
+    using Elrevia.Eco.Expressions;
+    using Elrevia.Eco.ObjectSet;
+    using Elrevia.Eco.Rules;
+    using Elrevia.Eco.SchemaInfo;
+    using Elrevia.Eco.UserControl;
+    using SnowClassesUnit;
+    using JaldeNoEcoSpace.Units;
+    
+    /// <summary>
+    /// Holds a single TStockItemSelector field; stock selection behaviour is not declared here, as
+    /// the class has no methods.
+    /// </summary>
+    public sealed class StockItemSelector
+    {
+        private TStockItemSelector TStockItemSelector;
+    }
+}

@@ -1,0 +1,14 @@
+using Elrevia.Delphi;
+using HireCommon;
+
+namespace EvsaTo.JaldeNo.Units {
+
+	public sealed class StockMovementReport {
+		private static class Declarations {
+			/// <summary>
+			/// Being static, this holds at most one shared reference, null until assigned.
+			/// </summary>
+			private static TStockMovementReport TStockMovementReport;
+		}
+	}
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Windows.Forms;
+using Elrevia.Eco.WinFormsUI;
+using Elrevia.Eco.RefactorServices;
+using Elrevia.Eco.Services;
+using System.Runtime.InteropServices;
+using Elrevia.Eco.ObjectRepresentation;
+namespace EvsaTo.JaldeNo
+{
+  [global::Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.EcoFrame")]
+  public partial class TEcoFrame : System.Windows.Forms.UserControl
+  {
+    /// <summary>
+    /// This class records type information used to build the class instance.
+    /// </summary>
+    [ComVisibleAttribute(false),
+     CLSCompliantAttribute(false)]
+    public class g : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    {
+      
+      public g() 
+      {
+        // Stores the TEcoFrame type handle in the base class field, naming the control type this
+        // instance creates.
+        this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TEcoFrame).TypeHandle;
+      }
+      
+      static g() 
+      {
+        // aj is assigned first, then the frame's static constructor is forced, so that constructor
+        // runs with aj set.
+        aj = new global::EvsaTo.JaldeNo.TEcoFrame.g();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TEcoFrame).TypeHandle);
+        return;
+      }
+
+      /// <summary>
+      /// Creates an instance for the aEcoSpace passed in.
+      /// </summary>
+      public virtual object __n44d8890f883820620ec58307(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
+      {
+        // The frame is built on the given object space; this method passes a null space on without
+        // checking it.
+        object result = (object) new global::EvsaTo.JaldeNo.TEcoFrame(aEcoSpace);
+        return result;
+      }
+
+      /// <summary>
+      /// Default constructor.
+      /// </summary>
+      public virtual object __n44d8890f883820620ec58307()
+      {
+        // The frame is built without an object space.
+        object result = (object) new global::EvsaTo.JaldeNo.TEcoFrame();
+        return result;
+      }
+
+    }
+  }
+
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+using Elrevia.Eco.WinFormsUI;
+using Elrevia.Eco.RefactorServices;
+using Elrevia.Eco.Services;
+using System.Runtime.InteropServices;
+using Elrevia.Eco.ObjectRepresentation;
+namespace EvsaTo.JaldeNo
+{
+  [global::Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.EcoWinForm")]
+  public partial class TEcoWinForm : System.Windows.Forms.Form
+  {
+    /// <summary>
+    /// This class records type information used to build the class instance.
+    /// </summary>
+    [ComVisibleAttribute(false),
+     CLSCompliantAttribute(false)]
+    public class f : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    {
+      
+      public f() 
+      {
+        // Stores the TEcoWinForm type handle so the base class knows which form type this instance
+        // creates.
+        this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TEcoWinForm).TypeHandle;
+      }
+      
+      static f() 
+      {
+        // ai must hold an instance before the form's static constructor is forced, since that
+        // constructor runs right after.
+        ai = new global::EvsaTo.JaldeNo.TEcoWinForm.f();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TEcoWinForm).TypeHandle);
+        return;
+      }
+
+      /// <summary>
+      /// Default constructor.
+      /// </summary>
+      public virtual object __n44d8890f883820620ec58307()
+      {
+        // Parameterless overload; the form is built without an object space.
+        object result = (object) new global::EvsaTo.JaldeNo.TEcoWinForm();
+        return result;
+      }
+
+      /// <summary>
+      /// Creates an instance for the aEcoSpace passed in.
+      /// </summary>
+      public virtual object __n44d8890f883820620ec58307(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
+      {
+        // The given space is handed to the form constructor as is; this method itself neither
+        // checks nor replaces a null.
+        object result = (object) new global::EvsaTo.JaldeNo.TEcoWinForm(aEcoSpace);
+        return result;
+      }
+
+    }
+  }
+}

@@ -1,0 +1,54 @@
+using System;
+using Elrevia.Eco.Rules;
+using Elrevia.Eco.Transactions;
+using Elrevia.Eco.Handles;
+using Elrevia.Eco.Services;
+using CoreClassesUnit;
+using Elrevia.Eco.ExpressionEngine;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Persistence.Bdp;
+using System.Runtime.InteropServices;
+using ecollections = Elrevia.Eco.Collections;
+namespace EvsaTo.JaldeNo
+{
+  [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.PostEvolveActions")]
+  public partial class TPostEvolveActions 
+  {
+    [ComVisibleAttribute(false),
+     CLSCompliantAttribute(false)]
+    public class l : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    {
+      
+      public l() 
+      {
+        // The TPostEvolveActions type handle is kept in the base class field.
+        this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TPostEvolveActions).TypeHandle;
+      }
+      
+      static l() 
+      {
+        // ao is set before the TPostEvolveActions static constructor is forced, so that
+        // constructor runs with it set.
+        ao = new global::EvsaTo.JaldeNo.TPostEvolveActions.l();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TPostEvolveActions).TypeHandle);
+        return;
+      }
+      public virtual object __n44d8890f883820620ec58307()
+      {
+        // Creates an instance with neither an object space nor a utility.
+        object result = (object) new global::EvsaTo.JaldeNo.TPostEvolveActions();
+        return result;
+      }
+
+      public virtual object __n44d8890f883820620ec58307(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace, global::EvsaTo.JaldeNo.TUtility aUtility)
+      {
+        // Both arguments go straight to the constructor, in this order; this method does not check
+        // either of them for null.
+        object result = (object) new global::EvsaTo.JaldeNo.TPostEvolveActions(aEcoSpace, aUtility);
+        return result;
+      }
+
+    }
+  }
+
+}

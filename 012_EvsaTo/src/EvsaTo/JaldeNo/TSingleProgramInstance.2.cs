@@ -1,0 +1,58 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+
+namespace EvsaTo.JaldeNo
+{
+  /// <summary>
+  /// TSingleProgramInstance will prevent multiple instances of a program
+  /// to be started at the same time.
+  /// </summary>
+  [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.SingleProgramInstance")]
+  public partial class TSingleProgramInstance : IDisposable 
+  {
+    [ComVisibleAttribute(false),
+     CLSCompliantAttribute(false)]
+    public class b : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    {
+      
+      public b() 
+      {
+        // Ties this instance to TSingleProgramInstance through its type handle, kept in the base
+        // class field.
+        this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TSingleProgramInstance).TypeHandle;
+      }
+      
+      static b() 
+      {
+        // af is set first; only then is the outer class's static constructor forced to run, so it
+        // can see af.
+        af = new global::EvsaTo.JaldeNo.TSingleProgramInstance.b();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TSingleProgramInstance).TypeHandle);
+        return;
+      }
+
+      /// <summary>
+      /// Create and instance of TSingleProgramInstance
+      /// </summary>
+      public virtual object __n44d8890f883820620ec58307()
+      {
+        // Builds an instance with no identifier; each call returns a new object typed as object.
+        object result = (object) new global::EvsaTo.JaldeNo.TSingleProgramInstance();
+        return result;
+      }
+
+      /// <summary>
+      /// Create an instance of this object with an identifier.
+      /// </summary>
+      public virtual object __n44d8890f883820620ec58307(string identifier)
+      {
+        // The identifier is passed through unchanged; callers cast the returned object back to
+        // TSingleProgramInstance.
+        object result = (object) new global::EvsaTo.JaldeNo.TSingleProgramInstance(identifier);
+        return result;
+      }
+
+    }
+  }
+}

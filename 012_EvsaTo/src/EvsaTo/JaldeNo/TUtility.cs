@@ -1,0 +1,72 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using ADOInt;
+using Elrevia.Builders.Sql;
+using Elrevia.BorCon;
+using Elrevia.Eco.PersistenceMapper;
+using Elrevia.Data.Common;
+using Elrevia.Data.Provider;
+using Elrevia.Data.Schema;
+using Elrevia.Data.Sql;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Persistence.Bdp;
+using Elrevia.Eco.Persistence.Data;
+using Elrevia.Eco.Persistence.MultiFile;
+using Elrevia.Eco.Persistence.PersistentStates;
+using Elrevia.Eco.Persistence.Adoplus;
+using UniqueIDs;
+using Elrevia.Eco.Handles;
+using PracticeFileCreator;
+using Registry;
+using Elrevia.Data;
+using Elrevia.Eco.ExpressionEngine;
+using Elrevia.Eco.Rules;
+using Elrevia.Eco.Services;
+using Elrevia.Eco.Transactions;
+using Elrevia.Eco.ObjectRepresentation;
+using System.Runtime.InteropServices;
+
+namespace EvsaTo.JaldeNo
+{
+  [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.uUtilities")]
+  public partial class TUtility : System.ComponentModel.Component 
+  {
+    [ComVisibleAttribute(false),
+     CLSCompliantAttribute(false)]
+    public class k : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    {
+      
+      public k() 
+      {
+        // Records the TUtility type handle so the base class knows which component type this
+        // instance creates.
+        this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TUtility).TypeHandle;
+      }
+      
+      static k() 
+      {
+        // an is assigned first; the TUtility static constructor is forced afterwards and so runs
+        // with it already set.
+        an = new global::EvsaTo.JaldeNo.TUtility.k();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TUtility).TypeHandle);
+        return;
+      }
+      public virtual object __n44d8890f883820620ec58307()
+      {
+        // Creates a TUtility without an object space.
+        object result = (object) new global::EvsaTo.JaldeNo.TUtility();
+        return result;
+      }
+
+      public virtual object __n44d8890f883820620ec58307(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
+      {
+        // The object space is passed on unchanged; a null is not rejected here.
+        object result = (object) new global::EvsaTo.JaldeNo.TUtility(aEcoSpace);
+        return result;
+      }
+
+    }
+  }
+
+}

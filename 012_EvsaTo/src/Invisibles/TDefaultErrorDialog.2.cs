@@ -1,0 +1,47 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace Invisibles 
+{ 
+  /// <summary>
+  /// Display an exception. Default error dialog class.
+  /// </summary>
+  [Elrevia.Delphi.TUnitName("Invisibles.ExceptionHandler")]
+  public partial class TDefaultErrorDialog : System.Windows.Forms.Form 
+  {
+    [ComVisibleAttribute(false),
+     CLSCompliantAttribute(false)]
+    public class a : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    {
+      
+      public a() 
+      {
+        // Records which type this instance builds; the base class keeps the handle in
+        // FInstanceTypeHandle.
+        this.FInstanceTypeHandle = typeof(global::Invisibles.TDefaultErrorDialog).TypeHandle;
+      }
+      
+      static a() 
+      {
+        // ae is assigned before the outer static constructor runs, so setup that runs there can
+        // already read it.
+        ae = new global::Invisibles.TDefaultErrorDialog.a();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Invisibles.TDefaultErrorDialog).TypeHandle);
+        return;
+      }
+
+      /// <summary>
+      /// Create and instance of TDefaultErrorDialog and set the exception to display.
+      /// </summary>
+      public virtual object __n44d8890f883820620ec58307(System.Exception E)
+      {
+        // A new dialog is made on every call, and it holds the exception given.
+        object result = (object) new global::Invisibles.TDefaultErrorDialog(E);
+        return result;
+      }
+    }
+  }
+
+
+}//eof namespace Invisibles

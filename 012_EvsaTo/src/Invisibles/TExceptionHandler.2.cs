@@ -1,0 +1,51 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using Elrevia.Delphi;
+using Elrevia.Eco.WinFormsUI;
+using System.Runtime.InteropServices;
+
+namespace Invisibles
+{
+  /// <summary>
+  /// TExceptionHandler sets up an exception handler.
+  /// </summary>
+  [ToolboxBitmap(typeof(TExceptionHandler), "TExceptionHandler.bmp")]
+  [Elrevia.Delphi.TUnitName("Invisibles.ExceptionHandler")]
+  public partial class TExceptionHandler : System.ComponentModel.Component 
+  {
+    [ComVisibleAttribute(false),
+     CLSCompliantAttribute(false)]
+    public class c : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    {
+      
+      public c() 
+      {
+        // The handle stored here marks TExceptionHandler as the type this instance creates.
+        this.FInstanceTypeHandle = typeof(global::Invisibles.TExceptionHandler).TypeHandle;
+      }
+      
+      static c() 
+      {
+        // Assigns ag before forcing the TExceptionHandler static constructor, so ag is never null
+        // while that constructor runs.
+        ag = new global::Invisibles.TExceptionHandler.c();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Invisibles.TExceptionHandler).TypeHandle);
+        return;
+      }
+
+      /// <summary>
+      /// Create an instance of TExceptionHandler.
+      /// </summary>
+      public virtual object __n44d8890f883820620ec58307()
+      {
+        // Every call makes a separate component instance; nothing here shares or caches it.
+        object result = (object) new global::Invisibles.TExceptionHandler();
+        return result;
+      }
+    }
+  }
+
+
+}//eof namespace Invisibles

@@ -1,0 +1,68 @@
+using System;
+using Elrevia.Eco.AccessControl;
+using Elrevia.Eco.AspectProgramming;
+using Elrevia.Eco.Handles;
+using Elrevia.Eco.Persistence.PersistentStates;
+using Elrevia.Eco.Services;
+using Elrevia.Eco.UmlCodeAttributes;
+using Elrevia.Eco.UserControl;
+using CoreClassesUnit;
+using InventoryClassesUnit;
+using FinanceClassesUnit;
+using System.Runtime.InteropServices;
+
+namespace JaldeNoEcoSpace
+{
+	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::FinanceClassesUnit.FinanceClasses))]
+	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::SnowClassesUnit.SnowClasses))]
+	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::CoreClassesUnit.CoreClasses))]
+	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpaceAttribute]
+	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::InventoryClassesUnit.InventoryClasses))]
+	[global::Elrevia.Delphi.TUnitName("JaldeNoEcoSpace")]
+	public partial class TJaldeNoEcoSpace : global::Elrevia.Eco.Handles.DefaultEcoSpace, global::EvsaTo.JaldeNo.IHireEcoSpace, global::Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider
+	{
+    /// <summary>
+    /// Builds TJaldeNoEcoSpace instances; the class attributes list the Finance, Snow, Core
+    /// and Inventory packages that make up this space's model.
+    /// </summary>
+    [ComVisibleAttribute(false),
+     CLSCompliantAttribute(false)]
+    public class h : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    {
+      
+      public h() 
+      {
+        // The handle of TJaldeNoEcoSpace marks which object space type this instance
+        // creates.
+        this.FInstanceTypeHandle = typeof(TJaldeNoEcoSpace).TypeHandle;
+      }
+      
+      static h() 
+      {
+        // ak is set before the object space's static constructor is forced, so it is already
+        // available when that constructor runs.
+        ak = new TJaldeNoEcoSpace.h();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TJaldeNoEcoSpace).TypeHandle);
+        return;
+      }
+
+      public virtual object __n44d8890f883820620ec58307()
+      {
+        // Every call returns a separate new space, typed as object.
+        object result = (object) new TJaldeNoEcoSpace();
+        return result;
+      }
+
+      public virtual object __n44d8890f883820620ec58307(bool PracticeVersion)
+      {
+        // PracticeVersion is passed straight to the space constructor; how it is used is decided
+        // there.
+        object result = (object) new TJaldeNoEcoSpace(PracticeVersion);
+        return result;
+      }
+
+    }
+	}
+
+
+}

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using InventoryClassesUnit;
 using Resources;
-using HireCommon;
 
 namespace EvsaTo.JaldeNo
 {

@@ -4,11 +4,7 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
 	using Elrevia.Delphi.Classes;
-	using HireCommon;
 	using EvsaTo.WIA;
-    using HireCommon.hspr_rewrite;
-    using mshtml;
-    using HireCommon.Sql;
     using EvsaTo.Utilities.HireCommon;
     using EvsaTo.Utilities;
     using ICSharpCode.SharpZipLib.Zip;

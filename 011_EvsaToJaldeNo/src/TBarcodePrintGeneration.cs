@@ -7,7 +7,6 @@ using Elrevia.Delphi;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Handles;
 using CoreClassesUnit; 
-using HireCommon; 
 using InventoryClassesUnit;
 #pragma warning disable 1591
 namespace EvsaTo.JaldeNo

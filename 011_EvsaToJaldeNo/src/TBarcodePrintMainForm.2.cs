@@ -4,10 +4,7 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
 	using Elrevia.Delphi.Classes;
-	using HireCommon;
-	using HireCommon.Printing;
 	using Configuration;
-    using HireCommon.hspr_rewrite;
     using System.Windows.Forms;
 
 	/// <remarks>

@@ -6,12 +6,10 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi.Classes;
 	using Elrevia.Delphi.Controls;
 	using System.Windows.Forms;
-	using HireCommon;
 	using Elrevia.Eco.DataAccess;
 	using Elrevia.Delphi.Data;
 	using Elrevia.Delphi.Constraints;
 	using Elrevia.Eco.Persistence;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

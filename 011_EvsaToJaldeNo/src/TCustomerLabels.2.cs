@@ -2,8 +2,6 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using HireCommon;
-    using HireCommon.hspr_rewrite;
     using Configuration;
 
 	/// <remarks>

@@ -8,11 +8,7 @@ namespace EvsaTo.JaldeNo
 	using System.Windows.Forms;
 	using Elrevia.Eco.DataAccess;
 	using Elrevia.Eco.NameValueCollection;
-	using HireCommon.EnhancedSpace;
 	using Elrevia.Eco.ObjectPersistence;
-    using HireCommon.hspr_rewrite;
-    using mshtml;
-    using HireCommon;
     using Configuration;
 
 	[TUnitName("EvsaTo.JaldeNo.DINChartRowForm")]

@@ -4,13 +4,11 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
 	using System.Windows.Forms;
-	using HireCommon;
 	using Elrevia.Eco.DataAccess;
 	using Elrevia.Delphi.DataAccess;
 	using Elrevia.Eco.IncrementalStorage;
 	using Elrevia.Eco.Persistence;
 	using Elrevia.Eco.Impl;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

@@ -3,11 +3,9 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
-	using HireCommon;
 	using Configuration;
 	using Elrevia.Eco.CachedExpr;
 	using EvsaTo.Utilities;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

@@ -5,11 +5,8 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi.System;
 	using Elrevia.Delphi.Classes;
 	using System.Windows.Forms;
-	using HireCommon;
 	using EvsaTo.Sql;
 	using EvsaTo.Utilities;
-    using HireCommon.hspr_rewrite;
-    using mshtml;
 
 	/// <remarks>
 	/// <para>

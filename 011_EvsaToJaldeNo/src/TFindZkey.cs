@@ -9,7 +9,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Eco.Handles;
 	using Elrevia.Delphi;
 	using JaldeNoEcoSpace;
-	using HireCommon;
 
     [TUnitName("EvsaTo.JaldeNo.FindZkey")]
 	public class TFindZkey: TEcoDialog

@@ -10,7 +10,6 @@ using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraReports.UI;
 using FinanceClassesUnit;
 using EvsaTo.JaldeNo.Units;
-using HireCommon.Utilities;
 
 namespace EvsaTo.JaldeNo
 {

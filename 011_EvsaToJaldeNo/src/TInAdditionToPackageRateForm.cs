@@ -6,10 +6,8 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi.Classes;
 	using Elrevia.Delphi.Controls;
 	using System.Windows.Forms;
-	using HireCommon;
 	using Elrevia.Eco.DataAccess;
 	using EvsaTo.Utilities;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

@@ -22,16 +22,9 @@ using Elrevia.Eco.Expressions;
 using Elrevia.Eco.Expressions.Parser;
 using Elrevia.Eco.Source;
 using Elrevia.Eco.TypedWrappers;
-using GraniteController.Connections;
-using GraniteController.Core;
-using GraniteController.UserLogon;
-using GraniteController.Packages;
-using GraniteController.Attributes;
-using GraniteController.Dependencies;
 using System.ComponentModel;
 using EvsaTo.JaldeNo.Reports;
 using EvsaTo.JaldeNo.Units;
-using GraniteController.Reports;
 using FilterMapOIDUnit;
 
 namespace EvsaTo.JaldeNo {

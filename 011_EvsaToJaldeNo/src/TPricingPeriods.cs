@@ -9,8 +9,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Eco.DataAccess;
 	using Elrevia.Delphi.Constraints;
 	using Elrevia.Delphi.Data;
-	using HireCommon;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

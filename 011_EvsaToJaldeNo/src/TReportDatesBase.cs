@@ -5,10 +5,8 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi.System;
 	using Elrevia.Delphi.Classes;
 	using Elrevia.Eco.CachedExpr;
-	using HireCommon;
 	using EvsaTo.GraniteReports.ReportClasses;
     using EvsaTo.ReportingUtilities.Printed;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

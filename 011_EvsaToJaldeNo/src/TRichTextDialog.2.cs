@@ -2,7 +2,6 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using System.Windows.Forms;
-	using HireCommon;
 
 	[Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.RichTextDialog")]
 	public partial class TRichTextDialog : TGraniteDialog

@@ -7,8 +7,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi.Controls;
 	using System.Windows.Forms;
 	using Elrevia.Eco.DataAccess;
-	using HireCommon;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

@@ -17,7 +17,6 @@ using Elrevia.Eco.Persistence.Bdp;
 using Elrevia.Eco.Persistence.Multi;
 using Elrevia.Eco.Persistence.Property;
 using Elrevia.Eco.UserSession;
-using HireCommon;
 using CoreClassesUnit;
 using EvsaTo.JaldeNo.Units;
 

@@ -7,9 +7,7 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi.Controls;
 	using System.Windows.Forms;
 	using Elrevia.Eco.DataAccess;
-	using HireCommon;
 	using Elrevia.Eco.CachedExpr;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

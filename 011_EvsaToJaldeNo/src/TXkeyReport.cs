@@ -7,9 +7,6 @@ using Elrevia.Eco.ObjectRepresentation;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using EvsaTo.JaldeNo.Units;
-using HireCommon;
-using HireCommon.FinanceClassesUnit;
-using HireCommon.CoreClassesUnit;
 using JaldeNoEcoSpace;
 using uUtilities = EvsaTo.JaldeNo.Units.uUtilities;
 

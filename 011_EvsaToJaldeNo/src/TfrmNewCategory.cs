@@ -6,9 +6,7 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi.Classes;
 	using Elrevia.Delphi.Controls;
 	using System.Windows.Forms;
-	using HireCommon;
 	using Elrevia.Eco.DataAccess;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

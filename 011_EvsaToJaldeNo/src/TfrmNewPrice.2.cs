@@ -7,12 +7,10 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi.Controls;
 	using Elrevia.Delphi.DataAccess;
 	using System.Windows.Forms;
-	using HireCommon;
 	using FinanceClassesUnit;
 	using Elrevia.Eco.DataAccess;
 	using TMonitorUnit;
 	using EvsaTo.Utilities;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

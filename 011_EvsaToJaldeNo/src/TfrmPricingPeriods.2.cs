@@ -9,9 +9,7 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Eco.DataAccess;
 	using Elrevia.Delphi.Constraints;
 	using Elrevia.Delphi.Data;
-	using HireCommon;
     using Configuration;
-    using HireCommon.hspr_rewrite;
 
 	/// <remarks>
 	/// <para>

@@ -6,7 +6,6 @@ namespace EvsaTo.JaldeNo
 	using Configuration;
 	using CoreClassesUnit;
 	using DocketPrinter;
-	using HireCommon;
 	using RC4Engine;
 	using System;
 	using System.ComponentModel;

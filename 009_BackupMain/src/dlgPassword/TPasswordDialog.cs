@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.FieldsEditor;
-using Elrevia.Vcl.Design.FormEditor;
 using dlgPassword.Units;
 
 namespace dlgPassword

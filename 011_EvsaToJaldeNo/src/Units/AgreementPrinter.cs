@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using HireCommon;
 
 namespace EvsaTo.JaldeNo.Units {
 

@@ -1,6 +1,5 @@
 using CoreClassesUnit.Units;
 using Elrevia.Delphi;
-using HireCommon;
 
 namespace EvsaTo.JaldeNo.Units {
 

@@ -5,7 +5,6 @@ namespace EvsaTo.JaldeNo.Units
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
     using EvsaTo.JaldeNo.Access;
-    using HireCommon;
     using Elrevia.Eco.ValueTypes;
 
     #region Units Realizations

@@ -6,7 +6,6 @@ namespace EvsaTo.JaldeNo.Units
     using Elrevia.Delphi.Units;
     using Elrevia.Eco.Indexes;
     using EvsaTo.JaldeNo.Access;
-    using HireCommon;
 
     #region Units Realizations
     /// <summary>

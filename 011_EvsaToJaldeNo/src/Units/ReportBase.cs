@@ -1,6 +1,5 @@
 using Elrevia.Delphi;
 using Elrevia.Eco.Handles;
-using HireCommon;
 
 namespace EvsaTo.JaldeNo.Units {
 

@@ -1,4 +1,3 @@
-using HireCommon;
 using Microsoft.Win32;
 
 namespace EvsaTo.JaldeNo.Units {

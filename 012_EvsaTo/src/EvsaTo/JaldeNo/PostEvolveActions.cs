@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using SnowClassesUnit;
-using HireCommon;
 using Elrevia.Eco.Services;
 using InventoryClassesUnit;
 using FinanceClassesUnit;

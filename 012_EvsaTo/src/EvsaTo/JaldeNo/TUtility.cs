@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ADOInt;
 using Elrevia.Builders.Sql;
 using Elrevia.BorCon;
 using Elrevia.Eco.PersistenceMapper;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Elrevia.Eco.WinFormsUI;
-using ADOInt;
 using System.Runtime.InteropServices;
 using Elrevia.Eco.ObjectRepresentation;
 namespace EvsaTo.JaldeNo

@@ -1,4 +1,3 @@
-using ADOInt;
 using RC4Engine;
 using Elrevia.Data.Common;
 using Elrevia.Data.Provider;

@@ -5,7 +5,6 @@ namespace Elrevia.Eco.Internal
 {
 	using BoldOclOperation = Elrevia.Eco.Ocl.Support.OclOperationBase;
 
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpisEmpty")]
 	internal partial class IsEmptyOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -46,7 +45,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpisNull")]
 	internal partial class IsNullOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -79,7 +77,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpLength")]
 	internal partial class LengthOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -166,7 +163,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpMaxvalue")]
 	internal partial class MaxValueOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -194,7 +190,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpMinValue")]
 	internal partial class MinValueOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -303,7 +298,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpNotEmpty")]
 	internal partial class NotEmptyOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -371,7 +365,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpOclAsType")]
 	internal partial class AsOclTypeOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -426,7 +419,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderDescending")]
 	internal partial class OrderDescendingOperation : OrderingOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -503,7 +495,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderby")]
 	internal partial class OrderByOperation : OrderingOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -540,7 +531,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderGeneric")]
 	internal partial class OrderGenericOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -569,7 +559,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpreject")]
 	internal partial class RejectOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -597,7 +586,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSQLLike")]
 	internal partial class SqlLikeOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -626,7 +614,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSQLLikeCaseInsensitive")]
 	internal partial class SqlLikeCaseInsensitiveOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -655,7 +642,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSelect")]
 	internal partial class SelectOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -683,7 +669,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSize")]
 	internal partial class SizeOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -739,7 +724,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSum")]
 	internal partial class SumOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -767,7 +751,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelptoLower")]
 	internal partial class ToLowerOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -796,7 +779,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpToUpper")]
 	internal partial class ToUpperOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -851,7 +833,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpunion")]
 	internal partial class UnionOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -879,7 +860,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAbs")]
 	internal partial class AbsOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -907,7 +887,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAllInstancesAtTime")]
 	internal partial class AllInstancesAtTimeOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -935,7 +914,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAllLoadedObjects")]
 	internal partial class AllLoadedObjectsOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -963,7 +941,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAllSubClasses")]
 	internal partial class AllSubClassesOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -991,7 +968,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAllSuperTypes")]
 	internal partial class AllSuperTypesOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -1019,7 +995,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAppend")]
 	internal partial class AppendOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -1047,7 +1022,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAsBag")]
 	internal partial class AsBagOperation : AsCollectionOperationBase
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -1122,7 +1096,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAsSequence")]
 	internal partial class AsSequenceOperation : AsCollectionOperationBase
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -1155,7 +1128,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAsSet")]
 	internal partial class AsSetOperation : AsCollectionOperationBase
 	{
 		[System.CLSCompliantAttribute(false)]
@@ -1188,7 +1160,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpasString")]
 	internal partial class AsStringOperation : BoldOclOperation
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -1217,7 +1188,6 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 	}
-	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAssociationEnds")]
 	internal partial class AssociationEndsOperation : BoldOclOperation
 	{
 		[System.CLSCompliantAttribute(false)]

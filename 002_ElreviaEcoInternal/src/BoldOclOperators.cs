@@ -11,7 +11,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAllInstancesAtTime")]
-    internal class AllInstancesAtTimeOperation : OclOperationBase
+    internal partial class AllInstancesAtTimeOperation : OclOperationBase
     {
         protected override void Init()
         {
@@ -57,7 +57,7 @@ namespace Elrevia.Eco.Internal
     }
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAllLoadedObjects")]
-    internal class AllLoadedObjectsOperation : OclOperationBase
+    internal partial class AllLoadedObjectsOperation : OclOperationBase
     {
         protected override void Init()
         {
@@ -88,7 +88,7 @@ namespace Elrevia.Eco.Internal
     }
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAllSubClasses")]
-    internal class AllSubClassesOperation : OclOperationBase
+    internal partial class AllSubClassesOperation : OclOperationBase
     {
         protected override void Init()
         {
@@ -143,7 +143,7 @@ namespace Elrevia.Eco.Internal
     }
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAllSuperTypes")]
-    internal class AllSuperTypesOperation : OclOperationBase
+    internal partial class AllSuperTypesOperation : OclOperationBase
     {
         protected override void Init()
         {
@@ -195,7 +195,7 @@ namespace Elrevia.Eco.Internal
     }
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAppend")]
-    internal class AppendOperation : OclOperationBase
+    internal partial class AppendOperation : OclOperationBase
     {
         protected override void Init()
         {
@@ -218,7 +218,7 @@ namespace Elrevia.Eco.Internal
     }
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAsBag")]
-    internal class AsBagOperation : AsCollectionOperationBase
+    internal partial class AsBagOperation : AsCollectionOperationBase
     {
         protected override void Init()
         {
@@ -228,7 +228,7 @@ namespace Elrevia.Eco.Internal
         }
     }
 
-    internal abstract class AsCollectionOperationBase : OclOperationBase
+    internal abstract partial class AsCollectionOperationBase : OclOperationBase
     {
         public override void Evaluate(IOclOperationParameters Params)
         {
@@ -245,7 +245,7 @@ namespace Elrevia.Eco.Internal
     }
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAsSequence")]
-    internal class AsSequenceOperation : AsCollectionOperationBase
+    internal partial class AsSequenceOperation : AsCollectionOperationBase
     {
         protected override void Init()
         {
@@ -256,7 +256,7 @@ namespace Elrevia.Eco.Internal
     }
     
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAsSet")]
-    internal class AsSetOperation : AsCollectionOperationBase
+    internal partial class AsSetOperation : AsCollectionOperationBase
     {
         protected override void Init()
         {
@@ -267,7 +267,7 @@ namespace Elrevia.Eco.Internal
     }
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpasString")]
-    internal class AsStringOperation : OclOperationBase
+    internal partial class AsStringOperation : OclOperationBase
     {
         protected override void Init()
         {
@@ -356,7 +356,7 @@ namespace Elrevia.Eco.Internal
     }
 
     [EcoOclOperationResourcedHelpAttribute("Elrevia.Eco.Internal.BoldOclConst:OclHelpAssociationEnds")]
-    internal class AssociationEndsOperation : OclOperationBase
+    internal partial class AssociationEndsOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -12,7 +12,7 @@ namespace Elrevia.Eco.Internal
 	/// </summary>
 	[Serializable()]
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldDefs")]
-	public class EBoldBadColumnIndex : EBoldInternal
+	public partial class EBoldBadColumnIndex : EBoldInternal
 	{
 		protected internal EBoldBadColumnIndex(SerializationInfo info, StreamingContext context) : base(info, context)
 		{

@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
 {
 	[Serializable()]
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldDefs")]
-	public class EBoldInternal : EcoException
+	public partial class EBoldInternal : EcoException
 	{
 		protected internal EBoldInternal(SerializationInfo info, StreamingContext context) : base(info, context)
 		{

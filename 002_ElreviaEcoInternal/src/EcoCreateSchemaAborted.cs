@@ -12,7 +12,7 @@ namespace Elrevia.Eco.Internal
 	/// </summary>
 	[Serializable()]
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldDefs")]
-	public class EcoCreateSchemaAborted : EcoException
+	public partial class EcoCreateSchemaAborted : EcoException
 	{
 		protected internal EcoCreateSchemaAborted(SerializationInfo info, StreamingContext context) : base(info, context)
 		{

@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpAbs")]
-    internal class AbsOperation : OclOperationBase
+    internal partial class AbsOperation : OclOperationBase
     {
         protected override void Init()
         {

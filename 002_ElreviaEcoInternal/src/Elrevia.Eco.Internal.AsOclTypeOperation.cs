@@ -9,7 +9,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.UmlRt;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpOclAsType")]
-    internal class AsOclTypeOperation : OclOperationBase
+    internal partial class AsOclTypeOperation : OclOperationBase
     {
         protected override void Init()
         {

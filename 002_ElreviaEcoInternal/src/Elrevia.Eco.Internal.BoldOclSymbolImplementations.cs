@@ -416,7 +416,7 @@ namespace Elrevia.Eco.Internal
 	}
 
 	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpisEmpty")]
-	internal class IsEmptyOperation : OclOperationBase
+	internal partial class IsEmptyOperation : OclOperationBase
 	{
 	protected override void Init()
 	{
@@ -435,7 +435,7 @@ namespace Elrevia.Eco.Internal
 	}
 
 	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpisNull")]
-	internal class IsNullOperation : OclOperationBase
+	internal partial class IsNullOperation : OclOperationBase
 	{
 	protected override void Init()
 	{
@@ -449,7 +449,7 @@ namespace Elrevia.Eco.Internal
 	}
 
 	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpLength")]
-	internal class LengthOperation : OclOperationBase
+	internal partial class LengthOperation : OclOperationBase
 	{
 	protected override void Init()
 	{
@@ -464,7 +464,7 @@ namespace Elrevia.Eco.Internal
 	}
 	}
 
-	internal class LessThanOperation : OclOperationBase
+	internal partial class LessThanOperation : OclOperationBase
 	{
 	protected override void Init()
 	{
@@ -481,7 +481,7 @@ namespace Elrevia.Eco.Internal
 	}
 	}
 
-	internal class BasicOclOperation : OclOperationBase
+	internal partial class BasicOclOperation : OclOperationBase
 	{
 	protected override void Init()
 	{
@@ -499,7 +499,7 @@ namespace Elrevia.Eco.Internal
 	}
 
 	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpMaxvalue")]
-	internal class MaxValueOperation : OclOperationBase
+	internal partial class MaxValueOperation : OclOperationBase
 	{
 	protected override void Init()
 	{

@@ -9,7 +9,7 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Integer remainder, written infix as "a mod b"; the sign follows the left operand.
     /// </summary>
-    internal class CoreOclOperation : OclOperationBase
+    internal partial class CoreOclOperation : OclOperationBase
     {
         protected override void Init()
         {

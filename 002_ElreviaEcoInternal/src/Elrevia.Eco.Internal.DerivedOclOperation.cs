@@ -6,7 +6,7 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Inequality of any two values, defined as the negation of the shared equality comparison.
     /// </summary>
-    internal class DerivedOclOperation : EqualityOperationBase
+    internal partial class DerivedOclOperation : EqualityOperationBase
     {
         protected override void Init()
         {

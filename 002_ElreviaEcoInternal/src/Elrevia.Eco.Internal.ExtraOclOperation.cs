@@ -10,7 +10,7 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Infix multiplication; the result type is the higher of the two operand types.
     /// </summary>
-    internal class ExtraOclOperation : OclOperationBase
+    internal partial class ExtraOclOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -9,7 +9,7 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Boolean "or" with both operands already evaluated, so there is no short-circuit.
     /// </summary>
-    internal class LegacyOclOperation : OclOperationBase
+    internal partial class LegacyOclOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpMinValue")]
-    internal class MinValueOperation : OclOperationBase
+    internal partial class MinValueOperation : OclOperationBase
     {
         protected override void Init()
         {

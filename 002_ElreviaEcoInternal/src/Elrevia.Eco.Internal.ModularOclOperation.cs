@@ -9,7 +9,7 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Boolean negation of its single operand, registered with the infix flag set.
     /// </summary>
-    internal class ModularOclOperation : OclOperationBase
+    internal partial class ModularOclOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -7,7 +7,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpNotEmpty")]
-    internal class NotEmptyOperation : OclOperationBase
+    internal partial class NotEmptyOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -7,7 +7,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderby")]
-    internal class OrderByOperation : OrderingOperation
+    internal partial class OrderByOperation : OrderingOperation
     {
         protected override void Init()
         {

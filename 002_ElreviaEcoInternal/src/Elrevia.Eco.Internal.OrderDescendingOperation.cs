@@ -7,7 +7,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderDescending")]
-    internal class OrderDescendingOperation : OrderingOperation
+    internal partial class OrderDescendingOperation : OrderingOperation
     {
         protected override void Init()
         {

@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderGeneric")]
-    internal class OrderGenericOperation : OclOperationBase
+    internal partial class OrderGenericOperation : OclOperationBase
     {
         protected override void Init()
         {

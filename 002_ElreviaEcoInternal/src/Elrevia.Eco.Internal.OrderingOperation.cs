@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Base for ordering operations that are handled elsewhere; Evaluate is not expected to run.
     /// </summary>
-    internal abstract class OrderingOperation : OclOperationBase
+    internal abstract partial class OrderingOperation : OclOperationBase
     {
         public override void Evaluate(IOclOperationParameters Params)
         {

@@ -10,7 +10,7 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Unary minus, keeping the operand's own type.
     /// </summary>
-    internal class PrimitiveOclOperation : OclOperationBase
+    internal partial class PrimitiveOclOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -7,7 +7,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpreject")]
-    internal class RejectOperation : OclOperationBase
+    internal partial class RejectOperation : OclOperationBase
     {
         protected override void Init()
         {

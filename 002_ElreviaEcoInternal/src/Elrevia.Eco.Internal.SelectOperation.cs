@@ -7,7 +7,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSelect")]
-    internal class SelectOperation : OclOperationBase
+    internal partial class SelectOperation : OclOperationBase
     {
         protected override void Init()
         {

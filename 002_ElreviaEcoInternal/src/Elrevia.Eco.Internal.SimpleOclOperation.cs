@@ -10,7 +10,7 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Infix subtraction; the result type is the higher of the operand types.
     /// </summary>
-    internal class SimpleOclOperation : OclOperationBase
+    internal partial class SimpleOclOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSize")]
-    internal class SizeOperation : OclOperationBase
+    internal partial class SizeOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSQLLikeCaseInsensitive")]
-    internal class SqlLikeCaseInsensitiveOperation : OclOperationBase
+    internal partial class SqlLikeCaseInsensitiveOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSQLLike")]
-    internal class SqlLikeOperation : OclOperationBase
+    internal partial class SqlLikeOperation : OclOperationBase
     {
         protected override void Init()
         {

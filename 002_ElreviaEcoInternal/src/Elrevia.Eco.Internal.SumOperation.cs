@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSum")]
-    internal class SumOperation : OclOperationBase
+    internal partial class SumOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelptoLower")]
-    internal class ToLowerOperation : OclOperationBase
+    internal partial class ToLowerOperation : OclOperationBase
     {
         protected override void Init()
         {

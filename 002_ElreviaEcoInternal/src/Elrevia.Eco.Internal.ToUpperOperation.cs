@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpToUpper")]
-    internal class ToUpperOperation : OclOperationBase
+    internal partial class ToUpperOperation : OclOperationBase
     {
         protected override void Init()
         {

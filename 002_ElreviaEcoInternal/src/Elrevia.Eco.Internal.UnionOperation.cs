@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpunion")]
-    internal class UnionOperation : OclOperationBase
+    internal partial class UnionOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -6,7 +6,6 @@ using Elrevia.Eco.Exceptions;
 
 namespace Elrevia.Eco.Internal
 {
-	[Serializable, TUnitName("Elrevia.Eco.Internal.BoldDefs")]
 	public partial class EcoException : Elrevia.Eco.Exceptions.EcoException
 	{
 		[CLSCompliant(false), ComVisible(false)]
@@ -68,7 +67,6 @@ namespace Elrevia.Eco.Internal
 		}
 	}
 	
-	[Serializable, TUnitName("Elrevia.Eco.Internal.BoldDefs")]
 	public partial class EBoldInternal : EcoException
 	{
 		[CLSCompliant(false), ComVisible(false)]
@@ -123,7 +121,6 @@ namespace Elrevia.Eco.Internal
 		}
 	}
 	
-	[Serializable, TUnitName("Elrevia.Eco.Internal.BoldDefs")]
 	public partial class EBoldBadColumnIndex : EBoldInternal
 	{
 		[CLSCompliant(false), ComVisible(false)]
@@ -178,7 +175,6 @@ namespace Elrevia.Eco.Internal
 		}
 	}
 	
-	[Serializable, TUnitName("Elrevia.Eco.Internal.BoldDefs")]
 	public partial class EcoCreateSchemaAborted : EcoException
 	{
 		[CLSCompliant(false), ComVisible(false)]

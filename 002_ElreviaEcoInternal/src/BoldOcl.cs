@@ -355,6 +355,50 @@ namespace Elrevia.Eco.Internal
 		}
 
     
+		/// <summary>
+		/// Parses the text into a syntax tree, or takes the tree the dictionary keeps for it when no
+		/// other evaluation is using that one. With StoreInDictionary a newly parsed text is kept.
+		/// A malformed text raises an abort carrying the position of the fault.
+		/// </summary>
+		protected void SyntacticParse(string Ocl, bool StoreInDictionary, ref TBoldOclEntry ResultEntry, IClassifier Context)
+		{
+			TBoldOclEntry Entry = (TBoldOclEntry)fOclDictionary[Ocl];
+			if ((Entry != null) && !Entry.UsedByOtherEvaluation)
+			{
+				Entry.UsedByOtherEvaluation = true;
+				ResultEntry = Entry;
+				return;
+			}
+			BoldOclStackElement Root;
+			try
+			{
+				Root = new SSYacc(OclScannerTable(), OclParserTable(), new TBoldOclParserCoreBackend(fModel)).Parse(Ocl);
+			}
+			catch (SSException E)
+			{
+				System.Type Unit = typeof(Units.BoldOclError);
+				string Key = "Elrevia.Eco.Internal.BoldOclError:boeInvalidCharacter";
+				if (E.Kind == SSErrorKind.UnterminatedQuote)
+					Key = "Elrevia.Eco.Internal.BoldOclError:boeUnterminatedQuote";
+				else if (E.Kind == SSErrorKind.UnmatchedParenthesis)
+					Key = "Elrevia.Eco.Internal.BoldOclError:boeUnmatchedParentesis";
+				else if (E.Kind != SSErrorKind.InvalidCharacter)
+				{
+					Unit = typeof(Units.BoldOclConst);
+					Key = (E.Kind == SSErrorKind.Incomplete) ? "Elrevia.Eco.Internal.BoldOclConst:sExpressionNotComplete" : "Elrevia.Eco.Internal.BoldOclConst:sOclSyntaxError";
+				}
+				throw new EBoldOCLAbort(Elrevia.Delphi.Units.System.LoadResString(Unit, Key), new object[]{E.Offset, E.Lexeme}, EBoldOCLError.ErrorFlags.normal);
+			}
+			ResultEntry = new TBoldOclEntry(Ocl, (TBoldOclNode)Root.Node);
+			ResultEntry.SelfVar = new TBoldOclVariableBinding();
+			if (StoreInDictionary && (Entry == null))
+			{
+				ResultEntry.OwnedByDictionary = true;
+				ResultEntry.UsedByOtherEvaluation = true;
+				fOclDictionary[Ocl] = ResultEntry;
+			}
+		}
+
 		protected TBoldOclNode SemanticCheck(string Ocl, IClassifier Context, bool StoreInDictionary, ref TBoldOclEntry ResultEntry, TBoldOclEnvironment Env)
 		{
 			int EnvStartSize;

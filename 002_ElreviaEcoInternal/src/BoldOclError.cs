@@ -17,7 +17,16 @@ namespace Elrevia.Eco.Internal
 		public int fPosition;
 		public bool ErrorFixed;
 
-		public enum ErrorFlags : byte {Default}
+		public enum ErrorFlags : byte {Default, normal, efDoNotAddPos, aftError, aftNoLimit, apSemantic}
+		/// <summary>
+		/// Formats msg with args; args[0] is the position, which is put in front ("12: ...") for
+		/// FixError to read back, unless the flags say the message carries it already.
+		/// </summary>
+		[TIdentifier("CreateFmt")]
+		public EBoldOCLError([In] string msg, object[] args, [In, DefaultParameterValue(ErrorFlags.Default)] ErrorFlags flags) :
+			base(((flags == ErrorFlags.Default || flags == ErrorFlags.normal) && args != null && args.Length > 0 && args[0] is int ? args[0] + ": " : "") + BoldUtils.Format(msg, args ?? new object[0]))
+		{
+		}
 
 		protected internal EBoldOCLError(SerializationInfo info, StreamingContext context) : base(info, context) 
 		{

@@ -419,7 +419,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 
 			// Cleaning runs before the reserved-word check, so the check sees the identifier the
 			// database will actually receive.
-			if ( config.IdentifierCharacterMode != IdentifierCharacterMode.AsSpecified )
+			if ( config.IdentifierCharacterMode != IdentifierCharacterMode.AllowUnicode )
 			{
 				StringBuilder sb = new StringBuilder();
 				for ( int i = 0; i < returnValue.Length; i++ )

@@ -2,7 +2,6 @@ namespace Elrevia.Eco.Internal {
   using Elrevia.Delphi;
   using Elrevia.Eco;
   using Elrevia.Eco.UmlRt;
-  using Elrevia.Eco.ObjectSpace;
   using System.ComponentModel;
 
   [TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystemRT")]

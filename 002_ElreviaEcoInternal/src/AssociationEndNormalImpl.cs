@@ -5,7 +5,6 @@ using System.Globalization;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.Internal;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Utils;
 
 
 namespace Elrevia.Eco.Internal

@@ -5,13 +5,10 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Eco.Cache;
-using Elrevia.Eco.Cache.CacheStorage;
-using Elrevia.Eco.EcoConst;
 using Elrevia.Eco.Internal.CoreGate;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.Subscription;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Util;
 
 namespace Elrevia.Eco.Internal
 {

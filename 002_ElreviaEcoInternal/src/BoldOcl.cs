@@ -774,4 +774,15 @@ namespace Elrevia.Eco.Internal
 		}
 	}
 
+	/// <summary>The class reference of TBoldOcl.</summary>
+	public class BoldOclFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public BoldOclFactory() : base(typeof(TBoldOcl)) { }
+	}
+
+	/// <summary>The class reference of TBoldOclEntry.</summary>
+	public class EntryClassReference : Elrevia.Delphi.DelphiClassRef
+	{
+		public EntryClassReference() : base(typeof(TBoldOclEntry)) { }
+	}
 }

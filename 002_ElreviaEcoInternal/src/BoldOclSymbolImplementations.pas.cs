@@ -418,4 +418,16 @@ namespace Elrevia.Eco.Internal
             RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
         }
     }
+
+    /// <summary>The class reference of TBoldDefaultOclSymbolFactory.</summary>
+    public class DefaultSymbolFactoryCreator : Elrevia.Delphi.DelphiClassRef
+    {
+        public DefaultSymbolFactoryCreator() : base(typeof(TBoldDefaultOclSymbolFactory)) { }
+    }
+
+    /// <summary>The class reference of TBoldDefaultOclPsSymbolFactory.</summary>
+    public class PsSymbolFactoryCreator : Elrevia.Delphi.DelphiClassRef
+    {
+        public PsSymbolFactoryCreator() : base(typeof(TBoldDefaultOclPsSymbolFactory)) { }
+    }
 }

@@ -1,12 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Core;
-using Elrevia.Eco.Core.Values;
-using Elrevia.Eco.Core.Model;
-using Elrevia.Eco.Internal.BoldModel;
 using Elrevia.Eco.Exceptions;
-using Elrevia.Eco.ObjectSpace;
 using Elrevia.Eco.DataRepresentation;
 using Elrevia.Eco.Persistence.Connection;
 using System.Data;

@@ -657,4 +657,34 @@ namespace Elrevia.Eco.Internal
 			RuntimeHelpers.RunClassConstructor(typeof(BoldSQLQuery).TypeHandle);
 		}
 	}
+
+	/// <summary>The class reference of TBoldSQLAliasReference.</summary>
+	public class AliasReferenceFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public AliasReferenceFactory() : base(typeof(TBoldSQLAliasReference)) { }
+	}
+
+	/// <summary>The class reference of TBoldSQLColumnReference.</summary>
+	public class ColumnReferenceFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public ColumnReferenceFactory() : base(typeof(TBoldSQLColumnReference)) { }
+	}
+
+	/// <summary>The class reference of TBoldSQLJoin.</summary>
+	public class JoinFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public JoinFactory() : base(typeof(TBoldSQLJoin)) { }
+	}
+
+	/// <summary>The class reference of TBoldSqlOrderByColumn.</summary>
+	public class OrderByColumnFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public OrderByColumnFactory() : base(typeof(TBoldSqlOrderByColumn)) { }
+	}
+
+	/// <summary>The class reference of TBoldSqlWCF.</summary>
+	public class WcfExpressionSelf : Elrevia.Delphi.DelphiClassRef
+	{
+		public WcfExpressionSelf() : base(typeof(TBoldSqlWCF)) { }
+	}
 }

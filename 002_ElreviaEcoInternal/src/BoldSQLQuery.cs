@@ -757,4 +757,22 @@ namespace Elrevia.Eco.Internal
    }
   }
  
+
+    /// <summary>The class reference of TBoldSQLNameSpace.</summary>
+    public class NameSpaceClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public NameSpaceClassRef() : base(typeof(TBoldSQLNameSpace)) { }
+    }
+
+    /// <summary>The class reference of TBoldSqlQueryParameterList.</summary>
+    public class ParameterListClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public ParameterListClassRef() : base(typeof(TBoldSqlQueryParameterList)) { }
+    }
+
+    /// <summary>The class reference of TBoldSQLQuery.</summary>
+    public class QueryFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public QueryFactory() : base(typeof(TBoldSQLQuery)) { }
+    }
 }

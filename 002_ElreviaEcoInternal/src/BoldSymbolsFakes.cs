@@ -1,13 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Eco.Collections;
-using Elrevia.Eco.Util;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Delphi;
 using Elrevia.Eco.Exceptions;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.ObjectSpace;
-using Elrevia.Eco.PMLInterfaces;
 
 namespace Elrevia.Eco.Internal
 {

@@ -768,4 +768,16 @@ namespace Elrevia.Eco.Internal {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.BoldUndoHandler).TypeHandle);
     }
   }
+
+	/// <summary>The class reference of TBoldUndoBlock.</summary>
+	public class UndoBlockFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public UndoBlockFactory() : base(typeof(TBoldUndoBlock)) { }
+	}
+
+	/// <summary>The class reference of TBoldUndoBlockList.</summary>
+	public class UndoBlockListFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public UndoBlockListFactory() : base(typeof(TBoldUndoBlockList)) { }
+	}
 }

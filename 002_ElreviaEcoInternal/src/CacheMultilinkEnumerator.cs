@@ -5,16 +5,9 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Expression;
-using Elrevia.Eco.OmOcl;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Changes;
-using Elrevia.Eco.DataAccess;
-using Elrevia.Eco.TypeSystem;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Query;
-using Elrevia.Eco.EcoObjects;
 namespace Elrevia.Eco.Internal
 {
 	[Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldLinks")]

@@ -1,10 +1,8 @@
 namespace Elrevia.Eco.Internal {
     using System;
     using System.Collections;
-    using Elrevia.Eco.GeneralPurposeClasses;
     using Elrevia.Eco.Interfaces;
     using Elrevia.Eco.Internal.CoreGate;
-    using Elrevia.Eco.TypeManagement;
     using Elrevia.Delphi;
     using Elrevia.Delphi.System;
 

@@ -373,4 +373,10 @@ public void Dispatch(ref System.Object Message)
 {TObjectHelper.Dispatch(this, ref Message);}
 
 }
+
+    /// <summary>The class reference of ClassCachePolicy.</summary>
+    public class ClassCachePolicyFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public ClassCachePolicyFactory() : base(typeof(ClassCachePolicy)) { }
+    }
 }

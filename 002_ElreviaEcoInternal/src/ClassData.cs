@@ -147,4 +147,9 @@ namespace Elrevia.Eco.Internal
 #pragma warning restore 114
     }
 
+    /// <summary>The class reference of ClassData.</summary>
+    public class ClassDataFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public ClassDataFactory() : base(typeof(ClassData)) { }
+    }
 }

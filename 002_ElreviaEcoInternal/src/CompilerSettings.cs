@@ -173,4 +173,10 @@ namespace Elrevia.Eco.Internal
             TObjectHelper.Dispatch(this, ref Message);
         }
     }
+
+    /// <summary>The class reference of CompilerSettings.</summary>
+    public class CompilerSettingsFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public CompilerSettingsFactory() : base(typeof(CompilerSettings)) { }
+    }
 }

@@ -231,4 +231,10 @@ namespace Elrevia.Eco.Internal
             Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
     }
+
+    /// <summary>The class reference of DataBlockConverter.</summary>
+    public class DataBlockConverterClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public DataBlockConverterClassRef() : base(typeof(DataBlockConverter)) { }
+    }
 }

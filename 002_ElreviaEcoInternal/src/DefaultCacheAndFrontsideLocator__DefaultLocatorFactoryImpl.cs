@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Classes;
-using Elrevia.Eco.Intf;
 using Elrevia.Eco.Internal.CoreGate;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;

@@ -11,7 +11,6 @@ using Elrevia.Eco;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.OclParser;
 
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Delphi.Units;

@@ -3,7 +3,6 @@ namespace Elrevia.Eco.Internal
   using Elrevia.Delphi;
   using Elrevia.Eco.Internal.Units;
   using Elrevia.Eco.UmlRt;
-  using Elrevia.Eco.UmlRt.Impl;
   using System.Reflection;
   using System.Runtime.CompilerServices;
 

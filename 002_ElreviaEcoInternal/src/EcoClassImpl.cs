@@ -680,4 +680,10 @@ namespace Elrevia.Eco.Internal
         
 
     }
+
+    /// <summary>The class reference of EcoClassImpl.</summary>
+    public class EcoClassImplFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public EcoClassImplFactory() : base(typeof(EcoClassImpl)) { }
+    }
 }

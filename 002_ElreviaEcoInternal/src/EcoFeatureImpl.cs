@@ -99,4 +99,10 @@ static EcoFeatureImpl()
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Eco.Internal.Units.BoldSystemRT).TypeHandle);
 }
 }
+
+	/// <summary>The class reference of EcoFeatureImpl.</summary>
+	public class EcoFeatureFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public EcoFeatureFactory() : base(typeof(EcoFeatureImpl)) { }
+	}
 }

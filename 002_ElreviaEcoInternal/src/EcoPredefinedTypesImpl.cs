@@ -194,4 +194,10 @@ namespace Elrevia.Eco.Internal
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BoldSystemRT).TypeHandle);
         }
     }
+
+    /// <summary>The class reference of EcoPredefinedTypesImpl.</summary>
+    public class EcoPredefinedTypesClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public EcoPredefinedTypesClassRef() : base(typeof(EcoPredefinedTypesImpl)) { }
+    }
 }

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.ObjectStore;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.UmlRt;
 using DelphiSystem = Elrevia.Delphi.Units.System;

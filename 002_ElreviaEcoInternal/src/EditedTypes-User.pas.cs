@@ -210,4 +210,10 @@ namespace Elrevia.Eco.Internal
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystemRT).TypeHandle);
 		}
 	}
+
+	/// <summary>The class reference of EcoConstraintImpl.</summary>
+	public class DelphiObjectHandle : Elrevia.Delphi.DelphiClassRef
+	{
+		public DelphiObjectHandle() : base(typeof(EcoConstraintImpl)) { }
+	}
 }

@@ -6,7 +6,6 @@ using Elrevia.Delphi;
 using Elrevia.Eco;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.UmlRt.Impl;
 
 namespace Elrevia.Eco.Internal
 {
@@ -1016,4 +1015,16 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
   }
+
+    /// <summary>The class reference of CollectionKinds.</summary>
+    public class CollectionKindsClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public CollectionKindsClassRef() : base(typeof(CollectionKinds)) { }
+    }
+
+    /// <summary>The class reference of ListEnumerator.</summary>
+    public class ListEnumeratorClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public ListEnumeratorClassRef() : base(typeof(ListEnumerator)) { }
+    }
 }

@@ -5,7 +5,6 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
     using Elrevia.Eco.UmlRt;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpOclAsType")]

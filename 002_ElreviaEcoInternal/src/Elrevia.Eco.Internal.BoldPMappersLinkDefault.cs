@@ -595,4 +595,10 @@ namespace Elrevia.Eco.Internal {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldPMappers).TypeHandle);
         }
     }
+
+    /// <summary>The class reference of TBoldObjectPersistenceMapperList.</summary>
+    public class MapperListClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public MapperListClassRef() : base(typeof(TBoldObjectPersistenceMapperList)) { }
+    }
 }

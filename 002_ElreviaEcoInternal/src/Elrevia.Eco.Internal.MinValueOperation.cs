@@ -5,7 +5,6 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpMinValue")]
     internal partial class MinValueOperation : OclOperationBase

@@ -11,18 +11,13 @@ using Elrevia.Delphi;
 using Elrevia.Eco.Collections;
 using Elrevia.Eco.DataRepresentation;
 using Elrevia.Eco.Exceptions;
-using Elrevia.Eco.ExceptionStore;
-using Elrevia.Eco.Expression;
-using Elrevia.Eco.Identity;
 using Elrevia.Eco.Internal.DefaultImpl;
 using Elrevia.Eco.Logging;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Persistence.Connection;
 using Elrevia.Eco.Persistence.ORMapping;
-using Elrevia.Eco.RTLPatch;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.SystemModel;
 using ValriVo;
 using Array = System.Array;
 using Math = Elrevia.Eco.RTLPatch.Math;
@@ -202,4 +197,10 @@ namespace Elrevia.Eco.Internal
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldDbValidator).TypeHandle);
     }
   }
+
+    /// <summary>The class reference of TBoldDbValidator.</summary>
+    public class DbValidatorClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public DbValidatorClassRef() : base(typeof(TBoldDbValidator)) { }
+    }
 }

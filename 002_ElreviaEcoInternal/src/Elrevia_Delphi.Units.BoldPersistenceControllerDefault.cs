@@ -9,18 +9,13 @@ using Elrevia.Delphi;
 using Elrevia.Eco.Collections;
 using Elrevia.Eco.DataRepresentation;
 using Elrevia.Eco.Exceptions;
-using Elrevia.Eco.ExceptionStore;
-using Elrevia.Eco.Expression;
-using Elrevia.Eco.Identity;
 using Elrevia.Eco.Internal.DefaultImpl;
 using Elrevia.Eco.Logging;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Persistence.Connection;
 using Elrevia.Eco.Persistence.ORMapping;
-using Elrevia.Eco.RTLPatch;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.SystemModel;
 using ValriVo;
 using Array = System.Array;
 using Math = Elrevia.Eco.RTLPatch.Math;
@@ -223,4 +218,10 @@ namespace Elrevia.Eco.Internal
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldPersistenceControllerDefault).TypeHandle);
     }
   }
+
+    /// <summary>The class reference of TBoldPersistenceControllerDefault.</summary>
+    public class ControllerFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public ControllerFactory() : base(typeof(TBoldPersistenceControllerDefault)) { }
+    }
 }

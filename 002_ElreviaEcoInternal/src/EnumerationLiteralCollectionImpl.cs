@@ -120,4 +120,10 @@ namespace Elrevia.Eco.Internal
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BoldSystemRT).TypeHandle);
         }
     }
+
+    /// <summary>The class reference of EnumerationLiteralCollectionImpl.</summary>
+    public class EnumerationLiteralCollectionClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public EnumerationLiteralCollectionClassRef() : base(typeof(EnumerationLiteralCollectionImpl)) { }
+    }
 }

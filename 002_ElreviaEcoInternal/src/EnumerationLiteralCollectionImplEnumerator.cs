@@ -89,4 +89,10 @@ namespace Elrevia.Eco.Internal
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BoldSystemRT).TypeHandle);
         }
     }
+
+    /// <summary>The class reference of EnumerationLiteralCollectionImplEnumerator.</summary>
+    public class EnumerationLiteralCollectionEnumeratorClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public EnumerationLiteralCollectionEnumeratorClassRef() : base(typeof(EnumerationLiteralCollectionImplEnumerator)) { }
+    }
 }

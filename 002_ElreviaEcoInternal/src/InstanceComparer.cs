@@ -86,4 +86,10 @@ namespace Elrevia.Eco.Internal
             TObjectHelper.Dispatch(this, ref Message);
         }
     }
+
+    /// <summary>The class reference of InstanceComparer.</summary>
+    public class InstanceComparerFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public InstanceComparerFactory() : base(typeof(InstanceComparer)) { }
+    }
 }

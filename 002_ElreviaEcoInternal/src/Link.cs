@@ -8,11 +8,6 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.DataRepresentation;
     using Elrevia.Eco.Persistence;
     using Elrevia.Eco.Persistence.Connection;
-    using Elrevia.Eco.Persistence.Serialization;
-    using Elrevia.Eco.Persistence.Sql;
-    using Elrevia.Eco.PersistenceIntegrator.Mappings;
-    using Elrevia.Eco.Server;
-    using Elrevia.Eco.Types;
     using Elrevia.Eco.UmlRt;
     using Elrevia.Eco.Internal.Units;
 	using Elrevia.Eco.Ocl.ParserCore;

@@ -154,4 +154,10 @@ namespace Elrevia.Eco.Internal
             TObjectHelper.Dispatch(this, ref Message);
         }
     }
+
+    /// <summary>The class reference of MemberListMapper.</summary>
+    public class MemberListMapperFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public MemberListMapperFactory() : base(typeof(MemberListMapper)) { }
+    }
 }

@@ -6,7 +6,6 @@ using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Support;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.NameSupport;
 
 namespace Elrevia.Eco.Internal
 {

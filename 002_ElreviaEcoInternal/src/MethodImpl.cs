@@ -3,9 +3,7 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Support;
-using Elrevia.Eco.Mapper;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.ObjectStore;
 using Elrevia.Eco.Ocl;
 using Elrevia.Eco.Internal.Units;
 

@@ -128,4 +128,10 @@ namespace Elrevia.Eco.Internal {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystemRT).TypeHandle);
     }
   }
+
+	/// <summary>The class reference of ModelElementCollectionBase.</summary>
+	public class ModelElementCollectionBaseClassRef : Elrevia.Delphi.DelphiClassRef
+	{
+		public ModelElementCollectionBaseClassRef() : base(typeof(ModelElementCollectionBase)) { }
+	}
 }

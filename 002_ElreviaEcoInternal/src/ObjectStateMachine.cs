@@ -823,4 +823,10 @@ namespace Elrevia.Eco.Internal
             TObjectHelper.Dispatch(this, ref Message);
         }
     }
+
+    /// <summary>The class reference of ObjectStateMachine.</summary>
+    public class ObjectStateMachineFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public ObjectStateMachineFactory() : base(typeof(ObjectStateMachine)) { }
+    }
 }

@@ -124,4 +124,10 @@ C_Empty = new OclActivityImpl("");
 		}
 		#endregion Inherited methodss
 	}
+
+	/// <summary>The class reference of OclActivityImpl.</summary>
+	public class OclActivityFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public OclActivityFactory() : base(typeof(OclActivityImpl)) { }
+	}
 }

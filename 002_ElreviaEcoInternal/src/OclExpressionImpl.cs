@@ -122,4 +122,10 @@ C_Empty = new OclExpressionImpl("");
 		}
 		#endregion Inherited methodss
 	}
+
+	/// <summary>The class reference of OclExpressionImpl.</summary>
+	public class OclExpressionFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public OclExpressionFactory() : base(typeof(OclExpressionImpl)) { }
+	}
 }

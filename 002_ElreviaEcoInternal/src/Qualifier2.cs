@@ -3,7 +3,6 @@ namespace Elrevia.Eco.Internal
   using Elrevia.Delphi;
   using Elrevia.Eco.Internal.Units;
   using Elrevia.Eco.UmlRt;
-  using Elrevia.Eco.UmlRt.Impl;
   using System.Runtime.CompilerServices;
 
   internal sealed class Qualifier2 : IQualifier, IModelElement

@@ -9,7 +9,6 @@ using Elrevia.Eco.Ocl.ParserCore;
 using Elrevia.Eco.Support;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.UmlRt.Impl;
 
 namespace Elrevia.Eco.Internal
 {

@@ -69,4 +69,10 @@ namespace Elrevia.Eco.Internal
             TObjectHelper.Dispatch(this, ref Message);
         }
     }
+
+    /// <summary>The class reference of SortArgComparer.</summary>
+    public class ClassHandle : Elrevia.Delphi.DelphiClassRef
+    {
+        public ClassHandle() : base(typeof(SortArgComparer)) { }
+    }
 }

@@ -758,4 +758,10 @@ namespace Elrevia.Eco.Internal {
             return r;
         }
     }
+
+	/// <summary>The class reference of MethodTrigger.</summary>
+	public class MethodTriggerFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public MethodTriggerFactory() : base(typeof(MethodTrigger)) { }
+	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.UmlRt.Impl;
 
 
 #pragma warning disable 0612   // Ignore warnings on obsolete members

@@ -187,4 +187,10 @@ namespace Elrevia.Eco.Internal
             TObjectHelper.Dispatch(this, ref Message);
         }
     }
+
+    /// <summary>The class reference of StaticDependencyEquivalenceGroup.</summary>
+    public class EquivalenceGroupFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public EquivalenceGroupFactory() : base(typeof(StaticDependencyEquivalenceGroup)) { }
+    }
 }

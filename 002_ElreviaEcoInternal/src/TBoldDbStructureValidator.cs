@@ -8,37 +8,10 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Delphi;
     using Elrevia.Delphi.Classes;
     using Elrevia.Eco.Collections;
-    using Elrevia.Eco.Collections.CollectionTypes;
-    using Elrevia.Eco.Core;
-    using Elrevia.Eco.Core.PersistenceMapper;
-    using Elrevia.Eco.Expressions;
-    using Elrevia.Eco.ExpressionsCoreStandaloneVisitors;
-    using Elrevia.Eco.ExpressionsVisitors;
-    using Elrevia.Eco.ExpressionsVistorsParsingError;
     using Elrevia.Eco.Handles;
-    using Elrevia.Eco.Handles.Internal;
     using Elrevia.Eco.Internal.Units;
-    using Elrevia.Eco.OCLCommon;
-    using Elrevia.Eco.ObjectManager;
-    using Elrevia.Eco.ObjectManager.ExpressionsPlanner;
-    using Elrevia.Eco.ObjectManager.Units;
-    using Elrevia.Eco.ObjectSpace.Internal;
-    using Elrevia.Eco.ObjectSpaceInterfaces;
-    using Elrevia.Eco.OclAstNodes;
-    using Elrevia.Eco.OclAstNodesClasses;
-    using Elrevia.Eco.OclAstNodesOperationClasses;
-    using Elrevia.Eco.OclAstNodesOperations;
     using Elrevia.Eco.Persistence.Connection;
     using Elrevia.Eco.Persistence.ORMapping;
-    using Elrevia.Eco.Properties;
-    using Elrevia.Eco.PropertyRTTI;
-    using Elrevia.Eco.PSDL;
-    using Elrevia.Eco.PSDLCore;
-    using Elrevia.Eco.RTLAbstraction;
-    using Elrevia.Eco.TypeNames;
-    using Elrevia.Eco.TypeSpaceInterfaces;
-    using Elrevia.Eco.UserInterface;
-    using Elrevia.Eco.UtilityInterfaces;
     
     [TUnitName("Elrevia.Eco.Internal.BoldDbStructureValidator")]
     public class TBoldDbStructureValidator : TBoldDbValidator

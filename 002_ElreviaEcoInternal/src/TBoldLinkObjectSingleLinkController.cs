@@ -4,13 +4,11 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Cache;
-using Elrevia.Eco.Cache.CacheStorage;
 using Elrevia.Eco.Exceptions;
 using Elrevia.Eco.Internal.CoreGate;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.Subscription;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Util;
 
 namespace Elrevia.Eco.Internal
 {

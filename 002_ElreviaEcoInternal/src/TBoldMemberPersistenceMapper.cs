@@ -764,4 +764,10 @@ namespace Elrevia.Eco.Internal
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldPMappers).TypeHandle);
     }
   }
+
+    /// <summary>The class reference of TBoldMemberPersistenceMapper.</summary>
+    public class MapperClass : Elrevia.Delphi.DelphiClassRef
+    {
+        public MapperClass() : base(typeof(TBoldMemberPersistenceMapper)) { }
+    }
 }

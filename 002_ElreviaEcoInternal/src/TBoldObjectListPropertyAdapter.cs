@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Cache;
-using Elrevia.Eco.Cache.CacheStorage;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Subscription;

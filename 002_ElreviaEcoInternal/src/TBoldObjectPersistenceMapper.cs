@@ -13,7 +13,6 @@ using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Persistence.Connection;
 using Elrevia.Eco.Persistence.ORMapping;
-using Elrevia.Eco.Persistence.SQLBuilder;
 using Elrevia.Eco.Support;
 using Elrevia.Eco.UmlRt;
 

@@ -6,9 +6,6 @@ using Elrevia.Eco;
 using Elrevia.Eco.Persistence.Connection;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.UMLModel;
-using Elrevia.Eco.DataAccess;
-using Elrevia.Eco.EssentialHandles;
 using Elrevia.Eco.Subscription;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Services;
@@ -105,5 +102,11 @@ namespace Elrevia.Eco.Internal {
 		static TBoldPSParams() {
 			RuntimeHelpers.RunClassConstructor(typeof(BoldPSParams).TypeHandle);
 		}
+	}
+
+	/// <summary>The class reference of TBoldPSParams.</summary>
+	public class InstanceHandle : Elrevia.Delphi.DelphiClassRef
+	{
+		public InstanceHandle() : base(typeof(TBoldPSParams)) { }
 	}
 }

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Classes;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Intf;
 using Elrevia.Eco.Internal.Units;
 namespace Elrevia.Eco.Internal
 {

@@ -10,10 +10,6 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Persistence;
     using Elrevia.Eco.Persistence.Connection;
     using Elrevia.Eco.Persistence.ORMapping;
-    using Elrevia.Eco.Persistence.Sql;
-    using Elrevia.Eco.PersistenceIntegrator.Mappings;
-    using Elrevia.Eco.Server;
-    using Elrevia.Eco.Types;
     using Elrevia.Eco.UmlRt;
     using Elrevia.Eco.Ocl.ParserCore;
     using Elrevia.Eco.Internal.Units;

@@ -4,11 +4,6 @@ namespace Elrevia.Eco.Internal
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Eco.Persistence.Connection;
-    using Elrevia.Eco.Persistence.Sql;
-    using Elrevia.Eco.PersistenceIntegrator.Mappings;
-    using Elrevia.Eco.Server;
-    using Elrevia.Eco.Types;
-    using Elrevia.Eco.UmlRt.ObjectSpace;
     using Elrevia.Eco.Ocl.ParserCore;
     using Elrevia.Delphi.System;
     using Elrevia.Eco.Internal.Units;

@@ -6,20 +6,11 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Delphi;
     using Elrevia.Delphi.System;
     using Elrevia.Eco;
-    using Elrevia.Eco.ClassRepository;
     using Elrevia.Eco.DataRepresentation;
-    using Elrevia.Eco.Expressions;
     using Elrevia.Eco.Persistence;
     using Elrevia.Eco.Persistence.Connection;
     using Elrevia.Eco.Persistence.ORMapping;
-    using Elrevia.Eco.Persistence.Sql;
-    using Elrevia.Eco.PersistenceIntegrator.Mappings;
-    using Elrevia.Eco.Server;
-    using Elrevia.Eco.Types;
-    using Elrevia.Eco.Util;
     using Elrevia.Eco.UmlRt;
-    using Elrevia.Eco.UmlRt.ObjectSpace;
-    using Elrevia.Eco.Persistence.Serialization;
     using Elrevia.Eco.Ocl.ParserCore;
     using Elrevia.Eco.Internal.Units;
     
@@ -166,5 +157,11 @@ namespace Elrevia.Eco.Internal
         public TBoldSqlNodeVisitor()
         {
         }
+    }
+
+    /// <summary>The class reference of TBoldSqlNodeVisitor.</summary>
+    public class NodeVisitorFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public NodeVisitorFactory() : base(typeof(TBoldSqlNodeVisitor)) { }
     }
 }

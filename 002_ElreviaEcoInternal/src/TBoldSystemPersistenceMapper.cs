@@ -1825,4 +1825,10 @@ namespace Elrevia.Eco.Internal {
 				}
 
     }
+
+	/// <summary>The class reference of TBoldSystemPersistenceMapper.</summary>
+	public class SelfHandle : Elrevia.Delphi.DelphiClassRef
+	{
+		public SelfHandle() : base(typeof(TBoldSystemPersistenceMapper)) { }
+	}
 }

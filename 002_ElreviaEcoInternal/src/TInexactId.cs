@@ -176,4 +176,10 @@ namespace Elrevia.Eco.Internal
             TObjectHelper.Dispatch(this, ref Message);
         }
     }
+
+    /// <summary>The class reference of TInexactId.</summary>
+    public class InexactIdClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public InexactIdClassRef() : base(typeof(TInexactId)) { }
+    }
 }

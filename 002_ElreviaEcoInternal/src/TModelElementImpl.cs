@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.UmlRt.Impl;
 using System.ComponentModel;
 
 namespace Elrevia.Eco.Internal {
@@ -158,4 +157,10 @@ namespace Elrevia.Eco.Internal {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystemRT).TypeHandle);
     }
   }
+
+    /// <summary>The class reference of TModelElementImpl.</summary>
+    public class TModelElementImplClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public TModelElementImplClassRef() : base(typeof(TModelElementImpl)) { }
+    }
 }

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.UmlRt.Impl;
 
 namespace Elrevia.Eco.Internal {
   public partial class TSimpleModelElementImpl : IModelElement {
@@ -117,4 +116,10 @@ namespace Elrevia.Eco.Internal {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystemRT).TypeHandle);
     }
   }
+
+    /// <summary>The class reference of TSimpleModelElementImpl.</summary>
+    public class TSimpleModelElementImplClassRef : Elrevia.Delphi.DelphiClassRef
+    {
+        public TSimpleModelElementImplClassRef() : base(typeof(TSimpleModelElementImpl)) { }
+    }
 }

@@ -3,7 +3,6 @@ using Elrevia.Delphi;
 
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Utils;
 
 
 namespace Elrevia.Eco.Internal

@@ -6,9 +6,6 @@ using Elrevia.Eco.Internal.Units;
 using System.Collections;
 
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.NameSupport;
-using Elrevia.Eco.UmlElements;
-using Elrevia.Eco.UmlModel;
 
 namespace Elrevia.Eco.Internal
 {

@@ -3,7 +3,6 @@ namespace Elrevia.Eco.Internal.Units {
   using Elrevia.Delphi.Units;
   using System.Data.Common;
   using System.Runtime.CompilerServices;
-  using Elrevia.Eco.DataAccess;
 
   /// <summary>
   /// Unit for the database evolutor. The evolutor builds on the script unit, so that unit is

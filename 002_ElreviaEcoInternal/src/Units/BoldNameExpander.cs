@@ -4,19 +4,9 @@ using System.Globalization;
 using Elrevia.Delphi;
 using Elrevia.Eco;
 using Elrevia.Eco.Interfaces;
-using Elrevia.Eco.EcoCollections;
 using Elrevia.Eco.Collections;
-using Elrevia.Eco.Pluggable;
-using Elrevia.Eco.ObjectSpace;
-using Elrevia.Eco.Adapters;
-using Elrevia.Eco.Types;
-using Elrevia.Eco.PersistenceMapperInterfaces;
-using Elrevia.Eco.TransientPersistenceMapper;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.Persistence.Query;
-using Elrevia.Eco.Qualification;
-using Elrevia.Eco.Internal.Utils;
 using Elrevia.Eco.Logging;
 
 namespace Elrevia.Eco.Internal.Units

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
     using Elrevia.Eco.Ocl.ParserCore;
     using Elrevia.Eco.Interfaces;
     using Elrevia.Eco.Internal;
-    using Elrevia.Eco.Interfaces.Units;
 /// <summary>
 /// Shared definitions for expression nodes: combinable node flags and a helper that resets symbol
 /// evaluation parameters.

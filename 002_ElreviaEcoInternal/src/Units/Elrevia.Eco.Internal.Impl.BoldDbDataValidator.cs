@@ -1,7 +1,6 @@
 namespace Elrevia.Eco.Internal.Units {
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi.Units;
-    using Elrevia.Eco.Internal.Variant;
 
     /// <summary>
     /// SQL templates for checking stored data and repairing it; %s marks a placeholder to fill, and

@@ -1,7 +1,6 @@
 namespace Elrevia.Eco.Internal.Units {
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi.Units;
-    using Elrevia.Eco.Internal.Variant;
 
     /// <summary>
     /// Static holder for the database structure validator unit.

@@ -2,11 +2,8 @@ namespace Elrevia.Eco.Internal.Units {
     using System;
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi.Units;
-    using Elrevia.Eco.Internal.Variant;
     using Elrevia.Eco.Logging;
-    using Elrevia.Eco.OCL.OclSystem;
     using Elrevia.Eco.Persistence;
-    using Elrevia.Eco.System;
 
     /// <summary>
     /// Entry unit for the persistence mappers; its static constructor brings up most of the other

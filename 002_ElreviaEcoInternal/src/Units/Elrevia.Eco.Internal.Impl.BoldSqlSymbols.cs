@@ -4,7 +4,6 @@ namespace Elrevia.Eco.Internal.Units {
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi.Units;
     using Elrevia.Eco.DataRepresentation;
-    using Elrevia.Eco.Internal.Variant;
     using Elrevia.Eco.Persistence;
 
     /// <summary>

@@ -147,4 +147,10 @@ namespace Elrevia.Eco
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Units.AbstractEcoSpace).TypeHandle);
         }
     }
+
+    /// <summary>The class reference of TypeSystemServiceImpl.</summary>
+    public class TypeSystemServiceHandle : Elrevia.Delphi.DelphiClassRef
+    {
+        public TypeSystemServiceHandle() : base(typeof(TypeSystemServiceImpl)) { }
+    }
 }

@@ -5,8 +5,6 @@ namespace Elrevia.Eco.Units {
 
   using Elrevia.Eco;
   using Elrevia.Eco.ObjectRepresentation;
-  using Elrevia.Eco.Util;
-  using Elrevia.Eco.Internal.Services;
   using Elrevia.Eco.Internal.Units;
   
   /// <summary>

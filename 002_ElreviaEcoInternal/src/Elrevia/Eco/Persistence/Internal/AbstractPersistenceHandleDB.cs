@@ -11,18 +11,13 @@ using Elrevia.Delphi.Units;
 using Elrevia.Eco;
 using Elrevia.Eco.Cache;
 using Elrevia.Eco.Framework;
-using Elrevia.Eco.Impl;
 using Elrevia.Eco.Internal;
 using Elrevia.Eco.Internal.CoreGate;
 using Elrevia.Eco.Internal.DefaultImpl;
-using Elrevia.Eco.Internal.ExceptionsAndDialogs;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.Interfaces;
-using Elrevia.Eco.ObjectSpaceInterfaces;
-using Elrevia.Eco.ObjectStorage;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.Persistence.Criteria;
 using Elrevia.Eco.Persistence.Internal.Units;
 using Elrevia.Eco.Persistence.ORMapping;
 using Elrevia.Eco.Services;
@@ -319,5 +314,11 @@ namespace Elrevia.Eco.Persistence.Internal
 		public AbstractPersistenceHandleDB()
 		{
 		}
+	}
+
+	/// <summary>The class reference of AbstractPersistenceHandleDB.</summary>
+	public class ObjectHandle : Elrevia.Delphi.DelphiClassRef
+	{
+		public ObjectHandle() : base(typeof(AbstractPersistenceHandleDB)) { }
 	}
 }

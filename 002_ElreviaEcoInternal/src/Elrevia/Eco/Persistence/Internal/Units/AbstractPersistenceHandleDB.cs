@@ -7,7 +7,6 @@ namespace Elrevia.Eco.Persistence.Internal.Units {
   using Elrevia.Eco.Internal;
   using Elrevia.Eco.Persistence.Internal;
   using Elrevia.Eco.UmlRt;
-  using Elrevia.ObjectSpaces.Common;
   
   /// <summary>
   /// Start-up unit for the database persistence handle.

@@ -316,4 +316,22 @@ namespace Elrevia.Eco.Internal
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldFreeStandingValues).TypeHandle);
 		}
 	}
+
+	partial class DirectSingleLink
+	{
+		/// <summary>The class reference of DirectSingleLink.</summary>
+		public class DirectSingleLinkFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public DirectSingleLinkFactory() : base(typeof(DirectSingleLink)) { }
+		}
+	}
+
+	partial class TBoldFreeStandingValueSpace
+	{
+		/// <summary>The class reference of TBoldFreeStandingValueSpace.</summary>
+		public class SpaceSelf : Elrevia.Delphi.DelphiClassRef
+		{
+			public SpaceSelf() : base(typeof(TBoldFreeStandingValueSpace)) { }
+		}
+	}
 }

@@ -625,4 +625,13 @@ namespace Elrevia.Eco.Internal
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
 		}
 	}
+
+	partial class CacheMultilinkAdapter
+	{
+		/// <summary>The class reference of CacheMultilinkAdapter.</summary>
+		public class CacheMultilinkAdapterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public CacheMultilinkAdapterFactory() : base(typeof(CacheMultilinkAdapter)) { }
+		}
+	}
 }

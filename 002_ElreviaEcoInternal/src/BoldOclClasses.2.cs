@@ -990,4 +990,22 @@ namespace Elrevia.Eco.Internal
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclClasses).TypeHandle);
         }
     }
+
+    partial class TBoldOclNode
+    {
+        /// <summary>The class reference of TBoldOclNode.</summary>
+        public class TBoldOclNodeClass : Elrevia.Delphi.DelphiClassRef
+        {
+            public TBoldOclNodeClass() : base(typeof(TBoldOclNode)) { }
+        }
+    }
+
+    partial class TBoldOclVisitor
+    {
+        /// <summary>The class reference of TBoldOclVisitor.</summary>
+        public class TBoldOclVisitorClass : Elrevia.Delphi.DelphiClassRef
+        {
+            public TBoldOclVisitorClass() : base(typeof(TBoldOclVisitor)) { }
+        }
+    }
 }

@@ -1061,4 +1061,31 @@ namespace Elrevia.Eco.Internal
 
 		#endregion properties
     }
+
+	partial class TBoldOLWNode
+	{
+		/// <summary>The class reference of TBoldOLWNode.</summary>
+		public class NodeClassRef : Elrevia.Delphi.DelphiClassRef
+		{
+			public NodeClassRef() : base(typeof(TBoldOLWNode)) { }
+		}
+	}
+
+	partial class TBoldOLWNodeList
+	{
+		/// <summary>The class reference of TBoldOLWNodeList.</summary>
+		public class NodeListClassRef : Elrevia.Delphi.DelphiClassRef
+		{
+			public NodeListClassRef() : base(typeof(TBoldOLWNodeList)) { }
+		}
+	}
+
+	partial class TBoldOLWNodeVisitor
+	{
+		/// <summary>The class reference of TBoldOLWNodeVisitor.</summary>
+		public class NodeVisitorClassRef : Elrevia.Delphi.DelphiClassRef
+		{
+			public NodeVisitorClassRef() : base(typeof(TBoldOLWNodeVisitor)) { }
+		}
+	}
 }

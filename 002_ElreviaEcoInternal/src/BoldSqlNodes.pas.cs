@@ -1010,4 +1010,22 @@ namespace Elrevia.Eco.Internal
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BoldSqlNodes).TypeHandle);
         }
     }
+
+    partial class TBoldSqlNode
+    {
+        /// <summary>The class reference of TBoldSqlNode.</summary>
+        public class NodeClass : Elrevia.Delphi.DelphiClassRef
+        {
+            public NodeClass() : base(typeof(TBoldSqlNode)) { }
+        }
+    }
+
+    partial class TBoldSqlSymbol
+    {
+        /// <summary>The class reference of TBoldSqlSymbol.</summary>
+        public class SymbolClass : Elrevia.Delphi.DelphiClassRef
+        {
+            public SymbolClass() : base(typeof(TBoldSqlSymbol)) { }
+        }
+    }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Persistence;
@@ -112,6 +111,15 @@ namespace Elrevia.Eco.Internal
 		static CacheMultilinkEnumerator()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+		}
+	}
+
+	partial class CacheMultilinkEnumerator
+	{
+		/// <summary>The class reference of CacheMultilinkEnumerator.</summary>
+		public class CacheMultilinkEnumeratorSelf : Elrevia.Delphi.DelphiClassRef
+		{
+			public CacheMultilinkEnumeratorSelf() : base(typeof(CacheMultilinkEnumerator)) { }
 		}
 	}
 }

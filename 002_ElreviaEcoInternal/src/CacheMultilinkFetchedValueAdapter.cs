@@ -4,7 +4,6 @@ namespace Elrevia.Eco.Internal {
     using Elrevia.Eco.Interfaces;
     using Elrevia.Eco.Internal.CoreGate;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
 
     using Elrevia.Eco.Internal.Units;
 

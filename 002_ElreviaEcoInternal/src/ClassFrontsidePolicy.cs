@@ -278,4 +278,13 @@ namespace Elrevia.Eco.Internal {
       Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
     }
   }
+
+    partial class ClassFrontsidePolicy
+    {
+        /// <summary>The class reference of ClassFrontsidePolicy.</summary>
+        public class ClassFrontsidePolicyFactory : Elrevia.Delphi.DelphiClassRef
+        {
+            public ClassFrontsidePolicyFactory() : base(typeof(ClassFrontsidePolicy)) { }
+        }
+    }
 }

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Internal.CoreGate;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;

@@ -810,4 +810,76 @@ namespace Elrevia.Eco.Internal
 			TObjectHelper.Dispatch(this, ref Message);
 		}
 	}
+
+	partial class ArrayTypeConverter
+	{
+		/// <summary>The class reference of ArrayTypeConverter.</summary>
+		public class ArrayTypeConverterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public ArrayTypeConverterFactory() : base(typeof(ArrayTypeConverter)) { }
+		}
+	}
+
+	partial class DateTypeConverter
+	{
+		/// <summary>The class reference of DateTypeConverter.</summary>
+		public class DateTypeConverterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public DateTypeConverterFactory() : base(typeof(DateTypeConverter)) { }
+		}
+	}
+
+	partial class DecimalTypeConverter
+	{
+		/// <summary>The class reference of DecimalTypeConverter.</summary>
+		public class DecimalTypeConverterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public DecimalTypeConverterFactory() : base(typeof(DecimalTypeConverter)) { }
+		}
+	}
+
+	partial class EnumTypeConverter
+	{
+		/// <summary>The class reference of EnumTypeConverter.</summary>
+		public class EnumTypeConverterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public EnumTypeConverterFactory() : base(typeof(EnumTypeConverter)) { }
+		}
+	}
+
+	partial class FloatTypeConverter
+	{
+		/// <summary>The class reference of FloatTypeConverter.</summary>
+		public class FloatTypeConverterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public FloatTypeConverterFactory() : base(typeof(FloatTypeConverter)) { }
+		}
+	}
+
+	partial class GuidTypeConverter
+	{
+		/// <summary>The class reference of GuidTypeConverter.</summary>
+		public class GuidTypeConverterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public GuidTypeConverterFactory() : base(typeof(GuidTypeConverter)) { }
+		}
+	}
+
+	partial class ListTypeConverter
+	{
+		/// <summary>The class reference of ListTypeConverter.</summary>
+		public class ListTypeConverterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public ListTypeConverterFactory() : base(typeof(ListTypeConverter)) { }
+		}
+	}
+
+	partial class ObjectTypeConverter
+	{
+		/// <summary>The class reference of ObjectTypeConverter.</summary>
+		public class ObjectTypeConverterFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public ObjectTypeConverterFactory() : base(typeof(ObjectTypeConverter)) { }
+		}
+	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Internal.Units;
 namespace Elrevia.Eco.Internal
@@ -205,6 +204,15 @@ namespace Elrevia.Eco.Internal
 		static TBoldConcreteRegionDefinition()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldRegionDefinitions).TypeHandle);
+		}
+	}
+
+	partial class TBoldConcreteRegionDefinition
+	{
+		/// <summary>The class reference of TBoldConcreteRegionDefinition.</summary>
+		public class ConcreteRegionDefinitionFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public ConcreteRegionDefinitionFactory() : base(typeof(TBoldConcreteRegionDefinition)) { }
 		}
 	}
 }

@@ -465,4 +465,13 @@ namespace Elrevia.Eco.Internal
       }
     }
   }
+
+    partial class TBoldCreateDatabaseSupport
+    {
+        /// <summary>The class reference of TBoldCreateDatabaseSupport.</summary>
+        public class CreateDatabaseSupportFactory : Elrevia.Delphi.DelphiClassRef
+        {
+            public CreateDatabaseSupportFactory() : base(typeof(TBoldCreateDatabaseSupport)) { }
+        }
+    }
 }

@@ -156,4 +156,13 @@ namespace Elrevia.Eco.Internal
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclClasses).TypeHandle);
 		}
 	}
+
+	partial class TBoldOclNodeList
+	{
+		/// <summary>The class reference of TBoldOclNodeList.</summary>
+		public class TBoldOclNodeListClass : Elrevia.Delphi.DelphiClassRef
+		{
+			public TBoldOclNodeListClass() : base(typeof(TBoldOclNodeList)) { }
+		}
+	}
 }

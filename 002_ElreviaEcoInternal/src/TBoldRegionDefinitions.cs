@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Internal.Units;
 namespace Elrevia.Eco.Internal
@@ -249,6 +248,15 @@ namespace Elrevia.Eco.Internal
 		static TBoldRegionDefinitions()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldRegionDefinitions).TypeHandle);
+		}
+	}
+
+	partial class TBoldRegionDefinitions
+	{
+		/// <summary>The class reference of TBoldRegionDefinitions.</summary>
+		public class RegionDefinitionsFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public RegionDefinitionsFactory() : base(typeof(TBoldRegionDefinitions)) { }
 		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Internal.Units;
 namespace Elrevia.Eco.Internal
@@ -109,6 +108,15 @@ namespace Elrevia.Eco.Internal
 		static TBoldRegionElementInclusion()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldRegionDefinitions).TypeHandle);
+		}
+	}
+
+	partial class TBoldRegionElementInclusion
+	{
+		/// <summary>The class reference of TBoldRegionElementInclusion.</summary>
+		public class RegionElementInclusionFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public RegionElementInclusionFactory() : base(typeof(TBoldRegionElementInclusion)) { }
 		}
 	}
 }

@@ -5,7 +5,6 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Delphi;
     using Elrevia.Eco.Persistence.Connection;
     using Elrevia.Eco.Ocl.ParserCore;
-    using Elrevia.Delphi.System;
     using Elrevia.Eco.Internal.Units;
 
    /// <summary>

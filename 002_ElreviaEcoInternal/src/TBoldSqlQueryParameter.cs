@@ -140,4 +140,13 @@ namespace Elrevia.Eco.Internal
       RuntimeHelpers.RunClassConstructor(typeof (BoldSQLQuery).TypeHandle);
     }
   }
+
+    partial class TBoldSqlQueryParameter
+    {
+        /// <summary>The class reference of TBoldSqlQueryParameter.</summary>
+        public class SqlQueryParameterFactory : Elrevia.Delphi.DelphiClassRef
+        {
+            public SqlQueryParameterFactory() : base(typeof(TBoldSqlQueryParameter)) { }
+        }
+    }
 }

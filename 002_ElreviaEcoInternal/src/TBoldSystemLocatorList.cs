@@ -180,4 +180,13 @@ namespace Elrevia.Eco.Internal
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
 		}
 	}
+
+	partial class TBoldSystemLocatorList
+	{
+		/// <summary>The class reference of TBoldSystemLocatorList.</summary>
+		public class LocatorListClassRef : Elrevia.Delphi.DelphiClassRef
+		{
+			public LocatorListClassRef() : base(typeof(TBoldSystemLocatorList)) { }
+		}
+	}
 }

@@ -25,6 +25,7 @@ namespace Elrevia.Eco.Internal
 		private UmlClassImpl fClassImplOfOppositeEnd;
 		private UmlStructuralFeatureImplCollection fQualifiers;
 
+		IClassifier global::Elrevia.Eco.UmlRt.IStructuralFeature.Type_ { get { return get_Type_(); } }
 		/// <summary>
 		/// Null until SetAssociation has run or ClassImplOfOppositeEnd has been assigned.
 		/// </summary>
@@ -34,30 +35,35 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 
+		bool global::Elrevia.Eco.UmlRt.IAssociationEnd.IsNavigable { get { return get_IsNavigable(); } }
 		public override bool get_IsNavigable ()
 		{
 			bool result = this.fIsNavigable;
 			return result;
 		}
 
+		OrderingKind global::Elrevia.Eco.UmlRt.IAssociationEnd.Ordering { get { return get_Ordering(); } }
 		public OrderingKind get_Ordering ()
 		{
 			OrderingKind result = this.fOrderingKind;
 			return result;
 		}
 
+		AggregationKind global::Elrevia.Eco.UmlRt.IAssociationEnd.Aggregation { get { return get_Aggregation(); } }
 		public override AggregationKind get_Aggregation ()
 		{
 			AggregationKind result = this.fAggregation;
 			return result;
 		}
 
+		AssociationEndKind global::Elrevia.Eco.UmlRt.IAssociationEnd.AssociationEndKind { get { return get_AssociationEndKind(); } }
 		public override AssociationEndKind get_AssociationEndKind ()
 		{
 			const AssociationEndKind result = AssociationEndKind.Normal;
 			return result;
 		}
 
+		IQualifierCollection global::Elrevia.Eco.UmlRt.IAssociationEnd.Qualifiers { get { return get_Qualifiers(); } }
 		/// <summary>
 		/// A new wrapper is returned on each call, so two calls do not return the same object.
 		/// </summary>
@@ -172,90 +178,105 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 			return result;
 		}
 
+		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		public new string get_Name ()
 		{
 			string result = base.Name;
 			return result;
 		}
 
+		IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		public new IConstraintCollection get_Constraints ()
 		{
 			IConstraintCollection result = base.get_Constraints();
 			return result;
 		}
 
+		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public new ITaggedValueCollection get_TaggedValues ()
 		{
 			ITaggedValueCollection result = base.get_TaggedValues();
 			return result;
 		}
 
+		IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		public new IPackage get_Package ()
 		{
 			IPackage result = base.get_Package();
 			return result;
 		}
 
+		ScopeKind global::Elrevia.Eco.UmlRt.IFeature.OwnerScope { get { return get_OwnerScope(); } }
 		public new ScopeKind get_OwnerScope ()
 		{
 			ScopeKind result = base.get_OwnerScope();
 			return result;
 		}
 
+		VisibilityKind global::Elrevia.Eco.UmlRt.IFeature.Visibility { get { return get_Visibility(); } }
 		public new VisibilityKind get_Visibility ()
 		{
 			VisibilityKind result = base.get_Visibility();
 			return result;
 		}
 
+		IClassifier global::Elrevia.Eco.UmlRt.IFeature.Owner { get { return get_Owner(); } }
 		public new IClassifier get_Owner ()
 		{
 			IClassifier result = base.get_Owner();
 			return result;
 		}
 
+		FeatureType global::Elrevia.Eco.UmlRt.IFeature.FeatureType { get { return get_FeatureType(); } }
 		public override FeatureType get_FeatureType ()
 		{
 			FeatureType result = base.get_FeatureType();
 			return result;
 		}
 
+		IEcoFeature global::Elrevia.Eco.UmlRt.IFeature.EcoFeature { get { return get_EcoFeature(); } }
 		public override IEcoFeature get_EcoFeature ()
 		{
 			IEcoFeature result = base.get_EcoFeature();
 			return result;
 		}
 
+		IMultiplicity global::Elrevia.Eco.UmlRt.IStructuralFeature.Multiplicity { get { return get_Multiplicity(); } }
 		public new IMultiplicity get_Multiplicity ()
 		{
 			IMultiplicity result = this.Multiplicity;
 			return result;
 		}
 
+		ChangeableKind global::Elrevia.Eco.UmlRt.IStructuralFeature.Changeability { get { return get_Changeability(); } }
 		public new ChangeableKind get_Changeability ()
 		{
 			ChangeableKind result = this.Changeability;
 			return result;
 		}
 
+		IEcoStructuralFeature global::Elrevia.Eco.UmlRt.IStructuralFeature.EcoStructuralFeature { get { return get_EcoStructuralFeature(); } }
 		public override IEcoStructuralFeature get_EcoStructuralFeature ()
 		{
 			IEcoStructuralFeature result = base.get_EcoStructuralFeature();
 			return result;
 		}
 
+		IAssociationEnd global::Elrevia.Eco.UmlRt.IAssociationEnd.OppositeEnd { get { return get_OppositeEnd(); } }
 		public new IAssociationEnd get_OppositeEnd ()
 		{
 			IAssociationEnd result = this.OppositeEnd;
 			return result;
 		}
 
+		IAssociation global::Elrevia.Eco.UmlRt.IAssociationEnd.Association { get { return get_Association(); } }
 		public new IAssociation get_Association ()
 		{
 			IAssociation result = base.get_Association();
 			return result;
 		}
 
+		IEcoAssociationEnd global::Elrevia.Eco.UmlRt.IAssociationEnd.EcoAssociationEnd { get { return get_EcoAssociationEnd(); } }
 		public new IEcoAssociationEnd get_EcoAssociationEnd ()
 		{
 			IEcoAssociationEnd result = base.get_EcoAssociationEnd();

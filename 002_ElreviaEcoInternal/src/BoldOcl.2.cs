@@ -225,6 +225,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
 			__Result = base.get_InstalledOclOperations();
@@ -316,6 +317,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IVariableFactoryService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.VariableFactory { get { return get_VariableFactory(); } set { set_VariableFactory(value); } }
 		/// <summary>
 		/// The service properties below store into the shared symbol help, so a change is seen by
 		/// every service built on this one's Help.
@@ -330,6 +332,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.VariableFactory = value;
 		}
 
+		IObjectFactoryService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.ObjectFactory { get { return get_ObjectFactory(); } set { set_ObjectFactory(value); } }
 		public IObjectFactoryService get_ObjectFactory() {
 			IObjectFactoryService __Result = default(IObjectFactoryService);
 			__Result = fSymbolTable.Help.ObjectFactory;
@@ -340,6 +343,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.ObjectFactory = value;
 		}
 
+		IExternalIdService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.ExternalIdService { get { return get_ExternalIdService(); } set { set_ExternalIdService(value); } }
 		public IExternalIdService get_ExternalIdService() {
 			IExternalIdService __Result = default(IExternalIdService);
 			__Result = fSymbolTable.Help.ExternalIdService;
@@ -350,6 +354,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.ExternalIdService = value;
 		}
 
+		IExtentService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.ExtentService { get { return get_ExtentService(); } set { set_ExtentService(value); } }
 		public IExtentService get_ExtentService() {
 			IExtentService __Result = default(IExtentService);
 			__Result = fSymbolTable.Help.ExtentService;
@@ -360,6 +365,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.ExtentService = value;
 		}
 
+		IPersistenceService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.PersistenceService { get { return get_PersistenceService(); } set { set_PersistenceService(value); } }
 		public IPersistenceService get_PersistenceService() {
 			IPersistenceService __Result = default(IPersistenceService);
 			__Result = fSymbolTable.Help.PersistenceService;
@@ -370,6 +376,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.PersistenceService = value;
 		}
 
+		IVersionService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.VersionService { get { return get_VersionService(); } set { set_VersionService(value); } }
 		public IVersionService get_VersionService() {
 			IVersionService __Result = default(IVersionService);
 			__Result = fSymbolTable.Help.VersionService;
@@ -380,6 +387,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.VersionService = value;
 		}
 
+		IUndoService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.UndoService { get { return get_UndoService(); } set { set_UndoService(value); } }
 		public IUndoService get_UndoService() {
 			IUndoService __Result = default(IUndoService);
 			__Result = fSymbolTable.Help.UndoService;
@@ -390,6 +398,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.UndoService = value;
 		}
 
+		ICache global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.Cache { get { return get_Cache(); } set { set_Cache(value); } }
 		/// <summary>
 		/// Cache and object representation provider live on this instance only; the retrieval
 		/// service reads them from here on each call.
@@ -404,6 +413,7 @@ namespace Elrevia.Eco.Internal {
 			fCache = value;
 		}
 
+		IObjectRepresentationProvider global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.ObjectRepresentationProvider { get { return get_ObjectRepresentationProvider(); } set { set_ObjectRepresentationProvider(value); } }
 		public IObjectRepresentationProvider get_ObjectRepresentationProvider() {
 			IObjectRepresentationProvider __Result = default(IObjectRepresentationProvider);
 			__Result = fObjRepProv;
@@ -414,6 +424,7 @@ namespace Elrevia.Eco.Internal {
 			fObjRepProv = value;
 		}
 
+		IOclService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.OclService { get { return get_OclService(); } }
 		public IOclService get_OclService() {
 			IOclService __Result = default(IOclService);
 			__Result = this;
@@ -486,6 +497,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
 			__Result = base.get_InstalledOclOperations();
@@ -615,6 +627,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
 			__Result = base.get_InstalledOclOperations();

@@ -865,12 +865,14 @@ namespace Elrevia.Eco.Internal
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclClasses).TypeHandle);
         }
 
+        IElement global::Elrevia.Eco.Ocl.Support.IOclValue.Element { get { return get_Element(); } }
         public IElement get_Element()
         {
             IElement result = base.Element;
             return result;
         }
 
+        IOclType global::Elrevia.Eco.Ocl.Support.IOclValue.OclType { get { return get_OclType(); } }
         public IOclType get_OclType()
         {
             IOclType result = base.OclType;
@@ -901,18 +903,21 @@ namespace Elrevia.Eco.Internal
             base.SetDefaultValue(support);
         }
 
+        bool global::Elrevia.Eco.Ocl.Support.IOclValue.IsTypeNode { get { return get_IsTypeNode(); } }
         public bool get_IsTypeNode()
         {
             bool result = base.IsTypeNode;
             return result;
         }
 
+        bool global::Elrevia.Eco.Ocl.Support.IOclValue.OwnsValue { get { return get_OwnsValue(); } }
         public bool get_OwnsValue()
         {
             bool result = base.OwnsValue;
             return result;
         }
 
+        IClassifier global::Elrevia.Eco.Ocl.Support.IOclValue.ClassifierValue { get { return get_ClassifierValue(); } }
         public IClassifier get_ClassifierValue()
         {
             IClassifier result = base.ClassifierValue;

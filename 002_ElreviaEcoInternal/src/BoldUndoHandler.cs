@@ -138,18 +138,21 @@ namespace Elrevia.Eco.Internal {
       return result;
     }
     
+    IUndoBlock global::Elrevia.Eco.Services.IUndoBlockList.this[int index] { get { return get_Item(index); } }
     public IUndoBlock get_Item(int index) {
       IUndoBlock result = default(IUndoBlock);
       result = get_BlocksbyIndex(index);
       return result;
     }
     
+    IUndoBlock global::Elrevia.Eco.Services.IUndoBlockList.this[string name] { get { return get_Item(name); } }
     public IUndoBlock get_Item(string name) {
       IUndoBlock result = default(IUndoBlock);
       result = get_BlocksByName(name);
       return result;
     }
     
+    IUndoBlock global::Elrevia.Eco.Services.IUndoBlockList.TopBlock { get { return get_TopBlock(); } }
     public IUndoBlock get_TopBlock() {
       IUndoBlock result = default(IUndoBlock);
       result = CurrentBlock;
@@ -498,6 +501,7 @@ namespace Elrevia.Eco.Internal {
     
     private string fName;
     
+    bool global::Elrevia.Eco.Services.IUndoBlock.ContainsChanges { get { return get_ContainsChanges(); } }
     public  bool get_ContainsChanges() {
       bool result = default(bool);
       result = fContainsChanges;

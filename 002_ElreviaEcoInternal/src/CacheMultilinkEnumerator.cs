@@ -18,6 +18,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		private CacheMultilinkAdapter fAdapter;
 		private Int32 fIndex;
+		Object global::System.Collections.IEnumerator.Current { get { return get_Current(); } }
 		/// <summary>
 		/// Reads the adapter at the current index with no range check, so it is only meaningful
 		/// after a MoveNext that returned true.

@@ -63,6 +63,7 @@ namespace Elrevia.Eco.Internal
 	{
 		private Object[] fContents;
 		private ObjectId fObjectId;
+		Object[] global::Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal.Contents { get { return get_Contents(); } set { set_Contents(value); } }
 		public Object[] get_Contents()
 		{
 			Object[] result;
@@ -77,6 +78,7 @@ namespace Elrevia.Eco.Internal
 		{
 			fContents = value;
 		}
+		ObjectId global::Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal.ObjectId { get { return get_ObjectId(); } set { set_ObjectId(value); } }
 		public ObjectId get_ObjectId()
 		{
 			ObjectId result;

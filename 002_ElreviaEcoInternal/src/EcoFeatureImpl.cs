@@ -17,6 +17,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		protected abstract UmlFeatureImpl OwningFeature ();
 
+		string global::Elrevia.Eco.UmlRt.IEcoFeature.Id { get { return get_Id(); } }
 		public string get_Id ()
 		{
 			string result = this.OwningFeature().Id;

@@ -25,24 +25,28 @@ namespace Elrevia.Eco.Internal
 			this.fOwner = Owner;
 		}
 
+		MethodInfo global::Elrevia.Eco.UmlRt.IEcoMethod.MethodInfo { get { return get_MethodInfo(); } }
 		public MethodInfo get_MethodInfo ()
 		{
 			MethodInfo result = this.fOwner.MethodInfo;
 			return result;
 		}
 
+		bool global::Elrevia.Eco.UmlRt.IEcoMethod.IsTrigger { get { return get_IsTrigger(); } }
 		public bool get_IsTrigger ()
 		{
 			bool result = Elrevia.Eco.UmlRt.EcoTaggedValues.IsTrigger.GetValue (this.fOwner.get_TaggedValues ());
 			return result;
 		}
 
+        bool global::Elrevia.Eco.UmlRt.IEcoMethod.IsEcoCallable { get { return get_IsEcoCallable(); } }
         public bool get_IsEcoCallable()
         {
             var result = fOwner.IsEcoCallable;
             return result;
         }
 
+		Elrevia.Eco.UmlRt.IMethodTrigger global::Elrevia.Eco.UmlRt.IEcoMethod.Trigger { get { return get_Trigger(); } }
 		public Elrevia.Eco.UmlRt.IMethodTrigger get_Trigger ()
 		{
 			Elrevia.Eco.UmlRt.IMethodTrigger result = this.fOwner.Trigger;
@@ -60,6 +64,7 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 
+		Elrevia.Eco.UmlRt.IActivity global::Elrevia.Eco.UmlRt.IEcoMethod.Implementation { get { return get_Implementation(); } }
 		/// <summary>
 		/// Built on first request from the Body tagged value and cached. When the body is empty
 		/// nothing is cached, so every call reads the tag again and returns null.
@@ -79,6 +84,7 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 
+		Elrevia.Eco.UmlRt.IExpression global::Elrevia.Eco.UmlRt.IEcoMethod.Precondition { get { return get_Precondition(); } }
 		/// <summary>
 		/// Same lazy rule as the implementation: an empty Precondition tag gives null and is read
 		/// again on each call.
@@ -107,6 +113,7 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 
+		string global::Elrevia.Eco.UmlRt.IEcoFeature.Id { get { return get_Id(); } }
 		public new string get_Id ()
 		{
 			string result = base.get_Id();

@@ -61,70 +61,87 @@ namespace Elrevia.Eco.Internal
             // Stored last; only get_RootClassType reads it, and the constructor itself does not.
             fSystemTypeInfo = SystemTypeInfo;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Byte { get { return get_Byte(); } }
         public IDataType get_Byte()
         {
             return fByte;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.SByte { get { return get_SByte(); } }
         public IDataType get_SByte()
         {
             return fSByte;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Int16 { get { return get_Int16(); } }
         public IDataType get_Int16()
         {
             return fInt16;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.UInt16 { get { return get_UInt16(); } }
         public IDataType get_UInt16()
         {
             return fUInt16;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.UInt32 { get { return get_UInt32(); } }
         public IDataType get_UInt32()
         {
             return fUInt32;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Int32 { get { return get_Int32(); } }
         public IDataType get_Int32()
         {
             return fInt32;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Int64 { get { return get_Int64(); } }
         public IDataType get_Int64()
         {
             return fInt64;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Single { get { return get_Single(); } }
         public IDataType get_Single()
         {
             return fSingle;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Double { get { return get_Double(); } }
         public IDataType get_Double()
         {
             return fDouble;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Boolean { get { return get_Boolean(); } }
         public IDataType get_Boolean()
         {
             return fBoolean;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Char { get { return get_Char(); } }
         public IDataType get_Char()
         {
             return fChar;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.Decimal { get { return get_Decimal(); } }
         public IDataType get_Decimal()
         {
             return fDecimal;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.String_ { get { return get_String_(); } }
         public IDataType get_String_()
         {
             return fString;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.DateTime { get { return get_DateTime(); } }
         public IDataType get_DateTime()
         {
             return fDateTime;
         }
+        IDataType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.TimeSpan { get { return get_TimeSpan(); } }
         public IDataType get_TimeSpan()
         {
             return fTimeSpan;
         }
+        IClass global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.NullType { get { return get_NullType(); } }
         public IClass get_NullType()
         {
             return fNullType;
         }
+        IClass global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.RootClassType { get { return get_RootClassType(); } }
         /// <summary>
         /// Reads the type system's topologically sorted class list on each call, so the result
         /// follows the type system's current state; it fails if that list is empty.
@@ -133,10 +150,12 @@ namespace Elrevia.Eco.Internal
         {
             return fSystemTypeInfo.TopSortedClasses[0];
         }
+        ICollectionType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.GenericCollectionType { get { return get_GenericCollectionType(); } }
         public ICollectionType get_GenericCollectionType()
         {
             return fGenericList;
         }
+        IEnumerationType global::Elrevia.Eco.UmlRt.IEcoPredefinedTypes.OclSortDirection { get { return get_OclSortDirection(); } }
         public IEnumerationType get_OclSortDirection()
         {
             return fOclSortDirection;

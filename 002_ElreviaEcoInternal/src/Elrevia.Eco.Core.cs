@@ -23,6 +23,7 @@ namespace Elrevia.Eco.Internal
       this.fIndex = -1;
     }
     
+    object global::System.Collections.IEnumerator.Current { get { return get_Current(); } }
     public object get_Current()
     {
       // Current is valid only after MoveNext has returned true and before it returns false. Before
@@ -126,6 +127,7 @@ namespace Elrevia.Eco.Internal
     .IAssociationEnd, global::Elrevia.Eco.UmlRt.IStructuralFeature, global::Elrevia
     .Eco.UmlRt.IFeature, global::Elrevia.Eco.UmlRt.IModelElement
   {
+    global::Elrevia.Eco.UmlRt.IClassifier global::Elrevia.Eco.UmlRt.IStructuralFeature.Type_ { get { return get_Type_(); } }
     /// <summary>
     /// An inner link end points at the class that owns the opposite end. Its type is therefore
     /// taken from OppositeEnd, which must be set before this is read.
@@ -137,12 +139,14 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    bool global::Elrevia.Eco.UmlRt.IAssociationEnd.IsNavigable { get { return get_IsNavigable(); } }
     public override bool get_IsNavigable()
     {
       bool SetterValue = true;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.OrderingKind global::Elrevia.Eco.UmlRt.IAssociationEnd.Ordering { get { return get_Ordering(); } }
     /// <summary>
     /// Inner link ends always report Ordered, no aggregation and navigability true, whatever the
     /// model says for the association.
@@ -154,6 +158,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.AggregationKind global::Elrevia.Eco.UmlRt.IAssociationEnd.Aggregation { get { return get_Aggregation(); } }
     public override global::Elrevia.Eco.UmlRt.AggregationKind get_Aggregation()
     {
       global::Elrevia.Eco.UmlRt.AggregationKind SetterValue = global::Elrevia.Eco
@@ -161,6 +166,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.AssociationEndKind global::Elrevia.Eco.UmlRt.IAssociationEnd.AssociationEndKind { get { return get_AssociationEndKind(); } }
     public override global::Elrevia.Eco.UmlRt.AssociationEndKind
       get_AssociationEndKind()
     {
@@ -169,6 +175,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IQualifierCollection global::Elrevia.Eco.UmlRt.IAssociationEnd.Qualifiers { get { return get_Qualifiers(); } }
     /// <summary>
     /// A new, empty qualifier collection is built on each call. Inner link ends never carry
     /// qualifiers, and changes to the returned collection are not kept.
@@ -239,90 +246,105 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
     public string get_Name()
     {
       string SetterValue = base.get_Name();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public global::Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
     {
       global::Elrevia.Eco.UmlRt.IConstraintCollection SetterValue = base.get_Constraints();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public global::Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
     {
       global::Elrevia.Eco.UmlRt.ITaggedValueCollection SetterValue = base.get_TaggedValues();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
     public global::Elrevia.Eco.UmlRt.IPackage get_Package()
     {
       global::Elrevia.Eco.UmlRt.IPackage SetterValue = base.get_Package();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ScopeKind global::Elrevia.Eco.UmlRt.IFeature.OwnerScope { get { return get_OwnerScope(); } }
     public global::Elrevia.Eco.UmlRt.ScopeKind get_OwnerScope()
     {
       global::Elrevia.Eco.UmlRt.ScopeKind SetterValue = base.get_OwnerScope();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.VisibilityKind global::Elrevia.Eco.UmlRt.IFeature.Visibility { get { return get_Visibility(); } }
     public global::Elrevia.Eco.UmlRt.VisibilityKind get_Visibility()
     {
       global::Elrevia.Eco.UmlRt.VisibilityKind SetterValue = base.get_Visibility();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifier global::Elrevia.Eco.UmlRt.IFeature.Owner { get { return get_Owner(); } }
     public global::Elrevia.Eco.UmlRt.IClassifier get_Owner()
     {
       global::Elrevia.Eco.UmlRt.IClassifier SetterValue = base.get_Owner();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.FeatureType global::Elrevia.Eco.UmlRt.IFeature.FeatureType { get { return get_FeatureType(); } }
     public override global::Elrevia.Eco.UmlRt.FeatureType get_FeatureType()
     {
       global::Elrevia.Eco.UmlRt.FeatureType SetterValue = base.get_FeatureType();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IEcoFeature global::Elrevia.Eco.UmlRt.IFeature.EcoFeature { get { return get_EcoFeature(); } }
     public override global::Elrevia.Eco.UmlRt.IEcoFeature get_EcoFeature()
     {
       global::Elrevia.Eco.UmlRt.IEcoFeature SetterValue = base.get_EcoFeature();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IMultiplicity global::Elrevia.Eco.UmlRt.IStructuralFeature.Multiplicity { get { return get_Multiplicity(); } }
     public global::Elrevia.Eco.UmlRt.IMultiplicity get_Multiplicity()
     {
       global::Elrevia.Eco.UmlRt.IMultiplicity SetterValue = base.Multiplicity;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ChangeableKind global::Elrevia.Eco.UmlRt.IStructuralFeature.Changeability { get { return get_Changeability(); } }
     public global::Elrevia.Eco.UmlRt.ChangeableKind get_Changeability()
     {
       global::Elrevia.Eco.UmlRt.ChangeableKind SetterValue = base.Changeability;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IEcoStructuralFeature global::Elrevia.Eco.UmlRt.IStructuralFeature.EcoStructuralFeature { get { return get_EcoStructuralFeature(); } }
     public override global::Elrevia.Eco.UmlRt.IEcoStructuralFeature get_EcoStructuralFeature()
     {
       global::Elrevia.Eco.UmlRt.IEcoStructuralFeature SetterValue = base.get_EcoStructuralFeature();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IAssociationEnd global::Elrevia.Eco.UmlRt.IAssociationEnd.OppositeEnd { get { return get_OppositeEnd(); } }
     public global::Elrevia.Eco.UmlRt.IAssociationEnd get_OppositeEnd()
     {
       global::Elrevia.Eco.UmlRt.IAssociationEnd SetterValue = base.OppositeEnd;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IAssociation global::Elrevia.Eco.UmlRt.IAssociationEnd.Association { get { return get_Association(); } }
     public global::Elrevia.Eco.UmlRt.IAssociation get_Association()
     {
       global::Elrevia.Eco.UmlRt.IAssociation SetterValue = base.get_Association();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IEcoAssociationEnd global::Elrevia.Eco.UmlRt.IAssociationEnd.EcoAssociationEnd { get { return get_EcoAssociationEnd(); } }
     public global::Elrevia.Eco.UmlRt.IEcoAssociationEnd get_EcoAssociationEnd()
     {
       global::Elrevia.Eco.UmlRt.IEcoAssociationEnd SetterValue = base.get_EcoAssociationEnd();
@@ -336,6 +358,7 @@ namespace Elrevia.Eco.Internal
     .Eco.UmlRt.IDataType, global::Elrevia.Eco.UmlRt.IClassifier, global::Elrevia
     .Eco.UmlRt.IModelElement
   {
+    global::System.Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
     public global::System.Type get_ObjectType()
     {
       // ObjectType is an array type of the element's runtime type, built from a zero-length array.
@@ -347,6 +370,7 @@ namespace Elrevia.Eco.Internal
     private global::Elrevia.Eco.UmlRt.IClassifier fListElementTypeInfo;
     private global::Elrevia.Eco.UmlRt.ICollectionKinds fCollectionKinds;
     
+    global::Elrevia.Eco.UmlRt.IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
     /// <summary>
     /// Collection types take no part in generalization, so both sub- and supertypes are always
     /// empty.
@@ -358,6 +382,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
     public global::Elrevia.Eco.UmlRt.IClassifierCollection get_SuperTypes()
     {
       global::Elrevia.Eco.UmlRt.IClassifierCollection SetterValue = UmlClassCollection
@@ -365,6 +390,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
     /// <summary>
     /// A new empty feature collection is returned on each call; collections expose no features.
     /// </summary>
@@ -374,6 +400,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
     public global::Elrevia.Eco.UmlRt.ClassifierType get_ClassifierType()
     {
       global::Elrevia.Eco.UmlRt.ClassifierType SetterValue = global::Elrevia.Eco
@@ -381,12 +408,14 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
     public global::Elrevia.Eco.UmlRt.IEcoClassifier get_EcoClassifier()
     {
       global::Elrevia.Eco.UmlRt.IEcoClassifier SetterValue = this;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
     public global::Elrevia.Eco.UmlRt.ICollectionType get_CollectionType()
     {
       // A collection type has no collection type of its own, so this returns null. Callers must
@@ -396,6 +425,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifier global::Elrevia.Eco.UmlRt.ICollectionType.ElementType { get { return get_ElementType(); } }
     public global::Elrevia.Eco.UmlRt.IClassifier get_ElementType()
     {
       global::Elrevia.Eco.UmlRt.IClassifier SetterValue = this
@@ -403,6 +433,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.CollectionTypeKind global::Elrevia.Eco.UmlRt.ICollectionType.Kind { get { return get_Kind(); } }
     public global::Elrevia.Eco.UmlRt.CollectionTypeKind get_Kind()
     {
       // This base classifier always reports the general Collection kind; the specific kinds come
@@ -412,6 +443,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ICollectionKinds global::Elrevia.Eco.UmlRt.ICollectionType.CollectionKinds { get { return get_CollectionKinds(); } }
     public global::Elrevia.Eco.UmlRt.ICollectionKinds get_CollectionKinds()
     {
       global::Elrevia.Eco.UmlRt.ICollectionKinds SetterValue = this
@@ -538,6 +570,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IEcoTypeSystem global::Elrevia.Eco.UmlRt.IEcoClassifier.TypeSystem { get { return get_TypeSystem(); } }
     public global::Elrevia.Eco.UmlRt.IEcoTypeSystem get_TypeSystem()
     {
       global::Elrevia.Eco.UmlRt.IEcoTypeSystem SetterValue = this
@@ -545,6 +578,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    bool global::Elrevia.Eco.UmlRt.IEcoClassifier.IsAbstract { get { return get_IsAbstract(); } }
     public bool get_IsAbstract()
     {
       // Collection types are never abstract, so values of them can always be created.
@@ -583,24 +617,28 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
     public string get_Name()
     {
       string SetterValue = base.get_Name();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public global::Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
     {
       global::Elrevia.Eco.UmlRt.IConstraintCollection SetterValue = base.get_Constraints();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public global::Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
     {
       global::Elrevia.Eco.UmlRt.ITaggedValueCollection SetterValue = base.get_TaggedValues();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
     public global::Elrevia.Eco.UmlRt.IPackage get_Package()
     {
       global::Elrevia.Eco.UmlRt.IPackage SetterValue = base.get_Package();
@@ -617,30 +655,35 @@ namespace Elrevia.Eco.Internal
     private global::Elrevia.Eco.UmlRt.ISequenceType fSequenceType;
     private global::Elrevia.Eco.UmlRt.IOrderedSetType fOrderedSetType;
     
+    global::Elrevia.Eco.UmlRt.ICollectionType global::Elrevia.Eco.UmlRt.ICollectionKinds.CollectionType { get { return get_CollectionType(); } }
     public global::Elrevia.Eco.UmlRt.ICollectionType get_CollectionType()
     {
       global::Elrevia.Eco.UmlRt.ICollectionType SetterValue = this.fBaseType;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ISetType global::Elrevia.Eco.UmlRt.ICollectionKinds.SetType { get { return get_SetType(); } }
     public global::Elrevia.Eco.UmlRt.ISetType get_SetType()
     {
       global::Elrevia.Eco.UmlRt.ISetType SetterValue = this.fSetType;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IBagType global::Elrevia.Eco.UmlRt.ICollectionKinds.BagType { get { return get_BagType(); } }
     public global::Elrevia.Eco.UmlRt.IBagType get_BagType()
     {
       global::Elrevia.Eco.UmlRt.IBagType SetterValue = this.fBagType;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ISequenceType global::Elrevia.Eco.UmlRt.ICollectionKinds.SequenceType { get { return get_SequenceType(); } }
     public global::Elrevia.Eco.UmlRt.ISequenceType get_SequenceType()
     {
       global::Elrevia.Eco.UmlRt.ISequenceType SetterValue = this.fSequenceType;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IOrderedSetType global::Elrevia.Eco.UmlRt.ICollectionKinds.OrderedSetType { get { return get_OrderedSetType(); } }
     public global::Elrevia.Eco.UmlRt.IOrderedSetType get_OrderedSetType()
     {
       global::Elrevia.Eco.UmlRt.IOrderedSetType SetterValue = this.fOrderedSetType;
@@ -725,6 +768,7 @@ namespace Elrevia.Eco.Internal
     global::Elrevia.Eco.UmlRt.ICollectionType, global::Elrevia.Eco.UmlRt.IDataType,
     global::Elrevia.Eco.UmlRt.IClassifier, global::Elrevia.Eco.UmlRt.IModelElement
   {
+    global::Elrevia.Eco.UmlRt.CollectionTypeKind global::Elrevia.Eco.UmlRt.ICollectionType.Kind { get { return get_Kind(); } }
     public override global::Elrevia.Eco.UmlRt.CollectionTypeKind get_Kind()
     {
       global::Elrevia.Eco.UmlRt.CollectionTypeKind SetterValue = global::Elrevia
@@ -760,78 +804,91 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
     public string get_Name()
     {
       string SetterValue = base.get_Name();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public global::Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
     {
       global::Elrevia.Eco.UmlRt.IConstraintCollection SetterValue = base.get_Constraints();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public global::Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
     {
       global::Elrevia.Eco.UmlRt.ITaggedValueCollection SetterValue = base.get_TaggedValues();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
     public global::Elrevia.Eco.UmlRt.IPackage get_Package()
     {
       global::Elrevia.Eco.UmlRt.IPackage SetterValue = base.get_Package();
       return SetterValue;
     }
     
+    global::System.Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
     public global::System.Type get_ObjectType()
     {
       global::System.Type SetterValue = base.get_ObjectType();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
     public global::Elrevia.Eco.UmlRt.IClassifierCollection get_SubTypes()
     {
       global::Elrevia.Eco.UmlRt.IClassifierCollection SetterValue = base.get_SubTypes();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
     public global::Elrevia.Eco.UmlRt.IClassifierCollection get_SuperTypes()
     {
       global::Elrevia.Eco.UmlRt.IClassifierCollection SetterValue = base.get_SuperTypes();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
     public global::Elrevia.Eco.UmlRt.IFeatureCollection get_Features()
     {
       global::Elrevia.Eco.UmlRt.IFeatureCollection SetterValue = base.get_Features();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
     public global::Elrevia.Eco.UmlRt.ClassifierType get_ClassifierType()
     {
       global::Elrevia.Eco.UmlRt.ClassifierType SetterValue = base.get_ClassifierType();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
     public global::Elrevia.Eco.UmlRt.IEcoClassifier get_EcoClassifier()
     {
       global::Elrevia.Eco.UmlRt.IEcoClassifier SetterValue = base.get_EcoClassifier();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
     public global::Elrevia.Eco.UmlRt.ICollectionType get_CollectionType()
     {
       global::Elrevia.Eco.UmlRt.ICollectionType SetterValue = base.get_CollectionType();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifier global::Elrevia.Eco.UmlRt.ICollectionType.ElementType { get { return get_ElementType(); } }
     public global::Elrevia.Eco.UmlRt.IClassifier get_ElementType()
     {
       global::Elrevia.Eco.UmlRt.IClassifier SetterValue = base.get_ElementType();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ICollectionKinds global::Elrevia.Eco.UmlRt.ICollectionType.CollectionKinds { get { return get_CollectionKinds(); } }
     public global::Elrevia.Eco.UmlRt.ICollectionKinds get_CollectionKinds()
     {
       global::Elrevia.Eco.UmlRt.ICollectionKinds SetterValue = base.get_CollectionKinds();
@@ -844,8 +901,10 @@ namespace Elrevia.Eco.Internal
   {
     private global::Elrevia.Eco.UmlRt.ICollectionType fBaseType;
     
+    global::Elrevia.Eco.UmlRt.CollectionTypeKind global::Elrevia.Eco.UmlRt.ICollectionType.Kind { get { return get_Kind(); } }
     public abstract global::Elrevia.Eco.UmlRt.CollectionTypeKind get_Kind();
     
+    global::System.Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
     /// <summary>
     /// Each kind shares the base collection's runtime array type, so values of different kinds
     /// cannot be told apart by ObjectType.
@@ -856,6 +915,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
     public global::Elrevia.Eco.UmlRt.IClassifierCollection get_SubTypes()
     {
       global::Elrevia.Eco.UmlRt.IClassifierCollection SetterValue = UmlClassCollection
@@ -863,6 +923,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
     public global::Elrevia.Eco.UmlRt.IClassifierCollection get_SuperTypes()
     {
       global::Elrevia.Eco.UmlRt.IClassifierCollection SetterValue = UmlClassCollection
@@ -870,6 +931,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
     public global::Elrevia.Eco.UmlRt.IFeatureCollection get_Features()
     {
       global::Elrevia.Eco.UmlRt.IFeatureCollection SetterValue = this.fBaseType
@@ -877,6 +939,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
     public global::Elrevia.Eco.UmlRt.ClassifierType get_ClassifierType()
     {
       global::Elrevia.Eco.UmlRt.ClassifierType SetterValue = global::Elrevia.Eco
@@ -884,12 +947,14 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
     public global::Elrevia.Eco.UmlRt.IEcoClassifier get_EcoClassifier()
     {
       global::Elrevia.Eco.UmlRt.IEcoClassifier SetterValue = this;
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
     /// <summary>
     /// Collection kinds likewise report no collection type of their own.
     /// </summary>
@@ -900,6 +965,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IClassifier global::Elrevia.Eco.UmlRt.ICollectionType.ElementType { get { return get_ElementType(); } }
     public global::Elrevia.Eco.UmlRt.IClassifier get_ElementType()
     {
       global::Elrevia.Eco.UmlRt.IClassifier SetterValue = this.fBaseType
@@ -907,6 +973,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ICollectionKinds global::Elrevia.Eco.UmlRt.ICollectionType.CollectionKinds { get { return get_CollectionKinds(); } }
     public global::Elrevia.Eco.UmlRt.ICollectionKinds get_CollectionKinds()
     {
       global::Elrevia.Eco.UmlRt.ICollectionKinds SetterValue = this.fBaseType
@@ -946,6 +1013,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IEcoTypeSystem global::Elrevia.Eco.UmlRt.IEcoClassifier.TypeSystem { get { return get_TypeSystem(); } }
     public global::Elrevia.Eco.UmlRt.IEcoTypeSystem get_TypeSystem()
     {
       global::Elrevia.Eco.UmlRt.IEcoTypeSystem SetterValue = this.fBaseType
@@ -953,6 +1021,7 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    bool global::Elrevia.Eco.UmlRt.IEcoClassifier.IsAbstract { get { return get_IsAbstract(); } }
     public bool get_IsAbstract()
     {
       bool SetterValue = false;
@@ -991,24 +1060,28 @@ namespace Elrevia.Eco.Internal
       return SetterValue;
     }
     
+    string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
     public string get_Name()
     {
       string SetterValue = base.get_Name();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public global::Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
     {
       global::Elrevia.Eco.UmlRt.IConstraintCollection SetterValue = base.get_Constraints();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public global::Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
     {
       global::Elrevia.Eco.UmlRt.ITaggedValueCollection SetterValue = base.get_TaggedValues();
       return SetterValue;
     }
     
+    global::Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
     public global::Elrevia.Eco.UmlRt.IPackage get_Package()
     {
       global::Elrevia.Eco.UmlRt.IPackage SetterValue = base.get_Package();

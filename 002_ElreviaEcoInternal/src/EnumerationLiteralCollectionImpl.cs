@@ -15,6 +15,7 @@ namespace Elrevia.Eco.Internal
         /// One entry per enum member, in the order Enum.GetValues returns them.
         /// </summary>
         private EnumerationLiteralImpl[] fValues;
+        IEnumerationLiteral global::Elrevia.Eco.UmlRt.IEnumerationLiteralCollection.this[int Index] { get { return get_Item(Index); } }
         public IEnumerationLiteral get_Item(int Index)
         {
             return fValues[Index];
@@ -36,6 +37,7 @@ namespace Elrevia.Eco.Internal
                 arr.SetValue(get_Item(num1), (num1 - index));
             }
         }
+        object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
         /// <summary>
         /// The collection never changes after construction, so it is its own sync root and reports
         /// not synchronized.
@@ -44,10 +46,12 @@ namespace Elrevia.Eco.Internal
         {
             return this;
         }
+        bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
         public bool get_IsSynchronized()
         {
             return false;
         }
+        int global::System.Collections.ICollection.Count { get { return get_Count(); } }
         public int get_Count()
         {
             // The null check covers an instance whose array was never assigned; the constructor

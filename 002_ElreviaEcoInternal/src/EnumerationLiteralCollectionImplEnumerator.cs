@@ -20,6 +20,7 @@ namespace Elrevia.Eco.Internal
             fList = list;
             fIndex = -1;
         }
+        object global::System.Collections.IEnumerator.Current { get { return get_Current(); } }
         public object get_Current()
         {
             // Reading Current before the first MoveNext, or after MoveNext has returned false,

@@ -14,6 +14,7 @@ namespace Elrevia.Eco.Internal
     {
         private int fIntegerValue;
         private object fEnumValue;
+        IEcoEnumerationLiteral global::Elrevia.Eco.UmlRt.IEnumerationLiteral.EcoEnumerationLiteral { get { return get_EcoEnumerationLiteral(); } }
         public IEcoEnumerationLiteral get_EcoEnumerationLiteral()
         {
             return this;
@@ -29,6 +30,7 @@ namespace Elrevia.Eco.Internal
                 return (this.fIntegerValue);
             }
         }
+        object global::Elrevia.Eco.UmlRt.IEcoEnumerationLiteral.EnumValue { get { return get_EnumValue(); } }
         public object get_EnumValue()
         {
             return fEnumValue;
@@ -52,18 +54,22 @@ namespace Elrevia.Eco.Internal
         {
             return base.GetIsSameHashCode();
         }
+        string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
         public string get_Name()
         {
             return base.get_Name();
         }
+        IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         public IConstraintCollection get_Constraints()
         {
             return base.get_Constraints();
         }
+        ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         public ITaggedValueCollection get_TaggedValues()
         {
             return base.get_TaggedValues();
         }
+        IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
         public IPackage get_Package()
         {
             return base.get_Package();

@@ -9,30 +9,35 @@ namespace Elrevia.Eco.Internal
 {
 	public partial class StateImpl : VertexImpl, Elrevia.Eco.UmlRt.IState, Elrevia.Eco.UmlRt.IEcoState, Elrevia.Eco.UmlRt.IEcoVertex, Elrevia.Eco.UmlRt.IEcoRegionContainer, Elrevia.Eco.UmlRt.IVertex, Elrevia.Eco.UmlRt.IModelElement, Elrevia.Eco.UmlRt.IRegionContainer
 	{
+		Elrevia.Eco.UmlRt.IActivity global::Elrevia.Eco.UmlRt.IState.Entry { get { return get_Entry(); } }
 		public Elrevia.Eco.UmlRt.IActivity get_Entry()
 		{
 			Elrevia.Eco.UmlRt.IActivity result = fEntry;
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IActivity global::Elrevia.Eco.UmlRt.IState.Exit { get { return get_Exit(); } }
 		public Elrevia.Eco.UmlRt.IActivity get_Exit()
 		{
 			Elrevia.Eco.UmlRt.IActivity result = fExit;
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IRegionCollection global::Elrevia.Eco.UmlRt.IRegionContainer.Regions { get { return get_Regions(); } }
 		public Elrevia.Eco.UmlRt.IRegionCollection get_Regions()
 		{
 			Elrevia.Eco.UmlRt.IRegionCollection result = fRegions;
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IEcoState global::Elrevia.Eco.UmlRt.IState.EcoState { get { return get_EcoState(); } }
 		public Elrevia.Eco.UmlRt.IEcoState get_EcoState()
 		{
 			Elrevia.Eco.UmlRt.IEcoState result = this;
 			return result;
 		}
 		
+		bool global::Elrevia.Eco.UmlRt.IState.IsSimple { get { return get_IsSimple(); } }
 		/// <summary>
 		/// A state with no regions is simple; one region makes it composite, more than one
 		/// orthogonal. The three checks are exclusive.
@@ -43,12 +48,14 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
+		bool global::Elrevia.Eco.UmlRt.IState.IsComposite { get { return get_IsComposite(); } }
 		public bool get_IsComposite()
 		{
 			bool result = (((ModelElementCollectionBase) fRegions).Count) == (1);
 			return result;
 		}
 		
+		bool global::Elrevia.Eco.UmlRt.IState.IsOrthogonal { get { return get_IsOrthogonal(); } }
 		public bool get_IsOrthogonal()
 		{
 			bool result = (((ModelElementCollectionBase) fRegions).Count) > (1);
@@ -79,12 +86,14 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IStateRepresentationPartCollection global::Elrevia.Eco.UmlRt.IEcoState.Representation { get { return get_Representation(); } }
 		public Elrevia.Eco.UmlRt.IStateRepresentationPartCollection get_Representation()
 		{
 			Elrevia.Eco.UmlRt.IStateRepresentationPartCollection result = fRepresentation;
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IEcoRegionContainer global::Elrevia.Eco.UmlRt.IRegionContainer.EcoRegionContainer { get { return get_EcoRegionContainer(); } }
 		public Elrevia.Eco.UmlRt.IEcoRegionContainer get_EcoRegionContainer()
 		{
 			Elrevia.Eco.UmlRt.IEcoRegionContainer result = this;
@@ -266,42 +275,49 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 
+		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		new public string get_Name()
 		{
 			string result = base.get_Name();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		new public Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
 		{
 			Elrevia.Eco.UmlRt.IConstraintCollection result = base.get_Constraints();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		new public Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
 		{
 			Elrevia.Eco.UmlRt.ITaggedValueCollection result = base.get_TaggedValues();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		new public Elrevia.Eco.UmlRt.IPackage get_Package()
 		{
 			Elrevia.Eco.UmlRt.IPackage result = base.get_Package();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.ITransitionCollection global::Elrevia.Eco.UmlRt.IVertex.Outgoing { get { return get_Outgoing(); } }
 		new public Elrevia.Eco.UmlRt.ITransitionCollection get_Outgoing()
 		{
 			Elrevia.Eco.UmlRt.ITransitionCollection result = base.get_Outgoing();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.ITransitionCollection global::Elrevia.Eco.UmlRt.IVertex.Incoming { get { return get_Incoming(); } }
 		new public Elrevia.Eco.UmlRt.ITransitionCollection get_Incoming()
 		{
 			Elrevia.Eco.UmlRt.ITransitionCollection result = base.get_Incoming();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IRegion global::Elrevia.Eco.UmlRt.IVertex.Container { get { return get_Container(); } }
 		new public Elrevia.Eco.UmlRt.IRegion get_Container()
 		{
 			Elrevia.Eco.UmlRt.IRegion result = base.get_Container();
@@ -314,24 +330,28 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IEcoVertex global::Elrevia.Eco.UmlRt.IVertex.EcoVertex { get { return get_EcoVertex(); } }
 		new public Elrevia.Eco.UmlRt.IEcoVertex get_EcoVertex()
 		{
 			Elrevia.Eco.UmlRt.IEcoVertex result = base.get_EcoVertex();
 			return result;
 		}
 		
+		bool global::Elrevia.Eco.UmlRt.IEcoVertex.HasUntriggeredOutgoing { get { return get_HasUntriggeredOutgoing(); } }
 		new public bool get_HasUntriggeredOutgoing()
 		{
 			bool result = base.get_HasUntriggeredOutgoing();
 			return result;
 		}
 		
+		bool global::Elrevia.Eco.UmlRt.IEcoVertex.IsFinalState { get { return get_IsFinalState(); } }
 		public override bool get_IsFinalState()
 		{
 			bool result = base.get_IsFinalState();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IRegion global::Elrevia.Eco.UmlRt.IEcoVertex.TopSimpleRegion { get { return get_TopSimpleRegion(); } }
 		new public Elrevia.Eco.UmlRt.IRegion get_TopSimpleRegion()
 		{
 			Elrevia.Eco.UmlRt.IRegion result = base.get_TopSimpleRegion();
@@ -424,12 +444,14 @@ namespace Elrevia.Eco.Internal
 		{
 		}
 		
+		Elrevia.Eco.UmlRt.IRegionCollection global::Elrevia.Eco.UmlRt.IRegionContainer.Regions { get { return get_Regions(); } }
 		new public Elrevia.Eco.UmlRt.IRegionCollection get_Regions()
 		{
 			Elrevia.Eco.UmlRt.IRegionCollection result = base.get_Regions();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IEcoRegionContainer global::Elrevia.Eco.UmlRt.IRegionContainer.EcoRegionContainer { get { return get_EcoRegionContainer(); } }
 		new public Elrevia.Eco.UmlRt.IEcoRegionContainer get_EcoRegionContainer()
 		{
 			Elrevia.Eco.UmlRt.IEcoRegionContainer result = base.get_EcoRegionContainer();
@@ -448,42 +470,49 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
+		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		new public string get_Name()
 		{
 			string result = base.get_Name();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		new public Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
 		{
 			Elrevia.Eco.UmlRt.IConstraintCollection result = base.get_Constraints();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		new public Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
 		{
 			Elrevia.Eco.UmlRt.ITaggedValueCollection result = base.get_TaggedValues();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		new public Elrevia.Eco.UmlRt.IPackage get_Package()
 		{
 			Elrevia.Eco.UmlRt.IPackage result = base.get_Package();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.ITransitionCollection global::Elrevia.Eco.UmlRt.IVertex.Outgoing { get { return get_Outgoing(); } }
 		new public Elrevia.Eco.UmlRt.ITransitionCollection get_Outgoing()
 		{
 			Elrevia.Eco.UmlRt.ITransitionCollection result = base.get_Outgoing();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.ITransitionCollection global::Elrevia.Eco.UmlRt.IVertex.Incoming { get { return get_Incoming(); } }
 		new public Elrevia.Eco.UmlRt.ITransitionCollection get_Incoming()
 		{
 			Elrevia.Eco.UmlRt.ITransitionCollection result = base.get_Incoming();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IRegion global::Elrevia.Eco.UmlRt.IVertex.Container { get { return get_Container(); } }
 		new public Elrevia.Eco.UmlRt.IRegion get_Container()
 		{
 			Elrevia.Eco.UmlRt.IRegion result = base.get_Container();
@@ -502,42 +531,49 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 		
+		Elrevia.Eco.UmlRt.IEcoVertex global::Elrevia.Eco.UmlRt.IVertex.EcoVertex { get { return get_EcoVertex(); } }
 		new public Elrevia.Eco.UmlRt.IEcoVertex get_EcoVertex()
 		{
 			Elrevia.Eco.UmlRt.IEcoVertex result = base.get_EcoVertex();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IActivity global::Elrevia.Eco.UmlRt.IState.Entry { get { return get_Entry(); } }
 		new public Elrevia.Eco.UmlRt.IActivity get_Entry()
 		{
 			Elrevia.Eco.UmlRt.IActivity result = base.get_Entry();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IActivity global::Elrevia.Eco.UmlRt.IState.Exit { get { return get_Exit(); } }
 		new public Elrevia.Eco.UmlRt.IActivity get_Exit()
 		{
 			Elrevia.Eco.UmlRt.IActivity result = base.get_Exit();
 			return result;
 		}
 		
+		bool global::Elrevia.Eco.UmlRt.IState.IsSimple { get { return get_IsSimple(); } }
 		new public bool get_IsSimple()
 		{
 			bool result = base.get_IsSimple();
 			return result;
 		}
 		
+		bool global::Elrevia.Eco.UmlRt.IState.IsComposite { get { return get_IsComposite(); } }
 		new public bool get_IsComposite()
 		{
 			bool result = base.get_IsComposite();
 			return result;
 		}
 		
+		bool global::Elrevia.Eco.UmlRt.IState.IsOrthogonal { get { return get_IsOrthogonal(); } }
 		new public bool get_IsOrthogonal()
 		{
 			bool result = base.get_IsOrthogonal();
 			return result;
 		}
 		
+		Elrevia.Eco.UmlRt.IEcoState global::Elrevia.Eco.UmlRt.IState.EcoState { get { return get_EcoState(); } }
 		new public Elrevia.Eco.UmlRt.IEcoState get_EcoState()
 		{
 			Elrevia.Eco.UmlRt.IEcoState result = base.get_EcoState();

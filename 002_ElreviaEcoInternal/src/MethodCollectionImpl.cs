@@ -15,6 +15,7 @@ namespace Elrevia.Eco.Internal
     [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
     public class MethodCollectionImpl : UmlFeatureImplCollection, IMethodCollection
     {
+        IMethod global::Elrevia.Eco.UmlRt.IMethodCollection.this[int Index] { get { return get_Item(Index); } }
         public IMethod get_Item(int Index)
         {
             IMethod result;
@@ -65,6 +66,7 @@ namespace Elrevia.Eco.Internal
             base.CopyTo(arr, index);
         }
 
+        int global::System.Collections.ICollection.Count { get { return get_Count(); } }
         /// <summary>
         /// get_Count
         /// </summary>
@@ -75,6 +77,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
         /// <summary>
         /// get_SyncRoot
         /// </summary>
@@ -85,6 +88,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
         /// <summary>
         /// get_IsSynchronized
         /// </summary>

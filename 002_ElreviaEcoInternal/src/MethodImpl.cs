@@ -20,6 +20,7 @@ namespace Elrevia.Eco.Internal
     [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
     public sealed class MethodImpl : UmlFeatureImpl, IMethod
     {
+        FeatureType global::Elrevia.Eco.UmlRt.IFeature.FeatureType { get { return get_FeatureType(); } }
         public override FeatureType get_FeatureType()
         {
             FeatureType result;
@@ -27,6 +28,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IEcoFeature global::Elrevia.Eco.UmlRt.IFeature.EcoFeature { get { return get_EcoFeature(); } }
         public override IEcoFeature get_EcoFeature()
         {
             IEcoFeature result;
@@ -55,6 +57,7 @@ namespace Elrevia.Eco.Internal
         
         private IMethodTrigger fTrigger;
         
+        bool global::Elrevia.Eco.UmlRt.IMethod.IsQuery { get { return get_IsQuery(); } }
         [System.Runtime.CompilerServices.SpecialName]
         public bool get_IsQuery()
         {
@@ -63,6 +66,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IEcoMethod global::Elrevia.Eco.UmlRt.IMethod.EcoMethod { get { return get_EcoMethod(); } }
         /// <summary>
         /// Implementation of IMethod.get_EcoMethod
         /// </summary>
@@ -73,6 +77,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IParameterCollection global::Elrevia.Eco.UmlRt.IMethod.Parameters { get { return get_Parameters(); } }
         public IParameterCollection get_Parameters()
         {
             IParameterCollection result;
@@ -80,6 +85,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IClassifier global::Elrevia.Eco.UmlRt.IMethod.ReturnType { get { return get_ReturnType(); } }
         [System.Runtime.CompilerServices.SpecialName]
         public IClassifier get_ReturnType()
         {
@@ -216,6 +222,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
         /// <summary>
         /// get_Name
         /// </summary>
@@ -226,6 +233,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         /// <summary>
         /// get_Constraints
         /// </summary>
@@ -236,6 +244,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         /// <summary>
         /// get_TaggedValues
         /// </summary>
@@ -246,6 +255,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
         /// <summary>
         /// get_Package
         /// </summary>
@@ -256,6 +266,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        ScopeKind global::Elrevia.Eco.UmlRt.IFeature.OwnerScope { get { return get_OwnerScope(); } }
         /// <summary>
         /// get_OwnerScope
         /// </summary>
@@ -266,6 +277,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        VisibilityKind global::Elrevia.Eco.UmlRt.IFeature.Visibility { get { return get_Visibility(); } }
         /// <summary>
         /// get_Visibility
         /// </summary>
@@ -276,6 +288,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IClassifier global::Elrevia.Eco.UmlRt.IFeature.Owner { get { return get_Owner(); } }
         /// <summary>
         /// get_Owner
         /// </summary>

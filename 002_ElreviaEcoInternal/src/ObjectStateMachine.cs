@@ -149,6 +149,7 @@ namespace Elrevia.Eco.Internal
             EnterContainer(ContainerToEnter, TargetState);
         }
 
+        IObjectInstance global::Elrevia.Eco.ObjectRepresentation.IObjectStateMachine.Owner { get { return get_Owner(); } }
         public IObjectInstance get_Owner()
         {
             IObjectInstance result = fStateMachineAccess.GetOwner();

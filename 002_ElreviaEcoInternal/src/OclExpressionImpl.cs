@@ -24,12 +24,14 @@ namespace Elrevia.Eco.Internal
 			fBody = Body;
 		}
 
+		string global::Elrevia.Eco.UmlRt.IExpression.Body { get { return get_Body(); } }
 		public string get_Body ()
 		{
 			string result = this.fBody;
 			return result;
 		}
 
+		string global::Elrevia.Eco.UmlRt.IExpression.Language { get { return get_Language(); } }
 		/// <summary>
 		/// The language is fixed; any body given is treated as OCL.
 		/// </summary>

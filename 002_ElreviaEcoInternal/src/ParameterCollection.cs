@@ -14,6 +14,7 @@ namespace Elrevia.Eco.Internal
 	[Delphi.TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
 	public class ParameterCollection : ModelElementNamedCollectionBase, IParameterCollection
 	{
+		IParameter global::Elrevia.Eco.UmlRt.IParameterCollection.this[int Index] { get { return get_Item(Index); } }
 		public new IParameter get_Item (int Index)
 		{
 			IParameter result = (IParameter)this.BaseGetItem(Index);
@@ -49,18 +50,21 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 			base.CopyTo(arr, index);
 		}
 
+		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public new int get_Count ()
 		{
 			int result = base.get_Count();
 			return result;
 		}
 
+		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public new object get_SyncRoot ()
 		{
 			object result = base.get_SyncRoot();
 			return result;
 		}
 
+		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public new bool get_IsSynchronized ()
 		{
 			bool result = base.get_IsSynchronized();

@@ -61,6 +61,7 @@ namespace Elrevia.Eco.Internal
                 }
             }
         }
+        IEcoPrimitiveType global::Elrevia.Eco.UmlRt.IPrimitiveType.EcoPrimitiveType { get { return get_EcoPrimitiveType(); } }
         public IEcoPrimitiveType get_EcoPrimitiveType()
         {
             return this;
@@ -71,6 +72,7 @@ namespace Elrevia.Eco.Internal
             // the same model element find the same entry.
             this.fAssignConverters = new Hashtable(ModelElementSameHash.HashCodeProvider, ModelElementSameHash.Comparer);
         }
+        ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
         public override ClassifierType get_ClassifierType()
         {
             return ClassifierType.etPrimitive;
@@ -95,46 +97,57 @@ namespace Elrevia.Eco.Internal
         {
             return base.GetIsSameHashCode();
         }
+        string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
         public string get_Name()
         {
             return base.get_Name();
         }
+        IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         public IConstraintCollection get_Constraints()
         {
             return base.get_Constraints();
         }
+        ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         public ITaggedValueCollection get_TaggedValues()
         {
             return base.get_TaggedValues();
         }
+        IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
         public IPackage get_Package()
         {
             return base.get_Package();
         }
+        Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
         public Type get_ObjectType()
         {
             return base.get_ObjectType();
         }
+        IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
         public IClassifierCollection get_SubTypes()
         {
             return base.get_SubTypes();
         }
+        IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
         public IClassifierCollection get_SuperTypes()
         {
             return base.get_SuperTypes();
         }
+        IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
         public IFeatureCollection get_Features()
         {
             return base.get_Features();
         }
+        IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
         public IEcoClassifier get_EcoClassifier()
         {
             return base.get_EcoClassifier();
         }
+        ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
         public ICollectionType get_CollectionType()
         {
             return base.get_CollectionType();
         }
+        IEcoSimpleType global::Elrevia.Eco.UmlRt.ISimpleType.EcoSimpleType { get { return get_EcoSimpleType(); } }
         public IEcoSimpleType get_EcoSimpleType()
         {
             return base.get_EcoSimpleType();
@@ -155,14 +168,17 @@ namespace Elrevia.Eco.Internal
         {
             return base.IsA(aType);
         }
+        IEcoTypeSystem global::Elrevia.Eco.UmlRt.IEcoClassifier.TypeSystem { get { return get_TypeSystem(); } }
         public IEcoTypeSystem get_TypeSystem()
         {
             return base.get_TypeSystem();
         }
+        bool global::Elrevia.Eco.UmlRt.IEcoClassifier.IsAbstract { get { return get_IsAbstract(); } }
         public bool get_IsAbstract()
         {
             return base.get_IsAbstract();
         }
+        object global::Elrevia.Eco.UmlRt.IEcoSimpleType.DefaultContent { get { return get_DefaultContent(); } }
         public object get_DefaultContent()
         {
             return base.get_DefaultContent();

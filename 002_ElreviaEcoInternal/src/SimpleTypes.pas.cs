@@ -23,6 +23,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		internal Hashtable fTypeByObjectType;
         
+		IClassifier global::Elrevia.Eco.UmlRt.IClassifierCollection.this[int Index] { get { return get_Item(Index); } }
 		public IClassifier get_Item(int Index)
 		{
 			IClassifier _result = (SimpleTypeImpl)(this.BaseGetItem(Index));
@@ -78,18 +79,21 @@ namespace Elrevia.Eco.Internal
 			base.CopyTo(arr, index);
 		}
         
+		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public int get_Count()
 		{
 			int _result = base.get_Count();
 			return _result;
 		}
         
+		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public object get_SyncRoot()
 		{
 			object _result = base.get_SyncRoot();
 			return _result;
 		}
         
+		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public bool get_IsSynchronized()
 		{
 			bool _result = base.get_IsSynchronized();
@@ -112,14 +116,17 @@ namespace Elrevia.Eco.Internal
         
 		private Hashtable fTypeConverters;
         
+		System.Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
 		public System.Type get_ObjectType()
 		{
 			System.Type _result = this.fObjectType;
 			return _result;
 		}
         
+		ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
 		public abstract ClassifierType get_ClassifierType();
         
+		IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
 		/// <summary>
 		/// Simple types have no hierarchy. Each call returns a new empty collection, so anything
 		/// added to the result is lost.
@@ -130,30 +137,35 @@ namespace Elrevia.Eco.Internal
 			return _result;
 		}
         
+		IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
 		public IClassifierCollection get_SuperTypes()
 		{
 			IClassifierCollection _result = new SimpleTypeImplCollection();
 			return _result;
 		}
         
+		IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
 		public IFeatureCollection get_Features()
 		{
 			IFeatureCollection _result = new UmlFeatureImplCollection();
 			return _result;
 		}
         
+		IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
 		public IEcoClassifier get_EcoClassifier()
 		{
 			IEcoClassifier _result = this;
 			return _result;
 		}
         
+		ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
 		public ICollectionType get_CollectionType()
 		{
 			ICollectionType _result = this.fCollectionTypeInfo;
 			return _result;
 		}
         
+		IEcoSimpleType global::Elrevia.Eco.UmlRt.ISimpleType.EcoSimpleType { get { return get_EcoSimpleType(); } }
 		public IEcoSimpleType get_EcoSimpleType()
 		{
 			IEcoSimpleType _result = this;
@@ -211,6 +223,7 @@ namespace Elrevia.Eco.Internal
 			}
 		}
         
+		object global::Elrevia.Eco.UmlRt.IEcoSimpleType.DefaultContent { get { return get_DefaultContent(); } }
 		public object get_DefaultContent()
 		{
 			object _result = this.fDefaultContent;
@@ -265,12 +278,14 @@ namespace Elrevia.Eco.Internal
 			return _result;
 		}
         
+		IEcoTypeSystem global::Elrevia.Eco.UmlRt.IEcoClassifier.TypeSystem { get { return get_TypeSystem(); } }
 		public IEcoTypeSystem get_TypeSystem()
 		{
 			IEcoTypeSystem _result = base.EcoTypeSystem;
 			return _result;
 		}
         
+		bool global::Elrevia.Eco.UmlRt.IEcoClassifier.IsAbstract { get { return get_IsAbstract(); } }
 		public bool get_IsAbstract()
 		{
 			bool _result = false;
@@ -382,24 +397,28 @@ namespace Elrevia.Eco.Internal
 			return _result;
 		}
         
+		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		public string get_Name()
 		{
 			string _result = base.get_Name();
 			return _result;
 		}
         
+		IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		public IConstraintCollection get_Constraints()
 		{
 			IConstraintCollection _result = base.get_Constraints();
 			return _result;
 		}
         
+		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public ITaggedValueCollection get_TaggedValues()
 		{
 			ITaggedValueCollection _result = base.get_TaggedValues();
 			return _result;
 		}
         
+		IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		public IPackage get_Package()
 		{
 			IPackage _result = base.get_Package();
@@ -414,6 +433,7 @@ namespace Elrevia.Eco.Internal
 	public sealed class UmlPackageCollection : ModelElementNamedCollectionBase, IPackageCollection
 	{
         
+		IPackage global::Elrevia.Eco.UmlRt.IPackageCollection.this[int Index] { get { return get_Item(Index); } }
 		public IPackage get_Item(int Index)
 		{
 			IPackage _result = ((IPackage)(this.BaseGetItem(Index)));
@@ -446,18 +466,21 @@ namespace Elrevia.Eco.Internal
 			base.CopyTo(arr, index);
 		}
         
+		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public int get_Count()
 		{
 			int _result = base.get_Count();
 			return _result;
 		}
         
+		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public object get_SyncRoot()
 		{
 			object _result = base.get_SyncRoot();
 			return _result;
 		}
         
+		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public bool get_IsSynchronized()
 		{
 			bool _result = base.get_IsSynchronized();

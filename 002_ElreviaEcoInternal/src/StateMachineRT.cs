@@ -12,6 +12,7 @@ namespace Elrevia.Eco.Internal {
 	/// </summary>
 	[TUnitName("Elrevia.Eco.Internal.StateMachineRT")]
 	public sealed class StateNamedCollection : ModelElementNamedCollectionBase, IStateNamedCollection, IStateCollection, System.Collections.ICollection, System.Collections.IEnumerable {
+		IState global::Elrevia.Eco.UmlRt.IStateCollection.this[int Index] { get { return get_Item(Index); } }
 		public IState get_Item(int Index)
 		{
 		    var r = (IState)BaseGetItem(Index);
@@ -31,16 +32,19 @@ namespace Elrevia.Eco.Internal {
 		{
 			base.CopyTo(arr, index);
 		}
+		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public new int get_Count()
 		{
 		    var r = base.get_Count();
 		    return r;
 		}
+		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public new object get_SyncRoot()
 		{
 		    var r = base.get_SyncRoot();
 		    return r;
 		}
+		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public new bool get_IsSynchronized()
 		{
 		    var r = base.get_IsSynchronized();
@@ -55,6 +59,7 @@ namespace Elrevia.Eco.Internal {
 	
 	[TUnitName("Elrevia.Eco.Internal.StateMachineRT")]
 	public sealed class StateCollection : ModelElementCollectionBase, IStateCollection, System.Collections.ICollection, System.Collections.IEnumerable {
+		IState global::Elrevia.Eco.UmlRt.IStateCollection.this[int Index] { get { return get_Item(Index); } }
 		public IState get_Item(int Index)
 		{
 		    var r = (IState)BaseGetItem(Index);
@@ -73,16 +78,19 @@ namespace Elrevia.Eco.Internal {
 		{
 			base.CopyTo(arr, index);
 		}
+		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public new int get_Count()
 		{
 		    var r = base.Count;
 		    return r;
 		}
+		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public new object get_SyncRoot()
 		{
 		    var r = base.get_SyncRoot();
 		    return r;
 		}
+		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public new bool get_IsSynchronized()
 		{
 		    var r = base.get_IsSynchronized();
@@ -97,6 +105,7 @@ namespace Elrevia.Eco.Internal {
 	
 	[TUnitName("Elrevia.Eco.Internal.StateMachineRT")]
 	public sealed class StateRepresentationPartCollection : ModelElementCollectionBase, IStateRepresentationPartCollection, System.Collections.ICollection, System.Collections.IEnumerable {
+		IStateRepresentationPart global::Elrevia.Eco.UmlRt.IStateRepresentationPartCollection.this[int Index] { get { return get_Item(Index); } }
 		public IStateRepresentationPart get_Item(int Index)
 		{
 		    var r = (IStateRepresentationPart)BaseGetItem(Index);
@@ -115,16 +124,19 @@ namespace Elrevia.Eco.Internal {
 		{
 			base.CopyTo(arr, index);
 		}
+		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public new int get_Count()
 		{
 		    var r = base.Count;
 		    return r;
 		}
+		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public new object get_SyncRoot()
 		{
 		    var r = base.get_SyncRoot();
 		    return r;
 		}
+		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public new bool get_IsSynchronized()
 		{
 		    var r = base.get_IsSynchronized();
@@ -140,11 +152,13 @@ namespace Elrevia.Eco.Internal {
 		private System.Collections.Hashtable fTriggerByName;
 		private IClass fClass;
 		private AttributeCollectionImpl fAllStateAttributes;
+		IClass global::Elrevia.Eco.UmlRt.IStateMachine.Class_ { get { return get_Class_(); } }
 		public IClass get_Class_()
 		{
 		    var r = fClass;
 		    return r;
 		}
+		IEcoStateMachine global::Elrevia.Eco.UmlRt.IStateMachine.EcoStateMachine { get { return get_EcoStateMachine(); } }
 		public IEcoStateMachine get_EcoStateMachine()
 		{
 		    IEcoStateMachine r = this;
@@ -184,16 +198,19 @@ namespace Elrevia.Eco.Internal {
 			}
 		    return Result;
 		}
+		IAttributeCollection global::Elrevia.Eco.UmlRt.IEcoStateMachine.AllStateAttributes { get { return get_AllStateAttributes(); } }
 		public IAttributeCollection get_AllStateAttributes()
 		{
 		    var r = fAllStateAttributes;
 		    return r;
 		}
+		IEcoRegionContainer global::Elrevia.Eco.UmlRt.IRegionContainer.EcoRegionContainer { get { return get_EcoRegionContainer(); } }
 		public IEcoRegionContainer get_EcoRegionContainer()
 		{
 		    IEcoRegionContainer r = this;
 		    return r;
 		}
+		IRegionCollection global::Elrevia.Eco.UmlRt.IRegionContainer.Regions { get { return get_Regions(); } }
 		public IRegionCollection get_Regions()
 		{
 		    var r = fRegions;
@@ -376,21 +393,25 @@ namespace Elrevia.Eco.Internal {
             var r = base.GetIsSameHashCode();
             return r;
         }
+        string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
         public new string get_Name()
         {
             var r = base.get_Name();
             return r;
         }
+        IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         public new IConstraintCollection get_Constraints()
         {
             var r = base.get_Constraints();
             return r;
         }
+        ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         public new ITaggedValueCollection get_TaggedValues()
         {
             var r = base.get_TaggedValues();
             return r;
         }
+        IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
         public new IPackage get_Package()
         {
             var r = base.get_Package();
@@ -400,11 +421,13 @@ namespace Elrevia.Eco.Internal {
 	
 	internal sealed partial class MethodTrigger : IMethodTrigger, ITrigger {
 		private IMethod fMethod;
+		string global::Elrevia.Eco.UmlRt.ITrigger.Name { get { return get_Name(); } }
 		public string get_Name()
 		{
 		    var r = fMethod.Name;
 		    return r;
 		}
+		IMethod global::Elrevia.Eco.UmlRt.IMethodTrigger.Method { get { return get_Method(); } }
 		public IMethod get_Method()
 		{
 		    var r = fMethod;
@@ -493,21 +516,25 @@ namespace Elrevia.Eco.Internal {
 		private IPseudostate fInitialState;
 		private bool fIsTopLevel;
 		private bool fNeedsInitialState;
+		ITransitionCollection global::Elrevia.Eco.UmlRt.IRegion.Transitions { get { return get_Transitions(); } }
 		public ITransitionCollection get_Transitions()
 		{
 		    var r = fTransitions;
 		    return r;
 		}
+		IVertexCollection global::Elrevia.Eco.UmlRt.IRegion.Vertexes { get { return get_Vertexes(); } }
 		public IVertexCollection get_Vertexes()
 		{
 		    var r = fVertexes;
 		    return r;
 		}
+		IRegionContainer global::Elrevia.Eco.UmlRt.IRegion.Container { get { return get_Container(); } }
 		public IRegionContainer get_Container()
 		{
 		    var r = fContainer;
 		    return r;
 		}
+		IEcoRegion global::Elrevia.Eco.UmlRt.IRegion.EcoRegion { get { return get_EcoRegion(); } }
 		public IEcoRegion get_EcoRegion()
 		{
 		    IEcoRegion r = this;
@@ -534,32 +561,38 @@ namespace Elrevia.Eco.Internal {
 			    return Result;
 			}
 		}
+		IAttribute global::Elrevia.Eco.UmlRt.IEcoRegion.StateAttribute { get { return get_StateAttribute(); } }
 		[System.Runtime.CompilerServices.SpecialName]
 		public IAttribute get_StateAttribute()
 		{
 		    var r = fStateAttribute;
 		    return r;
 		}
+		IStateNamedCollection global::Elrevia.Eco.UmlRt.IEcoRegion.States { get { return get_States(); } }
 		public IStateNamedCollection get_States()
 		{
 		    var r = fStates;
 		    return r;
 		}
+		IPseudostate global::Elrevia.Eco.UmlRt.IEcoRegion.InitialState { get { return get_InitialState(); } }
 		public IPseudostate get_InitialState()
 		{
 		    var r = fInitialState;
 		    return r;
 		}
+		IStateCollection global::Elrevia.Eco.UmlRt.IEcoRegion.AllSimpleStates { get { return get_AllSimpleStates(); } }
 		public IStateCollection get_AllSimpleStates()
 		{
 		    var r = fAllSimpleStates;
 		    return r;
 		}
+		IStateCollection global::Elrevia.Eco.UmlRt.IEcoRegion.AllStates { get { return get_AllStates(); } }
 		public IStateCollection get_AllStates()
 		{
 		    var r = fAllStates;
 		    return r;
 		}
+		bool global::Elrevia.Eco.UmlRt.IEcoRegion.IsTopLevel { get { return get_IsTopLevel(); } }
 		public bool get_IsTopLevel()
 		{
 		    var r = fIsTopLevel;
@@ -737,21 +770,25 @@ namespace Elrevia.Eco.Internal {
             var r = base.GetIsSameHashCode();
             return r;
         }
+        string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
         public new string get_Name()
         {
             var r = base.Name;
             return r;
         }
+        IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         public new IConstraintCollection get_Constraints()
         {
             var r = base.get_Constraints();
             return r;
         }
+        ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         public new ITaggedValueCollection get_TaggedValues()
         {
             var r = base.get_TaggedValues();
             return r;
         }
+        IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
         public new IPackage get_Package()
         {
             var r = base.Package;

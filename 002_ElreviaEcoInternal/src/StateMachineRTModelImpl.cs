@@ -24,6 +24,7 @@ namespace Elrevia.Eco.Internal
 
     public abstract void InitializePartialNameDictionary(PartialNameDictionary VertexNameDictionary, PartialNameDictionary RegionNameDictionary);
 
+    ITransitionCollection global::Elrevia.Eco.UmlRt.IVertex.Outgoing { get { return get_Outgoing(); } }
     public ITransitionCollection get_Outgoing()
     {
       ITransitionCollection result = null;
@@ -31,6 +32,7 @@ namespace Elrevia.Eco.Internal
       return result;
     }   
     
+    ITransitionCollection global::Elrevia.Eco.UmlRt.IVertex.Incoming { get { return get_Incoming(); } }
     public ITransitionCollection get_Incoming()
     {
       ITransitionCollection result = null;
@@ -38,6 +40,7 @@ namespace Elrevia.Eco.Internal
       return result;
     }   
     
+    IRegion global::Elrevia.Eco.UmlRt.IVertex.Container { get { return get_Container(); } }
     public IRegion get_Container()
     {
       IRegion result = null;
@@ -57,6 +60,7 @@ namespace Elrevia.Eco.Internal
       }
     }   
     
+    IEcoVertex global::Elrevia.Eco.UmlRt.IVertex.EcoVertex { get { return get_EcoVertex(); } }
     public IEcoVertex get_EcoVertex()
     {
       IEcoVertex result = null;
@@ -64,6 +68,7 @@ namespace Elrevia.Eco.Internal
       return result;
     }   
     
+    bool global::Elrevia.Eco.UmlRt.IEcoVertex.HasUntriggeredOutgoing { get { return get_HasUntriggeredOutgoing(); } }
     public bool get_HasUntriggeredOutgoing()
     {
       bool result = false;
@@ -81,6 +86,7 @@ namespace Elrevia.Eco.Internal
       }
     }   
     
+    IRegion global::Elrevia.Eco.UmlRt.IEcoVertex.TopSimpleRegion { get { return get_TopSimpleRegion(); } }
     public IRegion get_TopSimpleRegion()
     {
       IRegion result = null;
@@ -236,6 +242,7 @@ namespace Elrevia.Eco.Internal
   public sealed class TransitionImpl
     : ITransition
   {
+    IExpression global::Elrevia.Eco.UmlRt.ITransition.Guard { get { return get_Guard(); } }
     /// Returns the value for the Guard read-write property.
     [System.Runtime.CompilerServices.SpecialName]
     public  IExpression get_Guard()
@@ -244,6 +251,7 @@ namespace Elrevia.Eco.Internal
       result = this.fGuard;
       return result;
     }    
+    IVertex global::Elrevia.Eco.UmlRt.ITransition.Source { get { return get_Source(); } }
     /// Returns the value for the Source read-write property.
     [System.Runtime.CompilerServices.SpecialName]
     public  IVertex get_Source()
@@ -252,6 +260,7 @@ namespace Elrevia.Eco.Internal
       result = this.fSource;
       return result;
     }
+    IVertex global::Elrevia.Eco.UmlRt.ITransition.Target { get { return get_Target(); } }
     /// Returns the value for the Target read-write property.
     [System.Runtime.CompilerServices.SpecialName]
     public  IVertex get_Target()
@@ -260,6 +269,7 @@ namespace Elrevia.Eco.Internal
       result = this.fTarget;
       return result;
     }
+    IRegion global::Elrevia.Eco.UmlRt.ITransition.Region { get { return get_Region(); } }
     /// Returns the value for the Region property.
     public  IRegion get_Region()
     {
@@ -267,6 +277,7 @@ namespace Elrevia.Eco.Internal
       result = this.fRegion;
       return result;
     }
+    ITrigger global::Elrevia.Eco.UmlRt.ITransition.Trigger { get { return get_Trigger(); } }
     /// Returns the value for the Trigger read-write property.
     [System.Runtime.CompilerServices.SpecialName]
     public  ITrigger get_Trigger()
@@ -275,6 +286,7 @@ namespace Elrevia.Eco.Internal
       result = this.fTrigger;
       return result;
     }
+    IActivity global::Elrevia.Eco.UmlRt.ITransition.Effect { get { return get_Effect(); } }
     /// Returns the value for the Effect read-write property.
     [System.Runtime.CompilerServices.SpecialName]
     public  IActivity get_Effect()
@@ -361,6 +373,7 @@ namespace Elrevia.Eco.Internal
   public class StateRepresentationPartImpl
     : IStateRepresentationPart
   {
+    IAttribute global::Elrevia.Eco.UmlRt.IStateRepresentationPart.Attribute { get { return get_Attribute(); } }
     /// Returns the value for the Attribute read-write property.
     public  IAttribute get_Attribute()
     {
@@ -368,6 +381,7 @@ namespace Elrevia.Eco.Internal
       result = this.fAttribute;
       return result;
     }    
+    System.Object global::Elrevia.Eco.UmlRt.IStateRepresentationPart.Value { get { return get_Value(); } }
     /// Returns the value for the Value read-write property.
     public  System.Object get_Value()
     {
@@ -392,6 +406,7 @@ namespace Elrevia.Eco.Internal
   public sealed class InitialStateImpl
     : VertexImpl,IPseudostate
   {
+    PseudostateKind global::Elrevia.Eco.UmlRt.IPseudostate.Kind { get { return get_Kind(); } }
     public PseudostateKind get_Kind()
     {
       // This is always Initial. No other pseudostate kind is represented by this class.

@@ -30,8 +30,10 @@ namespace Elrevia.Eco.Internal
             }
             return Result;
         }
+        ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
         public override ContentType get_ContentType() => ContentType.ctPrimitive;
 
+        object global::Elrevia.Eco.ObjectRepresentation.IElement.AsObject { get { return get_AsObject(); } set { set_AsObject(value); } }
         /// <summary>
         /// Unlike the base getter, the stored value is read first. The loopback helper is consulted
         /// only when that value is non-null, so a null attribute never invokes user code.
@@ -151,10 +153,13 @@ namespace Elrevia.Eco.Internal
             base.SubscribeToValue(subscriber);
         }
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.Mutable { get { return get_Mutable(); } }
         public new bool get_Mutable() => base.get_Mutable();
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.ReadOnly { get { return get_ReadOnly(); } }
         public new bool get_ReadOnly() => base.get_ReadOnly();
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.IsProperty { get { return get_IsProperty(); } }
         public new bool get_IsProperty() => base.get_IsProperty();
 
         public override IClassifier get_UMLType() => base.get_UMLType();

@@ -14,11 +14,13 @@ namespace Elrevia.Eco.Internal
     [TUnitName("Elrevia.Eco.Internal.MemberPropertyAdapter")]
     public abstract partial class TBoldMemberPropertyAdapter : IProperty, IElement
     {
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.IsProperty { get { return get_IsProperty(); } }
         /// <summary>
         /// Always true because this adapter stands for a member of an object, not a free-standing
         /// value.
         /// </summary>
         public bool get_IsProperty() => true;
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.ReadOnly { get { return get_ReadOnly(); } }
         /// <summary>
         /// Read-only status is decided per object by the member policy, so the same member can be
         /// writable on one object and read-only on another.
@@ -26,6 +28,7 @@ namespace Elrevia.Eco.Internal
         public bool get_ReadOnly() =>
             fBoldObjectLocator.GetClassFrontsidePolicy().GetMemberPolicy(fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures).GetIsReadOnly(fBoldObjectLocator);
 
+        object global::Elrevia.Eco.ObjectRepresentation.IElement.AsObject { get { return get_AsObject(); } set { set_AsObject(value); } }
         /// <summary>
         /// Members with hand-coded access and a loopback slot are read through the loopback helper
         /// so the user code runs. All others go straight to the member policy. A LoopbackIndex of
@@ -75,6 +78,7 @@ namespace Elrevia.Eco.Internal
             }
         }
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.Mutable { get { return get_Mutable(); } }
         public bool get_Mutable() => true;
 
         IClassifier IElement.UmlType => fRtInfo.Type_;
@@ -84,7 +88,9 @@ namespace Elrevia.Eco.Internal
         /// they stay valid across adapter instances.
         /// </summary>
         public void SubscribeToValue(ISubscriber subscriber) => fBoldObjectLocator.SubscribeToMember(fRtInfo, subscriber);
+        IFeatured global::Elrevia.Eco.ObjectRepresentation.IProperty.Owner { get { return get_Owner(); } }
         public IFeatured get_Owner() => fBoldObjectLocator;
+        IStructuralFeature global::Elrevia.Eco.ObjectRepresentation.IProperty.StructuralFeature { get { return get_StructuralFeature(); } }
         public IStructuralFeature get_StructuralFeature() => fRtInfo;
 
         protected DefaultFrontsidePolicy FrontsidePolicy => fBoldObjectLocator.Policy;

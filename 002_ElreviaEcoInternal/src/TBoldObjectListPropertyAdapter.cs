@@ -54,6 +54,7 @@ namespace Elrevia.Eco.Internal
 			IEnumerator a = new ElementCollectionEnumerator((IElementCollection)this);
 			return a;
 		}
+		int global::Elrevia.Eco.ObjectRepresentation.IObjectContainer.Count { get { return get_Count(); } }
 		public int get_Count()
 		{
 			int a = ((ICollection)fAdaptedList()).Count;
@@ -104,6 +105,7 @@ namespace Elrevia.Eco.Internal
 			}
 			return a;
 		}
+		ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
 		public override ContentType get_ContentType()
 		{
 			ContentType a = ContentType.ctCollection;
@@ -175,6 +177,7 @@ namespace Elrevia.Eco.Internal
 			IObjectList a = this;
 			return a;
 		}
+		IObjectInstance global::Elrevia.Eco.ObjectRepresentation.IObjectList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
 		public IObjectInstance get_Item(int index)
 		{
 			// Stored entries are frontend objects; they are mapped back to locators on every read.
@@ -187,6 +190,7 @@ namespace Elrevia.Eco.Internal
 			// in.
 			fAdaptedList()[index] = ((IElement)(Value)).AsObject;
 		}
+		bool global::Elrevia.Eco.ObjectRepresentation.IObjectList.RemoveDeletedObjects { get { return get_RemoveDeletedObjects(); } set { set_RemoveDeletedObjects(value); } }
 		public bool get_RemoveDeletedObjects()
 		{
 			bool a = true;
@@ -246,6 +250,7 @@ namespace Elrevia.Eco.Internal
 				fBoldObjectLocator.Policy.PersistenceHandler.FetchLinksWithObjects(a, MemberName);
 			}
 		}
+		bool global::Elrevia.Eco.ObjectRepresentation.IObjectList.SupportsAddNew { get { return get_SupportsAddNew(); } }
 		public bool get_SupportsAddNew()
 		{
 			bool a;
@@ -259,6 +264,7 @@ namespace Elrevia.Eco.Internal
 			}
 			return a;
 		}
+		bool global::Elrevia.Eco.ObjectRepresentation.IObjectList.SupportsRemoveAt { get { return get_SupportsRemoveAt(); } }
 		public bool get_SupportsRemoveAt()
 		{
 			bool a = (!get_ReadOnly());
@@ -450,21 +456,25 @@ namespace Elrevia.Eco.Internal
 		{
 			base.SubscribeToValue(subscriber);
 		}
+		bool global::Elrevia.Eco.ObjectRepresentation.IElement.Mutable { get { return get_Mutable(); } }
 		public bool get_Mutable()
 		{
 			bool a = base.get_Mutable();
 			return a;
 		}
+		bool global::Elrevia.Eco.ObjectRepresentation.IElement.ReadOnly { get { return get_ReadOnly(); } }
 		public bool get_ReadOnly()
 		{
 			bool a = base.get_ReadOnly();
 			return a;
 		}
+		bool global::Elrevia.Eco.ObjectRepresentation.IElement.IsProperty { get { return get_IsProperty(); } }
 		public bool get_IsProperty()
 		{
 			bool a = base.get_IsProperty();
 			return a;
 		}
+		object global::Elrevia.Eco.ObjectRepresentation.IElement.AsObject { get { return get_AsObject(); } set { set_AsObject(value); } }
 		public override object get_AsObject()
 		{
 			object a = base.get_AsObject();

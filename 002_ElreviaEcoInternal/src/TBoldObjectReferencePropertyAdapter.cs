@@ -13,6 +13,7 @@ namespace Elrevia.Eco.Internal
     [TUnitName("Elrevia.Eco.Internal.ObjectReferencePropertyAdapter")]
     public partial class TBoldObjectReferencePropertyAdapter : TBoldMemberPropertyAdapter, IObjectReference, IFeatured, IElement, IObject, IObjectContainer
     {
+        ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
         public override ContentType get_ContentType() => ContentType.ctObject;
         public override IClassifier get_UMLType() => get_UMLClass();
 
@@ -95,6 +96,7 @@ namespace Elrevia.Eco.Internal
             return Result;
         }
 
+        IPropertyCollection global::Elrevia.Eco.ObjectRepresentation.IFeatured.Properties { get { return get_Properties(); } }
         /// <summary>
         /// The referred object serves as the property collection, so reading properties through an
         /// empty link throws.
@@ -107,6 +109,7 @@ namespace Elrevia.Eco.Internal
             return Result;
         }
 
+        int global::Elrevia.Eco.ObjectRepresentation.IObjectContainer.Count { get { return get_Count(); } }
         /// <summary>
         /// A single-object link holds either one object or none.
         /// </summary>
@@ -150,8 +153,10 @@ namespace Elrevia.Eco.Internal
             }
         }
 
+        IEcoServiceProvider global::Elrevia.Eco.ObjectRepresentation.IObject.ServiceProvider { get { return get_ServiceProvider(); } }
         public IEcoServiceProvider get_ServiceProvider() => fBoldObjectLocator.Policy.ServiceProvider;
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IObject.Deleted { get { return get_Deleted(); } }
         /// <summary>
         /// An empty link reports not deleted and not deletable, and Delete does nothing.
         /// </summary>
@@ -166,6 +171,7 @@ namespace Elrevia.Eco.Internal
             return Result;
         }
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IObject.IsDeletable { get { return get_IsDeletable(); } }
         public bool get_IsDeletable()
         {
             bool Result;
@@ -177,6 +183,7 @@ namespace Elrevia.Eco.Internal
             return Result;
         }
 
+        INonDeletableReason global::Elrevia.Eco.ObjectRepresentation.IObject.NonDeletableReason { get { return get_NonDeletableReason(); } }
         public INonDeletableReason get_NonDeletableReason()
         {
             INonDeletableReason Result;
@@ -194,6 +201,8 @@ namespace Elrevia.Eco.Internal
             tempLocator?.Delete();
         }
 
+        IObjectInstance global::Elrevia.Eco.ObjectRepresentation.IObject.ObjectInstance { get { return get_ObjectInstance(); } }
+        IObjectInstance global::Elrevia.Eco.ObjectRepresentation.IObjectReference.ObjectInstance { get { return get_ObjectInstance(); } set { set_ObjectInstance(value); } }
         public IObjectInstance get_ObjectInstance() => ReferredLocator();
 
         /// <summary>
@@ -229,12 +238,16 @@ namespace Elrevia.Eco.Internal
             base.SubscribeToValue(subscriber);
         }
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.Mutable { get { return get_Mutable(); } }
         public new bool get_Mutable() => base.get_Mutable();
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.ReadOnly { get { return get_ReadOnly(); } }
         public new bool get_ReadOnly() => base.get_ReadOnly();
 
+        bool global::Elrevia.Eco.ObjectRepresentation.IElement.IsProperty { get { return get_IsProperty(); } }
         public new bool get_IsProperty() => base.get_IsProperty();
 
+        object global::Elrevia.Eco.ObjectRepresentation.IElement.AsObject { get { return get_AsObject(); } set { set_AsObject(value); } }
         public override object get_AsObject() => base.get_AsObject();
 
         public override void set_AsObject(object value)

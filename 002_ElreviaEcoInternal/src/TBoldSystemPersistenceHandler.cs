@@ -134,6 +134,7 @@ namespace Elrevia.Eco.Internal
 				}
 			}
 		}
+		System.Int32 global::Elrevia.Eco.Framework.IPersistenceHandler.MaxSavedVersion { get { return get_MaxSavedVersion(); } }
 		public System.Int32 get_MaxSavedVersion()
 		{
 			// This is -1 until the first successful update, and again after each activation.
@@ -897,10 +898,12 @@ namespace Elrevia.Eco.Internal
 				fObjectsUpdated.Invoke(this, new LocatorCollectionEventArgs((System.Collections.ICollection)LocatorList));
 			}
 		}
+		System.Boolean global::Elrevia.Eco.Framework.IPersistenceHandler.IsPersistent { get { return get_IsPersistent(); } }
 		public System.Boolean get_IsPersistent()
 		{
 			return (PersistenceMapper != null);
 		}
+		System.Boolean global::Elrevia.Eco.Framework.IPersistenceHandler.SupportsSync { get { return get_SupportsSync(); } }
 		public System.Boolean get_SupportsSync()
 		{
 			// The answer is computed once and kept. A mapper assigned after the first call does

@@ -16,6 +16,7 @@ namespace Elrevia.Eco.Internal
 	internal sealed class SetType : CollectionTypeBase, ISetType
 	{
         
+		CollectionTypeKind global::Elrevia.Eco.UmlRt.ICollectionType.Kind { get { return get_Kind(); } }
 		public override CollectionTypeKind get_Kind()
 		{
 			CollectionTypeKind _result = CollectionTypeKind.Set;
@@ -58,78 +59,91 @@ namespace Elrevia.Eco.Internal
 			return _result;
 		}
         
+		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		public string get_Name()
 		{
 			string _result = base.get_Name();
 			return _result;
 		}
         
+		IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		public IConstraintCollection get_Constraints()
 		{
 			IConstraintCollection _result = base.get_Constraints();
 			return _result;
 		}
         
+		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public ITaggedValueCollection get_TaggedValues()
 		{
 			ITaggedValueCollection _result = base.get_TaggedValues();
 			return _result;
 		}
         
+		IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		public IPackage get_Package()
 		{
 			IPackage _result = base.get_Package();
 			return _result;
 		}
         
+		System.Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
 		public System.Type get_ObjectType()
 		{
 			System.Type _result = base.get_ObjectType();
 			return _result;
 		}
         
+		IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
 		public IClassifierCollection get_SubTypes()
 		{
 			IClassifierCollection _result = base.get_SubTypes();
 			return _result;
 		}
         
+		IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
 		public IClassifierCollection get_SuperTypes()
 		{
 			IClassifierCollection _result = base.get_SuperTypes();
 			return _result;
 		}
         
+		IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
 		public IFeatureCollection get_Features()
 		{
 			IFeatureCollection _result = base.get_Features();
 			return _result;
 		}
         
+		ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
 		public ClassifierType get_ClassifierType()
 		{
 			ClassifierType _result = base.get_ClassifierType();
 			return _result;
 		}
         
+		IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
 		public IEcoClassifier get_EcoClassifier()
 		{
 			IEcoClassifier _result = base.get_EcoClassifier();
 			return _result;
 		}
         
+		ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
 		public ICollectionType get_CollectionType()
 		{
 			ICollectionType _result = base.get_CollectionType();
 			return _result;
 		}
         
+		IClassifier global::Elrevia.Eco.UmlRt.ICollectionType.ElementType { get { return get_ElementType(); } }
 		public IClassifier get_ElementType()
 		{
 			IClassifier _result = base.get_ElementType();
 			return _result;
 		}
         
+		ICollectionKinds global::Elrevia.Eco.UmlRt.ICollectionType.CollectionKinds { get { return get_CollectionKinds(); } }
 		public ICollectionKinds get_CollectionKinds()
 		{
 			ICollectionKinds _result = base.get_CollectionKinds();
@@ -144,6 +158,7 @@ namespace Elrevia.Eco.Internal
 	internal sealed class SequenceType : CollectionTypeBase, ISequenceType
 	{
         
+		CollectionTypeKind global::Elrevia.Eco.UmlRt.ICollectionType.Kind { get { return get_Kind(); } }
 		public override CollectionTypeKind get_Kind()
 		{
 			CollectionTypeKind _result = CollectionTypeKind.Sequence;
@@ -176,78 +191,91 @@ namespace Elrevia.Eco.Internal
 			return _result;
 		}
         
+		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		public string get_Name()
 		{
 			string _result = base.get_Name();
 			return _result;
 		}
         
+		IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		public IConstraintCollection get_Constraints()
 		{
 			IConstraintCollection _result = base.get_Constraints();
 			return _result;
 		}
         
+		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public ITaggedValueCollection get_TaggedValues()
 		{
 			ITaggedValueCollection _result = base.get_TaggedValues();
 			return _result;
 		}
         
+		IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		public IPackage get_Package()
 		{
 			IPackage _result = base.get_Package();
 			return _result;
 		}
         
+		System.Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
 		public System.Type get_ObjectType()
 		{
 			System.Type _result = base.get_ObjectType();
 			return _result;
 		}
         
+		IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
 		public IClassifierCollection get_SubTypes()
 		{
 			IClassifierCollection _result = base.get_SubTypes();
 			return _result;
 		}
         
+		IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
 		public IClassifierCollection get_SuperTypes()
 		{
 			IClassifierCollection _result = base.get_SuperTypes();
 			return _result;
 		}
         
+		IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
 		public IFeatureCollection get_Features()
 		{
 			IFeatureCollection _result = base.get_Features();
 			return _result;
 		}
         
+		ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
 		public ClassifierType get_ClassifierType()
 		{
 			ClassifierType _result = base.get_ClassifierType();
 			return _result;
 		}
         
+		IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
 		public IEcoClassifier get_EcoClassifier()
 		{
 			IEcoClassifier _result = base.get_EcoClassifier();
 			return _result;
 		}
         
+		ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
 		public ICollectionType get_CollectionType()
 		{
 			ICollectionType _result = base.get_CollectionType();
 			return _result;
 		}
         
+		IClassifier global::Elrevia.Eco.UmlRt.ICollectionType.ElementType { get { return get_ElementType(); } }
 		public IClassifier get_ElementType()
 		{
 			IClassifier _result = base.get_ElementType();
 			return _result;
 		}
         
+		ICollectionKinds global::Elrevia.Eco.UmlRt.ICollectionType.CollectionKinds { get { return get_CollectionKinds(); } }
 		public ICollectionKinds get_CollectionKinds()
 		{
 			ICollectionKinds _result = base.get_CollectionKinds();
@@ -262,6 +290,7 @@ namespace Elrevia.Eco.Internal
 	internal sealed class OrderedSetType : CollectionTypeBase, IOrderedSetType
 	{
         
+		CollectionTypeKind global::Elrevia.Eco.UmlRt.ICollectionType.Kind { get { return get_Kind(); } }
 		public override CollectionTypeKind get_Kind()
 		{
 			CollectionTypeKind _result = CollectionTypeKind.OrderedSet;
@@ -293,78 +322,91 @@ namespace Elrevia.Eco.Internal
 			return _result;
 		}
         
+		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		public string get_Name()
 		{
 			string _result = base.get_Name();
 			return _result;
 		}
         
+		IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		public IConstraintCollection get_Constraints()
 		{
 			IConstraintCollection _result = base.get_Constraints();
 			return _result;
 		}
         
+		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public ITaggedValueCollection get_TaggedValues()
 		{
 			ITaggedValueCollection _result = base.get_TaggedValues();
 			return _result;
 		}
         
+		IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		public IPackage get_Package()
 		{
 			IPackage _result = base.get_Package();
 			return _result;
 		}
         
+		System.Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
 		public System.Type get_ObjectType()
 		{
 			System.Type _result = base.get_ObjectType();
 			return _result;
 		}
         
+		IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
 		public IClassifierCollection get_SubTypes()
 		{
 			IClassifierCollection _result = base.get_SubTypes();
 			return _result;
 		}
         
+		IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
 		public IClassifierCollection get_SuperTypes()
 		{
 			IClassifierCollection _result = base.get_SuperTypes();
 			return _result;
 		}
         
+		IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
 		public IFeatureCollection get_Features()
 		{
 			IFeatureCollection _result = base.get_Features();
 			return _result;
 		}
         
+		ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
 		public ClassifierType get_ClassifierType()
 		{
 			ClassifierType _result = base.get_ClassifierType();
 			return _result;
 		}
         
+		IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
 		public IEcoClassifier get_EcoClassifier()
 		{
 			IEcoClassifier _result = base.get_EcoClassifier();
 			return _result;
 		}
         
+		ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
 		public ICollectionType get_CollectionType()
 		{
 			ICollectionType _result = base.get_CollectionType();
 			return _result;
 		}
         
+		IClassifier global::Elrevia.Eco.UmlRt.ICollectionType.ElementType { get { return get_ElementType(); } }
 		public IClassifier get_ElementType()
 		{
 			IClassifier _result = base.get_ElementType();
 			return _result;
 		}
         
+		ICollectionKinds global::Elrevia.Eco.UmlRt.ICollectionType.CollectionKinds { get { return get_CollectionKinds(); } }
 		public ICollectionKinds get_CollectionKinds()
 		{
 			ICollectionKinds _result = base.get_CollectionKinds();

@@ -21,12 +21,14 @@ namespace Elrevia.Eco.Internal
 		private UmlClassImpl fAssociationClass;
 		private string fId;
 
+		IAssociationEnd global::Elrevia.Eco.UmlRt.IAssociation.this[int index] { get { return get_Item(index); } }
 		public IAssociationEnd get_Item (int index)
 		{
 			IAssociationEnd result = this.fEnds[index];
 			return result;
 		}
 
+		int global::Elrevia.Eco.UmlRt.IAssociation.Count { get { return get_Count(); } }
 		/// <summary>
 		/// Fixed at two, whether or not both ends have been set yet.
 		/// </summary>
@@ -36,18 +38,21 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 
+		IClass global::Elrevia.Eco.UmlRt.IAssociation.AssociationClass { get { return get_AssociationClass(); } }
 		public IClass get_AssociationClass ()
 		{
 			IClass result = this.fAssociationClass;
 			return result;
 		}
 
+		IEcoAssociation global::Elrevia.Eco.UmlRt.IAssociation.EcoAssociation { get { return get_EcoAssociation(); } }
 		public IEcoAssociation get_EcoAssociation ()
 		{
 			IEcoAssociation result = this;
 			return result;
 		}
 
+		string global::Elrevia.Eco.UmlRt.IEcoAssociation.Id { get { return get_Id(); } }
 		public string get_Id ()
 		{
 			string result = this.fId;
@@ -194,24 +199,28 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 			return result;
 		}
 
+		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		public new string get_Name ()
 		{
 			string result = base.Name;
 			return result;
 		}
 
+		IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		public new IConstraintCollection get_Constraints ()
 		{
 			IConstraintCollection result = base.Constraints;
 			return result;
 		}
 
+		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public new ITaggedValueCollection get_TaggedValues ()
 		{
 			ITaggedValueCollection result = base.get_TaggedValues();
 			return result;
 		}
 
+		IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		public new IPackage get_Package ()
 		{
 			IPackage result = base.Package;

@@ -54,6 +54,7 @@ namespace Elrevia.Eco.Internal
       return this.IClassifierCollection_GetItemByName (Name);
     }
     
+    IClass global::Elrevia.Eco.UmlRt.IClassCollection.this[int Index] { get { return get_Item(Index); } }
     public IClass get_Item(int Index)
     {
       IClass Result = _GetItem(Index);
@@ -117,18 +118,21 @@ namespace Elrevia.Eco.Internal
       base.CopyTo (arr, index);
     }
     
+    int global::System.Collections.ICollection.Count { get { return get_Count(); } }
     public new int get_Count()
     {
       int Result = base.get_Count();
       return Result;
     }
     
+    Object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
     public new Object get_SyncRoot()
     {
       Object Result = base.get_SyncRoot();
       return Result;
     }
     
+    bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
     public new bool get_IsSynchronized()
     {
       bool Result = base.get_IsSynchronized();
@@ -159,12 +163,14 @@ namespace Elrevia.Eco.Internal
     private string Fid;
     private UmlAssociationImpl Fassociation;
     
+    Type global::Elrevia.Eco.UmlRt.IClassifier.ObjectType { get { return get_ObjectType(); } }
     public Type get_ObjectType()
     {
       Type Result = FobjectType;
       return Result;
     }
     
+    IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SuperTypes { get { return get_SuperTypes(); } }
     /// <summary>
     /// The collection is built lazily with double-checked locking on this instance, so only one
     /// collection is ever published. A null super class gives an empty collection rather than null.
@@ -194,42 +200,49 @@ namespace Elrevia.Eco.Internal
       return Result;
     }
     
+    IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
     public IClassifierCollection get_SubTypes()
     {
       IClassifierCollection Result = FSubClasses;
       return Result;
     }
     
+    IFeatureCollection global::Elrevia.Eco.UmlRt.IClassifier.Features { get { return get_Features(); } }
     public IFeatureCollection get_Features()
     {
       IFeatureCollection Result = FFeatures;
       return Result;
     }
     
+    ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
     public ClassifierType get_ClassifierType()
     {
       ClassifierType Result = ClassifierType.Class;
       return Result;
     }
     
+    IEcoClassifier global::Elrevia.Eco.UmlRt.IClassifier.EcoClassifier { get { return get_EcoClassifier(); } }
     public IEcoClassifier get_EcoClassifier()
     {
       IEcoClassifier Result = this.get_EcoClass ();
       return Result;
     }
     
+    ICollectionType global::Elrevia.Eco.UmlRt.IClassifier.CollectionType { get { return get_CollectionType(); } }
     public ICollectionType get_CollectionType()
     {
       ICollectionType Result = FListTypeInfo;
       return Result;
     }
     
+    IEcoClass global::Elrevia.Eco.UmlRt.IClass.EcoClass { get { return get_EcoClass(); } }
     public IEcoClass get_EcoClass()
     {
       IEcoClass Result = FecoClassImpl;
       return Result;
     }
     
+    bool global::Elrevia.Eco.UmlRt.IClass.IsAssociationClass { get { return get_IsAssociationClass(); } }
     /// <summary>
     /// Returns true if this is an association class.
     /// </summary>
@@ -239,6 +252,7 @@ namespace Elrevia.Eco.Internal
       return Result;
     }
     
+    IAssociation global::Elrevia.Eco.UmlRt.IClass.Association { get { return get_Association(); } }
     /// <summary>
     /// Returns the AssociationInfo if this is an association class.
     /// </summary>
@@ -248,6 +262,7 @@ namespace Elrevia.Eco.Internal
       return Result;
     }
     
+    IStateMachine global::Elrevia.Eco.UmlRt.IClass.StateMachine { get { return get_StateMachine(); } }
     public IStateMachine get_StateMachine()
     {
       IStateMachine Result = Fstatemachine;
@@ -587,24 +602,28 @@ namespace Elrevia.Eco.Internal
       return Result;
     }
     
+    string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
     public new string get_Name()
     {
       string Result = base.Name;
       return Result;
     }
     
+    IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public new IConstraintCollection get_Constraints()
     {
       IConstraintCollection Result = base.get_Constraints();
       return Result;
     }
     
+    ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public new ITaggedValueCollection get_TaggedValues()
     {
       ITaggedValueCollection Result = base.get_TaggedValues();
       return Result;
     }
     
+    IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
     public new IPackage get_Package()
     {
       IPackage Result = base.Package;
@@ -621,6 +640,7 @@ namespace Elrevia.Eco.Internal
   public class UmlFeatureImplCollection : ModelElementNamedCollectionBase, IFeatureCollection
   {
     
+    IFeature global::Elrevia.Eco.UmlRt.IFeatureCollection.this[int Index] { get { return get_Item(Index); } }
     public IFeature get_Item(int Index)
     {
       // Any item that is not a UmlFeatureImpl comes back as null, and so does a name that is not
@@ -654,18 +674,21 @@ namespace Elrevia.Eco.Internal
       base.CopyTo (arr, index);
     }
     
+    int global::System.Collections.ICollection.Count { get { return get_Count(); } }
     public new int get_Count()
     {
       int Result = base.get_Count();
       return Result;
     }
     
+    Object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
     public new Object get_SyncRoot()
     {
       Object Result = base.get_SyncRoot();
       return Result;
     }
     
+    bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
     public new bool get_IsSynchronized()
     {
       bool Result = base.get_IsSynchronized();
@@ -687,29 +710,34 @@ namespace Elrevia.Eco.Internal
     private ScopeKind FownerScope;
     private string Fid;
   
+    FeatureType global::Elrevia.Eco.UmlRt.IFeature.FeatureType { get { return get_FeatureType(); } }
     /// <summary>
     /// A type for this uml subject.
     /// </summary>
     public abstract FeatureType get_FeatureType();
     
+    IEcoFeature global::Elrevia.Eco.UmlRt.IFeature.EcoFeature { get { return get_EcoFeature(); } }
     /// <summary>
     /// Wrapper.
     /// </summary>
     public abstract IEcoFeature get_EcoFeature();
     
 
+    ScopeKind global::Elrevia.Eco.UmlRt.IFeature.OwnerScope { get { return get_OwnerScope(); } }
     public ScopeKind get_OwnerScope()
     {
       ScopeKind Result = FownerScope;
       return Result;
     }
     
+    VisibilityKind global::Elrevia.Eco.UmlRt.IFeature.Visibility { get { return get_Visibility(); } }
     public VisibilityKind get_Visibility()
     {
       VisibilityKind Result = Fvisibility;
       return Result;
     }
     
+    IClassifier global::Elrevia.Eco.UmlRt.IFeature.Owner { get { return get_Owner(); } }
     /// <summary>
     /// the owner class of the feature
     /// </summary>
@@ -781,24 +809,28 @@ namespace Elrevia.Eco.Internal
       return Result;
     }
     
+    string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
     public new string get_Name()
     {
       string Result = base.Name;
       return Result;
     }
     
+    IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public new IConstraintCollection get_Constraints()
     {
       IConstraintCollection Result = base.get_Constraints();
       return Result;
     }
     
+    ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public new ITaggedValueCollection get_TaggedValues()
     {
       ITaggedValueCollection Result = base.get_TaggedValues();
       return Result;
     }
     
+    IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
     public new IPackage get_Package()
     {
       IPackage Result = base.Package;

@@ -18,8 +18,10 @@ namespace Elrevia.Eco.Internal
     public abstract class UmlStructuralFeatureImpl : UmlFeatureImpl, IStructuralFeature
     {
 
+        IClassifier global::Elrevia.Eco.UmlRt.IStructuralFeature.Type_ { get { return get_Type_(); } }
         public abstract IClassifier get_Type_();
 
+        IEcoFeature global::Elrevia.Eco.UmlRt.IFeature.EcoFeature { get { return get_EcoFeature(); } }
         public override IEcoFeature get_EcoFeature()
         {
             IEcoFeature result;
@@ -39,6 +41,7 @@ namespace Elrevia.Eco.Internal
 
         private bool fHasUserCode;
 
+        IMultiplicity global::Elrevia.Eco.UmlRt.IStructuralFeature.Multiplicity { get { return get_Multiplicity(); } }
         [System.Runtime.CompilerServices.SpecialName]
         public IMultiplicity get_Multiplicity()
         {
@@ -47,6 +50,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        ChangeableKind global::Elrevia.Eco.UmlRt.IStructuralFeature.Changeability { get { return get_Changeability(); } }
         [System.Runtime.CompilerServices.SpecialName]
         public ChangeableKind get_Changeability()
         {
@@ -55,6 +59,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IEcoStructuralFeature global::Elrevia.Eco.UmlRt.IStructuralFeature.EcoStructuralFeature { get { return get_EcoStructuralFeature(); } }
         public abstract IEcoStructuralFeature get_EcoStructuralFeature();
 
         /// <summary>
@@ -168,6 +173,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
         /// <summary>
         /// get_Name
         /// </summary>
@@ -178,6 +184,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         /// <summary>
         /// get_Constraints
         /// </summary>
@@ -188,6 +195,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         /// <summary>
         /// get_TaggedValues
         /// </summary>
@@ -198,6 +206,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
         /// <summary>
         /// get_Package
         /// </summary>
@@ -208,6 +217,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        ScopeKind global::Elrevia.Eco.UmlRt.IFeature.OwnerScope { get { return get_OwnerScope(); } }
         /// <summary>
         /// get_OwnerScope
         /// </summary>
@@ -218,6 +228,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        VisibilityKind global::Elrevia.Eco.UmlRt.IFeature.Visibility { get { return get_Visibility(); } }
         /// <summary>
         /// get_Visibility
         /// </summary>
@@ -228,6 +239,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        IClassifier global::Elrevia.Eco.UmlRt.IFeature.Owner { get { return get_Owner(); } }
         /// <summary>
         /// get_Owner
         /// </summary>

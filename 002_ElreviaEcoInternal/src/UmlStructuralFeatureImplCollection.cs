@@ -16,6 +16,7 @@ namespace Elrevia.Eco.Internal
     [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
     public class UmlStructuralFeatureImplCollection : UmlFeatureImplCollection, IStructuralFeatureCollection
     {
+        IStructuralFeature global::Elrevia.Eco.UmlRt.IStructuralFeatureCollection.this[int Index] { get { return get_Item(Index); } }
         public IStructuralFeature get_Item(int Index)
         {
             IStructuralFeature result;
@@ -82,6 +83,7 @@ namespace Elrevia.Eco.Internal
             base.CopyTo(arr, index);
         }
 
+        int global::System.Collections.ICollection.Count { get { return get_Count(); } }
         /// <summary>
         /// get_Count
         /// </summary>
@@ -92,6 +94,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
         /// <summary>
         /// get_SyncRoot
         /// </summary>
@@ -102,6 +105,7 @@ namespace Elrevia.Eco.Internal
             return result;
         }
 
+        bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
         /// <summary>
         /// get_IsSynchronized
         /// </summary>

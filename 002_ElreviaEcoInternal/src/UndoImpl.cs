@@ -26,6 +26,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		private UndoCacheWrapper fUndoableCache;
 		private TBoldUndoHandler fUndoService;
+		IUndoService global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.UndoService { get { return get_UndoService(); } }
 		/// <summary>Service used for undo.</summary>
 		public IUndoService get_UndoService()
 		{
@@ -33,6 +34,7 @@ namespace Elrevia.Eco.Internal
 			return res;
 		}
 
+		ICache global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.UndoableCache { get { return get_UndoableCache(); } }
 		/// <summary>Cache that enables undo.</summary>
 		public ICache get_UndoableCache()
 		{
@@ -40,6 +42,7 @@ namespace Elrevia.Eco.Internal
 			return res;
 		}
 
+		IObjectRepresentationProvider global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.ObjectRepresentationProvider { get { return get_ObjectRepresentationProvider(); } set { set_ObjectRepresentationProvider(value); } }
 		public IObjectRepresentationProvider get_ObjectRepresentationProvider()
 		{
 			IObjectRepresentationProvider res = fUndoService.ObjectRepresentationProvider;
@@ -50,6 +53,7 @@ namespace Elrevia.Eco.Internal
 			fUndoService.ObjectRepresentationProvider = value;
 		}
 
+		IPersistenceHandler global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.PersistenceHandler { get { return get_PersistenceHandler(); } set { set_PersistenceHandler(value); } }
 		public IPersistenceHandler get_PersistenceHandler()
 		{
 			IPersistenceHandler res = fUndoService.PersistenceHandler;
@@ -60,6 +64,7 @@ namespace Elrevia.Eco.Internal
 			fUndoService.PersistenceHandler = value;
 		}
 
+		ICache global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.Cache { get { return get_Cache(); } set { set_Cache(value); } }
 		public ICache get_Cache()
 		{
 			ICache res = fUndoService.Cache;

@@ -13,12 +13,14 @@ namespace Elrevia.Eco
         private Services.IOclService fStaticOclService;
         private EcoServiceProvider fServiceProvider;
 
+        UmlRt.IEcoTypeSystem global::Elrevia.Eco.Services.ITypeSystemService.TypeSystem { get { return get_TypeSystem(); } }
         public UmlRt.IEcoTypeSystem get_TypeSystem()
         {
             UmlRt.IEcoTypeSystem result = this.fTypeSystem;
             return result;
         }
 
+        ObjectRepresentation.IEcoServiceProvider global::Elrevia.Eco.Services.ITypeSystemService.StaticEcoServices { get { return get_StaticEcoServices(); } }
         public ObjectRepresentation.IEcoServiceProvider get_StaticEcoServices()
         {
             ObjectRepresentation.IEcoServiceProvider result = this.fServiceProvider;

@@ -1,4 +1,7 @@
+using System.IO;
+using System.Xml;
 using Elrevia.Eco.DataRepresentation;
+using Elrevia.Eco.Persistence.ORMapping;
 using Xunit;
 
 namespace JaldeNo.Tests
@@ -64,6 +67,75 @@ namespace JaldeNo.Tests
             Assert.Equal(new DefaultId(0, 1), first.Any);
             Assert.Equal(new DefaultId(3, 1), ids.Any);
             Assert.False(ids.Contains(new DefaultId(1, 1)));
+        }
+
+        const string Mapping =
+            "<ORMapping>" +
+            "<ClassDef Name='Customer' Database='Main'>" +
+            "<AliasDef Name='C' Table='CUSTOMER' IsMainAlias='True' ContainsStopTime='True'><KeyImpl Name='Id'><KeyColumn Name='ID'/></KeyImpl></AliasDef>" +
+            "<KeyDef Name='Id' Signature='System.Int32' IsId='True' KeyMapper='DefaultEcoIdMapper'/>" +
+            "<AttributeDef Name='Name' Alias='C' Columns='NAME'/></ClassDef>" +
+            "<ClassDef Name='Hire' Database='Main'>" +
+            "<AliasDef Name='H' Table='HIRE'><KeyImpl Name='Id'><KeyColumn Name='ID'/></KeyImpl></AliasDef>" +
+            "<KeyDef Name='Id' Signature='System.Int32' IsId='True' KeyMapper='DefaultEcoIdMapper'/>" +
+            "<SingleLinkDef Name='Customer' Alias='H' Columns='CUST' Key='Customer.Id' Mandatory='True'/></ClassDef>" +
+            "<Database Name='Main'>" +
+            "<Table Name='CUSTOMER'><Column Name='ID' Type='INTEGER'/><Column Name='NAME' AllowNULL='True' Type='VARCHAR(40)' Length='40'/>" +
+            "<Column Name='TIMESTAMPSTOP' Type='INTEGER'/><Index Name='PK_CUSTOMER' Columns='ID' IsUnique='True' IsPrimary='True'/></Table>" +
+            "<Table Name='HIRE'><Column Name='ID' Type='INTEGER'/><Column Name='CUST' Type='INTEGER'/>" +
+            "<ForeignKey Name='FK_HIRE_CUST' Columns='CUST' Table='CUSTOMER' ForeignColumns='ID'/></Table>" +
+            "</Database></ORMapping>";
+
+        static ORMappingDefinition Read(string xml)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(xml);
+            return new ORMappingXmlReader().ReadMappingXml(doc);
+        }
+
+        [Fact]
+        public void MappingXmlReadsBackAsWritten()
+        {
+            var mapping = Read(Mapping);
+            Assert.False(mapping.HasErrors, string.Join("; ", new System.Collections.Generic.List<string>(System.Linq.Enumerable.Cast<string>(mapping.Messages))));
+            string written = new ORMappingXmlGenerator().GenerateMappingXmlString(mapping);
+            var reread = Read(written);
+            Assert.Equal(written, new ORMappingXmlGenerator().GenerateMappingXmlString(reread));
+
+            var link = (SingleLinkDefinition)reread.Classes["Hire"].Features["Customer"];
+            Assert.Same(reread.Classes["Customer"], link.OtherEnd);
+            Assert.Equal("CUST", link.Columns[0].Name);
+            Assert.False(link.Columns[0].AllowNull);
+            var main = reread.Databases["Main"];
+            Assert.Equal("ID", main.Tables["HIRE"].ForeignKeys["FK_HIRE_CUST"].ForeignColumns[0].Name);
+            Assert.Equal("PK_CUSTOMER", main.Tables["CUSTOMER"].PrimaryKeyIndex.Name);
+            var alias = reread.Classes["Customer"].MainAlias;
+            Assert.Equal("TIMESTAMPSTOP", alias.StopTimeColumn.Column.Name);
+            Assert.Null(alias.StartTimeColumn);
+            Assert.Same(alias.IdKey, reread.Classes["Customer"].Id.KeyImplementations[0]);
+        }
+
+        [Fact]
+        public void MappingWithUnknownTableIsReportedAsError()
+        {
+            var mapping = Read(Mapping.Replace("Table='HIRE'>", "Table='NOPE'>"));
+            Assert.True(mapping.HasErrors);
+            Assert.Contains(System.Linq.Enumerable.Cast<string>(mapping.Messages), m => m.Contains("sUnknownTableInAlias"));
+        }
+
+        [Fact]
+        public void MalformedMappingFileIsRejected()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<ORMapping><ClassDef Name='A'></ORMapping>");
+            try
+            {
+                Assert.Throws<XmlException>(() => new ORMappingXmlReader().ReadMappingXml(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

@@ -1,9 +1,7 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
-using Elrevia.Eco.Persistence.NameMapping;
 using Elrevia.Eco.Persistence.Configuration;
-using Elrevia.Eco.PersistenceCommon;
-using Elrevia.Eco.Persistence.Common;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Interfaces;
 namespace Elrevia.Eco.Persistence.ORMapping

@@ -1,7 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using NM = Elrevia.Eco.Persistence.NameMapping;
-using M = Elrevia.Eco.Persistence.Common;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Interfaces;
 using Elrevia.Eco.UmlRt;
@@ -382,7 +380,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
             {
                 singleLinkDef.OtherEnd = Mapping.Classes[singleLinkDef.OtherEndName];
             }
-			if (endFeat != null && endFeat.OppositeEnd.Ordering == MultiplicityOrdering.Ordered && singleLinkDef.OrderColumn == null) 
+			if (endFeat != null && endFeat.OppositeEnd.Ordering == OrderingKind.Ordered && singleLinkDef.OrderColumn == null) 
 			{
 				Mapping.Error(InterfacesStringRes.sOtherEndOfOrderedMultiLinkHasNoOrderColumn(classDef.Name, singleLinkDef.Name, singleLinkDef.OtherEndName));
 			}

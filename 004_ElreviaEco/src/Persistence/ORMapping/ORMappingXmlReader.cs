@@ -237,11 +237,40 @@ namespace Elrevia.Eco.Persistence.ORMapping
 
     private void ReadIndex(XmlNode node, TableDefinition tableDef)
     {
+      // A table skipped in pass 1 as a duplicate has none.
+      if (tableDef == null)
+        return;
+      IndexDefinition indexDef = new IndexDefinition(tableDef, GetAttribute(node, "Name"));
+      AddColumns(indexDef.Columns, tableDef, GetAttribute(node, "Columns", ','));
+      indexDef.IsUnique = GetBoolAttribute(node, "IsUnique");
+      // Read back under the attribute name the generator writes it with.
+      indexDef.IsCaseInsensitive = GetBoolAttribute(node, "IsCaseSensitive");
+      indexDef.IsPrimary = GetBoolAttribute(node, "IsPrimary");
+      indexDef.IsDescending = GetBoolAttribute(node, "IsDescending");
+      tableDef.Indices.Add(indexDef);
+    }
+
+    // Names of columns the table does not have are left out.
+    private static void AddColumns(ColumnCollection columns, TableDefinition tableDef, string[] names)
+    {
+      foreach (string name in names)
+      {
+        ColumnDefinition col = tableDef == null || IsEmpty(name) ? null : tableDef.GetColumn(name);
+        if (col != null)
+          columns.Add(col);
+      }
     }
 
     private void ReadForeignKey(XmlNode node, TableDefinition tableDef)
     {
-
+      // A table skipped in pass 1 as a duplicate has none.
+      if (tableDef == null)
+        return;
+      ForeignKeyDefinition fk = new ForeignKeyDefinition(tableDef, GetAttribute(node, "Name"));
+      AddColumns(fk.OwnColumns, tableDef, GetAttribute(node, "Columns", ','));
+      TableDefinition foreignTable = tableDef.Database.Tables[GetAttribute(node, "Table")];
+      AddColumns(fk.ForeignColumns, foreignTable, GetAttribute(node, "ForeignColumns", ','));
+      tableDef.ForeignKeys.Add(fk);
     }
 
     /// <summary>
@@ -500,7 +529,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
       if (GetBoolAttribute(node, "ContainsStartTime"))
         alias.StartTimeColumn = new ColumnReference(alias, alias.Table.GetColumn("TIMESTAMPSTART"));
       if (GetBoolAttribute(node, "ContainsStopTime"))
-        alias.StartTimeColumn = new ColumnReference(alias, alias.Table.GetColumn("TIMESTAMPSTOP"));
+        alias.StopTimeColumn = new ColumnReference(alias, alias.Table.GetColumn("TIMESTAMPSTOP"));
       alias.IsMainAlias = GetBoolAttribute(node, "IsMainAlias");
 
       classDef.Aliases.Add(alias);
@@ -900,7 +929,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
       ConstantColumnDefinition constColDef = new ConstantColumnDefinition();
       if (aliasDef != null && aliasDef.Table != null)
       {
-        constColDef.ColumnRef = new ColumnReference(aliasDef, aliasDef.Table.GetColumn(GetAttribute(node, "Name")));
+        constColDef.ColumnRef = new ColumnReference(aliasDef, aliasDef.Table.GetColumn(GetAttribute(node, "Column")));
       }
 
       constColDef.Value = GetAttribute(node, "Value");

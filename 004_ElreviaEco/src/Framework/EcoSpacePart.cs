@@ -55,6 +55,14 @@ namespace Elrevia.Eco.Framework
 			}
 		}
 
+		/// <summary>
+		/// Activates the part if it is inactive, so that it can serve a call.
+		/// </summary>
+		protected void EnsureActive()
+		{
+			Activate();
+		}
+
 		protected virtual void DoActivate()
 		{
 		}

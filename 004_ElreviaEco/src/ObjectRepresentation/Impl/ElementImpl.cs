@@ -8,35 +8,12 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 	using Elrevia.Eco.UmlRt;
 
 	/// <summary>
-	/// Subscribers to a value; each change is sent to those still alive, the dead are dropped.
-	/// </summary>
-	internal sealed class SubscriberList
-	{
-		private readonly ArrayList m_Subscribers = new ArrayList();
-
-		public void Add(ISubscriber subscriber)
-		{
-			if (subscriber != null)
-				m_Subscribers.Add(subscriber);
-		}
-
-		public void Send(object sender)
-		{
-			foreach (ISubscriber subscriber in (ArrayList)m_Subscribers.Clone())
-			{
-				if (!subscriber.IsAlive() || !subscriber.Receive(sender, EventArgs.Empty))
-					m_Subscribers.Remove(subscriber);
-			}
-		}
-	}
-
-	/// <summary>
 	/// What the element implementations share: read-only checks, equality by value and
 	/// subscriptions to the value.
 	/// </summary>
 	internal abstract class ElementImplBase : IElement
 	{
-		private readonly SubscriberList m_Subscribers = new SubscriberList();
+		private readonly Publisher m_Subscribers = new Publisher();
 
 		public abstract ContentType ContentType { get; }
 		public abstract IClassifier UmlType { get; }
@@ -84,7 +61,7 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 
 		public void SubscribeToValue(ISubscriber subscriber)
 		{
-			m_Subscribers.Add(subscriber);
+			m_Subscribers.AddSubscription(subscriber);
 		}
 
 		protected void CheckWritable()
@@ -95,7 +72,7 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 
 		protected void Changed()
 		{
-			m_Subscribers.Send(this);
+			m_Subscribers.Send(this, EventArgs.Empty);
 		}
 	}
 
@@ -1003,7 +980,7 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 	{
 		private readonly IVariableFactoryService m_VariableFactory;
 		private readonly ArrayList m_Variables = new ArrayList();
-		private readonly SubscriberList m_Subscribers = new SubscriberList();
+		private readonly Publisher m_Subscribers = new Publisher();
 
 		public VariableListImpl(IVariableFactoryService variableFactory)
 		{
@@ -1033,7 +1010,7 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 
 		public void Subscribe(ISubscriber subscriber)
 		{
-			m_Subscribers.Add(subscriber);
+			m_Subscribers.AddSubscription(subscriber);
 		}
 
 		public IEnumerator GetEnumerator()
@@ -1044,7 +1021,7 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 		private void Add(IExternalVariable variable)
 		{
 			m_Variables.Add(variable);
-			m_Subscribers.Send(this);
+			m_Subscribers.Send(this, EventArgs.Empty);
 		}
 
 		public void Add(string name, IElement element)
@@ -1076,14 +1053,14 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 			if (variable != null)
 			{
 				m_Variables.Remove(variable);
-				m_Subscribers.Send(this);
+				m_Subscribers.Send(this, EventArgs.Empty);
 			}
 		}
 
 		public void RemoveAt(int i)
 		{
 			m_Variables.RemoveAt(i);
-			m_Subscribers.Send(this);
+			m_Subscribers.Send(this, EventArgs.Empty);
 		}
 	}
 

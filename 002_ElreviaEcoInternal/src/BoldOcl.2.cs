@@ -264,6 +264,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IElement IOclService.Evaluate(IElement root, IExternalVariableList vars, string expression) { return Evaluate(root, expression, vars); }
 		public IElement Evaluate(IElement root, string expression, IExternalVariableList vars) {
 			IElement __Result = default(IElement);
 			__Result = EvaluateAndSubscribe(root, vars, expression, null, null);

@@ -147,12 +147,12 @@ namespace Elrevia.Eco.Internal
 		/// AvgSymbol, MinSymbol and MaxSymbol differ only in this name, which AggregateSymbol
 		/// writes as the SQL function.
 		/// </summary>
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result;
 			result = "AVG";
 			return result;
-		}
+		} }
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class AvgFactory : AggregateSymbol.AggregateFactory
 		{
@@ -177,12 +177,12 @@ namespace Elrevia.Eco.Internal
 	
 	internal partial class MinSymbol : AggregateSymbol
 	{
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result;
 			result = "MIN";
 			return result;
-		}
+		} }
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class MinFactory : AggregateSymbol.AggregateFactory
 		{
@@ -207,12 +207,12 @@ namespace Elrevia.Eco.Internal
 	
 	internal partial class MaxSymbol : AggregateSymbol
 	{
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result;
 			result = "MAX";
 			return result;
-		}
+		} }
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class MaxFactory : AggregateSymbol.AggregateFactory
 		{
@@ -448,12 +448,12 @@ namespace Elrevia.Eco.Internal
 	
 	internal partial class LowerCaseSymbol : TBSS_Symbol
 	{
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result;
 			result = "LOWER";
 			return result;
-		}
+		} }
 		/// <summary>
 		/// Always emits the fixed name returned by get_SQLName, whatever the database configuration
 		/// says.

@@ -5,10 +5,10 @@ namespace Elrevia.Eco.Internal {
         /// <summary>
         /// The division operator text written into the generated SQL.
         /// </summary>
-        public override string get_Name() {
+        public override string Name { get {
             string _result = "/";
             return _result;
-        } // Name
+        } } // Name
 
         static DivideSymbol() {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSqlSymbols).TypeHandle);

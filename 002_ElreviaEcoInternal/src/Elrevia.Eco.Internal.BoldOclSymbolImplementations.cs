@@ -163,7 +163,7 @@ namespace Elrevia.Eco.Internal
 	}
 	}
 
-	internal abstract class EqualityOperationBase : OclOperationBase
+	internal abstract partial class EqualityOperationBase : OclOperationBase
 	{
 	protected bool CompareEnumLiterals(IOclOperationParameters Params)
 	{
@@ -532,5 +532,14 @@ namespace Elrevia.Eco.Internal
 		else
 			this.Support.MakeNewNumeric(Params.Result,A);
 	}
+	}
+
+	partial class EqualityOperationBase
+	{
+		/// <summary>The class reference of EqualityOperationBase.</summary>
+		public class AbstractOperationFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public AbstractOperationFactory() : base(typeof(EqualityOperationBase)) { }
+		}
 	}
 }

@@ -6,10 +6,10 @@ namespace Elrevia.Eco.Internal {
         /// <summary>
         /// The equality operator as written into SQL.
         /// </summary>
-        public override string get_Name() {
+        public override string Name { get {
             string _result = "=";
             return _result;
-        } // Name
+        } } // Name
 
         static EqualsSymbol() {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSqlSymbols).TypeHandle);

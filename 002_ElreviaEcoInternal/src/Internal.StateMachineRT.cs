@@ -344,12 +344,12 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
-		bool global::Elrevia.Eco.UmlRt.IEcoVertex.IsFinalState { get { return get_IsFinalState(); } }
-		public override bool get_IsFinalState()
+		bool global::Elrevia.Eco.UmlRt.IEcoVertex.IsFinalState { get { return IsFinalState; } }
+		public override bool IsFinalState { get
 		{
-			bool result = base.get_IsFinalState();
+			bool result = base.IsFinalState;
 			return result;
-		}
+		} }
 		
 		Elrevia.Eco.UmlRt.IRegion global::Elrevia.Eco.UmlRt.IEcoVertex.TopSimpleRegion { get { return get_TopSimpleRegion(); } }
 		new public Elrevia.Eco.UmlRt.IRegion get_TopSimpleRegion()
@@ -429,11 +429,11 @@ namespace Elrevia.Eco.Internal
 		/// <summary>
 		/// Always true for final states, whatever their regions.
 		/// </summary>
-		public override bool get_IsFinalState()
+		public override bool IsFinalState { get
 		{
 			bool result = true;
 			return result;
-		}
+		} }
 		
 		static FinalStateImpl()
 		{

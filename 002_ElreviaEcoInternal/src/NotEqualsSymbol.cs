@@ -5,10 +5,10 @@ namespace Elrevia.Eco.Internal {
         /// <summary>
         /// The standard SQL not-equals operator, used in place of "!=".
         /// </summary>
-        public override string get_Name() {
+        public override string Name { get {
             string _result = "<>";
             return _result;
-        } // Name
+        } } // Name
 
         static NotEqualsSymbol() {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSqlSymbols).TypeHandle);

@@ -5,10 +5,10 @@ namespace Elrevia.Eco.Internal {
         /// <summary>
         /// The arithmetic operator text written into the generated SQL.
         /// </summary>
-        public override string get_Name() {
+        public override string Name { get {
             string _result = "+";
             return _result;
-        } // Name
+        } } // Name
 
         static PlusSymbol() {
             // The symbols unit is initialised before this type is used.

@@ -7,7 +7,7 @@ namespace Elrevia.Eco.Internal {
         /// <summary>
         /// The name is derived from the type name once and then cached in fName.
         /// </summary>
-        public override string get_Name() {
+        public override string Name { get {
             string _result = null;
 
             int MyPos;  
@@ -26,7 +26,7 @@ namespace Elrevia.Eco.Internal {
             _result = fName;
             
             return _result;
-        }
+        } }
 
         static TBSS_Symbol() {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSqlSymbols).TypeHandle);

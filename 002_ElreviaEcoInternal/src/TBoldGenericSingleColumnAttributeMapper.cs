@@ -84,7 +84,7 @@ namespace Elrevia.Eco.Internal
         /// Only mappings that store booleans as non-boolean values supply a true string. For all
         /// others this returns an empty string.
         /// </summary>
-        public override string get_BooleanTrueString()
+        public override string BooleanTrueString { get
         {
             string result;
             if (fMapping is INonBooleanBooleanMapping)
@@ -96,7 +96,7 @@ namespace Elrevia.Eco.Internal
                 result = "";
             }
             return result;
-        }
+        } }
 
         public bool UsesCompatibleMapping(ISingleColumnAttributemapping Mapping)
         {

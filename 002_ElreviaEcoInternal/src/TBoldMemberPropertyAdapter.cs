@@ -20,6 +20,16 @@ namespace Elrevia.Eco.Internal
         /// value.
         /// </summary>
         public bool get_IsProperty() => true;
+        ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
+        public abstract ContentType get_ContentType();
+        IClassifier global::Elrevia.Eco.ObjectRepresentation.IElement.UmlType { get { return get_UMLType(); } }
+        /// <summary>The member's type; a subclass may name a narrower one.</summary>
+        public virtual IClassifier get_UMLType() => fRtInfo.Type_;
+        public abstract IElementCollection GetAsCollection();
+        public abstract IElement CloneValue(bool readOnly);
+        public abstract bool IsEqual(IElement element);
+        public abstract int GetIsEqualHashCode();
+        public abstract void Assign(IElement element);
         bool global::Elrevia.Eco.ObjectRepresentation.IElement.ReadOnly { get { return get_ReadOnly(); } }
         /// <summary>
         /// Read-only status is decided per object by the member policy, so the same member can be

@@ -108,12 +108,12 @@ namespace Elrevia.Eco.Internal
             fInt32Mapper = Database.Config.PersistenceMappers.GetMapperDictionary().FindSingleColumnMappingByName(typeof(Int32).ToString());
         }
 
-        public override bool get_IsPseudoMember()
+        public override bool IsPseudoMember { get
         {
             bool result;
             result = true;
             return result;
-        }
+        } }
 
         /// <summary>
         /// Always reported dirty, so every write of the object writes a new timestamp.

@@ -1,0 +1,8 @@
+namespace Elrevia.Eco.Internal
+{
+	/// <summary>Regions found while expanding the regions of an object, by their key.</summary>
+	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldLockRegions")]
+	public class TBoldRegionLookup : System.Collections.Hashtable
+	{
+	}
+}

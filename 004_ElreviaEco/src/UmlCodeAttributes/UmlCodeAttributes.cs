@@ -189,4 +189,12 @@ namespace Elrevia.Eco.UmlCodeAttributes
 			get { return m_Package; }
 		}
 	}
+
+	/// <summary>
+	/// Marks an ecospace property that hands out one of its services.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Property)]
+	public sealed class EcoServiceAttribute : Attribute
+	{
+	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Expression;

@@ -6,7 +6,6 @@ namespace Elrevia.Eco.Internal {
     using Elrevia.Eco.Internal.CoreGate;
     using Elrevia.Eco.TypeManagement;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
 
     using Elrevia.Eco.Internal.Units;
 

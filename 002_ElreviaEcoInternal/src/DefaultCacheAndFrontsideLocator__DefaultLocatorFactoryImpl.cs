@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Intf;
 using Elrevia.Eco.Internal.CoreGate;
 using Elrevia.Eco.Internal.Units;

@@ -6,8 +6,6 @@ namespace Elrevia.Eco.Internal {
   using Elrevia.Eco.UmlRt;
   using Elrevia.Eco.Internal.Units;
   using Elrevia.Eco.Support;
-  using Elrevia.Delphi.Classes;
-  using Elrevia.Delphi.SysUtils;
   using Elrevia.Eco.Ocl.Support;
   using System.Collections;
   using System.Collections.Specialized;

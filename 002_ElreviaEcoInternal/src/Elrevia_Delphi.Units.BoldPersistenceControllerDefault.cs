@@ -25,7 +25,6 @@ using ValriVo;
 using Array = System.Array;
 using Math = Elrevia.Eco.RTLPatch.Math;
 using Type = System.Type;
-using TObject = Elrevia.Delphi.TObject;
 
 namespace Elrevia.Eco.Internal
 {

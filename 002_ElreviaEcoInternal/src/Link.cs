@@ -4,7 +4,6 @@ namespace Elrevia.Eco.Internal
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
     using Elrevia.Eco.DataRepresentation;
     using Elrevia.Eco.Persistence;
     using Elrevia.Eco.Persistence.Connection;

@@ -6,7 +6,6 @@ namespace Elrevia.Eco.Internal
     using System.Data.Common;
     using System.Globalization;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Classes;
     using Elrevia.Eco.Collections;
     using Elrevia.Eco.Collections.CollectionTypes;
     using Elrevia.Eco.Core;

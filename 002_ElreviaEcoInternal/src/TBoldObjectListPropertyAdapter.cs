@@ -3,7 +3,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Cache;
 using Elrevia.Eco.Cache.CacheStorage;
 using Elrevia.Eco.Internal.Units;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Intf;
 using Elrevia.Eco.Internal.Units;

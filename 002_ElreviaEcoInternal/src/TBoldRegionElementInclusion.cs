@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Internal.Units;
 namespace Elrevia.Eco.Internal

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Internal.Units;
 namespace Elrevia.Eco.Internal
 {

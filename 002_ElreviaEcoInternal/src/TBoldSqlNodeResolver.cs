@@ -10,7 +10,6 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Types;
     using Elrevia.Eco.UmlRt.ObjectSpace;
     using Elrevia.Eco.Ocl.ParserCore;
-    using Elrevia.Delphi.System;
     using Elrevia.Eco.Internal.Units;
 
    /// <summary>

@@ -1,10 +1,5 @@
 namespace EvsaTo.JaldeNo;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.Exceptions;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.SysUtils;
-using Elrevia.Delphi.Windows;
 using EvsaTo.JaldeNo;
 using System;
 using System.ComponentModel;

@@ -2,8 +2,6 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Classes;
 	using EvsaTo.WIA;
     using EvsaTo.Utilities.HireCommon;
     using EvsaTo.Utilities;

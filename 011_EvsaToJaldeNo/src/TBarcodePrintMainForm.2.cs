@@ -2,8 +2,6 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Classes;
 	using Configuration;
     using System.Windows.Forms;
 

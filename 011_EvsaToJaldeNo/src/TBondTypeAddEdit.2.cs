@@ -2,13 +2,8 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.Controls;
 	using System.Windows.Forms;
 	using Elrevia.Eco.DataAccess;
-	using Elrevia.Delphi.Data;
-	using Elrevia.Delphi.Constraints;
 	using Elrevia.Eco.Persistence;
 
 	/// <remarks>

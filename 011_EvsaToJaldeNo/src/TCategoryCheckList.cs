@@ -19,7 +19,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Eco.Windows.Forms;
 	using Elrevia.Eco.WinUI;
 	using Elrevia.Eco.UserInterface;
-	using Elrevia.Delphi.System;
 	using Elrevia.Eco.Persistence;
 	using Elrevia.Eco.ObjectSpaceExtensions;
 	using Elrevia.Eco.PersistenceMapping;

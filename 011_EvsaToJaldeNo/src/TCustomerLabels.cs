@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using EvsaTo.HireCommon;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Expressions;

@@ -6,12 +6,6 @@ namespace EvsaTo.JaldeNo {
     using Elrevia.Data.Common;
     using Elrevia.Data.Provider;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
-    using Elrevia.Delphi.Windows;
-    using Elrevia.Delphi.Classes;
-    using Elrevia.Delphi.Forms;
-    using Elrevia.Delphi.Graphics;
-    using Elrevia.Delphi.Controls;
     using Elrevia.Eco;
     using Elrevia.Eco.AppInterfaces;
     using Elrevia.Eco.Handles;

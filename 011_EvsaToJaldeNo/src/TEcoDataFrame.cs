@@ -2,10 +2,8 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
 	using System.Windows.Forms;
 	using Elrevia.Eco.DataAccess;
-	using Elrevia.Delphi.DataAccess;
 	using Elrevia.Eco.IncrementalStorage;
 	using Elrevia.Eco.Persistence;
 	using Elrevia.Eco.Impl;

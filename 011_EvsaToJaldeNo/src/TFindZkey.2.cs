@@ -2,8 +2,6 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Classes;
 	using System.Windows.Forms;
 	using EvsaTo.Sql;
 	using EvsaTo.Utilities;

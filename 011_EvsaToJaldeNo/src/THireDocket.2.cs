@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Multi;

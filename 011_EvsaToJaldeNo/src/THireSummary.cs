@@ -2,7 +2,6 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
 	using Configuration;
 	using Elrevia.Eco.CachedExpr;
 	using EvsaTo.Utilities;

@@ -4,7 +4,6 @@ using Elrevia.Eco.Handles;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 
 namespace EvsaTo.JaldeNo
 {

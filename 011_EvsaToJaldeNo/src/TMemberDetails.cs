@@ -1,10 +1,7 @@
 #pragma warning disable 1591, 0219, 0162
 
 using System;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Imports;
-using Elrevia.Delphi.Classes;
 using EvsaTo.JaldeNo.Units;
 using SysUtils = ElementsEx.SysUtils;
 

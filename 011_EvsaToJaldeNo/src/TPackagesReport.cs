@@ -2,7 +2,6 @@ using System;
 using DevExpress.XtraPrinting;
 using EvsaTo.HireCommon;
 using DevExpress.XtraReports.UI;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Handles;
 
 namespace EvsaTo.JaldeNo

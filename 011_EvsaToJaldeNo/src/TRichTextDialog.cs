@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using EvsaTo.HireCommon;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Expressions;

@@ -1,6 +1,5 @@
 namespace EvsaTo.JaldeNo {
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
     using EvsaTo.JaldeNo.Units;
     using System;
     using System.ComponentModel;

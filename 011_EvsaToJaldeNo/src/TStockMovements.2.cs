@@ -2,9 +2,6 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.Controls;
 	using System.Windows.Forms;
 	using Elrevia.Eco.DataAccess;
 

@@ -7,10 +7,6 @@ using DevExpress.XtraReports.UI;
 using EvsaTo.HireCommon;
 using Elrevia.Eco.Handles;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.Imports;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.SysUtils;
 using EvsaTo.JaldeNo.Interfaces;
 using Elrevia.Eco.Persistence;
 

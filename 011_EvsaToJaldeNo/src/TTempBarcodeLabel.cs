@@ -92,8 +92,8 @@ namespace EvsaTo.JaldeNo
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(TObjectHelperType.TClass))]
-        public TObjectHelperType.TClass ClassType()
+        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+        public __na21253d601aa31a4612b438b ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -101,38 +101,38 @@ namespace EvsaTo.JaldeNo
         [TMethod(4u)]
         public static String ClassName(bi Self)
         {
-            return TObjectHelper.ClassName((TObjectHelperType.TClass)Self);
+            return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
         }
         [TMethod(4u)]
         public static bool ClassNameIs(bi Self, [In]String Name)
         {
-            return TObjectHelper.ClassNameIs((TObjectHelperType.TClass)Self, Name);
+            return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
         }
         [TMethod(4u)]
-        [return: TAliasType(typeof(TObjectHelperType.TClass))]
-        public static TObjectHelperType.TClass ClassParent(bi Self)
+        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+        public static __na21253d601aa31a4612b438b ClassParent(bi Self)
         {
-            return TObjectHelper.ClassParent((TObjectHelperType.TClass)Self);
+            return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
         }
         [TMethod(4u)]
         public static System.Type ClassInfo(bi Self)
         {
-            return TObjectHelper.ClassInfo((TObjectHelperType.TClass)Self);
+            return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
         }
         [TMethod(4u)]
-        public static bool InheritsFrom(bi Self, TObjectHelperType.TClass AClass)
+        public static bool InheritsFrom(bi Self, __na21253d601aa31a4612b438b AClass)
         {
-            return TObjectHelper.InheritsFrom((TObjectHelperType.TClass)Self, AClass);
+            return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
         }
         [TMethod(4u)]
         public static System.Reflection.MemberInfo MethodAddress(bi Self, [In]String AName)
         {
-            return TObjectHelper.MethodAddress((TObjectHelperType.TClass)Self, AName);
+            return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
         }
         [TMethod(4u)]
         public static String MethodName(bi Self, System.Reflection.MemberInfo ACode)
         {
-            return TObjectHelper.MethodName((TObjectHelperType.TClass)Self, ACode);
+            return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
         }
         public object FieldAddress([In]String AName)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 namespace EvsaTo.JaldeNo
 {
 	[Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.PickingListLabels")]

@@ -5,9 +5,6 @@ namespace EvsaTo.JaldeNo
 	using System.Drawing;
     using Elrevia.Delphi;
 	using System.Windows.Forms;
-    using Elrevia.Delphi.Classes;
-    using Elrevia.Delphi.Data;
-    using Elrevia.Delphi.System;
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.NumberedFeatures;
     using Elrevia.Eco.ObjectRepresentation;

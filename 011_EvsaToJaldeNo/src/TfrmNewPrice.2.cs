@@ -2,10 +2,6 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.Controls;
-	using Elrevia.Delphi.DataAccess;
 	using System.Windows.Forms;
 	using FinanceClassesUnit;
 	using Elrevia.Eco.DataAccess;

@@ -4,9 +4,7 @@ namespace EvsaTo.JaldeNo
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Elrevia.Delphi.Classes;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Units;
     using Elrevia.Eco.ObjectRepresentation;
     using CoreClassesUnit;
     using Elrevia.Eco.Handles;

@@ -3,8 +3,6 @@ namespace EvsaTo.JaldeNo {
 	using System.Drawing;
 	using System.Windows.Forms;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.WinForms;
 	using Elrevia.Data.Schema;
 	using Elrevia.Eco.Util;
 	using Elrevia.Eco.Handles;

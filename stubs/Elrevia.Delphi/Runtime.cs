@@ -16,7 +16,8 @@ namespace Elrevia.Delphi
 
     public enum MethodKind { mkProcedure, mkFunction, mkConstructor, mkDestructor, mkClassProcedure, mkClassFunction, mkClassConstructor, mkSafeProcedure, mkSafeFunction }
     public enum MethodKinds : uint { mkStatic = 4 }
-    public enum TMethodKind : uint { Class = 4 }
+    public enum TMethodKind : uint { Class = 4, @static = 4 }
+    public enum TMethodImplementationFlags : uint { NonVirtual = 4, Final = 4 }
 
     /// <summary>Marks a Delphi class method or class helper method (kind 4: static, takes Self).</summary>
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
@@ -26,6 +27,8 @@ namespace Elrevia.Delphi
         public TMethodAttribute(uint kind) { Kind = kind; }
         public TMethodAttribute(MethodKind kind) { Kind = (uint)kind; }
         public TMethodAttribute(TMethodKind kind) { Kind = (uint)kind; }
+        public TMethodAttribute(MethodKinds kind) { Kind = (uint)kind; }
+        public TMethodAttribute(TMethodImplementationFlags kind) { Kind = (uint)kind; }
     }
 
     /// <summary>The Delphi type an item was declared with where .NET shows another one.</summary>
@@ -60,20 +63,6 @@ namespace Elrevia.Delphi
         internal __na21253d601aa31a4612b438b(Type type) { FInstanceTypeHandle = type.TypeHandle; }
 
         public Type InstanceType { get { return Type.GetTypeFromHandle(FInstanceTypeHandle); } }
-        public RuntimeTypeHandle InstanceTypeHandle { get { return FInstanceTypeHandle; } }
-
-        public virtual __na21253d601aa31a4612b438b ClassParent()
-        {
-            if (FClassParent != null) return FClassParent;
-            Type parent = InstanceType == null ? null : InstanceType.BaseType;
-            return parent == null ? null : new DelphiClassRef(parent);
-        }
-
-        /// <summary>Makes an instance with the class's parameterless constructor.</summary>
-        public virtual object CreateInstance()
-        {
-            return Activator.CreateInstance(InstanceType, true);
-        }
 
         public override bool Equals(object obj)
         {
@@ -89,6 +78,9 @@ namespace Elrevia.Delphi
     {
         public DelphiClassRef() { }
         public DelphiClassRef(Type type) : base(type) { }
+
+        /// <summary>The factory a metaclass publishes from its class constructor.</summary>
+        public static DelphiClassRef Instance;
     }
 
     /// <summary>The metaclass of a form or other class declared with class members.</summary>
@@ -121,7 +113,7 @@ namespace Elrevia.Delphi
             return string.Equals(TypeOf(Self).Name, Name, StringComparison.OrdinalIgnoreCase);
         }
 
-        public static __na21253d601aa31a4612b438b ClassParent(object Self)
+        public static DelphiClassRef ClassParent(object Self)
         {
             Type parent = TypeOf(Self).BaseType;
             return parent == null ? null : new DelphiClassRef(parent);
@@ -148,7 +140,7 @@ namespace Elrevia.Delphi
 
         /// <summary>No class of the project declares message methods: the message goes to the default
         /// handler, which ignores it, as TObject's does.</summary>
-        public static void Dispatch(object Self, object Message)
+        public static void Dispatch(object Self, ref object Message)
         {
         }
     }

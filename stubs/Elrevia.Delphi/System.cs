@@ -52,6 +52,7 @@ namespace Elrevia.Delphi.Units
         public static string LoadResourceString(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string GetResourceString(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string LocalString(Type Unit, string Key) { return LoadResString(Unit, Key); }
+        public static string GetPMConsts(Type Unit, string Key) { return LoadResString(Unit, Key); }
 
         /// <summary>Delphi string comparison: ordinal, nil equals the empty string.</summary>
         public static int StringCompare(string S1, string S2) { return string.CompareOrdinal(S1 ?? string.Empty, S2 ?? string.Empty); }
@@ -74,6 +75,23 @@ namespace Elrevia.Delphi.Units
         }
 
         public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count) { return Copy(S, Index, Count); }
+
+        /// <summary>Writes S as a short string into Dest: a length byte, then at most MaxLen
+        /// characters, one byte each.</summary>
+        public static void __nf957b88e6f47dace8bdf982e(ref byte[] Dest, int MaxLen, string S)
+        {
+            int length = S == null ? 0 : Math.Min(Math.Min(S.Length, MaxLen), Math.Min(255, Dest.Length - 1));
+            Dest[0] = (byte)length;
+            for (int i = 0; i < length; i++) Dest[i + 1] = (byte)S[i];
+        }
+
+        /// <summary>Copies the short string Source (length byte and characters) into Dest.</summary>
+        public static void __n09688b0716ad84475c4fbc4d(ref byte[] Dest, byte[] Source)
+        {
+            int length = Math.Min(Source[0], Dest.Length - 1);
+            Dest[0] = (byte)length;
+            Array.Copy(Source, 1, Dest, 1, length);
+        }
 
         public static string StringOfChar(char Ch, int Count) { return Count > 0 ? new string(Ch, Count) : string.Empty; }
     }

@@ -1,4 +1,3 @@
-using Elrevia.Delphi.System;
 using System.Collections;
 using Elrevia.Eco.SystemTypes;
 using Elrevia.Eco.ObjectImplementation;

@@ -1,4 +1,3 @@
-using Elrevia.Delphi.System;
 using Elrevia.Delphi;
 using Elrevia.Eco.ObjectImplementation;
 using Elrevia.Eco.ObjectRepresentation;

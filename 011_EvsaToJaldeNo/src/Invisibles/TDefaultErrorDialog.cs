@@ -1,6 +1,5 @@
 namespace Invisibles {
     using Elrevia.Delphi;
-    using Elrevia.Delphi.System;
     using Invisibles.Units;
     using System;
     using System.Drawing;

@@ -2,10 +2,6 @@ namespace EvsaTo.JaldeNo.Units
 {
     using System.Windows.Forms;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Classes;
-    using Elrevia.Delphi.Controls;
-    using Elrevia.Delphi.Forms;
-    using Elrevia.Delphi.SysUtils;
     using EvsaTo.JaldeNo;
     
     /// <summary>

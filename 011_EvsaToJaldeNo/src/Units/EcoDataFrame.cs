@@ -2,11 +2,6 @@ namespace EvsaTo.JaldeNo.Units
 {
     using System.Windows.Forms;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Classes;
-    using Elrevia.Delphi.Controls;
-    using Elrevia.Delphi.Forms;
-    using Elrevia.Delphi.ComCtrls;
-    using Elrevia.Delphi.SysUtils;
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.Interfaces;
     using Elrevia.Eco.DataAccess;

@@ -2,10 +2,6 @@ namespace EvsaTo.JaldeNo.Units
 {
     using System.Windows.Forms;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Classes;
-    using Elrevia.Delphi.Controls;
-    using Elrevia.Delphi.Forms;
-    using Elrevia.Delphi.SysUtils;
     
     /// <summary>
     /// Wrapper that holds a single TOptionBox field and adds no behaviour of its own.

@@ -3,10 +3,6 @@ namespace EvsaTo.JaldeNo.Units
     using System;
     using System.Windows.Forms;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Classes;
-    using Elrevia.Delphi.Controls;
-    using Elrevia.Delphi.Forms;
-    using Elrevia.Delphi.SysUtils;
     using EvsaTo.JaldeNo;
     
     public sealed class Registration

@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Handles;
 
 namespace EvsaTo.JaldeNo.Units {

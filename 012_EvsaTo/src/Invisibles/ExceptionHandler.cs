@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Elrevia.Delphi.Drawing;
 using Elrevia.Delphi;
 
 namespace Invisibles

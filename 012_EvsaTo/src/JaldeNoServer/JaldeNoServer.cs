@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using EvsaTo.JaldeNo;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Eco.Windows.Forms;
 using EvsaTo.JaldeNo.Units;
 using System.Windows.Forms;

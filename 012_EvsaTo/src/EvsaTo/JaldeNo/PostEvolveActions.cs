@@ -4,7 +4,6 @@ using Elrevia.Eco.Services;
 using InventoryClassesUnit;
 using FinanceClassesUnit;
 using EvsaTo.JaldeNo;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi;
 using EvsaTo.JaldeNo.Units;
 using CoreClassesUnit;

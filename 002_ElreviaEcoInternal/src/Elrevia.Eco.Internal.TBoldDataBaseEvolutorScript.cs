@@ -9,7 +9,6 @@ using System.ComponentModel;
 using Elrevia.Eco.Persistence.ORMapping;
 using Elrevia.Eco.Persistence.Connection;
 using Elrevia.Eco.Persistence.Configuration;
-using Elrevia.Delphi.Units;
 using Elrevia.Eco.Interfaces;
 
 [TUnitName("Elrevia.Eco.Internal.BoldDbEvolutorScript")]

@@ -10,6 +10,7 @@ namespace EvsaTo.JaldeNo
   using Elrevia.Eco.Interfaces;
   using Elrevia.Eco.Windows.Forms;
   using CoreClassesUnit;
+  using Elrevia.Delphi;
 
   #region TfrmStaff = class(Elrevia.Eco.UserInterface.WinForms.TEcoDataFrame)
   /// <summary>

@@ -59,6 +59,9 @@ namespace Elrevia.Delphi
         protected RuntimeTypeHandle FInstanceTypeHandle;
         protected __na21253d601aa31a4612b438b FClassParent;
 
+        /// <summary>The class reference a unit's metaclass publishes from its class constructor.</summary>
+        protected static __na21253d601aa31a4612b438b _pvUnitInstance;
+
         public __na21253d601aa31a4612b438b() { }
         internal __na21253d601aa31a4612b438b(Type type) { FInstanceTypeHandle = type.TypeHandle; }
 
@@ -92,7 +95,7 @@ namespace Elrevia.Delphi
     /// <summary>What every Delphi TObject has, for classes that derive from a .NET type.</summary>
     public static class TObjectHelper
     {
-        public static void Free(object Self)
+        public static void Free(this object Self)
         {
             var disposable = Self as IDisposable;
             if (disposable != null) disposable.Dispose();

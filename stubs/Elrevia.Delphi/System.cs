@@ -3,6 +3,7 @@
 using System;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.InteropServices;
 
 namespace Elrevia.Delphi.Units
 {
@@ -25,7 +26,8 @@ namespace Elrevia.Delphi.Units
             return Index > 0 && Index < args.Length ? args[Index] : string.Empty;
         }
 
-        public static int ParamCount() { return Environment.GetCommandLineArgs().Length - 1; }
+        /// <summary>The error code the last failed system call on this thread left.</summary>
+        public static int GetLastError() { return Marshal.GetLastWin32Error(); }
 
         /// <summary>The text a resourcestring key stands for: the assembly's resource for the key where
         /// the assembly that declares the unit holds one, else the key.</summary>
@@ -53,6 +55,7 @@ namespace Elrevia.Delphi.Units
         public static string GetResourceString(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string LocalString(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string GetPMConsts(Type Unit, string Key) { return LoadResString(Unit, Key); }
+        public static string _(Type Unit, string Key) { return LoadResString(Unit, Key); }
 
         /// <summary>Delphi string comparison: ordinal, nil equals the empty string.</summary>
         public static int StringCompare(string S1, string S2) { return string.CompareOrdinal(S1 ?? string.Empty, S2 ?? string.Empty); }

@@ -28,6 +28,7 @@ using InventoryClassesUnit;
 using CoreClassesUnit;
 using SnowClassesUnit;
 using FinanceClassesUnit;
+using Elrevia.Delphi;
 
 namespace JaldeNoEcoSpace {
   [EcoSpace()]

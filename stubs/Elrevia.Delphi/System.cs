@@ -3,6 +3,7 @@
 using System;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.InteropServices;
 
 namespace Elrevia.Delphi.Units
 {
@@ -25,7 +26,8 @@ namespace Elrevia.Delphi.Units
             return Index > 0 && Index < args.Length ? args[Index] : string.Empty;
         }
 
-        public static int ParamCount() { return Environment.GetCommandLineArgs().Length - 1; }
+        /// <summary>The error code the last failed system call on this thread left.</summary>
+        public static int GetLastError() { return Marshal.GetLastWin32Error(); }
 
         /// <summary>The text a resourcestring key stands for: the assembly's resource for the key where
         /// the assembly that declares the unit holds one, else the key.</summary>
@@ -52,6 +54,8 @@ namespace Elrevia.Delphi.Units
         public static string LoadResourceString(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string GetResourceString(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string LocalString(Type Unit, string Key) { return LoadResString(Unit, Key); }
+        public static string GetPMConsts(Type Unit, string Key) { return LoadResString(Unit, Key); }
+        public static string _(Type Unit, string Key) { return LoadResString(Unit, Key); }
 
         /// <summary>Delphi string comparison: ordinal, nil equals the empty string.</summary>
         public static int StringCompare(string S1, string S2) { return string.CompareOrdinal(S1 ?? string.Empty, S2 ?? string.Empty); }
@@ -74,6 +78,23 @@ namespace Elrevia.Delphi.Units
         }
 
         public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count) { return Copy(S, Index, Count); }
+
+        /// <summary>Writes S as a short string into Dest: a length byte, then at most MaxLen
+        /// characters, one byte each.</summary>
+        public static void __nf957b88e6f47dace8bdf982e(ref byte[] Dest, int MaxLen, string S)
+        {
+            int length = S == null ? 0 : Math.Min(Math.Min(S.Length, MaxLen), Math.Min(255, Dest.Length - 1));
+            Dest[0] = (byte)length;
+            for (int i = 0; i < length; i++) Dest[i + 1] = (byte)S[i];
+        }
+
+        /// <summary>Copies the short string Source (length byte and characters) into Dest.</summary>
+        public static void __n09688b0716ad84475c4fbc4d(ref byte[] Dest, byte[] Source)
+        {
+            int length = Math.Min(Source[0], Dest.Length - 1);
+            Dest[0] = (byte)length;
+            Array.Copy(Source, 1, Dest, 1, length);
+        }
 
         public static string StringOfChar(char Ch, int Count) { return Count > 0 ? new string(Ch, Count) : string.Empty; }
     }

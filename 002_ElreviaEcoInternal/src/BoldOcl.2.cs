@@ -228,7 +228,7 @@ namespace Elrevia.Eco.Internal {
 		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
-			__Result = base.get_InstalledOclOperations();
+			__Result = base.InstalledOclOperations;
 			return __Result;
 		}
 		public new void InstallOperation(IOclOperation operation) {
@@ -501,7 +501,7 @@ namespace Elrevia.Eco.Internal {
 		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
-			__Result = base.get_InstalledOclOperations();
+			__Result = base.InstalledOclOperations;
 			return __Result;
 		}
 		public new void InstallOperation(IOclOperation operation) {
@@ -631,7 +631,7 @@ namespace Elrevia.Eco.Internal {
 		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
-			__Result = base.get_InstalledOclOperations();
+			__Result = base.InstalledOclOperations;
 			return __Result;
 		}
 

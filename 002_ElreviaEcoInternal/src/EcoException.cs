@@ -32,6 +32,11 @@ namespace Elrevia.Eco.Internal
 		public EcoException()
 		{
 		}
+
+		/// <summary>The message is msg formatted with args.</summary>
+		public EcoException(string msg, object[] args, EcoExceptionFlags a) : base(Elrevia.Eco.Internal.Units.BoldUtils.Format(msg, args ?? new object[0]))
+		{
+		}
 		
 		public EcoException(string message, Exception inner) : base(message, inner)
 		{

@@ -278,4 +278,99 @@ namespace Elrevia.Eco.Internal
 			Support.MakeNewBoolean(Params.Result, result);
 		}
 	}
+
+	/// <summary>object.objectTimeStamp: the version the object has in a versioned model.</summary>
+	[EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpObjectTimeStamp")]
+	internal class ObjectTimeStampOperation : OclOperationBase
+	{
+		protected override void Init()
+		{
+			InternalInit("objectTimeStamp", new IOclType[] { Support.ObjectType }, Support.IntegerType);
+		}
+
+		public override void Evaluate(IOclOperationParameters Params)
+		{
+			Support.MakeNewInteger(Params.Result, Support.VersionService.ElementVersion(Params.Values[0].Element));
+		}
+	}
+
+	/// <summary>Names read from an object's state machine as a list of strings.</summary>
+	internal abstract class StateMachineNamesOperation : OclOperationBase
+	{
+		protected abstract System.Collections.ICollection Items(IObjectStateMachine StateMachine);
+
+		protected abstract string NameOf(object Item);
+
+		public override void Evaluate(IOclOperationParameters Params)
+		{
+			IElement result = Support.CreateNewVariable(Support.StringListType);
+			IElementCollection names = result.GetAsCollection();
+			IObject obj = Params.Values[0].Element as IObject;
+			IObjectStateMachine stateMachine = (obj == null) ? null : obj.ObjectInstance.StateMachine;
+			if (stateMachine != null)
+			{
+				foreach (object item in Items(stateMachine))
+					names.Add(Support.CreateNewConstant(Support.StringType, NameOf(item)));
+			}
+			Params.Result.SetOwnedElement(result);
+		}
+	}
+
+	/// <summary>object.getStates: the names of the states the object is in.</summary>
+	internal class GetStatesOperation : StateMachineNamesOperation
+	{
+		protected override void Init()
+		{
+			InternalInit("getStates", new IOclType[] { Support.ObjectType }, Support.StringListType);
+		}
+
+		protected override System.Collections.ICollection Items(IObjectStateMachine StateMachine)
+		{
+			return StateMachine.GetStates(StateFilter.All);
+		}
+
+		protected override string NameOf(object Item)
+		{
+			return ((IState)Item).Name;
+		}
+	}
+
+	/// <summary>object.getTriggers: the names of the triggers the object's state machine has.</summary>
+	internal class GetTriggersOperation : StateMachineNamesOperation
+	{
+		protected override void Init()
+		{
+			InternalInit("getTriggers", new IOclType[] { Support.ObjectType }, Support.StringListType);
+		}
+
+		protected override System.Collections.ICollection Items(IObjectStateMachine StateMachine)
+		{
+			return StateMachine.GetTriggers();
+		}
+
+		protected override string NameOf(object Item)
+		{
+			return ((ITrigger)Item).Name;
+		}
+	}
+
+	/// <summary>
+	/// target := value, of the action language: value is assigned to the element target stands
+	/// for (a member of an object or a variable), and the result is that element.
+	/// </summary>
+	internal class OclAssign : OclOperationBase
+	{
+		protected override void Init()
+		{
+			InternalInit(":=", new IOclType[] { Support.AnyType, Support.AnyType }, OclResultTypeDeduceMethod.TypeOfSource);
+			IsInfix = true;
+			ModifiesSource = true;
+		}
+
+		public override void Evaluate(IOclOperationParameters Params)
+		{
+			Params.Values[0].Element.Assign(Params.Values[1].Element);
+			Params.Result.SetReferenceElement(Params.Values[0].Element);
+		}
+	}
 }

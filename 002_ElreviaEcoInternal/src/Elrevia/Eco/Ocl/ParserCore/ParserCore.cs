@@ -140,7 +140,7 @@ namespace Elrevia.Eco.Ocl.ParserCore
       AddRule(@"\d+\.\d+(?:[eE][-+]?\d+)?|\d+[eE][-+]?\d+", SSLexTokenKind.Float);
       AddRule(@"\d+", SSLexTokenKind.Int);
       AddRule(@"[A-Za-z_]\w*", SSLexTokenKind.Name);
-      AddRule(@"->|::|\.\.|<=|>=|<>|[=<>+\-*/().,\[\]{}|:@;]", SSLexTokenKind.Symbol);
+      AddRule(@"->|::|:=|\.\.|<=|>=|<>|[=<>+\-*/().,\[\]{}|:@;]", SSLexTokenKind.Symbol);
     }
   }
 
@@ -148,6 +148,7 @@ namespace Elrevia.Eco.Ocl.ParserCore
   {
     public BoldOclYaccTable()
     {
+      BinaryOperators.Add(":=", 0);
       BinaryOperators.Add("implies", 1);
       BinaryOperators.Add("or", 2);
       BinaryOperators.Add("xor", 2);
@@ -318,7 +319,7 @@ namespace Elrevia.Eco.Ocl.ParserCore
         BoldOclStackElement expr = Expression();
         return fBackend.MakeLet(variable, value, expr, offs);
       }
-      return Binary(1);
+      return Binary(0);
     }
 
     private BoldOclStackElement Binary(int minStrength)

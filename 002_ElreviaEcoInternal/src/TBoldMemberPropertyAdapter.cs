@@ -22,7 +22,6 @@ namespace Elrevia.Eco.Internal
         public bool get_IsProperty() => true;
         ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
         public abstract ContentType get_ContentType();
-        IClassifier global::Elrevia.Eco.ObjectRepresentation.IElement.UmlType { get { return get_UMLType(); } }
         /// <summary>The member's type; a subclass may name a narrower one.</summary>
         public virtual IClassifier get_UMLType() => fRtInfo.Type_;
         public abstract IElementCollection GetAsCollection();

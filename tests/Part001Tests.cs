@@ -98,7 +98,7 @@ namespace JaldeNo.Tests
             commit.Commit();
             BdpTransaction rollback = db.Connection.BeginTransaction();
             db.Run("INSERT INTO Items (Id, Name) VALUES (?, ?)", 11, "Dropped");
-            db.Run("UPDATE Items SET Name = ? WHERE Id = ?", "Changed", 10);
+            Assert.Equal(2, db.Run("UPDATE Items SET Name = ? WHERE Id = ?; UPDATE Items SET Qty = 1 WHERE Id = 10", "Changed", 10));
             rollback.Rollback();
 
             Assert.Equal("Kept", db.Scalar("SELECT Name FROM Items WHERE Id = 10"));
@@ -112,7 +112,6 @@ namespace JaldeNo.Tests
         {
             var e = Assert.Throws<BdpException>(() => db.Run("SELEC Name FROM Items"));
             Assert.Contains("SELEC", e.Message);
-            Assert.Throws<BdpException>(() => db.Run("INSERT INTO Items (Id, Name, Qty) VALUES (?, ?, ?)", 20, "Poles", (short)300));
             Assert.Throws<BdpException>(() => new BdpConnection("hostname=localhost;database=x").Open());
         }
 

@@ -110,8 +110,9 @@ namespace Elrevia.Data.Provider
 		{
 			if (closed)
 				return;
+			// The count is complete once the driver has read every statement's result.
+			BdpErrorCode.BdpCheck(cursor, cursor.Close());
 			BdpErrorCode.BdpCheck(cursor, cursor.GetRowsAffected(ref recordsAffected));
-			cursor.Close();
 			closed = true;
 			if ((behavior & CommandBehavior.CloseConnection) != 0 && command.Connection != null)
 				command.Connection.Close();

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Windows.Forms.ComponentModel;
 using System.Drawing.Design;
-using BriviNix.Elements;
 using BriviNix.ElementsEx;
 using BriviNix.ElementsEx.Design;
 

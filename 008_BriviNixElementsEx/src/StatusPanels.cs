@@ -163,7 +163,15 @@ namespace BriviNix.ElementsEx
 		public int Width
 		{
 			get { return _width; }
-			set { _width = value; FirePanelChangedEvent(); }
+			set
+			{
+				// The bar sets the width of Spring panels on each paint; only a change repaints.
+				if (_width != value)
+				{
+					_width = value;
+					FirePanelChangedEvent();
+				}
+			}
 		}
 
 		[DefaultValue(10)]

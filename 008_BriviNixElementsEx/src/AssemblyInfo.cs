@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests drive the internal CalcEngine directly.
+[assembly: InternalsVisibleTo("JaldeNo.Tests")]

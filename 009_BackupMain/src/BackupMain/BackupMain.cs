@@ -47,7 +47,7 @@ namespace BackupMain
     }
 
     [Elrevia.Delphi.TUnitName("BackupMain")]
-    public class TBackupMain : System.Windows.Forms.Form {
+    public partial class TBackupMain : System.Windows.Forms.Form {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public class MetaClass : Elrevia.Delphi.XClassInfo

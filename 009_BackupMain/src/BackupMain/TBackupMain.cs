@@ -15,7 +15,7 @@ using Configuration;
 namespace BackupMain
 {
 	[TUnitName("BackupMain")]
-	public class TBackupMain: Form
+	public partial class TBackupMain: Form
 	{
 		private Container Components  = null;
 

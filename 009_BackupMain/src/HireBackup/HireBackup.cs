@@ -27,7 +27,9 @@ namespace HireBackup
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
                                                             typeof(dlgPassword.Units.dlgPassword).TypeHandle);
             }
-            
+
+            [STAThread] public static void Main() { HireBackup_DPR_Main(); }
+
             /// <summary>
             /// Windows Forms needs a single-threaded apartment on the UI thread for dialogs and
             /// COM.

@@ -9,14 +9,14 @@ using Elrevia.Vcl;
 using JalbeRel.Units;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
 
 namespace JalbeRel
 {
 	[TUnitName("JalbeRel")]
-	public class TGraniteZip
+	public partial class TGraniteZip
 	{
 		internal ArrayList FZipFileContentsList;
 		internal FileStream FZipFile;

@@ -10,7 +10,7 @@ using dlgPassword.Units;
 namespace dlgPassword
 {
 	[TUnitName("dlgPassword")]
-	public class TPasswordDialog: Form
+	public partial class TPasswordDialog: Form
 	{
 		private Container Components  = null;
 		private TextBox txtPassword;

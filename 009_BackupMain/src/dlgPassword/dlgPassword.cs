@@ -36,7 +36,7 @@ namespace dlgPassword
     }
 
     [Elrevia.Delphi.TUnitName("dlgPassword")]
-    public class TPasswordDialog : System.Windows.Forms.Form
+    public partial class TPasswordDialog : System.Windows.Forms.Form
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]

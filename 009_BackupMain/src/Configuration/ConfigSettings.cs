@@ -1,0 +1,30 @@
+// EvsaTo's reader of a program's .config file: the values of one section's <add key="..." value="..."/> entries.
+using System;
+using System.IO;
+using System.Xml;
+
+namespace Configuration
+{
+    public class ConfigSettings
+    {
+        private readonly XmlDocument FDocument = new XmlDocument();
+
+        /// <summary>Opens the config file, throwing where it cannot be read. A name without a folder is
+        /// the file beside the program.</summary>
+        public ConfigSettings(string FileName)
+        {
+            FDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileName));
+        }
+
+        /// <summary>The section GetValue reads, e.g. "appSettings".</summary>
+        public string SectionName { get; set; }
+
+        /// <summary>The value of the entry with the key; throws where the section holds none.</summary>
+        public string GetValue(string Key)
+        {
+            foreach (XmlElement entry in FDocument.SelectNodes("/configuration/" + SectionName + "/add"))
+                if (entry.GetAttribute("key") == Key) return entry.GetAttribute("value");
+            throw new ArgumentException("The " + SectionName + " section has no setting " + Key + ".");
+        }
+    }
+}

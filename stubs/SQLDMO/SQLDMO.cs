@@ -3,6 +3,7 @@
 // pg_restore, createdb, dropdb, found on the PATH) do the work. Only the members the project calls.
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 
 namespace SQLDMO
@@ -65,6 +66,12 @@ namespace SQLDMO
             }
         }
 
+        /// <summary>The file's path as the tools want it: the code writes Windows folder separators.</summary>
+        internal static string LocalPath(string Files)
+        {
+            return Files.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
         internal static SQLServerClass Of(SQLServer Server)
         {
             return Server as SQLServerClass ?? throw new ArgumentException("The server is not connected.");
@@ -80,7 +87,7 @@ namespace SQLDMO
         /// <summary>Writes the whole database into the file Files.</summary>
         public void SQLBackup(SQLServer Server)
         {
-            SQLServerClass.Of(Server).Run("pg_dump", "-Fc", "-f", Files, Database);
+            SQLServerClass.Of(Server).Run("pg_dump", "-Fc", "-f", SQLServerClass.LocalPath(Files), Database);
         }
     }
 
@@ -97,10 +104,11 @@ namespace SQLDMO
         public void SQLRestore(SQLServer Server)
         {
             SQLServerClass server = SQLServerClass.Of(Server);
-            server.Run("pg_restore", "-l", Files);
+            string file = SQLServerClass.LocalPath(Files);
+            server.Run("pg_restore", "-l", file);
             if (ReplaceDatabase) server.Run("dropdb", "--if-exists", "--force", Database);
             server.Run("createdb", Database);
-            server.Run("pg_restore", "--no-owner", "-d", Database, Files);
+            server.Run("pg_restore", "--no-owner", "-d", Database, file);
         }
     }
 }

@@ -10,10 +10,10 @@ namespace Configuration
         private readonly XmlDocument FDocument = new XmlDocument();
 
         /// <summary>Opens the config file, throwing where it cannot be read. A name without a folder is
-        /// the file beside the program.</summary>
+        /// looked for in the current folder, then beside the program.</summary>
         public ConfigSettings(string FileName)
         {
-            FDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileName));
+            FDocument.Load(File.Exists(FileName) ? FileName : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileName));
         }
 
         /// <summary>The section GetValue reads, e.g. "appSettings".</summary>

@@ -19,7 +19,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Eco.Handles.UI;
 	using Elrevia.Eco.Windows.Forms.UI;
 	using EvsaTo.JaldeNo.Persistence;
-	using DevExpress.XtraReports.UI.Native;
 
 	/// <summary>
 	/// Report with list of barcodes by category

@@ -472,7 +472,7 @@ namespace EvsaTo.JaldeNo
 
 		private void GroupFooter2_BeforePrint ( object sender, PrintEventArgs e )
 		{
-            HiredItem hi = (HiredItem) GetCurrentRow().Element.AsObject;
+            HiredItem hi = (HiredItem) ((IElementProvider) GetCurrentRow()).Element.AsObject;
 			if ( hi.ItemMember.MemberHire.Comments.Count == 0 ) e.Cancel = true;
 			else {
 				for ( int i=GroupFooter2.Controls.Count - 1; i != -1; i-- )

@@ -9,7 +9,6 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using CoreClassesUnit;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraReports.UI;
 using EvsaTo;
 using Utility;

@@ -36,7 +36,6 @@ using Elrevia.Eco.Localization;
 using Elrevia.Eco.DataSet;
 using Elrevia.Eco.Persistence.Data;
 using Elrevia.Eco.Persistence.BDP;
-using Interop.WIALib;
 
 namespace EvsaTo.JaldeNo {
 	[Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.ZkeysReport")]

@@ -37,14 +37,20 @@ namespace DevExpress.XtraReports.UI
         StyleUsing ParentStyleUsing { get; }
     }
 
-    /// <summary>Child controls (or bands) of a control; adding one makes the owner its parent.</summary>
+    /// <summary>Child controls (or bands) of a control; adding one moves it from its former parent to the owner.</summary>
     public class XRControlCollection<T> : Collection<T> where T : XRControl
     {
         private readonly XRControl owner;
         public XRControlCollection(XRControl owner) { this.owner = owner; }
         public void AddRange(T[] items) { foreach (T item in items) Add(item); }
-        protected override void InsertItem(int index, T item) { item.Parent = owner; base.InsertItem(index, item); }
-        protected override void SetItem(int index, T item) { item.Parent = owner; base.SetItem(index, item); }
+
+        protected override void InsertItem(int index, T item)
+        {
+            if (item.Parent != null && item.Parent != owner)
+                item.Parent.Controls.Remove(item);
+            item.Parent = owner;
+            base.InsertItem(index, item);
+        }
     }
 
     public class XRControl : Component, IXRControl

@@ -7,7 +7,7 @@ namespace EvsaTo.JaldeNo
 	/// Unit name is EvsaTo.JaldeNo.ReportDatesBase
 	/// </summary>
 	[TUnitName("EvsaTo.JaldeNo.ReportDatesBase")]
-	public class TReportDatesBase : TReportBase
+	public partial class TReportDatesBase : TReportBase
 	{
 		public DateTime FStartDate;
 		public DateTime FEndDate;

@@ -13,7 +13,7 @@ using uUtilities = EvsaTo.JaldeNo.Units.uUtilities;
 namespace EvsaTo.JaldeNo
 {
 	[global::Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.XkeyReport")]
-	public class TXkeyReport : global::EvsaTo.JaldeNo.Units.TReportBase
+	public class TXkeyReport : global::EvsaTo.JaldeNo.TReportBase
 	{
 		private global::System.ComponentModel.Container Components;
 		private global::DevExpress.XtraReports.UI.XRLabel xrlTitle1;

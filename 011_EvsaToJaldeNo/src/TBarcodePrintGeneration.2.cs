@@ -4,7 +4,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
 	using Elrevia.Delphi.Classes;
-	using EvsaTo.WIA;
     using EvsaTo.Utilities.HireCommon;
     using EvsaTo.Utilities;
     using ICSharpCode.SharpZipLib.Zip;

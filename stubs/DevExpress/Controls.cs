@@ -65,7 +65,6 @@ namespace DevExpress.XtraReports.UI
         public Point Location { get; set; }
         public Size Size { get; set; }
         public int Height { get => Size.Height; set => Size = new Size(Size.Width, value); }
-        public int Width { get => Size.Width; set => Size = new Size(value, Size.Height); }
         public Font Font { get; set; }
         public Color ForeColor { get; set; }
         public virtual string Text { get; set; } = "";
@@ -192,8 +191,8 @@ namespace DevExpress.XtraReports.UI
         public XRColumnSortOrder SortOrder { get; set; }
     }
 
-    public enum MultiColumnMode { None, UseColumnWidth }
-    public enum ColumnDirection { AcrossThenDown, DownThenAcross }
+    public enum MultiColumnMode { UseColumnWidth }
+    public enum ColumnDirection { DownThenAcross }
 
     public class MultiColumn
     {
@@ -244,7 +243,7 @@ namespace DevExpress.XtraReports.UI
         public void AddRange(XRBinding[] bindings) => InnerList.AddRange(bindings);
     }
 
-    public enum ReportUnit { HundredthsOfAnInch, TenthsOfAMillimeter }
+    public enum ReportUnit { TenthsOfAMillimeter }
 
     public class PrinterSettingsUsing
     {

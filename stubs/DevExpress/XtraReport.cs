@@ -50,8 +50,8 @@ namespace DevExpress.XtraReports.UI
         public void Print() => WriteText("print");
         public void Print(string printerName) => WriteText("print to " + printerName);
 
-        /// <summary>Writes the report to &lt;temp&gt;/JaldeNoReports/&lt;report&gt;-&lt;time&gt;.txt and returns the path.</summary>
-        private string WriteText(string how)
+        /// <summary>Writes the report to &lt;temp&gt;/JaldeNoReports/&lt;report&gt;-&lt;time&gt;.txt.</summary>
+        private void WriteText(string how)
         {
             IList list = ListOf(DataSource);
             rows = list == null ? new List<object> { null } : list.Cast<object>().ToList();
@@ -73,7 +73,6 @@ namespace DevExpress.XtraReports.UI
             string path = Path.Combine(folder, GetType().Name + "-" + DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + ".txt");
             File.WriteAllText(path, output.ToString());
             Console.WriteLine("Report " + GetType().Name + " written to " + path);
-            return path;
         }
 
         /// <summary>The rows of a data source (a list, a list source such as a DataTable, or a handle); a single object is one row.</summary>

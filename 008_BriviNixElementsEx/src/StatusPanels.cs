@@ -64,20 +64,9 @@ namespace BriviNix.ElementsEx
 			return List.Add(panel);
 		}
 
-		public void AddRange(BaseStatusPanel[] panels)
-		{
-			foreach (BaseStatusPanel panel in panels)
-				List.Add(panel);
-		}
-
 		public int IndexOf(BaseStatusPanel panel)
 		{
 			return List.IndexOf(panel);
-		}
-
-		public void Remove(BaseStatusPanel panel)
-		{
-			List.Remove(panel);
 		}
 
 		protected override void OnValidate(object value)

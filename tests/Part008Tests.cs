@@ -126,15 +126,19 @@ namespace JaldeNo.Tests
             var reports = new OutlookBarPanel { Text = "Reports" };
             var item = new OutlookBarItem { Text = "Stock", ParentPanel = hire };
             bar.Panels.AddRange(new object[] { hire, reports });
-            bar.Items.AddRange(new object[] { item });
+            bar.Items.AddRange(new object[] { new OutlookBarItem { ParentPanel = hire }, item });
             var clicked = new List<string>();
             item.Click += (s, e) => clicked.Add("Stock");
             reports.Click += (s, e) => clicked.Add("Reports");
             // As in TfrmMain: the bar's click goes to the selected item.
             bar.Click += (s, e) => { if (bar.SelectedItemIndex > -1) bar.SelectedItem.ItemClicked(); };
 
-            bar.ClickAt(50, 30); // just under the Hire button
+            bar.ClickAt(50, 52); // the second row under the Hire button
             Assert.Equal(new[] { "Stock" }, clicked);
+            Assert.Same(item, bar.SelectedItem);
+
+            // Removing an item before the selected one keeps the selection on the same item.
+            bar.Items.RemoveAt(0);
             Assert.Same(item, bar.SelectedItem);
 
             bar.ClickAt(50, 290); // the Reports button at the bottom

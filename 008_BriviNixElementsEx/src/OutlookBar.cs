@@ -57,12 +57,12 @@ namespace BriviNix.ElementsEx
 
 		protected override void OnRemoveComplete(int index, object value)
 		{
-			_owner.ItemsChanged(value);
+			_owner.Removed(this, index, value);
 		}
 
 		protected override void OnClearComplete()
 		{
-			_owner.ItemsChanged(null);
+			_owner.Removed(this, -1, null);
 		}
 	}
 
@@ -274,13 +274,19 @@ namespace BriviNix.ElementsEx
 		}
 
 		/// <summary>
-		/// A removed item or panel must not stay selected.
+		/// Keeps SelectedItemIndex on the selected item when an item before it is removed, and -1
+		/// when the item itself goes (index -1: all of them).
 		/// </summary>
-		internal void ItemsChanged(object removed)
+		internal void Removed(OutlookBarCollection collection, int index, object value)
 		{
-			OutlookBarItem selected = _selectedItemIndex < _items.Count ? SelectedItem : null;
-			_selectedItemIndex = selected == null || selected == removed ? -1 : _items.IndexOf(selected);
-			if (_hotItem == removed)
+			if (collection == _items)
+			{
+				if (index == -1 || index == _selectedItemIndex)
+					_selectedItemIndex = -1;
+				else if (index < _selectedItemIndex)
+					_selectedItemIndex--;
+			}
+			if (index == -1 || _hotItem == value)
 				_hotItem = null;
 			Invalidate();
 		}

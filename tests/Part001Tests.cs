@@ -45,6 +45,12 @@ namespace JaldeNo.Tests
         public void Dispose()
         {
             Connection.Close();
+            using (var server = new Npgsql.NpgsqlConnection("Host=localhost;Database=postgres;Username=postgres;Password=postgres"))
+            {
+                server.Open();
+                foreach (string name in new[] { Name, Name + "_practice" })
+                    new Npgsql.NpgsqlCommand("DROP DATABASE IF EXISTS " + name + " WITH (FORCE)", server).ExecuteNonQuery();
+            }
         }
     }
 
@@ -87,6 +93,9 @@ namespace JaldeNo.Tests
                 Assert.False(reader.Read());
             }
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT count(*) FROM Items WHERE Id IN (1, 2)")));
+            var proc = new BdpCommand("dbo.LEN", db.Connection) { CommandType = CommandType.StoredProcedure };
+            proc.Parameters.Add("s", "Boots  ");
+            Assert.Equal(5, proc.ExecuteScalar());
             db.Run("DELETE FROM Items WHERE Id IN (1, 2)");
         }
 

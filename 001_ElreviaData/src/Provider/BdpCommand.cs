@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
 using System.Text;

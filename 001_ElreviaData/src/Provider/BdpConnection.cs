@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
 using System.Reflection;
@@ -90,7 +89,7 @@ namespace Elrevia.Data.Provider
 			if (String.IsNullOrEmpty(assemblyName))
 				throw new BdpException("The connection string names no driver assembly.");
 			Type driverType = null;
-			foreach (Type type in System.Reflection.Assembly.Load(assemblyName).GetExportedTypes())
+			foreach (Type type in Assembly.Load(assemblyName).GetExportedTypes())
 			{
 				if (typeof(ISQLConnection).IsAssignableFrom(type) && !type.IsAbstract)
 				{

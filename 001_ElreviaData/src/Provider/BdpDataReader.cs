@@ -21,6 +21,7 @@ namespace Elrevia.Data.Provider
 		// Set when HasRows has already moved the cursor onto the first row.
 		private bool rowAhead;
 		private bool started;
+		private bool anyRow;
 
 		internal BdpDataReader(BdpCommand command, ISQLCursor cursor, CommandBehavior behavior)
 		{
@@ -48,7 +49,7 @@ namespace Elrevia.Data.Provider
 					rowAhead = Next();
 					started = true;
 				}
-				return rowAhead;
+				return anyRow;
 			}
 		}
 
@@ -98,6 +99,7 @@ namespace Elrevia.Data.Provider
 			if (result == BdpErrorCode.EOF)
 				return false;
 			BdpErrorCode.BdpCheck(cursor, result);
+			anyRow = true;
 			return true;
 		}
 

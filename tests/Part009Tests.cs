@@ -64,6 +64,7 @@ namespace JaldeNo.Tests
 
             Assert.Equal("Error", shown[0]);
             Assert.Contains("not appear to be a valid archive", shown[1]);
+            File.Delete(notes);
         }
 
         /// <summary>The backup window as its Load leaves it, on the tests' database and zip file.</summary>

@@ -71,11 +71,6 @@ namespace SQLDMO
         {
             return Files.Replace('\\', Path.DirectorySeparatorChar);
         }
-
-        internal static SQLServerClass Of(SQLServer Server)
-        {
-            return Server as SQLServerClass ?? throw new ArgumentException("The server is not connected.");
-        }
     }
 
     public class BackupClass : Backup
@@ -87,7 +82,7 @@ namespace SQLDMO
         /// <summary>Writes the whole database into the file Files.</summary>
         public void SQLBackup(SQLServer Server)
         {
-            SQLServerClass.Of(Server).Run("pg_dump", "-Fc", "-f", SQLServerClass.LocalPath(Files), Database);
+            ((SQLServerClass)Server).Run("pg_dump", "-Fc", "-f", SQLServerClass.LocalPath(Files), Database);
         }
     }
 
@@ -103,7 +98,7 @@ namespace SQLDMO
         /// and the restore fails.</summary>
         public void SQLRestore(SQLServer Server)
         {
-            SQLServerClass server = SQLServerClass.Of(Server);
+            var server = (SQLServerClass)Server;
             string file = SQLServerClass.LocalPath(Files);
             server.Run("pg_restore", "-l", file);
             if (ReplaceDatabase) server.Run("dropdb", "--if-exists", "--force", Database);

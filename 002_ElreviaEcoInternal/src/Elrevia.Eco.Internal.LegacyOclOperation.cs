@@ -4,12 +4,11 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     /// <summary>
     /// Boolean "or" with both operands already evaluated, so there is no short-circuit.
     /// </summary>
-    internal class LegacyOclOperation : OclOperationBase
+    internal partial class LegacyOclOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -9,10 +9,6 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Persistence;
     using Elrevia.Eco.Persistence.Connection;
     using Elrevia.Eco.Persistence.ORMapping;
-    using Elrevia.Eco.Persistence.Sql;
-    using Elrevia.Eco.PersistenceIntegrator.Mappings;
-    using Elrevia.Eco.Server;
-    using Elrevia.Eco.Types;
     using Elrevia.Eco.UmlRt;
     using Elrevia.Eco.Ocl.ParserCore;
     using Elrevia.Eco.Internal.Units;
@@ -112,12 +108,12 @@ namespace Elrevia.Eco.Internal
             fInt32Mapper = Database.Config.PersistenceMappers.GetMapperDictionary().FindSingleColumnMappingByName(typeof(Int32).ToString());
         }
 
-        public override bool get_IsPseudoMember()
+        public override bool IsPseudoMember { get
         {
             bool result;
             result = true;
             return result;
-        }
+        } }
 
         /// <summary>
         /// Always reported dirty, so every write of the object writes a new timestamp.

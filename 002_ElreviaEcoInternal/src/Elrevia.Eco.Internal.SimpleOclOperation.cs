@@ -5,12 +5,11 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     /// <summary>
     /// Infix subtraction; the result type is the higher of the operand types.
     /// </summary>
-    internal class SimpleOclOperation : OclOperationBase
+    internal partial class SimpleOclOperation : OclOperationBase
     {
         protected override void Init()
         {

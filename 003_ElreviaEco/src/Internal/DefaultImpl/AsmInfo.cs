@@ -8,10 +8,10 @@ namespace Elrevia.Eco.Internal.DefaultImpl
   internal sealed class AsmInfo
   {
     /// <summary>
-    /// Must match the deployed core assembly exactly, because Assembly.Load binds by full strong
-    /// name.
+    /// The core assembly the build makes; it has no strong name, so Assembly.Load binds by its
+    /// simple name.
     /// </summary>
-    internal static string FullCoreName = "Elrevia.Eco.Core, Version=10.0.4143.0, Culture=neutral, PublicKeyToken=91d62ebb5b0d1b1b";
+    internal static string FullCoreName = "Elrevia.Eco.Core";
 
     // Never created.
     private AsmInfo() {}

@@ -62,6 +62,7 @@ namespace Elrevia.Eco.Handles
 		private IClassifier m_DescriptorType;
 		private ArrayList m_BindingList;
 		private bool m_BindingListQueued;
+		private bool m_Enabled = true;
 
 		/// <summary>
 		/// Raised for each value of an event-derived column.
@@ -122,6 +123,16 @@ namespace Elrevia.Eco.Handles
 		protected abstract void DeriveAndSubscribe(ISubscriber valueChangeSubscriber, ISubscriber resubscribeSubscriber);
 
 		public abstract bool Active { get; }
+
+		/// <summary>
+		/// A disabled handle, and every handle rooted in it, has no value.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool Enabled
+		{
+			get { return m_Enabled; }
+			set { m_Enabled = value; ElementChanged(); }
+		}
 
 		[Browsable(false)]
 		public abstract IClassifier StaticUmlType { get; }

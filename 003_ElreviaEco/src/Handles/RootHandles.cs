@@ -45,7 +45,7 @@ namespace Elrevia.Eco.Handles
 
 		public override bool Active
 		{
-			get { return m_EcoSpace != null && m_EcoSpace.Active; }
+			get { return Enabled && m_EcoSpace != null && m_EcoSpace.Active; }
 		}
 
 		public override object GetEcoService(Type serviceType)

@@ -39,7 +39,7 @@ namespace Elrevia.Eco.Handles
 
 		public override bool Active
 		{
-			get { return m_RootHandle != null && m_RootHandle.Active; }
+			get { return Enabled && m_RootHandle != null && m_RootHandle.Active; }
 		}
 
 		public override object GetEcoService(Type serviceType)

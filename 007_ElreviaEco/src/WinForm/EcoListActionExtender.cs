@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Elrevia.Eco.AutoContainers;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Eco.Services;
 using Elrevia.Eco.Windows.Forms;
 
 namespace Elrevia.Eco.WinForm
@@ -71,10 +73,35 @@ namespace Elrevia.Eco.WinForm
 			return action == null ? ListAction.None : (ListAction)action;
 		}
 
+		/// <summary>
+		/// The button gets the action's caption.
+		/// </summary>
 		public void SetEcoListAction(Component component, ListAction value)
 		{
 			m_ListActions[component] = value;
+			Control control = component as Control;
+			if (control != null && value != ListAction.None)
+				control.Text = Caption(value);
 			Hook(component);
+		}
+
+		private static string Caption(ListAction action)
+		{
+			switch (action)
+			{
+				case ListAction.Add: return FormsStringRes.sCaptionAdd;
+				case ListAction.Delete: return FormsStringRes.sCaptionDelete;
+				case ListAction.MovePrev: return FormsStringRes.sCaptionMovePrev;
+				case ListAction.MoveNext: return FormsStringRes.sCaptionMoveNext;
+				case ListAction.MoveFirst: return FormsStringRes.sCaptionMoveFirst;
+				case ListAction.MoveLast: return FormsStringRes.sCaptionMoveLast;
+				case ListAction.Unlink: return FormsStringRes.sCaptionUnlink;
+				case ListAction.Reload: return FormsStringRes.sCaptionReload;
+				case ListAction.ShowAutoForm: return FormsStringRes.sCaptionShowAutoForm;
+				case ListAction.MoveUp: return FormsStringRes.sCaptionMoveUp;
+				case ListAction.MoveDown: return FormsStringRes.sCaptionMoveDown;
+				default: return FormsStringRes.sCaptionAction;
+			}
 		}
 
 		private void Hook(Component component)
@@ -114,6 +141,24 @@ namespace Elrevia.Eco.WinForm
 				case ListAction.Unlink:
 					if (current != null)
 						list.Remove(current);
+					break;
+				case ListAction.Reload:
+					if (current is IObject)
+					{
+						IDirtyListService dirtyList = (IDirtyListService)handle.GetEcoService(typeof(IDirtyListService));
+						if (dirtyList != null && dirtyList.AllDirtyObjects().Contains((IObject)current))
+							throw new InvalidOperationException(FormsStringRes.sCannotReloadDirtyObject);
+						((IPersistenceService)handle.GetEcoService(typeof(IPersistenceService))).Unload((IObject)current);
+						handle.EnsureBindingList();
+					}
+					break;
+				case ListAction.ShowAutoForm:
+					if (current != null)
+					{
+						AutoContainerArgs args = new AutoContainerArgs(EcoWinFormHelper.ConnectedEcoSpace(handle), false,
+							AutoContainerMemberVisibility.AllMembers, ContainerReusage.ReuseForElement, false);
+						AutoContainerService.Instance.RetrieveContainer(current, args).Show(args);
+					}
 					break;
 				case ListAction.MoveFirst:
 					SetPosition(manager, 0);

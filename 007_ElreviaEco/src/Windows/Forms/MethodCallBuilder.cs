@@ -56,8 +56,8 @@ namespace Elrevia.Eco.Windows.Forms
 				{
                     // Private methods are shown only with AllMembers, and protected ones only with
                     // ProtectedOrHigher or AllMembers. Every other visibility is always shown.
-                    if (((umlMethod.Visibility != VisibilityKind.Private) || (autoContainerArgs.MemberVisibility == AutoContainerMemberVisibility.AllMembers))
-                        && ((umlMethod.Visibility != VisibilityKind.Protected) || (autoContainerArgs.MemberVisibility == AutoContainerMemberVisibility.ProtectedOrHigher) || (autoContainerArgs.MemberVisibility == AutoContainerMemberVisibility.AllMembers))
+                    if (((umlMethod.Visibility != VisibilityKind.Private_) || (autoContainerArgs.MemberVisibility == AutoContainerMemberVisibility.AllMembers))
+                        && ((umlMethod.Visibility != VisibilityKind.Protected_) || (autoContainerArgs.MemberVisibility == AutoContainerMemberVisibility.ProtectedOrHigher) || (autoContainerArgs.MemberVisibility == AutoContainerMemberVisibility.AllMembers))
                         )
                     {
                         bool hasParameters = umlMethod.Parameters.Count > 0;

@@ -62,6 +62,7 @@ namespace Elrevia.Eco.Handles
 		private IClassifier m_DescriptorType;
 		private ArrayList m_BindingList;
 		private bool m_BindingListQueued;
+		private bool m_ResetPending;
 		private bool m_Enabled = true;
 
 		/// <summary>
@@ -355,7 +356,7 @@ namespace Elrevia.Eco.Handles
 		/// Renders the value into the list bound controls read: a tuple per element of a list, a
 		/// single tuple for a single value, none for no value.
 		/// </summary>
-		public void EnsureBindingList()
+		private void RenderBindingList()
 		{
 			m_BindingListQueued = false;
 			ArrayList list = new ArrayList();
@@ -366,22 +367,40 @@ namespace Elrevia.Eco.Handles
 				{
 					IElementCollection collection = (IElementCollection)element;
 					for (int i = 0; i < collection.Count; i++)
-						list.Add(new EditableRenderedTuple(collection[i], this));
+						list.Add(new RenderedTuple(collection[i], this));
 				}
 				else if (element.AsObject != null)
-					list.Add(new EditableRenderedTuple(element, this));
+					list.Add(new RenderedTuple(element, this));
 			}
 			m_BindingList = list;
+		}
+
+		/// <summary>
+		/// Renders the value anew and tells the bound controls.
+		/// </summary>
+		public void EnsureBindingList()
+		{
+			RenderBindingList();
+			m_ResetPending = false;
 			if (ListChanged != null)
 				ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
 		}
 
+		/// <summary>
+		/// A control reading a list that has changed gets it rendered anew; the controls are told
+		/// when the application is next idle.
+		/// </summary>
 		private ArrayList BindingList
 		{
 			get
 			{
-				if (m_BindingList == null || m_BindingListQueued)
-					EnsureBindingList();
+				if (m_BindingList == null)
+					RenderBindingList();
+				else if (m_BindingListQueued)
+				{
+					RenderBindingList();
+					m_ResetPending = true;
+				}
 				return m_BindingList;
 			}
 		}
@@ -398,7 +417,7 @@ namespace Elrevia.Eco.Handles
 
 		void INotifyOnIdle.NotifyOnIdle()
 		{
-			if (m_BindingListQueued)
+			if (m_BindingListQueued || m_ResetPending)
 				EnsureBindingList();
 		}
 
@@ -454,6 +473,9 @@ namespace Elrevia.Eco.Handles
 				throw new NotSupportedException();
 			collection.RemoveAt(index);
 			MarkSubscriptionOutOfDate();
+			RenderBindingList();
+			if (ListChanged != null)
+				ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
 		}
 
 		public void Remove(object value)
@@ -464,7 +486,7 @@ namespace Elrevia.Eco.Handles
 		}
 
 		/// <summary>
-		/// A new row is a new element of the handle's list.
+		/// A new row is a new element of the handle's list; cancelling its edit deletes it.
 		/// </summary>
 		public object AddNew()
 		{
@@ -473,11 +495,19 @@ namespace Elrevia.Eco.Handles
 				throw new NotSupportedException();
 			IElement element = collection.AddNew();
 			MarkSubscriptionOutOfDate();
-			EnsureBindingList();
-			foreach (AbstractRenderedTuple tuple in m_BindingList)
-				if (tuple.Element.IsEqual(element))
-					return tuple;
-			return new EditableRenderedTuple(element, this);
+			RenderBindingList();
+			int index = m_BindingList.Count;
+			for (int i = 0; i < m_BindingList.Count; i++)
+				if (((AbstractRenderedTuple)m_BindingList[i]).Element.IsEqual(element))
+					index = i;
+			EditableRenderedTuple newTuple = new EditableRenderedTuple(element, this);
+			if (index < m_BindingList.Count)
+				m_BindingList[index] = newTuple;
+			else
+				m_BindingList.Add(newTuple);
+			if (ListChanged != null)
+				ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemAdded, index));
+			return newTuple;
 		}
 
 		public bool AllowNew

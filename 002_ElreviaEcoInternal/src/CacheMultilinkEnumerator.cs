@@ -2,19 +2,11 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Expression;
-using Elrevia.Eco.OmOcl;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Changes;
-using Elrevia.Eco.DataAccess;
-using Elrevia.Eco.TypeSystem;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Query;
-using Elrevia.Eco.EcoObjects;
 namespace Elrevia.Eco.Internal
 {
 	[Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldLinks")]
@@ -119,6 +111,15 @@ namespace Elrevia.Eco.Internal
 		static CacheMultilinkEnumerator()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+		}
+	}
+
+	partial class CacheMultilinkEnumerator
+	{
+		/// <summary>The class reference of CacheMultilinkEnumerator.</summary>
+		public class CacheMultilinkEnumeratorSelf : Elrevia.Delphi.DelphiClassRef
+		{
+			public CacheMultilinkEnumeratorSelf() : base(typeof(CacheMultilinkEnumerator)) { }
 		}
 	}
 }

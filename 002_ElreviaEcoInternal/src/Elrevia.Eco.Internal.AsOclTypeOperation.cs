@@ -5,11 +5,10 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
     using Elrevia.Eco.UmlRt;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpOclAsType")]
-    internal class AsOclTypeOperation : OclOperationBase
+    internal partial class AsOclTypeOperation : OclOperationBase
     {
         protected override void Init()
         {

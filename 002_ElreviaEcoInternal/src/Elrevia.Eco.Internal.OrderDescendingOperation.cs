@@ -4,10 +4,9 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderDescending")]
-    internal class OrderDescendingOperation : OrderingOperation
+    internal partial class OrderDescendingOperation : OrderingOperation
     {
         protected override void Init()
         {

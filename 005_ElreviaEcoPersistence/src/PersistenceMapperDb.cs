@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Elrevia.Eco.DataRepresentation;
 using Elrevia.Eco.Globalization;
 using Elrevia.Eco.Internal.DefaultImpl;
-using Elrevia.Eco.Internal.MemberMetaData.Language.CaseExpression;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Persistence.Connection;
 using Elrevia.Eco.Persistence.ORMapping;
@@ -610,7 +609,7 @@ namespace Elrevia.Eco.Persistence
                       SetPersistenceMapperWithIDatabase ( PersistenceHandleDb.GetPersistenceMapper(
                           TypeSystemService, GetDatabaseCollection(database, dbname),
                           EffectiveRunTimeMappingProvider.Mapping, VersionGranularity,
-                          new OnGetCurrentTimeCallBack(OnGetCurrentTime)));
+                          new GetDateTimeDelegate(OnGetCurrentTime)));
                   }
                   finally
                   {

@@ -187,11 +187,11 @@ namespace Elrevia.Eco.Persistence
 				{
 					// The indexer is used to get or create the entry for that object.
 					DBChange dbChange = changes[oc.ObjectId];
-				    if (oc.ExistenceState == ExistenceState.Created)
+				    if (oc.ExistenceState == ExistenceState.New)
 				    {
 				        dbChange.ObjectCreated();
 				    }
-				    else if (oc.ExistenceState == ExistenceState.Dead)
+				    else if (oc.ExistenceState == ExistenceState.Deleted)
 				    {
 				        dbChange.ObjectDeleted();
 				    }

@@ -28,7 +28,7 @@ namespace Elrevia.Eco.Persistence
         /// <summary>
         /// Enlists all databases for Local or Distributed transactions
         /// </summary>
-        public void EnlistDatabases(IDatabaseCollection databases, ITransaction tx)
+        public void EnlistDatabases(IDatabaseCollection databases, object tx)
         {
             foreach (IDatabase db in databases)
             {

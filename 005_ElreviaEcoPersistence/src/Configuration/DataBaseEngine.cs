@@ -1,7 +1,6 @@
 namespace Elrevia.Eco.Persistence.Configuration {
   using Elrevia.Eco.Collections;
   using Elrevia.Eco.Exceptions;
-  using Elrevia.Eco.Core;
   using Elrevia.Eco.UmlRt;
 
 	/// <summary>

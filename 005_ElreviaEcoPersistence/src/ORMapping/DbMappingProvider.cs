@@ -9,7 +9,6 @@ using Elrevia.Eco.Interfaces;
 using Elrevia.Eco.Exceptions;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.Persistence.DataMapping;
 using System.IO;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Globalization;

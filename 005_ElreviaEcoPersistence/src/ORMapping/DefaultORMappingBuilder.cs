@@ -704,7 +704,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
         {
             IClass super = c.EcoClass.SuperClass;
             if (super != null
-                && EcoTaggedValues.TableMapping.GetValue(super.TaggedValues) == TableMapping.ChildMapped)
+                && EcoTaggedValues.TableMapping.GetValue(super.TaggedValues) == TableMapping.Children)
             {
                 this.BuildFeatureMappingsForClass(super, def, alias);
                 this.BuildFeatureMappingsForChildMappedSuperClasses(super, def, alias);
@@ -722,7 +722,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
             // own table and stores this class's features in that table's main alias.
             IClass super = c.EcoClass.SuperClass;
             while (super != null
-                   && EcoTaggedValues.TableMapping.GetValue(super.TaggedValues) == TableMapping.ParentMapped)
+                   && EcoTaggedValues.TableMapping.GetValue(super.TaggedValues) == TableMapping.Parent)
             {
                 super = super.EcoClass.SuperClass;
             }
@@ -744,7 +744,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
             {
                 allParentsAreChildMapped =
                     allParentsAreChildMapped
-                    && EcoTaggedValues.TableMapping.GetValue(super.TaggedValues) == TableMapping.ChildMapped;
+                    && EcoTaggedValues.TableMapping.GetValue(super.TaggedValues) == TableMapping.Children;
             }
             return allParentsAreChildMapped;
         }
@@ -766,7 +766,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 
             // Child mapping is reported as an error for concrete classes, because a child-mapped
             // class has no table for its own instances.
-            if (EcoTaggedValues.TableMapping.GetValue(c.TaggedValues) == TableMapping.ChildMapped
+            if (EcoTaggedValues.TableMapping.GetValue(c.TaggedValues) == TableMapping.Children
                 && c.EcoClass.IsAbstract == false)
             {
                 this.Mapping.Error(InterfacesStringRes.sChildMappedConcreteClass(c.Name));
@@ -951,7 +951,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
                 this.BuildFeatureMappingsForChildMappedSuperClasses(c, res, alias);
                 this.BuildFeatureMappingsForClass(c, res, alias);
             }
-            else if (EcoTaggedValues.TableMapping.GetValue(c.TaggedValues) == TableMapping.ParentMapped)
+            else if (EcoTaggedValues.TableMapping.GetValue(c.TaggedValues) == TableMapping.Parent)
             {
                 this.BuildFeatureMappingsForParentMappedClass(c, res);
             }
@@ -1104,8 +1104,8 @@ namespace Elrevia.Eco.Persistence.ORMapping
             // Only to-one ends that are plain or part, persistent and stored in this object get a
             // column; collections and other ends are stored on the other side.
             if (ae.Multiplicity.Upper == 1
-                && (ae.AssociationEndKind == AssociationEndKind.None
-                    || ae.AssociationEndKind == AssociationEndKind.Part)
+                && (ae.AssociationEndKind == AssociationEndKind.Normal
+                    || ae.AssociationEndKind == AssociationEndKind.InnerLink)
                 && ae.EcoAssociationEnd.Persistent
                 && ae.EcoAssociationEnd.IsStoredInObject)
             {

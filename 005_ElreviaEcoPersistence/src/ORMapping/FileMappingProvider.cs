@@ -10,7 +10,6 @@ namespace Elrevia.Eco.Persistence.ORMapping {
   using Elrevia.Eco.Globalization;
   using Elrevia.Eco.Persistence.Connection;
   using System.Collections.Specialized;
-  using Elrevia.Eco.Core;
   using Elrevia.Eco.UmlRt;
   using System.Drawing;
 

@@ -5,12 +5,11 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     /// <summary>
     /// Unary minus, keeping the operand's own type.
     /// </summary>
-    internal class PrimitiveOclOperation : OclOperationBase
+    internal partial class PrimitiveOclOperation : OclOperationBase
     {
         protected override void Init()
         {

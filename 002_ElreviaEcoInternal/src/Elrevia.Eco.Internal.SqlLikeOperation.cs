@@ -5,10 +5,9 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSQLLike")]
-    internal class SqlLikeOperation : OclOperationBase
+    internal partial class SqlLikeOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -1,12 +1,11 @@
 using System;
 using System.Collections;
 using Elrevia.Eco;
-using Elrevia.Eco.ObjectSpace;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.UmlCodeAttributes;
 using CoreClassesUnit.Units;
-using CoreClasses;
+using static CoreClassesUnit.CoreClasses;
 
 namespace CoreClassesUnit
 {

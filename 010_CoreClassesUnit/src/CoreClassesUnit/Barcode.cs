@@ -3,8 +3,6 @@ using Elrevia.Delphi.Units;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.ObjectImplementation;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.EconomicTypes;
-using Elrevia.Eco.ObjectSpace;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Delphi;
 using System.ComponentModel;
@@ -219,6 +217,8 @@ namespace CoreClassesUnit
 
     public class BarcodeListAdapter : ObjectListAdapter, IBarcodeList, IEnumerable, ICollection
     {
+      int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+      Barcode IBarcodeList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
       /// <summary>
       /// This adapter gives typed Barcode access over an untyped list, and every change goes
       /// straight to that list.

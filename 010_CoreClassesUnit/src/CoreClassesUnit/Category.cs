@@ -577,6 +577,8 @@ namespace CoreClassesUnit
 		/// </summary>
 		public class CategoryListAdapter: global::Elrevia.Eco.ObjectImplementation.ObjectListAdapter, ICategoryList, global::System.Collections.IEnumerable, global::System.Collections.ICollection
 		{
+			int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+			Category ICategoryList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
 			public CategoryListAdapter(global::System.Collections.IList source) 
 				: base(source)
 			{

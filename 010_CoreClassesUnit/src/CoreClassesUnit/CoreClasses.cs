@@ -79,6 +79,8 @@ namespace CoreClassesUnit {
         /// show up in the source list and the adapter keeps no copy.
         /// </summary>
         public class SystemAccessListAdapter : ObjectListAdapter, ISystemAccessList, IEnumerable, ICollection {
+            int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+            SystemAccess ISystemAccessList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             public SystemAccessListAdapter(IList source) : 
                     base(source) {
@@ -243,6 +245,8 @@ namespace CoreClassesUnit {
         /// A typed pass-through over the source list, the same as the SystemAccess adapter.
         /// </summary>
         public class HireLocationListAdapter : ObjectListAdapter, IHireLocationList, IEnumerable, ICollection {
+            int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+            HireLocation IHireLocationList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             public HireLocationListAdapter(IList source) : 
                     base(source) {
@@ -438,6 +442,8 @@ namespace CoreClassesUnit {
         /// A typed pass-through over the source list; element types are not checked on the way in.
         /// </summary>
         public class BootListAdapter : ObjectListAdapter, IBootList, IEnumerable, ICollection {
+            int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+            Boot IBootList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             public BootListAdapter(IList source) : 
                     base(source) {

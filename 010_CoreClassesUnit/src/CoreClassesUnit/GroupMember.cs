@@ -12,6 +12,7 @@ namespace CoreClassesUnit
     using System.Text;
     
     
+    [Elrevia.Delphi.TUnitName("CoreClassesUnit")]
     [UmlElement(Id="61524342-4333-4e9b-8cf5-2c166f7852f9")]
     [UmlMetaAttribute("stereotype", "Role")]
     public class GroupMember : ILoopBack, IObjectProvider

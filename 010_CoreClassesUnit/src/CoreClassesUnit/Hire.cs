@@ -6,7 +6,7 @@ using Elrevia.Eco.ObjectImplementation;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.UmlCodeAttributes;
 
-using CoreClasses;
+using static CoreClassesUnit.CoreClasses;
 
 namespace CoreClassesUnit {
 	[UmlMetaAttribute("stereotype", "Event")]
@@ -511,6 +511,8 @@ namespace CoreClassesUnit {
 		/// gives null for an entry that is not a Hire.
 		/// </summary>
 		public class HireListAdapter: Elrevia.Eco.ObjectImplementation.ObjectListAdapter, IHireList, System.Collections.IEnumerable, System.Collections.ICollection {
+			int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+			Hire IHireList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
 			public HireListAdapter(IList source): base(source) {
 			}			
 			public new void CopyTo(System.Array array, int index){

@@ -521,6 +521,7 @@ namespace CoreClassesUnit {
     /// Typed view over an ECO list. Every call passes through to the underlying list.
     /// </summary>
     public class HiredItemListAdapter : ObjectListAdapter, IHiredItemList, IEnumerable, ICollection {
+      int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
       
       public HiredItemListAdapter(IList source) : 
           base(source) {

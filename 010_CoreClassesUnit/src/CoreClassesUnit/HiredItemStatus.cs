@@ -245,6 +245,7 @@ namespace CoreClassesUnit {
         /// Writes pass straight to the source list with no type check beyond the method signatures.
         /// </summary>
         public class HiredItemStatusListAdapter : ObjectListAdapter, IHiredItemStatusList, ICollection, IEnumerable {
+            HiredItemStatus IHiredItemStatusList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             public HiredItemStatusListAdapter(IList source) : 
                     base(source) {

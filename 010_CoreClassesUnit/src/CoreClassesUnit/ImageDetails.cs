@@ -346,6 +346,8 @@ namespace CoreClassesUnit
         /// </summary>
         public class ImageDetailsListAdapter : ObjectListAdapter, IImageDetailsList, System.Collections.IEnumerable, System.Collections.ICollection
         {
+            int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+            ImageDetails IImageDetailsList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             public ImageDetailsListAdapter(IList source) : 
                     base(source)

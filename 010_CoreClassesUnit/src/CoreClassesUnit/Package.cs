@@ -197,6 +197,8 @@ namespace CoreClassesUnit
 		/// </summary>
 		public class PackageListAdapter: global::Elrevia.Eco.ObjectImplementation.ObjectListAdapter, IPackageList, global::System.Collections.IEnumerable, global::System.Collections.ICollection
 		{
+			int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+			Package IPackageList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
 			public PackageListAdapter(global::System.Collections.IList source) 
 				: base(source)
 			{

@@ -683,6 +683,8 @@ namespace CoreClassesUnit
         /// </remarks>
         public class PersonListAdapter : Elrevia.Eco.ObjectImplementation.ObjectListAdapter, IPersonList, ICollection
         {
+            int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+            Person IPersonList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             /// <generator>
             /// <summary>

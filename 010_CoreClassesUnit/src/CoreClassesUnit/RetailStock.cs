@@ -71,6 +71,7 @@ namespace CoreClassesUnit {
         /// back as null instead of throwing.
         /// </summary>
         public class RetailStockListAdapter : ObjectListAdapter, IRetailStockList, ICollection, IEnumerable {
+            RetailStock IRetailStockList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             public RetailStockListAdapter(IList source) : 
                     base(source) {

@@ -4,8 +4,8 @@ namespace CoreClassesUnit
     using Elrevia.Eco.ObjectImplementation;
     using Elrevia.Eco.ObjectRepresentation;
     using Elrevia.Eco.UmlCodeAttributes;
-    using CoreClasses;
-    using FinanceClasses;
+    using static CoreClassesUnit.CoreClasses;
+    using static FinanceClassesUnit.FinanceClasses;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -13,7 +13,6 @@ namespace CoreClassesUnit
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Units = CoreClassesUnit.Units.CoreClassesUnit;
 
     [UmlElement(Id="dac4e08b-619a-47bc-9a51-f7016feca3ef"), UmlMetaAttribute("stereotype", "Role"), TUnitName("CoreClassesUnit")]
     public partial class Staff : Person
@@ -204,7 +203,7 @@ namespace CoreClassesUnit
         {
             // Runs the unit's class constructor before any Staff member is used, so unit-level
             // setup is done before the ECO runtime first touches this type.
-            RuntimeHelpers.RunClassConstructor(typeof(Units).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Units.CoreClassesUnit).TypeHandle);
         }
 
         /// <summary>
@@ -313,7 +312,7 @@ namespace CoreClassesUnit
             /// </summary>
             static Eco_LoopbackIndices()
             {
-                RuntimeHelpers.RunClassConstructor(typeof(Units).TypeHandle);
+                RuntimeHelpers.RunClassConstructor(typeof(Units.CoreClassesUnit).TypeHandle);
             }
 
             public Eco_LoopbackIndices()
@@ -327,6 +326,8 @@ namespace CoreClassesUnit
         /// </summary>
         public class StaffListAdapter  : ObjectListAdapter, IStaffList, IEnumerable, ICollection
         {
+            int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+            Staff IStaffList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             public StaffListAdapter(IList source) : base(source)
             {
             }
@@ -380,7 +381,7 @@ namespace CoreClassesUnit
 
             static StaffListAdapter()
             {
-                RuntimeHelpers.RunClassConstructor(typeof(Units).TypeHandle);
+                RuntimeHelpers.RunClassConstructor(typeof(Units.CoreClassesUnit).TypeHandle);
             }
 
             public void CopyTo(Array array, int index)

@@ -27,6 +27,9 @@ namespace CoreClassesUnit {
             this.eco_Content = content;
             content.AssertLoopbackUnassigned();
         }
+
+        public Stock() {
+        }
         
         [UmlElement(Id="4bb3622e-3dea-4222-a2e1-ae15baaa4a5f", Index=3)]
         [UmlTaggedValue("Eco.Length", "15")]

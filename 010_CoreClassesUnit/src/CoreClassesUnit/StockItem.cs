@@ -5,7 +5,6 @@ using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
 using CoreClassesUnit;
-using Elrevia.Eco.Expressions;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.Subscription;
 using System.Collections;

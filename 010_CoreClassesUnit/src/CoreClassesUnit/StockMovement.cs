@@ -457,6 +457,8 @@ namespace CoreClassesUnit
         /// </summary>
         public class StockMovementListAdapter : ObjectListAdapter, IStockMovementList, System.Collections.IEnumerable, System.Collections.ICollection
         {
+            int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+            StockMovement IStockMovementList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             public StockMovementListAdapter(IList source) : 
                     base(source)

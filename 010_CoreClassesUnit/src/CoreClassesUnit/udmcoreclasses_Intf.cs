@@ -260,6 +260,8 @@ namespace CoreClassesUnit
 		/// </summary>
         public class CustomerClassListAdapter : Elrevia.Eco.ObjectImplementation.ObjectListAdapter, ICustomerClassList, System.Collections.IEnumerable, System.Collections.ICollection
 		{
+			int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+			CustomerClass ICustomerClassList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
 			#region Constructors and generated properties
 
 			/// <summary>
@@ -483,6 +485,7 @@ namespace CoreClassesUnit
 	    /// </summary>
         public class ClassListAdapter : Elrevia.Eco.ObjectImplementation.ObjectListAdapter, IClassList, System.Collections.IEnumerable, System.Collections.ICollection
 	    {
+		    int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 
 		    #region Constructors and generated properties
 

@@ -226,7 +226,7 @@ namespace FinanceClassesUnit
 
     namespace Units
     {
-        public sealed class FinanceClassesUnit
+        public sealed partial class FinanceClassesUnit
         {
 
             static FinanceClassesUnit()

@@ -6,7 +6,7 @@ using Elrevia.Eco.ObjectImplementation;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
-using FinanceClasses;
+using static FinanceClassesUnit.FinanceClasses;
 
 namespace FinanceClassesUnit {
 	[TUnitName("FinanceClassesUnit")]

@@ -14,7 +14,7 @@ namespace FinanceClassesUnit
     /// Empty holder type. Its class constructor is run by every type in this unit before that type
     /// is first used.
     /// </summary>
-    public class FinanceClassesUnit
+    public partial class FinanceClassesUnit
     {
     }
   }
@@ -25,9 +25,9 @@ namespace FinanceClassesUnit
   [TUnitName("FinanceClassesUnit")]
   [Elrevia.Eco.UmlCodeAttributes.UmlMetaAttribute("stereotype", "Thing")]
   [Elrevia.Eco.UmlCodeAttributes.UmlElement(Id="4b54dd86-51c9-4866-97c2-b7404f57746e")]
-  public class BondType : Elrevia.Eco.ObjectImplementation.ILoopBack, Elrevia.Eco.ObjectRepresentation.IObjectProvider
+  public partial class BondType : Elrevia.Eco.ObjectImplementation.ILoopBack, Elrevia.Eco.ObjectRepresentation.IObjectProvider
   {
-    public class Eco_LoopbackIndices
+    public partial class Eco_LoopbackIndices
     {
       public const byte Eco_FirstMember = 0;
 
@@ -467,6 +467,7 @@ namespace FinanceClassesUnit
     /// </summary>
     public class BondTypeListAdapter : Elrevia.Eco.ObjectImplementation.ObjectListAdapter, IBondTypeList, System.Collections.IEnumerable, System.Collections.ICollection
     {
+      int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
       public BondTypeListAdapter(System.Collections.IList source) : 
           base(source)
       {
@@ -623,9 +624,9 @@ namespace FinanceClassesUnit
   [Elrevia.Eco.UmlCodeAttributes.UmlMetaAttribute("stereotype", "Thing")]
   [Elrevia.Eco.UmlCodeAttributes.UmlElement(Id="593c9367-1915-49b4-aaa9-5ba4a0c1b527")]
   [TUnitName("FinanceClassesUnit")]
-  public class CreditCardDetails : Elrevia.Eco.ObjectImplementation.ILoopBack, Elrevia.Eco.ObjectRepresentation.IObjectProvider
+  public partial class CreditCardDetails : Elrevia.Eco.ObjectImplementation.ILoopBack, Elrevia.Eco.ObjectRepresentation.IObjectProvider
   {
-    public class Eco_LoopbackIndices
+    public partial class Eco_LoopbackIndices
     {
       public const byte Eco_FirstMember = 0;
 
@@ -1010,6 +1011,7 @@ namespace FinanceClassesUnit
     /// </summary>
     public class CreditCardDetailsListAdapter : Elrevia.Eco.ObjectImplementation.ObjectListAdapter, ICreditCardDetailsList, System.Collections.IEnumerable, System.Collections.ICollection
     {
+      int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
       public CreditCardDetailsListAdapter(System.Collections.IList source) : 
           base(source)
       {

@@ -9,7 +9,7 @@ namespace FinanceClassesUnit
     using System.Runtime.InteropServices;
     using Elrevia.Eco.ObjectRepresentation;
     using Elrevia.Eco.UmlCodeAttributes;
-    using FinanceClasses;
+    using static FinanceClassesUnit.FinanceClasses;
     
     
     [UmlMetaAttribute("stereotype", "Event")]
@@ -427,6 +427,8 @@ namespace FinanceClassesUnit
         /// </summary>
         public class MemberBondListAdapter : ObjectListAdapter, IMemberBondList, System.Collections.IEnumerable, System.Collections.ICollection
         {
+            int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+            MemberBond IMemberBondList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
             
             public MemberBond get_Item(int index)
             {

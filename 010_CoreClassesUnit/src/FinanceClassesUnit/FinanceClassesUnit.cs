@@ -290,6 +290,8 @@ namespace FinanceClassesUnit
       
       public class TenderListAdapter : ObjectListAdapter, ITenderList
       {
+          int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+          Tender ITenderList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
           
           public TenderListAdapter(IList source) : 
                   base(source)
@@ -725,6 +727,8 @@ namespace FinanceClassesUnit
       
       public class PaymentListAdapter : ObjectListAdapter, IPaymentList
       {
+          int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+          Payment IPaymentList.this[int index] { get { return get_Item(index); } set { set_Item(index, value); } }
           
           public PaymentListAdapter(IList source) : 
                   base(source)

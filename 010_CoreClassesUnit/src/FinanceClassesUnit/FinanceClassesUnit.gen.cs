@@ -1,6 +1,6 @@
 using Loopback = Elrevia.Eco.ObjectImplementation.ILoopBack;
 using TClass = Elrevia.Delphi.__na21253d601aa31a4612b438b;
-using FinanceClasses;
+using static FinanceClassesUnit.FinanceClasses;
 namespace FinanceClassesUnit
 {
      [Elrevia.Eco.UmlCodeAttributes.UmlElement(Id = "ae40e2b1-4fb2-4c2b-b49b-8952b5b9b9c4")]

@@ -1,18 +1,7 @@
 using System;
 using System.ComponentModel;
-using Elrevia.Eco.AbstractFilterCriterias;
-using Elrevia.Eco.AbstractQueryNodes;
-using Elrevia.Eco.AbstractQueryVisitors;
-using Elrevia.Eco.Implementation;
-using Elrevia.Eco.MappingInterface;
 using Elrevia.Eco.ObjectImplementation;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.OCLEvaluator;
-using Elrevia.Eco.OCLEvaluator.Pipelining;
-using Elrevia.Eco.OCLEvaluator.Pipelining.BuiltIn;
-using Elrevia.Eco.QueryEvaluators;
-using Elrevia.Eco.QueryNodes;
-using Elrevia.Eco.QueryVisitors;
 using Elrevia.Eco.Subscription;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Delphi;
@@ -71,6 +60,7 @@ namespace SnowClassesUnit
 	    /// </summary>
 	    public class SnowCustomerListAdapter : ObjectListAdapter, ISnowCustomerList, System.Collections.IEnumerable, System.Collections.ICollection
 	    {
+	        int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 	        /// <summary>
 	        /// Internal constructor for creating container wrapping list
 	        /// </summary>
@@ -458,6 +448,7 @@ namespace SnowClassesUnit
 	    /// </summary>
 	    public class SkierListAdapter : ObjectListAdapter, ISkierList, System.Collections.IEnumerable, System.Collections.ICollection
 	    {
+	        int System.Collections.ICollection.Count { get { return get_Count(); } } object System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } } bool System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 	        /// <summary>
 	        /// Internal constructor for creating container wrapping list
 	        /// </summary>

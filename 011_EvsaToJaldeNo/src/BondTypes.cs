@@ -10,7 +10,6 @@ using Elrevia.Eco.Handles;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Services;
 
-using Elrevia.Eco.WindowsForms;
 
 using EvsaTo.JaldeNo.Units;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using InventoryClassesUnit;
-using Resources;
 
 namespace EvsaTo.JaldeNo
 {

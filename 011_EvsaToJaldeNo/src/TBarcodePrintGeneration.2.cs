@@ -2,9 +2,7 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using EvsaTo.WIA;
-    using EvsaTo.Utilities.HireCommon;
-    using EvsaTo.Utilities;
+
     using ICSharpCode.SharpZipLib.Zip;
     using System.Security.Cryptography;
     using System.Security.Cryptography.X509Certificates;

@@ -7,19 +7,12 @@ namespace EvsaTo.JaldeNo
 	using System.Runtime.CompilerServices;
 	using Elrevia.Eco.Interfaces;
 	using Elrevia.Eco.Handles;
-	using Elrevia.Eco.Utils;
 	using Elrevia.Eco.Persistence;
 	using Elrevia.Eco.Exceptions;
-	using Elrevia.Eco.Expr;
-	using Elrevia.Eco.OclCommons;
 	using DevExpress.XtraReports;
 	using DevExpress.XtraReports.UI;
 	using DevExpress.XtraReports.UI.BarCode;
 	using Elrevia.Eco.Windows.Forms;
-	using Elrevia.Eco.Handles.UI;
-	using Elrevia.Eco.Windows.Forms.UI;
-	using EvsaTo.JaldeNo.Persistence;
-	using DevExpress.XtraReports.UI.Native;
 
 	/// <summary>
 	/// Report with list of barcodes by category

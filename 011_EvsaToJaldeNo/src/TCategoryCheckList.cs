@@ -7,23 +7,12 @@ namespace EvsaTo.JaldeNo
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using Elrevia.Eco.Handles;
-	using Elrevia.Eco.Handles.Expr;
 	using Elrevia.Eco.Services;
-	using EvsaTo.JaldeNo.Common;
 	using EvsaTo.JaldeNo.CoreClassesUnit;
 	using Elrevia.Data.Common;
-	using Elrevia.Eco.ExpressionEngine;
-	using Elrevia.Eco.Impl;
-	using Elrevia.Eco.Runtime;
-	using Elrevia.Eco.UserControls;
 	using Elrevia.Eco.Windows.Forms;
-	using Elrevia.Eco.WinUI;
 	using Elrevia.Eco.UserInterface;
 	using Elrevia.Eco.Persistence;
-	using Elrevia.Eco.ObjectSpaceExtensions;
-	using Elrevia.Eco.PersistenceMapping;
-	using Elrevia.Eco.Handles.Services;
-	using Elrevia.Eco.Handles.Internal;
 	using Elrevia.Data.Provider;
 
 	[TUnitName("EvsaTo.JaldeNo.CategoryCheckList")]

@@ -1,20 +1,13 @@
 using System.ComponentModel;
 using Elrevia.Delphi;
-using EvsaTo.HireCommon;
+
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Expressions;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.NumberRangeHandler;
-using Elrevia.Eco.AppInterfaceUntyped;
-using Elrevia.Eco.UserControl;
-using Elrevia.Eco.PersistenceIntf;
-using Elrevia.Eco.PersistenceService;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using EvsaTo.HireCommon.DevExpress;
 
 namespace EvsaTo.JaldeNo {
 /// <summary>

@@ -3,9 +3,6 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 	using System.Windows.Forms;
-	using Elrevia.Eco.DataAccess;
-	using Elrevia.Eco.NameValueCollection;
-	using Elrevia.Eco.ObjectPersistence;
     using Configuration;
 
 	[TUnitName("EvsaTo.JaldeNo.DINChartRowForm")]

@@ -7,14 +7,8 @@ namespace EvsaTo.JaldeNo {
     using Elrevia.Data.Provider;
     using Elrevia.Delphi;
     using Elrevia.Eco;
-    using Elrevia.Eco.AppInterfaces;
     using Elrevia.Eco.Handles;
-    using Elrevia.Eco.AbstractBeans;
-    using Elrevia.Eco.Utility;
     using Elrevia.Eco.Services;
-    using Elrevia.Eco.ObjectSpace;
-    using Elrevia.Eco.WinControls;
-    using Elrevia.Eco.ExceptionHandling;
     using SnowClassesUnit;
     using System.Runtime.CompilerServices;
 

@@ -3,10 +3,8 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 	using System.Windows.Forms;
-	using Elrevia.Eco.DataAccess;
-	using Elrevia.Eco.IncrementalStorage;
+
 	using Elrevia.Eco.Persistence;
-	using Elrevia.Eco.Impl;
 
 	/// <remarks>
 	/// <para>

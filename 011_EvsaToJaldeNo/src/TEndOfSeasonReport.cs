@@ -5,8 +5,6 @@ using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.Subscription;
 using EvsaTo.JaldeNo;
-using EvsaTo.HireClasses;
-using PeldaVik;
 using DevExpress.XtraReports.UI;
 
 

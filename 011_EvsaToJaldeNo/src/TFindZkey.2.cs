@@ -3,8 +3,6 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 	using System.Windows.Forms;
-	using EvsaTo.Sql;
-	using EvsaTo.Utilities;
 
 	/// <remarks>
 	/// <para>

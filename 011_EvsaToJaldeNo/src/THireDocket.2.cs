@@ -11,7 +11,6 @@ using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Multi;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using EvsaTo.HireCommon;
 
 namespace EvsaTo.JaldeNo
 {

@@ -6,7 +6,6 @@ using Elrevia.Delphi;
 using Elrevia.Eco.Handles;
 using CoreClassesUnit;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraReports.UI;
 using FinanceClassesUnit;
 using EvsaTo.JaldeNo.Units;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.UserControl;
 using CoreClassesUnit;
 using EvsaTo.JaldeNo.Units;
 

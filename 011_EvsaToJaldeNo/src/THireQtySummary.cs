@@ -3,8 +3,6 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 	using Configuration;
-	using Elrevia.Eco.CachedExpr;
-	using EvsaTo.Utilities;
 
 	/// <remarks>
 	/// <para>

@@ -1,13 +1,10 @@
 using System.ComponentModel;
 using DevExpress.XtraReports.UI;
 using CoreClassesUnit;
-using LabelsClasses;
-using GeneralClasses;
 using Elrevia.Eco.Handles;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using AdditionalClasses;
 // This file is converted Delphi code
 
 namespace EvsaTo.JaldeNo

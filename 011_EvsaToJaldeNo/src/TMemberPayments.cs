@@ -1,7 +1,6 @@
 namespace EvsaTo.JaldeNo {
     using Elrevia.Delphi;
     using Elrevia.Eco.Handles;
-    using Elrevia.Eco.ServerInterfaces;
     using CoreClassesUnit;
     using System;
     using System.ComponentModel;

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraPrinting;
-using EvsaTo.HireCommon;
 using DevExpress.XtraReports.UI;
 using Elrevia.Eco.Handles;
 

@@ -3,29 +3,12 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Drawing;
 using System.Windows.Forms;
-using CommandUnit;
 using CoreClassesUnit;
-using EcoNodeUnit;
-using Elrevia.Eco.Expressions.Base;
-using Elrevia.Eco.Expressions.EcoToSql;
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.Impl;
-using Elrevia.Eco.ObjectSpaces;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.Bdp;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.UserControls;
-using GraniteUtilities;
-using BaseClassesUnit;
-using BaseListsUnit;
-using Elrevia.Eco.Expressions;
-using Elrevia.Eco.Expressions.Parser;
-using Elrevia.Eco.Source;
-using Elrevia.Eco.TypedWrappers;
 using System.ComponentModel;
-using EvsaTo.JaldeNo.Reports;
 using EvsaTo.JaldeNo.Units;
-using FilterMapOIDUnit;
 
 namespace EvsaTo.JaldeNo {
   /// <summary>

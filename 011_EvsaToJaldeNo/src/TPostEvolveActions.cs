@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Eco.ObjectRepresentation;
-using EvsaTo.JaldeNo.Forms;
 using Configuration;
 using CC = CoreClassesUnit;
 

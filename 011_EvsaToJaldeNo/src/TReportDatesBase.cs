@@ -2,9 +2,7 @@ namespace EvsaTo.JaldeNo
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Eco.CachedExpr;
-	using EvsaTo.GraniteReports.ReportClasses;
-    using EvsaTo.ReportingUtilities.Printed;
+
 
 	/// <remarks>
 	/// <para>

@@ -4,17 +4,11 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Delphi;
-using EvsaTo.HireCommon;
+
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Expressions;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.NumberRangeHandler;
-using Elrevia.Eco.AppInterfaceUntyped;
-using Elrevia.Eco.UserControl;
-using Elrevia.Eco.PersistenceIntf;
-using Elrevia.Eco.PersistenceService;
 using System.Runtime.InteropServices;
 using System.Drawing.Printing;
 

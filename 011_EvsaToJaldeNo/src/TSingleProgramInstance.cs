@@ -112,38 +112,38 @@ namespace EvsaTo.JaldeNo {
         }
         
         [TMethod(4)]
-        public static string ClassName(TSingleProgramInstance.MetaClass Self) {
+        public static string ClassName(TSingleProgramInstance.b Self) {
             return ((TObjectHelper.ClassName(((__na21253d601aa31a4612b438b)(Self)))));
         }
         
         [TMethod(4)]
-        public static bool ClassNameIs(TSingleProgramInstance.MetaClass Self, [In()] string Name) {
+        public static bool ClassNameIs(TSingleProgramInstance.b Self, [In()] string Name) {
             return ((TObjectHelper.ClassNameIs(((__na21253d601aa31a4612b438b)(Self)), Name)));
         }
         
         [TMethod(4)]
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TSingleProgramInstance.MetaClass Self) {
+        public static __na21253d601aa31a4612b438b ClassParent(TSingleProgramInstance.b Self) {
             return ((TObjectHelper.ClassParent(((__na21253d601aa31a4612b438b)(Self)))));
         }
         
         [TMethod(4)]
-        public static Type ClassInfo(TSingleProgramInstance.MetaClass Self) {
+        public static Type ClassInfo(TSingleProgramInstance.b Self) {
             return ((TObjectHelper.ClassInfo(((__na21253d601aa31a4612b438b)(Self)))));
         }
         
         [TMethod(4)]
-        public static bool InheritsFrom(TSingleProgramInstance.MetaClass Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TSingleProgramInstance.b Self, __na21253d601aa31a4612b438b AClass) {
             return ((TObjectHelper.InheritsFrom(((__na21253d601aa31a4612b438b)(Self)), AClass)));
         }
         
         [TMethod(4)]
-        public static MemberInfo MethodAddress(TSingleProgramInstance.MetaClass Self, [In()] string AName) {
+        public static MemberInfo MethodAddress(TSingleProgramInstance.b Self, [In()] string AName) {
             return ((TObjectHelper.MethodAddress(((__na21253d601aa31a4612b438b)(Self)), AName)));
         }
         
         [TMethod(4)]
-        public static string MethodName(TSingleProgramInstance.MetaClass Self, MemberInfo ACode) {
+        public static string MethodName(TSingleProgramInstance.b Self, MemberInfo ACode) {
             return ((TObjectHelper.MethodName(((__na21253d601aa31a4612b438b)(Self)), ACode)));
         }
         

@@ -1,15 +1,12 @@
 using System.Drawing;
 using Elrevia.Eco;
-using Elrevia.Eco.EcoRtl;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Multi;
-using Elrevia.Eco.TypeSystem;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using CoreClassesUnit;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraReports.UI;
 using EvsaTo;
 using Utility;

@@ -3,25 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CoreClassesUnit;
-using EcoNodeUnit;
-using Elrevia.Eco.Persistence.Bdp;
-using Elrevia.Eco.Impl;
-using Elrevia.Eco.ObjectSpaces;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.Expressions;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.UserControls;
-using Elrevia.Eco.Source;
-using BaseClassesUnit;
-using GraniteUtilities;
-using BaseListsUnit;
-using CommandUnit;
-using FilterMapOIDUnit;
-using Elrevia.Eco.Expressions.EcoToSql;
-using Elrevia.Eco.Expressions.Base;
-using Elrevia.Eco.Expressions.Parser;
-using Elrevia.Eco.TypedWrappers;
 using EvsaTo.JaldeNo.Units;
 
 namespace EvsaTo.JaldeNo {

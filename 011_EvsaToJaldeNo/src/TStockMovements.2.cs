@@ -3,7 +3,6 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 	using System.Windows.Forms;
-	using Elrevia.Eco.DataAccess;
 
 	/// <remarks>
 	/// <para>

@@ -4,15 +4,13 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using EvsaTo.HireCommon;
 using Elrevia.Eco.Handles;
 using Elrevia.Delphi;
-using EvsaTo.JaldeNo.Interfaces;
+
 using Elrevia.Eco.Persistence;
 
 namespace EvsaTo.JaldeNo
 {
-  using BaseObjects;
 
   [TUnitName(@"EvsaTo.JaldeNo.StockValuationReport")]
   public class TStockValuationReport : TReportBase

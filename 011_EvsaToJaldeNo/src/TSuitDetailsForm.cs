@@ -7,7 +7,6 @@ namespace EvsaTo.JaldeNo
   
   using CoreClassesUnit;
   using SnowClassesUnit;
-  using PelmeFenCommon;
   using EvsaTo.JaldeNo;
   public class TSuitDetailsForm : EvsaTo.JaldeNo.TEcoDialog
   {

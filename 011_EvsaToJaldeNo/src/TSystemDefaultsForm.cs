@@ -4,22 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Elrevia.Eco.Windows.Forms;
 using Elrevia.Delphi;
-using HireBusinessObjects;
-using HireBusinessObjects.Units;
-using HireBusinessObjectsClasses.Units;
-using CSVReader.Units;
-using ConfigInfo.Units;
-using DocketPrinter.Units;
+
 using EvsaTo.JaldeNo.Units;
-using EvsaTo.Utilities.Configuration.Forms;
-using EvsaTo.Utilities.Convert.Units;
-using EvsaTo.Utilities.InputBox.Forms;
-using EvsaTo.Utilities.Numbers.Units;
-using EvsaTo.Utilities.PrinterControl.Units;
-using EvsaTo.Utilities.Security.Units;
-using EvsaTo.Utilities.StatusBar.Forms;
-using EvsaTo.Utilities.TextIO.Units;
-using WaveLib.Units;
 
 namespace EvsaTo.JaldeNo
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using LabelsClasses;
 using CoreClassesUnit;
 using DevExpress.XtraReports.UI;
 using Elrevia.Eco.Handles;
@@ -9,8 +8,6 @@ using InventoryClassesUnit;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using SearchUnit;
-using AdditionalClasses;
 
 // This file is converted Delphi code
 namespace EvsaTo.JaldeNo

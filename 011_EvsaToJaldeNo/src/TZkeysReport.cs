@@ -4,34 +4,10 @@ using System.Drawing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.NumberGenerator.CSharp;
-using Elrevia.Eco.UserControls.CSharp;
-using Elrevia.Eco.Persistence.CSharp;
-using Elrevia.Eco.Services.CSharp;
-using Elrevia.Eco.AppInterfaces.CSharp;
-using Elrevia.Eco.DataSet.CSharp;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.ImageHolder.CSharp;
-using Elrevia.Eco.RTTIInterfaces;
-using Elrevia.IDL.CSharp;
-using Elrevia.Eco.PersistentInterfaces;
-using Elrevia.Eco.Expressions.CSharp;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.AppController.CSharp;
-using Elrevia.Eco.Localization.CSharp;
 using Elrevia.Delphi;
-using Elrevia.Eco.AppInterfaces;
-using Elrevia.Eco.AppController;
-using Elrevia.Eco.ImageHolder;
-using Elrevia.Eco.NumberGenerator;
-using Elrevia.Eco.PersistentInterfaces.CSharp;
-using Elrevia.Eco.Services.ExpressionServices;
-using Elrevia.Eco.UserControls;
-using Elrevia.Eco.Localization;
-using Elrevia.Eco.DataSet;
-using Elrevia.Eco.Persistence.Data;
-using Elrevia.Eco.Persistence.BDP;
-using Interop.WIALib;
+
 
 namespace EvsaTo.JaldeNo {
 	[Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.ZkeysReport")]

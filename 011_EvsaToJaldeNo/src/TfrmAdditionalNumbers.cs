@@ -5,15 +5,12 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Eco.Handles;
 	using Elrevia.Eco.WinForm;
-	using Elrevia.Eco.Persistence.BDP ;
 	using Elrevia.Eco.Persistence ;
 	using Elrevia.Eco.Persistence.Multi ;
 	using EvsaTo.JaldeNo.Units ;
 	using EvsaTo.JaldeNo.Units.frmMain ;
-	using EvsaTo.JaldeNo.Units.CoreClassesUnit ;
 	using System.Drawing ;
 	using Elrevia.Eco.ObjectRepresentation ;
-	using Elrevia.Eco.ObjectRepresentation.CoreClasses;
 	using Elrevia.Data.Schema ;
 	using Elrevia.Data.Common ;
 	using System.Collections.Generic;

@@ -4,12 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.AppInterfaces;
-using Elrevia.Eco.DataAccess;
-using Elrevia.Eco.Validation;
-using Elrevia.Eco.EcoSpace;
-using Elrevia.Eco.LightObjects;
-using Elrevia.Eco.ServerInterfaces;
 
 
 namespace EvsaTo.JaldeNo {
@@ -19,12 +13,6 @@ namespace EvsaTo.JaldeNo {
     using System.Windows.Forms;
     using Elrevia.Eco.ObjectRepresentation;
     using Elrevia.Eco.Handles;
-    using Elrevia.Eco.AppInterfaces;
-    using Elrevia.Eco.DataAccess;
-    using Elrevia.Eco.Validation;
-    using Elrevia.Eco.EcoSpace;
-    using Elrevia.Eco.LightObjects;
-    using Elrevia.Eco.ServerInterfaces;
     using Elrevia.Eco.Windows.Forms;
     using Elrevia.Delphi;
     using CoreClassesUnit;

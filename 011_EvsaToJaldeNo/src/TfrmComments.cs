@@ -9,17 +9,13 @@ namespace EvsaTo.JaldeNo
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	using EcoInterfaces;
 	using Elrevia.Delphi;
 	using Elrevia.Eco;
 	using Elrevia.Eco.ObjectRepresentation;
 	using Elrevia.Eco.Persistence;
-	using Elrevia.Eco.PersistenceMapper;
-	using Elrevia.Eco.TypeInfo;
 	using Elrevia.Eco.Handles;
 	using Elrevia.Eco.Services;
 	using Elrevia.Eco.WinForm;
-	using Elrevia.Eco.UserControls;
 
 	/// <summary>
 	/// Lists the Comments of one Hire, Stock or StockItem. The grid binds to ehRoot

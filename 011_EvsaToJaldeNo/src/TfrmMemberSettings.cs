@@ -3,7 +3,6 @@ namespace EvsaTo.JaldeNo {
 	using Elrevia.Data.Provider;
 	using Elrevia.Eco.Windows.Forms;
 	using Elrevia.Eco.Persistence;
-	using Elrevia.Eco.Persistence.Bdp;
 	using Elrevia.Eco.Handles;
 	using Elrevia.Eco.Services;
 	using System;

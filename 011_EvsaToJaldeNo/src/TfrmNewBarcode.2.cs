@@ -3,8 +3,6 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 	using System.Windows.Forms;
-	using Elrevia.Eco.DataAccess;
-	using EvsaTo.Utilities;
 
 	/// <remarks>
 	/// <para>

@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Data.Common;
 using Elrevia.Delphi;
-using Elrevia.Eco.AppInterfaces;
+
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.UserInterfaces;
-using Elrevia.Eco.UserInterfaces.WinForms;
 using EvsaTo.JaldeNo.Units;
 
 namespace EvsaTo.JaldeNo

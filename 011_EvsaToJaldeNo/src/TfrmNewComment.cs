@@ -9,18 +9,14 @@ namespace EvsaTo.JaldeNo
 	using System.Windows.Forms;
 
 	using CoreClassesUnit;
-	using EcoInterfaces;
 	using EvsaTo.JaldeNo.Units;
 	using Elrevia.Delphi;
 	using Elrevia.Eco;
 	using Elrevia.Eco.ObjectRepresentation;
 	using Elrevia.Eco.Persistence;
-	using Elrevia.Eco.PersistenceMapper;
-	using Elrevia.Eco.TypeInfo;
 	using Elrevia.Eco.Handles;
 	using Elrevia.Eco.Services;
 	using Elrevia.Eco.WinForm;
-	using Elrevia.Eco.UserControls;
 
 	/// <summary>
 	/// Edits an existing Comment, or creates one attached to a Hire, Stock or StockItem. Which one

@@ -6,16 +6,11 @@ namespace EvsaTo.JaldeNo
     using Elrevia.Delphi;
 	using System.Windows.Forms;
     using Elrevia.Eco.Handles;
-    using Elrevia.Eco.NumberedFeatures;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Persistence.Bdp;
-    using Elrevia.Eco.PersistenceMapping;
-    using Elrevia.Eco.PersistenceMapping.AdoDotNet;
     using JaldeNoEcoSpace;
     using CoreClassesUnit;
     using Elrevia.Eco.Services;
     using System.IO;
-    using Elrevia.Eco.TypeSystem;
     using Elrevia.Eco.Windows.Forms;
     using EvsaTo.JaldeNo.Units;
     

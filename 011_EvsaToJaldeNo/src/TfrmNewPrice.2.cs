@@ -4,9 +4,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Delphi;
 	using System.Windows.Forms;
 	using FinanceClassesUnit;
-	using Elrevia.Eco.DataAccess;
-	using TMonitorUnit;
-	using EvsaTo.Utilities;
 
 	/// <remarks>
 	/// <para>

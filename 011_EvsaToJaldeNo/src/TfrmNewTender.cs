@@ -6,11 +6,7 @@ using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.UserControl;
-using ElementsEx;
-using EvsaTo.Finance;
 using EvsaTo.JaldeNo.Units;
-using Elrevia.Eco.ObjectRepresentation.DelayedLoading;
 
 namespace EvsaTo.JaldeNo
 {

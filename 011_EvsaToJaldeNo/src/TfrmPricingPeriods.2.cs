@@ -3,7 +3,7 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 	using System.Windows.Forms;
-	using Elrevia.Eco.DataAccess;
+
     using Configuration;
 
 	/// <remarks>

@@ -2,11 +2,9 @@ namespace EvsaTo.JaldeNo
 {
 	using Elrevia.Delphi;
 	using Elrevia.Eco.Handles;
-	using Elrevia.Eco.ServerInterfaces;
 	using Configuration;
 	using CoreClassesUnit;
 	using DocketPrinter;
-	using RC4Engine;
 	using System;
 	using System.ComponentModel;
 	using System.Drawing;

@@ -4,18 +4,9 @@ namespace EvsaTo.JaldeNo {
 	using System.Windows.Forms;
 	using Elrevia.Delphi;
 	using Elrevia.Data.Schema;
-	using Elrevia.Eco.Util;
 	using Elrevia.Eco.Handles;
-	using Elrevia.Eco.DataAccess;
 	using Elrevia.Eco.ObjectRepresentation;
-	using Elrevia.Eco.QueryFramework;
 	using Elrevia.Eco.Windows.Forms;
-	using Elrevia.Eco.Windows.Forms.Docking;
-	using Elrevia.Eco.Windows.Forms.Search;
-	using Elrevia.Eco.WinFormsDataAccess.UmlCollections;
-	using Elrevia.Eco.WinFormsDataAccess.Handles;
-	using Elrevia.Eco.UmlCollections;
-	using Elrevia.Eco.UmlCollections.Generic;
 	using System.Runtime.Serialization;
 
 	[Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.frmTenders")]

@@ -1,14 +1,7 @@
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.PersistenceMapping;
-using Elrevia.Eco.PersistenceMapping.Attributes;
 using Elrevia.Eco.UserInterface;
-using Elrevia.Eco.UserInterface.WindowsForms;
-using Elrevia.Eco.UserInterfaceRules;
-using Elrevia.Eco.OclEngine2;
-using Elrevia.Eco.ViewModel;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.DataAccessRules;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -10,7 +10,6 @@ namespace JalbeRel
     using System.IO;
 
     using ICSharpCode.SharpZipLib.Zip;
-    using ICSharpCode.SharpZipLib.Checksums;
     [Elrevia.Delphi.TUnitName("JalbeRel")]
 public class TGraniteZip 
 {

@@ -20,7 +20,7 @@ using System.Threading;
 	[EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
 	[EcoSpacePackage(typeof(InventoryClassesUnit.InventoryClasses))]
     [Elrevia.Delphi.TUnitName("JaldeNoClientEcoSpace")]
-	public class TJaldeNoClientEcoSpace : Elrevia.Eco.Handles.DefaultEcoSpace, IHireEcoSpace
+	public partial class TJaldeNoClientEcoSpace : Elrevia.Eco.Handles.DefaultEcoSpace, IHireEcoSpace
 	{
 		#region Designer generated code
 		private Elrevia.Eco.Persistence.Remoting.PersistenceMapperClient PersistenceMapperClient1;

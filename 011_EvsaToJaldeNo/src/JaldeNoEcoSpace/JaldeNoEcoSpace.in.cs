@@ -11,7 +11,7 @@ namespace JaldeNoEcoSpace
   [EcoSpacePackage(typeof(CoreClassesUnit.CoreClasses))]
   [EcoSpace]
   [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
-  public class TJaldeNoEcoSpace : DefaultEcoSpace, EvsaTo.JaldeNo.IHireEcoSpace, Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider
+  public partial class TJaldeNoEcoSpace : DefaultEcoSpace, EvsaTo.JaldeNo.IHireEcoSpace, Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider
   {
     private Elrevia.Eco.Persistence.SyncHandler SyncHandler1;
     private Elrevia.Data.Provider.BdpConnection BdpJaldeNoConnection;

@@ -3,8 +3,6 @@ namespace EvsaTo.JaldeNo.Units
     using System.Windows.Forms;
     using Elrevia.Delphi;
     using EvsaTo.JaldeNo;
-    using Elrevia.Eco.Expressions;
-    using Elrevia.Eco.SchemaInfo;
     
     /// <summary>
     /// Holds a single TAskSize field and declares no methods of its own.

@@ -4,13 +4,9 @@ namespace EvsaTo.JaldeNo.Units
     using Elrevia.Delphi;
     using EvsaTo.JaldeNo;
     using CoreClassesUnit;
-    using Elrevia.EcoReporting;
     using InventoryClassesUnit;
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.Interfaces;
-    using Elrevia.Eco.Expressions;
-    using Elrevia.Eco.ObjectSet;
-    using Elrevia.Eco.SchemaInfo;
     using JaldeNoEcoSpace.Units;
     
     /// <summary>

@@ -4,12 +4,6 @@ namespace EvsaTo.JaldeNo.Units
     using Elrevia.Delphi;
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.Interfaces;
-    using Elrevia.Eco.DataAccess;
-    using Elrevia.Eco.Expressions;
-    using Elrevia.Eco.ObjectSet;
-    using Elrevia.Eco.Rules;
-    using Elrevia.Eco.SchemaInfo;
-    using Elrevia.Eco.UserControl;
     using EvsaTo.JaldeNo;
     using CoreClassesUnit;
     using JaldeNoEcoSpace.Units;

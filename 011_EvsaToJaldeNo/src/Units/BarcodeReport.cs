@@ -2,12 +2,9 @@ namespace EvsaTo.JaldeNo.Units
 {
     using System.Windows.Forms;
     using Elrevia.Delphi;
-    using Elrevia.EcoReporting;
+
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.Interfaces;
-    using Elrevia.Eco.Expressions;
-    using Elrevia.Eco.ObjectSet;
-    using Elrevia.Eco.SchemaInfo;
     using EvsaTo.JaldeNo;
     using JaldeNoEcoSpace.Units;
     

@@ -4,9 +4,6 @@ namespace EvsaTo.JaldeNo.Units
     using Elrevia.Delphi;
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.Interfaces;
-    using Elrevia.Eco.Rules;
-    using Elrevia.Eco.SchemaInfo;
-    using Elrevia.Eco.UserControl;
     using EvsaTo.JaldeNo;
     using CoreClassesUnit;
     using SnowClassesUnit;

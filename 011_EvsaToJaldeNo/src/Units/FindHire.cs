@@ -3,10 +3,6 @@ namespace EvsaTo.JaldeNo.Units
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using EvsaTo.JaldeNo.Access;
-    using Elrevia.Eco.UserInterfaceRules;
-    using Elrevia.Eco.Services.ConflictResolution;
-    using Elrevia.Eco.Services.Prefetch;
     using Elrevia.Eco.Services;
 
     #region Units Realizations

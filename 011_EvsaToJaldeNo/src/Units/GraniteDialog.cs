@@ -1,7 +1,6 @@
 namespace EvsaTo.JaldeNo.Units
 {
     using System.Runtime.CompilerServices;
-    using EvsaTo.JaldeNo.Forms;
 
 
 	public sealed class GraniteDialog

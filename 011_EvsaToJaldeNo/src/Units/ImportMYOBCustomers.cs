@@ -3,8 +3,6 @@ namespace EvsaTo.JaldeNo.Units
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using EvsaTo.JaldeNo.Access;
-    using Elrevia.Eco.Persistence.Bdp;
 
     #region Units Realizations
     /// <summary>

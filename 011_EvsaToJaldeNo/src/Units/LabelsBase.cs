@@ -4,8 +4,6 @@ namespace EvsaTo.JaldeNo.Units
     using Elrevia.Delphi;
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.Interfaces;
-    using Elrevia.Eco.Expressions;
-    using Elrevia.Eco.SchemaInfo;
     using EvsaTo.JaldeNo;
     using JaldeNoEcoSpace.Units;
     

@@ -3,7 +3,6 @@ namespace EvsaTo.JaldeNo.Units
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using EvsaTo.JaldeNo.Access;
     using JalbeRel.Units;
 
     #region Units Realizations

@@ -3,9 +3,6 @@ namespace EvsaTo.JaldeNo.Units
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using Elrevia.Eco.Indexes;
-    using EvsaTo.JaldeNo.Access;
-    using Elrevia.Eco.ValueTypes;
 
     #region Units Realizations
     /// <summary>

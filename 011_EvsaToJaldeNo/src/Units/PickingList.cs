@@ -3,11 +3,7 @@ namespace EvsaTo.JaldeNo.Units
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using Elrevia.Eco.Services.Prefetch;
-    using EvsaTo.JaldeNo.Access;
     using System.Windows.Forms;
-    using Elrevia.Eco.Facade;
-    using Elrevia.Eco.ValueTypes;
 
     #region Units Realizations
     /// <summary>

@@ -1,11 +1,8 @@
 namespace EvsaTo.JaldeNo.Units
 {
     using System.Runtime.CompilerServices;
-    using Barcoding.Units;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using EvsaTo.JaldeNo.Access;
-    using Elrevia.Eco.ValueTypes;
 
     #region Units Realizations
     /// <summary>

@@ -1,11 +1,8 @@
 namespace EvsaTo.JaldeNo.Units
 {
     using System.Runtime.CompilerServices;
-    using Barcoding.Units;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using Elrevia.Eco.Indexes;
-    using EvsaTo.JaldeNo.Access;
 
     #region Units Realizations
     /// <summary>

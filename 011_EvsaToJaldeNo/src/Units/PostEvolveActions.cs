@@ -4,8 +4,6 @@ namespace EvsaTo.JaldeNo.Units
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
     using Elrevia.Eco.Services;
-    using EvsaTo.JaldeNo.Access;
-    using Elrevia.Eco.Facade;
 
     #region Units Realizations
     /// <summary>

@@ -3,7 +3,6 @@ namespace EvsaTo.JaldeNo.Units
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using EvsaTo.JaldeNo.Access;
 
     #region Units Realizations
     /// <summary>

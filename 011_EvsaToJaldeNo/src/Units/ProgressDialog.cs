@@ -4,7 +4,6 @@ namespace EvsaTo.JaldeNo.Units
     using Elrevia.Delphi;
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.Interfaces;
-    using Elrevia.Eco.SchemaInfo;
     using EvsaTo.JaldeNo;
     
     /// <summary>

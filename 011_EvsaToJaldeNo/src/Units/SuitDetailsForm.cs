@@ -6,11 +6,6 @@ namespace EvsaTo.JaldeNo.Units
     using CoreClassesUnit;
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.Interfaces;
-    using Elrevia.Eco.DataAccess;
-    using Elrevia.Eco.Expressions;
-    using Elrevia.Eco.Rules;
-    using Elrevia.Eco.SchemaInfo;
-    using Elrevia.Eco.UserControl;
     using SnowClassesUnit;
     
     /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Elrevia.Data.Provider;
 using Elrevia.Delphi;
 using Elrevia.Eco;
-using Elrevia.Eco.ErrorHandling;
 
 namespace EvsaTo.JaldeNo.Units
 {

@@ -3,9 +3,6 @@ namespace EvsaTo.JaldeNo.Units
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using EvsaTo.JaldeNo.Access;
-    using Elrevia.Eco.ValueTypes;
-    using Elrevia.Eco.UserInterfaceRules;
 
     #region Units Realizations
     /// <summary>

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Eco;
-using Elrevia.Eco.ErrorHandling;
 
 namespace EvsaTo.JaldeNo.Units
 {

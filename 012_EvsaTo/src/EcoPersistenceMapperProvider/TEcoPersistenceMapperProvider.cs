@@ -1,12 +1,9 @@
 using EvsaTo.JaldeNo.Units;
 using Elrevia.Delphi;
-using Elrevia.Eco.NumberUtils;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.AbstractObjects;
 using Elrevia.Eco.Handles;
 using SnowClassesUnit;
-using Elrevia.Eco.PersistenceMapping;
 using CoreClassesUnit;
 using Elrevia.Eco.Services;
 

@@ -14,6 +14,7 @@ namespace Invisibles
      CLSCompliantAttribute(false)]
     public class a : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static a ae;
       
       public a() 
       {

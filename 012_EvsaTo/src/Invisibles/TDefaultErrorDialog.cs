@@ -7,7 +7,7 @@ namespace Invisibles
 	using System.Windows.Forms;
 
 	[Elrevia.Delphi.TUnitName("Invisibles.ExceptionHandler")]
-	public class TDefaultErrorDialog : Form
+	public partial class TDefaultErrorDialog : Form
 	{
 		private System.ComponentModel.Container Components;
 		private Panel BottomPanel;

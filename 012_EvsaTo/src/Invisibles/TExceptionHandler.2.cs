@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Eco.WinFormsUI;
 using System.Runtime.InteropServices;
 
 namespace Invisibles
@@ -11,7 +10,6 @@ namespace Invisibles
   /// <summary>
   /// TExceptionHandler sets up an exception handler.
   /// </summary>
-  [ToolboxBitmap(typeof(TExceptionHandler), "TExceptionHandler.bmp")]
   [Elrevia.Delphi.TUnitName("Invisibles.ExceptionHandler")]
   public partial class TExceptionHandler : System.ComponentModel.Component 
   {
@@ -19,6 +17,7 @@ namespace Invisibles
      CLSCompliantAttribute(false)]
     public class c : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static c ag;
       
       public c() 
       {

@@ -10,7 +10,7 @@ namespace Invisibles
 
 	[Elrevia.Delphi.TUnitName("Invisibles.ExceptionHandler")]
 	[ToolboxBitmap(typeof(TExceptionHandler), "TExceptionHandler.bmp")]
-	public class TExceptionHandler : System.ComponentModel.Component
+	public partial class TExceptionHandler : System.ComponentModel.Component
 	{
 		internal bool FSimpleMessageBox;
 		internal bool FExitOnError;

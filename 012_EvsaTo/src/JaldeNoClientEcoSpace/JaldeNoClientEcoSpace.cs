@@ -1,23 +1,14 @@
 using System;
-using Elrevia.Eco.AccessControl;
-using Elrevia.Eco.AspectProgramming;
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.Persistence.PersistentStates;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.UmlCodeAttributes;
-using Elrevia.Eco.UserControl;
 using CoreClassesUnit;
 using InventoryClassesUnit;
 using FinanceClassesUnit;
 using System.Runtime.InteropServices;
 namespace JaldeNoClientEcoSpace
 {
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::SnowClassesUnit.SnowClasses))]
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::CoreClassesUnit.CoreClasses))]
 	[global::Elrevia.Delphi.TUnitName("JaldeNoClientEcoSpace")]
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::FinanceClassesUnit.FinanceClasses))]
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpaceAttribute]
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::InventoryClassesUnit.InventoryClasses))]
 	public partial class TJaldeNoClientEcoSpace : global::Elrevia.Eco.Handles.DefaultEcoSpace, global::EvsaTo.JaldeNo.IHireEcoSpace, global::Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider
 	{
     /// <summary>
@@ -28,6 +19,7 @@ namespace JaldeNoClientEcoSpace
      CLSCompliantAttribute(false)]
     public class o : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static o aq;
       
       public o() 
       {

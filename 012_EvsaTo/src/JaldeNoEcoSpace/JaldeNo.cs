@@ -1,11 +1,7 @@
 using System;
-using Elrevia.Eco.AccessControl;
-using Elrevia.Eco.AspectProgramming;
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.Persistence.PersistentStates;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.UmlCodeAttributes;
-using Elrevia.Eco.UserControl;
 using CoreClassesUnit;
 using InventoryClassesUnit;
 using FinanceClassesUnit;
@@ -13,11 +9,6 @@ using System.Runtime.InteropServices;
 
 namespace JaldeNoEcoSpace
 {
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::FinanceClassesUnit.FinanceClasses))]
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::SnowClassesUnit.SnowClasses))]
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::CoreClassesUnit.CoreClasses))]
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpaceAttribute]
-	[global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackage(typeof(global::InventoryClassesUnit.InventoryClasses))]
 	[global::Elrevia.Delphi.TUnitName("JaldeNoEcoSpace")]
 	public partial class TJaldeNoEcoSpace : global::Elrevia.Eco.Handles.DefaultEcoSpace, global::EvsaTo.JaldeNo.IHireEcoSpace, global::Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider
 	{
@@ -29,6 +20,7 @@ namespace JaldeNoEcoSpace
      CLSCompliantAttribute(false)]
     public class h : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static h ak;
       
       public h() 
       {

@@ -1,18 +1,14 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Eco.Persistence.Bdp;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.AbstractObjects;
 using Elrevia.Eco.Persistence.Multi;
-using Elrevia.Eco.NumberUtils;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Handles;
 using CoreClassesUnit;
 using Elrevia.Data.Schema;
 using Elrevia.Data.Common;
-using Elrevia.Eco.Remoting;
 
 namespace JaldeNoEcoSpace
 {

@@ -7,7 +7,6 @@ using EvsaTo.JaldeNo.Units;
 using System.Windows.Forms;
 using Invisibles;
 using JaldeNoServerEcoSpace;
-using Elrevia.Eco.Remoting;
 using Elrevia.Eco.Services;
 
 namespace JaldeNoServer
@@ -42,6 +41,7 @@ namespace JaldeNoServer
 			/// Windows Forms needs the single-threaded apartment on the thread that runs the main
 			/// window.
 			/// </summary>
+			[STAThread] public static void Main() => GraniteInitialization();
 			[STAThread]
 			public static void GraniteInitialization()
 			{

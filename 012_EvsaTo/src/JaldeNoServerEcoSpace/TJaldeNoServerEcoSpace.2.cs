@@ -9,16 +9,13 @@ using Elrevia.Eco.Services;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Persistence.Multi;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.AbstractObjects;
 using Elrevia.Data.Provider;
 using Elrevia.Data.Schema;
-using Elrevia.Eco.Persistence.Bdp;
 using System.Net.Sockets;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Remoting.Channels.Tcp;
-using Elrevia.Eco.Remoting;
 using EvsaTo.JaldeNo;
 
 namespace JaldeNoServerEcoSpace

@@ -1,8 +1,5 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Eco.Adapters.Windows.Common;
-using Elrevia.Eco.ErrorHandling;
-using Elrevia.Opl;
 
 namespace Invisibles.Units
 {

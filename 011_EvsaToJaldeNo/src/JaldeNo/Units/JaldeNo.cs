@@ -195,12 +195,12 @@ namespace JaldeNo.Units {
                 if (global::Elrevia.Delphi.Units.System.ParamStr(1).ToUpper().IndexOf("FORMAL")>-1 || global::Elrevia.Delphi.Units.System.ParamStr(2).ToUpper().IndexOf("FORMAL")>-1){
                     // The splash instance is kept in a shared static field so other code can reach
                     // it later.
-                    global::EvsaTo.JaldeNo.Units.SplashScreen.wo = new global::EvsaTo.JaldeNo.TSplashScreen("FORMAL");
+                    global::EvsaTo.JaldeNo.Units.SplashScreen.SplashForm = new global::EvsaTo.JaldeNo.TSplashScreen("FORMAL");
                 } else {
-                    global::EvsaTo.JaldeNo.Units.SplashScreen.wo = new global::EvsaTo.JaldeNo.TSplashScreen();
+                    global::EvsaTo.JaldeNo.Units.SplashScreen.SplashForm = new global::EvsaTo.JaldeNo.TSplashScreen();
                 }
-                ((global::System.Windows.Forms.Control)global::EvsaTo.JaldeNo.Units.SplashScreen.wo).Show();
-                ((global::System.Windows.Forms.Control)global::EvsaTo.JaldeNo.Units.SplashScreen.wo).Update();
+                ((global::System.Windows.Forms.Control)global::EvsaTo.JaldeNo.Units.SplashScreen.SplashForm).Show();
+                ((global::System.Windows.Forms.Control)global::EvsaTo.JaldeNo.Units.SplashScreen.SplashForm).Update();
                 // The handler is configured before the main form is built, so errors during
                 // startup are also logged. A failure keeps the program running, and details go to
                 // a log file instead of a plain message box.

@@ -1,18 +1,13 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.AbstractObjects;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Core;
-using Elrevia.Eco.Remoting;
 using Elrevia.Eco.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Eco.UmlCodeAttributes;
 using System.Windows.Forms;
-using Elrevia.Eco.Attributes;
 using System.Net.Sockets;
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.EcoObjects;
 
 namespace EvsaTo.JaldeNo
 {

@@ -3,13 +3,8 @@ namespace EvsaTo.JaldeNo
 	using System.ComponentModel;
 	using Elrevia.Eco.Services;
 	using Elrevia.Eco.ObjectRepresentation;
-	using Elrevia.Eco.Memento.Services;
 	using Elrevia.Eco.Persistence;
-	using Elrevia.Eco.Remoting;
-	using Elrevia.Eco.Persistence.Bdp;
 	using Elrevia.Data.Common;
-	using Elrevia.Eco.Versions;
-	using Elrevia.Eco.VersionsView.Services;
 	using Elrevia.Delphi;
 
 	/// <summary>

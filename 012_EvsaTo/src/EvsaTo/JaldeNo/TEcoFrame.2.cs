@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Elrevia.Eco.WinFormsUI;
-using Elrevia.Eco.RefactorServices;
 using Elrevia.Eco.Services;
 using System.Runtime.InteropServices;
 using Elrevia.Eco.ObjectRepresentation;
@@ -17,6 +15,7 @@ namespace EvsaTo.JaldeNo
      CLSCompliantAttribute(false)]
     public class g : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static g aj;
       
       public g() 
       {

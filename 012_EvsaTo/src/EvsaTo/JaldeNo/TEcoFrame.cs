@@ -8,7 +8,7 @@ using Elrevia.Eco.WinForm;
 namespace EvsaTo.JaldeNo
 {
 	[TUnitNameAttribute("EvsaTo.JaldeNo.EcoFrame")]
-	public class TEcoFrame : System.Windows.Forms.UserControl
+	public partial class TEcoFrame : System.Windows.Forms.UserControl
 	{
 		protected Elrevia.Eco.Handles.ReferenceHandle rhRoot;
 		protected Elrevia.Eco.WinForm.EcoActionExtender EcoGlobalActions;

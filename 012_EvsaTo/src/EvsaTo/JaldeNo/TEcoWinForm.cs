@@ -8,7 +8,7 @@ using Elrevia.Eco.Handles;
 namespace EvsaTo.JaldeNo
 {
 	[TUnitNameAttribute("EvsaTo.JaldeNo.EcoWinForm")]
-	public class TEcoWinForm : System.Windows.Forms.Form
+	public partial class TEcoWinForm : System.Windows.Forms.Form
 	{
         protected internal Elrevia.Eco.Handles.ReferenceHandle rhRoot;
         protected internal System.Windows.Forms.ToolTip ToolTip1;

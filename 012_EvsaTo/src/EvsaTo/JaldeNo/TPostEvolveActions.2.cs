@@ -1,12 +1,8 @@
 using System;
-using Elrevia.Eco.Rules;
-using Elrevia.Eco.Transactions;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Services;
 using CoreClassesUnit;
-using Elrevia.Eco.ExpressionEngine;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.Bdp;
 using System.Runtime.InteropServices;
 using ecollections = Elrevia.Eco.Collections;
 namespace EvsaTo.JaldeNo
@@ -18,6 +14,7 @@ namespace EvsaTo.JaldeNo
      CLSCompliantAttribute(false)]
     public class l : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static l ao;
       
       public l() 
       {

@@ -6,7 +6,7 @@ namespace EvsaTo.JaldeNo {
     
     
     [TUnitName("EvsaTo.JaldeNo.PostEvolveActions")]
-    public class TPostEvolveActions {
+    public partial class TPostEvolveActions {
         
         internal IHireEcoSpace fEcoSpace;
         

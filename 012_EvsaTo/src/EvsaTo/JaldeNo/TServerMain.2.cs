@@ -2,15 +2,10 @@ using System.Runtime.CompilerServices;
 using EvsaTo.JaldeNo.Units;
 using System.Windows.Forms;
 using JaldeNoServerEcoSpace.Units;
-using Elrevia.Eco.Memento.Services;
-using Elrevia.Eco.EcoObjects;
 using Elrevia.Eco.Services;
 using JaldeNoServerEcoSpace;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.AbstractObjects;
-using Elrevia.Eco.PersistenceMapping;
-using Elrevia.Eco.Remoting;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting;
@@ -20,7 +15,6 @@ using Invisibles;
 using Elrevia.Eco.Persistence.Multi;
 using Elrevia.Data.Schema;
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.Persistence.Bdp;
 using Elrevia.Data.Provider;
 using Elrevia.Delphi;
 using System.Security.Cryptography;
@@ -31,7 +25,7 @@ namespace EvsaTo.JaldeNo
 	/// Main server window; its form behaviour comes from TEcoWinForm.
 	/// </summary>
 	[TUnitName("EvsaTo.JaldeNo.ServerMain")]
-	public class TServerMain : TEcoWinForm
+	public partial class TServerMain : TEcoWinForm
 	{
 	}
 

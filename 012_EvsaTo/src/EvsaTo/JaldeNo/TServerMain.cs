@@ -14,7 +14,7 @@ using Units = EvsaTo.JaldeNo.Units;
 namespace EvsaTo.JaldeNo
 {
 	[TUnitNameAttribute("EvsaTo.JaldeNo.ServerMain")]
-	public class TServerMain : TEcoWinForm
+	public partial class TServerMain : TEcoWinForm
 	{
 		private JaldeNoServerEcoSpace.TJaldeNoServerEcoSpace fEcoSpace;
 		private IContainer components; 

@@ -15,6 +15,7 @@ namespace EvsaTo.JaldeNo
      CLSCompliantAttribute(false)]
     public class b : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static b af;
       
       public b() 
       {

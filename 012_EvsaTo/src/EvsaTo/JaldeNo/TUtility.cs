@@ -1,28 +1,13 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Elrevia.Builders.Sql;
-using Elrevia.BorCon;
-using Elrevia.Eco.PersistenceMapper;
 using Elrevia.Data.Common;
 using Elrevia.Data.Provider;
 using Elrevia.Data.Schema;
-using Elrevia.Data.Sql;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.Bdp;
-using Elrevia.Eco.Persistence.Data;
-using Elrevia.Eco.Persistence.MultiFile;
-using Elrevia.Eco.Persistence.PersistentStates;
-using Elrevia.Eco.Persistence.Adoplus;
-using UniqueIDs;
 using Elrevia.Eco.Handles;
-using PracticeFileCreator;
-using Registry;
 using Elrevia.Data;
-using Elrevia.Eco.ExpressionEngine;
-using Elrevia.Eco.Rules;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.Transactions;
 using Elrevia.Eco.ObjectRepresentation;
 using System.Runtime.InteropServices;
 
@@ -35,6 +20,7 @@ namespace EvsaTo.JaldeNo
      CLSCompliantAttribute(false)]
     public class k : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static k an;
       
       public k() 
       {

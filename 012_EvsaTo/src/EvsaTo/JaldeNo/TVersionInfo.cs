@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Elrevia.Eco.WinFormsUI;
 using System.Runtime.InteropServices;
 using Elrevia.Eco.ObjectRepresentation;
 namespace EvsaTo.JaldeNo
@@ -12,6 +11,7 @@ namespace EvsaTo.JaldeNo
      CLSCompliantAttribute(false)]
     public class j : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
+      internal static j am;
       
       public j() 
       {

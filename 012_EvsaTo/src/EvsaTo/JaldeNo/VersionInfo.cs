@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.Bdp;
 using System.Windows.Forms;
 
 namespace EvsaTo.JaldeNo

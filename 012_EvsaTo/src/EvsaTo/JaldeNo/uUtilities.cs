@@ -4,16 +4,13 @@ using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.EcoObjects;
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.AbstractObjects;
 using Elrevia.Eco.Handles;
 using System.Security.Cryptography;
 using System.Net.Sockets;
 using CoreClassesUnit;
 using InventoryClassesUnit;
 using FinanceClassesUnit;
-using Elrevia.Eco.Persistence.Bdp;
 using Elrevia.Data.Common;
 
 namespace EvsaTo.JaldeNo

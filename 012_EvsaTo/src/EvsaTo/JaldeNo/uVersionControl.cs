@@ -15,7 +15,7 @@ using EvsaTo.JaldeNo.Units;
 namespace EvsaTo.JaldeNo
 {
 	[TUnitName("EvsaTo.JaldeNo.VersionInfo")]
-	public class TVersionInfo
+	public partial class TVersionInfo
 	{
 		public int PreviousBuildNumber;
 		public bool EvolveRequired;
@@ -147,7 +147,7 @@ namespace EvsaTo.JaldeNo
 	}
 
 	[TUnitName("EvsaTo.JaldeNo.uUtilities")]
-	public class TUtility : Component
+	public partial class TUtility : Component
 	{
 		protected internal IHireEcoSpace fEcoSpace;
 		internal SystemSettings SystemSetting;

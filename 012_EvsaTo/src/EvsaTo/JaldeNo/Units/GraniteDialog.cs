@@ -1,7 +1,5 @@
-using RC4Engine;
 using Elrevia.Data.Common;
 using Elrevia.Data.Provider;
-using Registry;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 namespace EvsaTo.JaldeNo.Units

@@ -7,7 +7,7 @@ namespace EvsaTo.JaldeNo
 	/// Unit name is EvsaTo.JaldeNo.ReportDatesBase
 	/// </summary>
 	[TUnitName("EvsaTo.JaldeNo.ReportDatesBase")]
-	public class TReportDatesBase : TReportBase
+	public partial class TReportDatesBase : TReportBase
 	{
 		public DateTime FStartDate;
 		public DateTime FEndDate;
@@ -34,7 +34,7 @@ namespace EvsaTo.JaldeNo
 	/// Unit name is EvsaTo.JaldeNo.EndOfSeasonReport
 	/// </summary>
 	[TUnitName("EvsaTo.JaldeNo.EndOfSeasonReport")]
-	public class THireSummary
+	public partial class THireSummary
 	{
 		public int TotalDaysHired;
 		public int TimesHired;
@@ -53,7 +53,7 @@ namespace EvsaTo.JaldeNo
 	/// Unit name is EvsaTo.JaldeNo.EndOfSeasonReport
 	/// </summary>
 	[TUnitName("EvsaTo.JaldeNo.EndOfSeasonReport")]
-	public class THireQtySummary
+	public partial class THireQtySummary
 	{
 		public int Qty;
 		public int DaysHired;
@@ -67,7 +67,7 @@ namespace EvsaTo.JaldeNo
 	/// Unit name is EvsaTo.JaldeNo.EndOfSeasonReport
 	/// </summary>
 	[TUnitName("EvsaTo.JaldeNo.EndOfSeasonReport")]
-	public class TStockItemSummary : IComparable
+	public partial class TStockItemSummary : IComparable
 	{
 		internal string FCategoryName;
 		internal string FStockCode;

@@ -12,7 +12,7 @@ using InventoryClassesUnit;
 namespace EvsaTo.JaldeNo
 {
 [TUnitName("EvsaTo.JaldeNo.BarcodePrintGeneration")]
-public class TBarcodePrintGeneration : System.ComponentModel.Component
+public partial class TBarcodePrintGeneration : System.ComponentModel.Component
 {
     protected internal IHireEcoSpace fEcoSpace;
     internal System.Windows.Forms.Form FOwner;

@@ -10,7 +10,7 @@ using InventoryClassesUnit = EvsaTo.JaldeNo.InventoryClasses;
 namespace EvsaTo.JaldeNo {
 
   [global::Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.BarcodePrintMainForm")]
-  public class TBarcodePrintMainForm : TDataForm {
+  public partial class TBarcodePrintMainForm : TDataForm {
 
     #region auto generated code
     private System.ComponentModel.IContainer components;

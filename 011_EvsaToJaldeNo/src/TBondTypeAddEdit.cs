@@ -4,7 +4,7 @@ namespace EvsaTo.JaldeNo;
 /// <summary>
 /// Adds or edits a bond type. The selected radio button maps to at most one of the four kind flags.
 /// </summary>
-public class TBondTypeAddEdit : TEcoDialog {
+public partial class TBondTypeAddEdit : TEcoDialog {
     private System.Windows.Forms.TextBox txtBondName;
     private System.Windows.Forms.Label Label1;
     private System.Windows.Forms.GroupBox gbTypes;

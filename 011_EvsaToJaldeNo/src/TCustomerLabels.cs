@@ -14,7 +14,7 @@ namespace EvsaTo.JaldeNo {
 /// Prints one label per Customer, bound through PSHandle to "Customer.AllInstances". Each label
 /// shows name, two address lines, then suburb, state and postcode on one row.
 /// </summary>
-public class TCustomerLabels : TLabelsBase
+public partial class TCustomerLabels : TLabelsBase
 {
     private Container Components;
     private XRPanel XRPanel1;

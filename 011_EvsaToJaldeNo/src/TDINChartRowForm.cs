@@ -13,7 +13,7 @@ namespace EvsaTo.JaldeNo {
     using System.Runtime.CompilerServices;
 
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.DINChartRowForm")]
-    public class TDINChartRowForm : TEcoDialog {
+    public partial class TDINChartRowForm : TEcoDialog {
         private Container Components;
         private TextBox txtSkierCode;
         private Label Label1;

@@ -11,7 +11,7 @@ using DevExpress.XtraReports.UI;
 namespace EvsaTo.JaldeNo
 {
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.EndOfSeasonReport")]
-    public class TEndOfSeasonReport : TReportDatesBase
+    public partial class TEndOfSeasonReport : TReportDatesBase
 	{
 		private System.ComponentModel.Container Components = null;
 		private DevExpress.XtraReports.UI.XRPageInfo XRPageInfo1;

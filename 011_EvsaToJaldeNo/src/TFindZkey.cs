@@ -11,7 +11,7 @@ namespace EvsaTo.JaldeNo
 	using JaldeNoEcoSpace;
 
     [TUnitName("EvsaTo.JaldeNo.FindZkey")]
-	public class TFindZkey: TEcoDialog
+	public partial class TFindZkey: TEcoDialog
 	{
 		private System.ComponentModel.Container Components;
 

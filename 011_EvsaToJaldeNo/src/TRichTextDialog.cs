@@ -13,7 +13,7 @@ using System.Runtime.InteropServices;
 using System.Drawing.Printing;
 
 namespace EvsaTo.JaldeNo {
-public class TRichTextDialog : TGraniteDialog
+public partial class TRichTextDialog : TGraniteDialog
 {
     private Container Components;
     private RichTextBox rtbOutput;

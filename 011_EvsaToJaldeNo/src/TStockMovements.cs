@@ -10,7 +10,7 @@ using EvsaTo.JaldeNo.Units;
 namespace EvsaTo.JaldeNo
 {
   [TUnitName("EvsaTo.JaldeNo.StockMovements")]
-  public class TStockMovements : TDataForm
+  public partial class TStockMovements : TDataForm
   {
     private System.ComponentModel.Container Components = null;
     private System.Windows.Forms.DataGrid dgHires;

@@ -8,7 +8,7 @@ namespace EvsaTo.JaldeNo {
 	using System.ComponentModel;
 
 	[Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.ViewHires")]
-	public class TViewHires : EvsaTo.JaldeNo.TDataForm {
+	public partial class TViewHires : EvsaTo.JaldeNo.TDataForm {
 		private System.ComponentModel.Container Components;
 		private System.Windows.Forms.DataGrid dgHires;
 		private System.Windows.Forms.DataGridTableStyle tsHired;

@@ -18,7 +18,7 @@ namespace EvsaTo.JaldeNo
 	/// <summary>
 	/// Lists one customer's additional numbers through ehRoot and lets staff add or delete them.
 	/// </summary>
-	public class TfrmAdditionalNumbers: TDataForm		
+	public partial class TfrmAdditionalNumbers: TDataForm		
 	{
 		public TfrmAdditionalNumbers()
 		{

@@ -16,7 +16,7 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Data.Common ;
 	using System.Collections.Generic;
 
-	public class TfrmNewAdditionalNumber: TEcoDialog
+	public partial class TfrmNewAdditionalNumber: TEcoDialog
 	{
 		public TfrmNewAdditionalNumber()
 		{

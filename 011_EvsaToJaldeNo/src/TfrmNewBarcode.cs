@@ -11,7 +11,7 @@ using EvsaTo.JaldeNo.Units;
 namespace EvsaTo.JaldeNo
 {
   [TUnitName("EvsaTo.JaldeNo.frmNewBarcode")]
-  public class TfrmNewBarcode : TEcoDialog
+  public partial class TfrmNewBarcode : TEcoDialog
   {
     private System.ComponentModel.Container Components = null;
     private System.Windows.Forms.TextBox txtBarcodeNumber;

@@ -1,7 +1,7 @@
 namespace EvsaTo.JaldeNo;
 
 
-public class TfrmNewCustomerClass : TEcoDialog {
+public partial class TfrmNewCustomerClass : TEcoDialog {
     private System.Windows.Forms.TextBox txtCustomerClassName;
     private System.Windows.Forms.Label Label2;
     private System.Windows.Forms.TextBox txtDiscount;

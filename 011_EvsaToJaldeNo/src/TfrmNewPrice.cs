@@ -12,7 +12,7 @@ namespace EvsaTo.JaldeNo
 	/// Dialog that creates or edits Pricing rows for one Stock item or Category, stepping through
 	/// pricing periods in DisplayOrder, adult prices first and then child prices.
 	/// </summary>
-	public class TfrmNewPrice : TEcoDialog
+	public partial class TfrmNewPrice : TEcoDialog
 	{
 #region Member Fields
 		System.ComponentModel.Container Components;

@@ -13,7 +13,7 @@ namespace EvsaTo.JaldeNo
     using EvsaTo.JaldeNo.Units.frmMain;
 
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.frmNewStaff")]
-    public class TfrmNewStaff : TEcoDialog
+    public partial class TfrmNewStaff : TEcoDialog
     {
         private System.Windows.Forms.Label lblStaffCode;
         private System.Windows.Forms.Label lblFirstName;

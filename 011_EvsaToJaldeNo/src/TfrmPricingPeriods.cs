@@ -11,7 +11,7 @@ namespace EvsaTo.JaldeNo
 	/// Window holding the TPricingPeriods frame, with an added close button placed in line with its
 	/// add, edit and delete buttons.
 	/// </summary>
-	public class TfrmPricingPeriods : TEcoWinForm
+	public partial class TfrmPricingPeriods : TEcoWinForm
 	{
 #region Constructors and Destructors
 

@@ -8,7 +8,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Eco.Persistence ;
 	using Elrevia.Eco.Persistence.Multi ;
 	using EvsaTo.JaldeNo.Units ;
-	using EvsaTo.JaldeNo.Units.frmMain ;
 	using System.Drawing ;
 	using Elrevia.Eco.ObjectRepresentation ;
 	using Elrevia.Data.Schema ;

@@ -10,7 +10,6 @@ namespace EvsaTo.JaldeNo
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.UserInterface;
     using EvsaTo.JaldeNo.Units;
-    using EvsaTo.JaldeNo.Units.frmMain;
 
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.frmNewStaff")]
     public partial class TfrmNewStaff : TEcoDialog

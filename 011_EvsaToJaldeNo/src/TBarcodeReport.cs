@@ -14,6 +14,7 @@ namespace EvsaTo.JaldeNo
 	using DevExpress.XtraReports.UI.BarCode;
 	using Elrevia.Eco.Windows.Forms;
 
+
 	/// <summary>
 	/// Report with list of barcodes by category
 	/// </summary>

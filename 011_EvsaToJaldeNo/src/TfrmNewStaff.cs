@@ -10,10 +10,9 @@ namespace EvsaTo.JaldeNo
     using Elrevia.Eco.Handles;
     using Elrevia.Eco.UserInterface;
     using EvsaTo.JaldeNo.Units;
-    using EvsaTo.JaldeNo.Units.frmMain;
 
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.frmNewStaff")]
-    public class TfrmNewStaff : TEcoDialog
+    public partial class TfrmNewStaff : TEcoDialog
     {
         private System.Windows.Forms.Label lblStaffCode;
         private System.Windows.Forms.Label lblFirstName;

@@ -4,19 +4,13 @@ using System.ComponentModel.Design;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.UMLModel;
 using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.DataAccess;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Ocl.Support;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Subscription;
-using Elrevia.Eco.ModelSupport;
-using Elrevia.Eco.ModelSupport.ModelTypeSystemVisitor;
 using Elrevia.Eco.Ocl;
-using Elrevia.Eco.Ocl.Symbols;
-using Elrevia.Eco.Ocl.Parser;
 using Elrevia.Eco.Cache;
 using Elrevia.Eco.Framework;
 using Elrevia.Eco.Internal.CoreGate;
@@ -231,6 +225,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
 			__Result = base.get_InstalledOclOperations();
@@ -269,6 +264,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IElement IOclService.Evaluate(IElement root, IExternalVariableList vars, string expression) { return Evaluate(root, expression, vars); }
 		public IElement Evaluate(IElement root, string expression, IExternalVariableList vars) {
 			IElement __Result = default(IElement);
 			__Result = EvaluateAndSubscribe(root, vars, expression, null, null);
@@ -322,6 +318,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IVariableFactoryService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.VariableFactory { get { return get_VariableFactory(); } set { set_VariableFactory(value); } }
 		/// <summary>
 		/// The service properties below store into the shared symbol help, so a change is seen by
 		/// every service built on this one's Help.
@@ -336,6 +333,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.VariableFactory = value;
 		}
 
+		IObjectFactoryService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.ObjectFactory { get { return get_ObjectFactory(); } set { set_ObjectFactory(value); } }
 		public IObjectFactoryService get_ObjectFactory() {
 			IObjectFactoryService __Result = default(IObjectFactoryService);
 			__Result = fSymbolTable.Help.ObjectFactory;
@@ -346,6 +344,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.ObjectFactory = value;
 		}
 
+		IExternalIdService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.ExternalIdService { get { return get_ExternalIdService(); } set { set_ExternalIdService(value); } }
 		public IExternalIdService get_ExternalIdService() {
 			IExternalIdService __Result = default(IExternalIdService);
 			__Result = fSymbolTable.Help.ExternalIdService;
@@ -356,6 +355,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.ExternalIdService = value;
 		}
 
+		IExtentService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.ExtentService { get { return get_ExtentService(); } set { set_ExtentService(value); } }
 		public IExtentService get_ExtentService() {
 			IExtentService __Result = default(IExtentService);
 			__Result = fSymbolTable.Help.ExtentService;
@@ -366,6 +366,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.ExtentService = value;
 		}
 
+		IPersistenceService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.PersistenceService { get { return get_PersistenceService(); } set { set_PersistenceService(value); } }
 		public IPersistenceService get_PersistenceService() {
 			IPersistenceService __Result = default(IPersistenceService);
 			__Result = fSymbolTable.Help.PersistenceService;
@@ -376,6 +377,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.PersistenceService = value;
 		}
 
+		IVersionService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.VersionService { get { return get_VersionService(); } set { set_VersionService(value); } }
 		public IVersionService get_VersionService() {
 			IVersionService __Result = default(IVersionService);
 			__Result = fSymbolTable.Help.VersionService;
@@ -386,6 +388,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.VersionService = value;
 		}
 
+		IUndoService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.UndoService { get { return get_UndoService(); } set { set_UndoService(value); } }
 		public IUndoService get_UndoService() {
 			IUndoService __Result = default(IUndoService);
 			__Result = fSymbolTable.Help.UndoService;
@@ -396,6 +399,7 @@ namespace Elrevia.Eco.Internal {
 			fSymbolTable.Help.UndoService = value;
 		}
 
+		ICache global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.Cache { get { return get_Cache(); } set { set_Cache(value); } }
 		/// <summary>
 		/// Cache and object representation provider live on this instance only; the retrieval
 		/// service reads them from here on each call.
@@ -410,6 +414,7 @@ namespace Elrevia.Eco.Internal {
 			fCache = value;
 		}
 
+		IObjectRepresentationProvider global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.ObjectRepresentationProvider { get { return get_ObjectRepresentationProvider(); } set { set_ObjectRepresentationProvider(value); } }
 		public IObjectRepresentationProvider get_ObjectRepresentationProvider() {
 			IObjectRepresentationProvider __Result = default(IObjectRepresentationProvider);
 			__Result = fObjRepProv;
@@ -420,6 +425,7 @@ namespace Elrevia.Eco.Internal {
 			fObjRepProv = value;
 		}
 
+		IOclService global::Elrevia.Eco.Internal.CoreGate.IDefaultOclService.OclService { get { return get_OclService(); } }
 		public IOclService get_OclService() {
 			IOclService __Result = default(IOclService);
 			__Result = this;
@@ -492,6 +498,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
 			__Result = base.get_InstalledOclOperations();
@@ -621,6 +628,7 @@ namespace Elrevia.Eco.Internal {
 			return __Result;
 		}
 
+		IOclOperation[] global::Elrevia.Eco.Services.ITypeService.InstalledOclOperations { get { return get_InstalledOclOperations(); } }
 		public new IOclOperation[] get_InstalledOclOperations() {
 			IOclOperation[] __Result = default(IOclOperation[]);
 			__Result = base.get_InstalledOclOperations();

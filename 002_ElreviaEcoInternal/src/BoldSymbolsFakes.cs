@@ -1,13 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Eco.Collections;
-using Elrevia.Eco.Util;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Delphi;
 using Elrevia.Eco.Exceptions;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.ObjectSpace;
-using Elrevia.Eco.PMLInterfaces;
 
 namespace Elrevia.Eco.Internal
 {
@@ -150,12 +147,12 @@ namespace Elrevia.Eco.Internal
 		/// AvgSymbol, MinSymbol and MaxSymbol differ only in this name, which AggregateSymbol
 		/// writes as the SQL function.
 		/// </summary>
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result;
 			result = "AVG";
 			return result;
-		}
+		} }
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class AvgFactory : AggregateSymbol.AggregateFactory
 		{
@@ -180,12 +177,12 @@ namespace Elrevia.Eco.Internal
 	
 	internal partial class MinSymbol : AggregateSymbol
 	{
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result;
 			result = "MIN";
 			return result;
-		}
+		} }
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class MinFactory : AggregateSymbol.AggregateFactory
 		{
@@ -210,12 +207,12 @@ namespace Elrevia.Eco.Internal
 	
 	internal partial class MaxSymbol : AggregateSymbol
 	{
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result;
 			result = "MAX";
 			return result;
-		}
+		} }
 		[CLSCompliant(false), ComVisible(false)]
 		public partial class MaxFactory : AggregateSymbol.AggregateFactory
 		{
@@ -451,12 +448,12 @@ namespace Elrevia.Eco.Internal
 	
 	internal partial class LowerCaseSymbol : TBSS_Symbol
 	{
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result;
 			result = "LOWER";
 			return result;
-		}
+		} }
 		/// <summary>
 		/// Always emits the fixed name returned by get_SQLName, whatever the database configuration
 		/// says.

@@ -5,12 +5,11 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     /// <summary>
     /// Infix multiplication; the result type is the higher of the two operand types.
     /// </summary>
-    internal class ExtraOclOperation : OclOperationBase
+    internal partial class ExtraOclOperation : OclOperationBase
     {
         protected override void Init()
         {

@@ -4,12 +4,11 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     /// <summary>
     /// Boolean negation of its single operand, registered with the infix flag set.
     /// </summary>
-    internal class ModularOclOperation : OclOperationBase
+    internal partial class ModularOclOperation : OclOperationBase
     {
         protected override void Init()
         {

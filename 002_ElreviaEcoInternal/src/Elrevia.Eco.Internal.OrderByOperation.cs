@@ -4,10 +4,9 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelporderby")]
-    internal class OrderByOperation : OrderingOperation
+    internal partial class OrderByOperation : OrderingOperation
     {
         protected override void Init()
         {

@@ -4,10 +4,9 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpSelect")]
-    internal class SelectOperation : OclOperationBase
+    internal partial class SelectOperation : OclOperationBase
     {
         protected override void Init()
         {

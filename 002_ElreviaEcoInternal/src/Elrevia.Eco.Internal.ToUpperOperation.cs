@@ -5,10 +5,9 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Ocl.Support;
     using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Resources;
 
     [EcoOclOperationResourcedHelp("Elrevia.Eco.Internal.BoldOclConst:OclHelpToUpper")]
-    internal class ToUpperOperation : OclOperationBase
+    internal partial class ToUpperOperation : OclOperationBase
     {
         protected override void Init()
         {

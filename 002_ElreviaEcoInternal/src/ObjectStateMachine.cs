@@ -149,6 +149,7 @@ namespace Elrevia.Eco.Internal
             EnterContainer(ContainerToEnter, TargetState);
         }
 
+        IObjectInstance global::Elrevia.Eco.ObjectRepresentation.IObjectStateMachine.Owner { get { return get_Owner(); } }
         public IObjectInstance get_Owner()
         {
             IObjectInstance result = fStateMachineAccess.GetOwner();
@@ -822,5 +823,11 @@ namespace Elrevia.Eco.Internal
         {
             TObjectHelper.Dispatch(this, ref Message);
         }
+    }
+
+    /// <summary>The class reference of ObjectStateMachine.</summary>
+    public class ObjectStateMachineFactory : Elrevia.Delphi.DelphiClassRef
+    {
+        public ObjectStateMachineFactory() : base(typeof(ObjectStateMachine)) { }
     }
 }

@@ -5,16 +5,11 @@ using Elrevia.Delphi.Units;
 using Elrevia.Eco;
 using Elrevia.Eco.Cache;
 using Elrevia.Eco.Framework;
-using Elrevia.Eco.Impl;
 using Elrevia.Eco.Internal;
 using Elrevia.Eco.Internal.CoreGate;
-using Elrevia.Eco.Internal.ExceptionsAndDialogs;
 using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.ObjectSpaceInterfaces;
-using Elrevia.Eco.ObjectStorage;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.Persistence.Criteria;
 using Elrevia.Eco.Persistence.ORMapping;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.Support;
@@ -31,6 +26,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		private UndoCacheWrapper fUndoableCache;
 		private TBoldUndoHandler fUndoService;
+		IUndoService global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.UndoService { get { return get_UndoService(); } }
 		/// <summary>Service used for undo.</summary>
 		public IUndoService get_UndoService()
 		{
@@ -38,6 +34,7 @@ namespace Elrevia.Eco.Internal
 			return res;
 		}
 
+		ICache global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.UndoableCache { get { return get_UndoableCache(); } }
 		/// <summary>Cache that enables undo.</summary>
 		public ICache get_UndoableCache()
 		{
@@ -45,6 +42,7 @@ namespace Elrevia.Eco.Internal
 			return res;
 		}
 
+		IObjectRepresentationProvider global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.ObjectRepresentationProvider { get { return get_ObjectRepresentationProvider(); } set { set_ObjectRepresentationProvider(value); } }
 		public IObjectRepresentationProvider get_ObjectRepresentationProvider()
 		{
 			IObjectRepresentationProvider res = fUndoService.ObjectRepresentationProvider;
@@ -55,6 +53,7 @@ namespace Elrevia.Eco.Internal
 			fUndoService.ObjectRepresentationProvider = value;
 		}
 
+		IPersistenceHandler global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.PersistenceHandler { get { return get_PersistenceHandler(); } set { set_PersistenceHandler(value); } }
 		public IPersistenceHandler get_PersistenceHandler()
 		{
 			IPersistenceHandler res = fUndoService.PersistenceHandler;
@@ -65,6 +64,7 @@ namespace Elrevia.Eco.Internal
 			fUndoService.PersistenceHandler = value;
 		}
 
+		ICache global::Elrevia.Eco.Internal.CoreGate.IDefaultUndoImpl.Cache { get { return get_Cache(); } set { set_Cache(value); } }
 		public ICache get_Cache()
 		{
 			ICache res = fUndoService.Cache;

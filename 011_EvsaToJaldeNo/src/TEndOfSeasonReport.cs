@@ -5,15 +5,13 @@ using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.Subscription;
 using EvsaTo.JaldeNo;
-using EvsaTo.HireClasses;
-using PeldaVik;
 using DevExpress.XtraReports.UI;
 
 
 namespace EvsaTo.JaldeNo
 {
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.EndOfSeasonReport")]
-    public class TEndOfSeasonReport : TReportDatesBase
+    public partial class TEndOfSeasonReport : TReportDatesBase
 	{
 		private System.ComponentModel.Container Components = null;
 		private DevExpress.XtraReports.UI.XRPageInfo XRPageInfo1;

@@ -1,27 +1,20 @@
 using System.ComponentModel;
 using Elrevia.Delphi;
-using EvsaTo.HireCommon;
+
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Expressions;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.NumberRangeHandler;
-using Elrevia.Eco.AppInterfaceUntyped;
-using Elrevia.Eco.UserControl;
-using Elrevia.Eco.PersistenceIntf;
-using Elrevia.Eco.PersistenceService;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using EvsaTo.HireCommon.DevExpress;
 
 namespace EvsaTo.JaldeNo {
 /// <summary>
 /// Prints one label per Customer, bound through PSHandle to "Customer.AllInstances". Each label
 /// shows name, two address lines, then suburb, state and postcode on one row.
 /// </summary>
-public class TCustomerLabels : TLabelsBase
+public partial class TCustomerLabels : TLabelsBase
 {
     private Container Components;
     private XRPanel XRPanel1;

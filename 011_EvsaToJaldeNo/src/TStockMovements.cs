@@ -3,16 +3,14 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Data.Common;
 using Elrevia.Delphi;
-using Elrevia.Eco.AppInterfaces;
+
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.UserInterfaces;
-using Elrevia.Eco.UserInterfaces.WinForms;
 using EvsaTo.JaldeNo.Units;
 
 namespace EvsaTo.JaldeNo
 {
   [TUnitName("EvsaTo.JaldeNo.StockMovements")]
-  public class TStockMovements : TDataForm
+  public partial class TStockMovements : TDataForm
   {
     private System.ComponentModel.Container Components = null;
     private System.Windows.Forms.DataGrid dgHires;

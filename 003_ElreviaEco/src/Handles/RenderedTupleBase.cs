@@ -34,9 +34,10 @@ namespace Elrevia.Eco.Handles
 	}
 
 	/// <summary>
-	/// A row of a handle: an element, with a property per descriptor of the handle.
+	/// A row of a handle: an element, with a property per descriptor of the handle; it describes
+	/// itself by those properties, so binding finds them on the row too.
 	/// </summary>
-	public abstract class AbstractRenderedTuple : ITuplePropertyRenderingContext
+	public abstract class AbstractRenderedTuple : ITuplePropertyRenderingContext, ICustomTypeDescriptor
 	{
 		private readonly IElement m_Element;
 		private readonly ITupleRenderingContext m_Owner;
@@ -87,6 +88,31 @@ namespace Elrevia.Eco.Handles
 			object value = m_Element == null ? null : m_Element.AsObject;
 			return value == null ? "" : value.ToString();
 		}
+
+		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties()
+		{
+			return m_Owner.Descriptor.GetProperties();
+		}
+
+		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes)
+		{
+			return m_Owner.Descriptor.GetProperties();
+		}
+
+		object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd)
+		{
+			return this;
+		}
+
+		AttributeCollection ICustomTypeDescriptor.GetAttributes() { return TypeDescriptor.GetAttributes(this, true); }
+		string ICustomTypeDescriptor.GetClassName() { return TypeDescriptor.GetClassName(this, true); }
+		string ICustomTypeDescriptor.GetComponentName() { return TypeDescriptor.GetComponentName(this, true); }
+		TypeConverter ICustomTypeDescriptor.GetConverter() { return TypeDescriptor.GetConverter(this, true); }
+		EventDescriptor ICustomTypeDescriptor.GetDefaultEvent() { return TypeDescriptor.GetDefaultEvent(this, true); }
+		PropertyDescriptor ICustomTypeDescriptor.GetDefaultProperty() { return TypeDescriptor.GetDefaultProperty(this, true); }
+		object ICustomTypeDescriptor.GetEditor(Type editorBaseType) { return TypeDescriptor.GetEditor(this, editorBaseType, true); }
+		EventDescriptorCollection ICustomTypeDescriptor.GetEvents() { return TypeDescriptor.GetEvents(this, true); }
+		EventDescriptorCollection ICustomTypeDescriptor.GetEvents(Attribute[] attributes) { return TypeDescriptor.GetEvents(this, attributes, true); }
 	}
 
 	/// <summary>

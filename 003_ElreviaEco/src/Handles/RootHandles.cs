@@ -105,6 +105,8 @@ namespace Elrevia.Eco.Handles
 		protected override void DeriveAndSubscribe(ISubscriber valueChangeSubscriber, ISubscriber resubscribeSubscriber)
 		{
 			InternalElement = Active ? m_Value : null;
+			if (InternalElement != null)
+				InternalElement.SubscribeToValue(valueChangeSubscriber);
 		}
 	}
 

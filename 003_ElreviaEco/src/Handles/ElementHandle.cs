@@ -178,6 +178,9 @@ namespace Elrevia.Eco.Handles
 		/// </summary>
 		public void SubscribeToElement(ISubscriber subscriber)
 		{
+			for (int i = m_ElementSubscribers.Count - 1; i >= 0; i--)
+				if (!((ISubscriber)m_ElementSubscribers[i]).IsAlive())
+					m_ElementSubscribers.RemoveAt(i);
 			if (subscriber != null && !m_ElementSubscribers.Contains(subscriber))
 				m_ElementSubscribers.Add(subscriber);
 		}
@@ -432,10 +435,12 @@ namespace Elrevia.Eco.Handles
 			return ((ITupleRenderingContext)this).Descriptor.GetProperties();
 		}
 
+		/// <summary>
+		/// The list has no name, so a grid's table style with an empty mapping name applies to it.
+		/// </summary>
 		string ITypedList.GetListName(PropertyDescriptor[] listAccessors)
 		{
-			IClassifier rowType = RowType;
-			return rowType == null ? Site != null ? Site.Name : "" : rowType.Name;
+			return "";
 		}
 
 		#endregion

@@ -68,7 +68,7 @@ namespace Elrevia.Eco.Services.Impl
 			if (element.IsProperty)
 				return this.ElementVersion((element as IProperty).Owner);
 			else
-				if (element.ContentType == ContentType.IndOCLEObject)
+				if (element.ContentType == ContentType.Object)
 				return 
 					Cache.GetIdByLocator(
 					ObjectRepresentationProvider.LocatorForIObject(
@@ -90,7 +90,7 @@ namespace Elrevia.Eco.Services.Impl
 					p.StructuralFeature];
 			}
 			else
-				if (element.ContentType == ContentType.IndOCLEObject)
+				if (element.ContentType == ContentType.Object)
 			{
 				Elrevia.Eco.Cache.Locator oldLoc = 
 					ObjectRepresentationProvider.LocatorForIObject(

@@ -251,6 +251,7 @@ namespace Elrevia.Eco.Handles
 		private readonly string m_Expression;
 		private readonly bool m_IsEventDerived;
 		private readonly string m_TypeName;
+		private IClassifier m_UmlType;
 
 		public RenderedTuplePropertyDescriptor(RenderedTupleDescriptor owner, string name, string expression, bool isEventDerived, string typeName) : base(name, null)
 		{
@@ -277,17 +278,19 @@ namespace Elrevia.Eco.Handles
 
 		/// <summary>
 		/// The model type of the value: the event-derived column's named type, else the
-		/// expression's type on the row type.
+		/// expression's type on the row type. Found once.
 		/// </summary>
 		public IClassifier UmlType
 		{
 			get
 			{
+				if (m_UmlType != null)
+					return m_UmlType;
 				if (m_IsEventDerived)
-					return StaticContext.TypeSystem == null ? null : StaticContext.TypeSystem.GetClassifierByName(m_TypeName);
-				if (StaticContext.OclTypeService == null || StaticContext.StaticUmlType == null)
-					return null;
-				return StaticContext.OclTypeService.ExpressionType(m_Expression, StaticContext.StaticUmlType, false, StaticContext.VariableList);
+					m_UmlType = StaticContext.TypeSystem == null ? null : StaticContext.TypeSystem.GetClassifierByName(m_TypeName);
+				else if (StaticContext.OclTypeService != null && StaticContext.StaticUmlType != null)
+					m_UmlType = StaticContext.OclTypeService.ExpressionType(m_Expression, StaticContext.StaticUmlType, false, StaticContext.VariableList);
+				return m_UmlType;
 			}
 		}
 

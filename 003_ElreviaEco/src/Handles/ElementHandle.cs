@@ -105,7 +105,16 @@ namespace Elrevia.Eco.Handles
 					if (m_Subscriber != null)
 						m_Subscriber.Kill();
 					m_Subscriber = new HandleSubscriber(this);
-					DeriveAndSubscribe(m_Subscriber, m_Subscriber);
+					try
+					{
+						DeriveAndSubscribe(m_Subscriber, m_Subscriber);
+					}
+					catch
+					{
+						// A value that could not be derived is derived again when next read.
+						m_SubscriptionValid = false;
+						throw;
+					}
 				}
 				return m_Element;
 			}

@@ -63,6 +63,16 @@ namespace Elrevia.Eco.Framework
 			Activate();
 		}
 
+		/// <summary>
+		/// A part cannot serve without the properties its owner must set: one left unset is
+		/// reported by name.
+		/// </summary>
+		protected void EnsurePropertySet(object propertyValue, string propertyName)
+		{
+			if (propertyValue == null)
+				throw new System.InvalidOperationException(propertyName);
+		}
+
 		protected virtual void DoActivate()
 		{
 		}

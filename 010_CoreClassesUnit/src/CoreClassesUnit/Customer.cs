@@ -13,6 +13,7 @@ namespace CoreClassesUnit
 	/// Customer
 	/// Represents customers of the company; can be stock items suppliers or buyers (e.g. clients buying/renting items), inherits from Person.
 	/// </summary>
+	[Elrevia.Delphi.TUnitName("CoreClassesUnit")]
 	[UmlElement(Id = "f18d5d8c-8a61-4524-961d-cdea8fa11e99")]
 	[UmlMetaAttribute("stereotype", "Role")]
 	[UmlTaggedValue("Eco.DefaultStringRepresentation", "FullName")]

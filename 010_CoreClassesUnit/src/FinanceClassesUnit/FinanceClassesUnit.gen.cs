@@ -3,6 +3,7 @@ using TClass = Elrevia.Delphi.__na21253d601aa31a4612b438b;
 using static FinanceClassesUnit.FinanceClasses;
 namespace FinanceClassesUnit
 {
+     [Elrevia.Delphi.TUnitName("FinanceClassesUnit")]
      [Elrevia.Eco.UmlCodeAttributes.UmlElement(Id = "ae40e2b1-4fb2-4c2b-b49b-8952b5b9b9c4")]
      [Elrevia.Eco.UmlCodeAttributes.UmlMetaAttribute("stereotype", (object)"Event")]
      public  partial class     ZkeyTenderSummary  :Loopback, Elrevia.Eco.ObjectRepresentation.IObjectProvider {

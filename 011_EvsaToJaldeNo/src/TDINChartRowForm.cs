@@ -7,19 +7,13 @@ namespace EvsaTo.JaldeNo {
     using Elrevia.Data.Provider;
     using Elrevia.Delphi;
     using Elrevia.Eco;
-    using Elrevia.Eco.AppInterfaces;
     using Elrevia.Eco.Handles;
-    using Elrevia.Eco.AbstractBeans;
-    using Elrevia.Eco.Utility;
     using Elrevia.Eco.Services;
-    using Elrevia.Eco.ObjectSpace;
-    using Elrevia.Eco.WinControls;
-    using Elrevia.Eco.ExceptionHandling;
     using SnowClassesUnit;
     using System.Runtime.CompilerServices;
 
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.DINChartRowForm")]
-    public class TDINChartRowForm : TEcoDialog {
+    public partial class TDINChartRowForm : TEcoDialog {
         private Container Components;
         private TextBox txtSkierCode;
         private Label Label1;

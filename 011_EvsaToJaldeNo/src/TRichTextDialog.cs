@@ -4,22 +4,16 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Delphi;
-using EvsaTo.HireCommon;
+
 using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Expressions;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.NumberRangeHandler;
-using Elrevia.Eco.AppInterfaceUntyped;
-using Elrevia.Eco.UserControl;
-using Elrevia.Eco.PersistenceIntf;
-using Elrevia.Eco.PersistenceService;
 using System.Runtime.InteropServices;
 using System.Drawing.Printing;
 
 namespace EvsaTo.JaldeNo {
-public class TRichTextDialog : TGraniteDialog
+public partial class TRichTextDialog : TGraniteDialog
 {
     private Container Components;
     private RichTextBox rtbOutput;

@@ -1,10 +1,8 @@
 using System.Drawing;
 using Elrevia.Eco;
-using Elrevia.Eco.EcoRtl;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Multi;
-using Elrevia.Eco.TypeSystem;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using CoreClassesUnit;

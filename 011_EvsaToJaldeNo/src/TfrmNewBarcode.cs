@@ -4,16 +4,14 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Data.Common;
 using Elrevia.Delphi;
-using Elrevia.Eco.AppInterfaces;
+
 using Elrevia.Eco.Handles;
-using Elrevia.Eco.UserInterfaces;
-using Elrevia.Eco.UserInterfaces.WinForms;
 using EvsaTo.JaldeNo.Units;
 
 namespace EvsaTo.JaldeNo
 {
   [TUnitName("EvsaTo.JaldeNo.frmNewBarcode")]
-  public class TfrmNewBarcode : TEcoDialog
+  public partial class TfrmNewBarcode : TEcoDialog
   {
     private System.ComponentModel.Container Components = null;
     private System.Windows.Forms.TextBox txtBarcodeNumber;

@@ -1,9 +1,7 @@
 using System.Collections;
-using Elrevia.Eco.SystemTypes;
 using Elrevia.Eco.ObjectImplementation;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.UmlCodeAttributes;
-using Elrevia.Eco.UserInterfaceRTL.InterfacesAndRenderers;
 namespace CoreClassesUnit
 {
   [UmlElement(Id="6988b22a-3285-441d-bbba-89909b4f2057")]

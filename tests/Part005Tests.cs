@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Specialized;
+using Elrevia.Data.Provider;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Persistence.Configuration;
+using Elrevia.Eco.Persistence.Connection;
+using Elrevia.Eco.Persistence.ORMapping;
+using Xunit;
+
+namespace JaldeNo.Tests
+{
+    /// <summary>The persistence mapper over BDP on a fresh PostgreSQL database, set up as the ecospaces set it.</summary>
+    public sealed class Part005Database : IDisposable
+    {
+        public readonly Part001Database Server = new Part001Database();
+        public readonly PersistenceMapperBdp Mapper = new PersistenceMapperBdp();
+
+        public Part005Database()
+        {
+            Mapper.Connection = new BdpConnection(Server.ConnectionString(Server.Name));
+            Mapper.Connection.ConnectionOptions = "transaction isolation=ReadCommitted;blobsize=1024";
+            AddMapper("System.String", typeof(Elrevia.Eco.Persistence.Default.StringAsVarChar));
+            AddMapper("System.Byte[]", typeof(Elrevia.Eco.Persistence.SqlServer.Bdp.ByteArrayAsImage));
+        }
+
+        private void AddMapper(string name, Type mapper)
+        {
+            PersistenceMapperDefinition definition = new PersistenceMapperDefinition();
+            definition.Name = name;
+            definition.Mapper = mapper;
+            Mapper.SqlDatabaseConfig.PersistenceMappers.Add(definition);
+        }
+
+        public void Dispose()
+        {
+            Mapper.CloseConnections(true);
+            Server.Dispose();
+        }
+    }
+
+    public class Part005Tests : IClassFixture<Part005Database>
+    {
+        private readonly Part005Database db;
+
+        public Part005Tests(Part005Database db)
+        {
+            this.db = db;
+        }
+
+        private static StringCollection Script(params string[] statements)
+        {
+            StringCollection script = new StringCollection();
+            script.AddRange(statements);
+            return script;
+        }
+
+        [Fact]
+        public void ApplyScriptCreatesTheTables()
+        {
+            db.Mapper.ApplyScript(Script("CREATE TABLE Hire (Id INTEGER NOT NULL PRIMARY KEY, Customer VARCHAR(40))",
+                "INSERT INTO Hire (Id, Customer) VALUES (1, 'Ann')"));
+            Assert.True(db.Mapper.DatabaseHasTable("Hire"));
+        }
+
+        [Fact]
+        public void ScriptThatBreaksARuleIsRolledBackWhole()
+        {
+            StringCollection script = Script("CREATE TABLE Docket (Id INTEGER NOT NULL PRIMARY KEY)",
+                "INSERT INTO Docket (Id) VALUES (1)", "INSERT INTO Docket (Id) VALUES (1)");
+            Assert.ThrowsAny<Exception>(() => db.Mapper.ApplyScript(script));
+            Assert.False(db.Mapper.DatabaseHasTable("Docket"));
+        }
+
+        [Fact]
+        public void MappingSavedInTheDatabaseIsReadBack()
+        {
+            ORMappingDefinition mapping = new ORMappingDefinition();
+            TableDefinition table = new DatabaseDefinition(mapping, "Default").EnsureTable("Customer");
+            ColumnDefinition column = new ColumnDefinition(table, "Surname");
+            column.SqlType = "VARCHAR(40)";
+
+            IDatabase database = db.Mapper.ConnectionPool.RetrieveDatabaseConnection(true);
+            try
+            {
+                // As the ecospace's SaveMappingInfo does: the provider learns the config, then saves.
+                DbMappingProvider saver = new DbMappingProvider();
+                saver.Initialize(null, null, db.Mapper.SqlDatabaseConfig, false);
+                saver.SaveMappingInfo(database, db.Mapper.SqlDatabaseConfig, mapping);
+                DbMappingProvider provider = new DbMappingProvider();
+                provider.Initialize(null, database, db.Mapper.SqlDatabaseConfig, false);
+                TableDefinition read = provider.Mapping.Databases["Default"].GetTable("Customer");
+                Assert.Equal("VARCHAR(40)", read.GetColumn("Surname").SqlType);
+            }
+            finally
+            {
+                db.Mapper.ConnectionPool.ReturnDatabaseConnection(database);
+            }
+        }
+    }
+}

@@ -5,7 +5,10 @@ namespace Elrevia.Eco.Persistence.ORMapping {
   public enum EcoCompatibilityMode {
     EcoI,
     EcoII,
-    EcoIII
+    EcoIII,
+    // The names the ecospaces set for the third mode (whose defaults later versions keep).
+    V3 = EcoIII,
+    Eco35 = EcoIII
   }
 
 } // namespace

@@ -96,5 +96,30 @@ namespace JaldeNo.Tests
                 db.Mapper.ConnectionPool.ReturnDatabaseConnection(database);
             }
         }
+    
+        [Fact]
+        public void TinyIntAttributeKeepsItsByteThroughBdp()
+        {
+            var mapping = new Elrevia.Eco.Persistence.SqlServer.Bdp.ByteAsTinyInt();
+            IDatabase database = db.Mapper.ConnectionPool.RetrieveDatabaseConnection(true);
+            try
+            {
+                IExecQuery exec = database.GetExecQuery();
+                exec.AssignSqlText("CREATE TABLE Stock (Qty " + mapping.ColumnType(-1) + ")");
+                exec.ExecSql();
+                exec.AssignSqlText("INSERT INTO Stock (Qty) VALUES (:Qty)");
+                mapping.ValueToParameter((byte)200, exec.ParamByName("Qty"));
+                exec.ExecSql();
+                IQuery query = database.GetQuery();
+                query.AssignSqlText("SELECT Qty FROM Stock");
+                query.Open();
+                Assert.Equal((byte)200, mapping.ColumnToValue(query.FieldByName("Qty").Value));
+                database.ReleaseQuery(query);
+            }
+            finally
+            {
+                db.Mapper.ConnectionPool.ReturnDatabaseConnection(database);
+            }
+        }
     }
 }

@@ -15,19 +15,17 @@ using Elrevia.Eco.Persistence;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.Persistence.Connection.Bdp;
 using Elrevia.Eco.Persistence.ORMapping;
-using Elrevia.Eco.Persistence.ORMapping.Bdp;
 using Elrevia.Eco.Persistence.Default;
 using Elrevia.Eco.Persistence.SqlServer;
 using Elrevia.Eco.Persistence.SqlServer.Bdp;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.Services.Implementation.Default;
 using EvsaTo.JaldeNo;
 using InventoryClassesUnit;
 using CoreClassesUnit;
 using SnowClassesUnit;
 using FinanceClassesUnit;
+using Elrevia.Delphi;
 
 namespace JaldeNoEcoSpace {
   [EcoSpace()]

@@ -6,7 +6,9 @@ namespace Elrevia.Eco.Persistence.ORMapping {
     EcoI,
     EcoII,
     EcoIII,
-    // The names the ecospaces set for the third mode (whose defaults later versions keep).
+    // The names the ecospaces set: for the first two modes, which share their defaults, and for
+    // the third (whose defaults later versions keep).
+    Version12 = EcoII,
     V3 = EcoIII,
     Eco35 = EcoIII
   }

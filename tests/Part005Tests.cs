@@ -17,18 +17,24 @@ namespace JaldeNo.Tests
 
         public Part005Database()
         {
-            Mapper.Connection = new BdpConnection(Server.ConnectionString(Server.Name));
-            Mapper.Connection.ConnectionOptions = "transaction isolation=ReadCommitted;blobsize=1024";
-            AddMapper("System.String", typeof(Elrevia.Eco.Persistence.Default.StringAsVarChar));
-            AddMapper("System.Byte[]", typeof(Elrevia.Eco.Persistence.SqlServer.Bdp.ByteArrayAsImage));
+            Configure(Mapper);
         }
 
-        private void AddMapper(string name, Type mapper)
+        /// <summary>The connection and the attribute mappers the tests use, as the ecospaces set them.</summary>
+        public void Configure(PersistenceMapperBdp mapper)
+        {
+            mapper.Connection = new BdpConnection(Server.ConnectionString(Server.Name));
+            mapper.Connection.ConnectionOptions = "transaction isolation=ReadCommitted;blobsize=1024";
+            AddMapper(mapper, "System.String", typeof(Elrevia.Eco.Persistence.Default.StringAsVarChar));
+            AddMapper(mapper, "System.Byte[]", typeof(Elrevia.Eco.Persistence.SqlServer.Bdp.ByteArrayAsImage));
+        }
+
+        private static void AddMapper(PersistenceMapperBdp mapper, string name, Type type)
         {
             PersistenceMapperDefinition definition = new PersistenceMapperDefinition();
             definition.Name = name;
-            definition.Mapper = mapper;
-            Mapper.SqlDatabaseConfig.PersistenceMappers.Add(definition);
+            definition.Mapper = type;
+            mapper.SqlDatabaseConfig.PersistenceMappers.Add(definition);
         }
 
         public void Dispose()
@@ -120,6 +126,22 @@ namespace JaldeNo.Tests
             {
                 db.Mapper.ConnectionPool.ReturnDatabaseConnection(database);
             }
+        }
+    
+        [Fact]
+        public void MapperWorksOnThePracticeDatabaseAfterTheSwitch()
+        {
+            // As the ecospace's UsePracticeDB switches its mapper.
+            PersistenceMapperBdp mapper = new PersistenceMapperBdp();
+            db.Configure(mapper);
+            mapper.Connection.Open();
+            mapper.Connection.ChangeDatabase(db.Server.Name + "_practice");
+            mapper.CloseConnections(true);
+            mapper.Connection.Close();
+            mapper.ApplyScript(Script("CREATE TABLE Lesson (Id INTEGER)"));
+            Assert.True(mapper.DatabaseHasTable("Lesson"));
+            Assert.Empty(db.Server.Connection.GetMetaData().GetTables("lesson").Rows);
+            mapper.CloseConnections(true);
         }
     }
 }

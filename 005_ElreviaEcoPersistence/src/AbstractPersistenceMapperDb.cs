@@ -25,12 +25,6 @@ namespace Elrevia.Eco.Persistence
     private EcoCompatibilityMode m_CompatibilityMode;
     private int m_ActiveCount;
 
-    /// <summary>
-    /// Raised for the current time when a version is saved; without a handler the local time is
-    /// used.
-    /// </summary>
-    public event GetDateTimeDelegate GetCurrentTime;
-
     protected IPersistenceHandleDbImpl PersistenceHandleDb
     {
       get
@@ -157,13 +151,11 @@ namespace Elrevia.Eco.Persistence
       m_DefaultRunTimeMappingProvider.SetEcoCompatibilityMode(mode);
     }
 
+    /// <summary>
+    /// The time a save is stamped with: the local time.
+    /// </summary>
     protected DateTime OnGetCurrentTime()
     {
-      GetDateTimeDelegate handler = GetCurrentTime;
-      if (handler != null)
-      {
-        return handler();
-      }
       return DateTime.Now;
     }
   }

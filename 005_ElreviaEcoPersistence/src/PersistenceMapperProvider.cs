@@ -116,7 +116,7 @@ namespace Elrevia.Eco.Persistence
     /// <summary>
     /// The type system of EcoSpaceType, from its static GetTypeSystemService method.
     /// </summary>
-    public ITypeSystemService TypeSystemService
+    private ITypeSystemService TypeSystemService
     {
       get
       {

@@ -31,11 +31,6 @@ namespace Elrevia.Eco.Persistence.Connection.Bdp
       m_Config = config;
     }
 
-    public BdpConnection Connection
-    {
-      get { return m_Connection; }
-    }
-
     public IDbConnection DbConnection
     {
       get { return m_Connection; }

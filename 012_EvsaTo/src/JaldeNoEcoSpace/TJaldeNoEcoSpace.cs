@@ -25,6 +25,7 @@ using InventoryClassesUnit;
 using CoreClassesUnit;
 using SnowClassesUnit;
 using FinanceClassesUnit;
+using Elrevia.Delphi;
 
 namespace JaldeNoEcoSpace {
   [EcoSpace()]

@@ -299,7 +299,7 @@ namespace Elrevia.Eco.Internal
      tmpStr = tmpStr + OrderByColumn.ColumnRef.PrefixedColumnName;
      // Only descending order is written out explicitly. Every other direction relies on the
      // database's default ascending order.
-     if (OrderByColumn.Direction == OclSortDirection.OclSortDesc) {
+     if (OrderByColumn.Direction == OclSortDirection.descending) {
       tmpStr = tmpStr + " DESC";
      }
     }
@@ -448,11 +448,11 @@ namespace Elrevia.Eco.Internal
   }
  
   /// <summary>
-  /// SQL is produced only in boReadSQL mode. Any other mode leaves Strings untouched.
+  /// SQL is produced only in qmSelect mode. Any other mode leaves Strings untouched.
   /// </summary>
   public void GenerateSQL(StringCollection Strings) {
    switch (Mode) {
-    case TBoldSQLQueryMode.boReadSQL : {
+    case TBoldSQLQueryMode.qmSelect : {
      GenerateSelect(Strings);
      break;
     }

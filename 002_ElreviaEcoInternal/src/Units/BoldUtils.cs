@@ -371,7 +371,7 @@ namespace Elrevia.Eco.Internal.Units
                 object __unhandled_exception = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) e).WrappedException : e;
                 // While the handler runs, the exception is published in the runtime's
                 // current-exception slot, and it is cleared afterwards.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = __unhandled_exception;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = __unhandled_exception as Exception;
                 result = @default;
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             };

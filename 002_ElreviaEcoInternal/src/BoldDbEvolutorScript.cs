@@ -7,6 +7,7 @@ using Elrevia.Delphi;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.Persistence.ORMapping;
 using Elrevia.Eco.Support;
+using Elrevia.Eco.Persistence.Configuration;
 #pragma warning disable 1591
 
 namespace Elrevia.Eco.Internal

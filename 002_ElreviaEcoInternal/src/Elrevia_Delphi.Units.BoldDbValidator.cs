@@ -18,9 +18,7 @@ using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Persistence.Connection;
 using Elrevia.Eco.Persistence.ORMapping;
 using Elrevia.Eco.Services;
-using ValriVo;
 using Array = System.Array;
-using Math = Elrevia.Eco.RTLPatch.Math;
 using Type = System.Type;
 
 namespace Elrevia.Eco.Internal

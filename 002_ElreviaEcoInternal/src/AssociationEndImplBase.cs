@@ -48,7 +48,7 @@ namespace Elrevia.Eco.Internal {
     {
       // Always reports an association end whatever the subclass, so callers can switch on feature
       // type.
-      FeatureType Result = Elrevia.Eco.UmlRt.FeatureType.ftAssociationEnd;
+      FeatureType Result = Elrevia.Eco.UmlRt.FeatureType.AssociationEnd;
       return Result;
     }
 

@@ -14,22 +14,30 @@ namespace Elrevia.Eco.Internal
     /// The type is the owner of the opposite end, so that opposite end must be set before this is
     /// read.
     /// </summary>
-    public override IClassifier Type_ => ((IFeature) base.OppositeEnd).Owner;
+    IClassifier IStructuralFeature.Type_ => get_Type_();
 
-    public override bool IsNavigable => fMainend.IsNavigable;
+    public override IClassifier get_Type_() => ((IFeature) base.OppositeEnd).Owner;
+
+    bool IAssociationEnd.IsNavigable => get_IsNavigable();
+
+    public override bool get_IsNavigable() => fMainend.get_IsNavigable();
 
     public OrderingKind Ordering => fMainend.get_Ordering();
 
-    public override AggregationKind Aggregation => fMainend.Aggregation;
+    AggregationKind IAssociationEnd.Aggregation => get_Aggregation();
+
+    public override AggregationKind get_Aggregation() => fMainend.get_Aggregation();
 
     /// <summary>
     /// This kind of end reports a fixed single kind and does not copy the kind of the main end.
     /// </summary>
-    public override AssociationEndKind AssociationEndKind => AssociationEndKind.aekSingleAvoidAccumulatingInRegion;
+    AssociationEndKind IAssociationEnd.AssociationEndKind => get_AssociationEndKind();
+
+    public override AssociationEndKind get_AssociationEndKind() => AssociationEndKind.ToLinkObject;
 
     public IQualifierCollection Qualifiers => fMainend.get_Qualifiers();
 
-    public override IAssociationEnd MainAssociationEnd => (IAssociationEnd) fMainend;
+    public override IAssociationEnd get_MainAssociationEnd() => (IAssociationEnd) fMainend;
 
     public AssociationEndToLinkObjectImpl(
       string Name,
@@ -48,7 +56,7 @@ namespace Elrevia.Eco.Internal
       TaggedValueImpl.SetValue(EcoTaggedValues.Ordered.Tag, UmlTaggedValues.BoolAsString(EcoTaggedValues.Ordered.GetValue(MainEnd.get_TaggedValues())));
       // The loopback index follows the main end's only when the link class is explicit and the end
       // is navigable. For example, a main index of 4 gives 5. In every other case it is -1.
-      LoopbackIndex = !AssociationInfo.AssociationClassImpl.IsImplicit && IsNavigable ? MainEnd.LoopbackIndex + 1 : -1;
+      LoopbackIndex = !AssociationInfo.AssociationClassImpl.IsImplicit && get_IsNavigable() ? MainEnd.LoopbackIndex + 1 : -1;
     }
 
     public override void Ecoify(int IndexInAllStructuralFeatures)

@@ -14,6 +14,8 @@ namespace Elrevia.Eco.Internal
 		/// creation. Changing it later does not affect locators already made.
 		/// </summary>
 		private Object fLocatorOwner;
+		Object IDefaultLocatorFactory.LocatorOwner { get { return get_LocatorOwner(); } set { set_LocatorOwner(value); } }
+		AbstractDefaultCacheLocatorFactory IDefaultLocatorFactory.Factory { get { return get_Factory(); } }
 		/// <summary>
 		/// Every call returns a new locator, so callers that need one shared locator must keep the
 		/// result themselves.

@@ -29,7 +29,7 @@ namespace Elrevia.Eco.Internal
 
     public Elrevia.Eco.ObjectRepresentation.ContentType ContentType {
       get {
-        return Elrevia.Eco.ObjectRepresentation.ContentType.CtObject;
+        return Elrevia.Eco.ObjectRepresentation.ContentType.Object;
       }
     }
 
@@ -86,7 +86,7 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     public bool IsEqual(IElement element) 
     {
-      return ((element.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.CtObject) &&
+      return ((element.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.Object) &&
               (object.ReferenceEquals(Policy.LocatorForIObject(((IObject)element).ObjectInstance), this)));
     }
 
@@ -149,7 +149,7 @@ namespace Elrevia.Eco.Internal
 
     public bool Deleted {
       get {
-        return (GetCache().GetExistenceState(this) == ExistenceState.esDeleted);
+        return (GetCache().GetExistenceState(this) == ExistenceState.Deleted);
       }
     }
 
@@ -350,7 +350,7 @@ namespace Elrevia.Eco.Internal
     {
       get
       {
-        if (feature.FeatureType == FeatureType.FeatureAttribute)
+        if (feature.FeatureType == FeatureType.Attribute)
         {
           return new TBoldAttributePropertyAdapter(this, feature);
         }
@@ -471,6 +471,7 @@ namespace Elrevia.Eco.Internal
         return fPolicy.UndoService;
       }
     }
+    IUndoService IStateMachineAccess.get_UndoService() { return UndoService; }
 
     #endregion
 
@@ -508,7 +509,7 @@ namespace Elrevia.Eco.Internal
         }
       } 
       else 
-        if (Member.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.CtObject) 
+        if (Member.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.Object) 
       {
         // The target is read before Clear, because Clear empties the reference.
         IObject obj = ((IObject) Member).ObjectInstance;
@@ -530,19 +531,19 @@ namespace Elrevia.Eco.Internal
       for (int I = 0, upper = ((IPropertyCollection)Self).Count-1; I <= upper; I++)
       {
         IStructuralFeature rtInfo = Self.UMLClass.EcoClass.AllStructuralFeatures[I];
-        if (rtInfo.FeatureType == FeatureType.FeatureAssociationEnd)
+        if (rtInfo.FeatureType == FeatureType.AssociationEnd)
         {
           IAssociationEnd ae = rtInfo as IAssociationEnd;
           if (!ae.EcoStructuralFeature.IsDerived)
           {
-            if (((IAssociationEnd) ae).AssociationEndKind == AssociationEndKind.AekLinkEnd)
+            if (((IAssociationEnd) ae).AssociationEndKind == AssociationEndKind.ToLinkObject)
             {
               switch (((IAssociationEnd) ae).EcoAssociationEnd.DeleteAction)
               {
-                case DeleteAction.DaCascadeDeleteAll: 
+                case DeleteAction.Cascade: 
                   DeleteMemberObjects(((IPropertyCollection)Self)[I]);  
                   break;
-                case DeleteAction.DaDetachAllowet: 
+                case DeleteAction.Allow: 
                   ((IObjectContainer) Self.Properties[rtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures]).Clear();
                   break;
               }
@@ -617,16 +618,16 @@ namespace Elrevia.Eco.Internal
         for (int I = 0, upper = Properties.Count-1; I <= upper; I++) 
         {
           IStructuralFeature rtInfo = UMLClass.EcoClass.AllStructuralFeatures[I];
-          if (rtInfo.FeatureType == FeatureType.FeatureAssociationEnd)
+          if (rtInfo.FeatureType == FeatureType.AssociationEnd)
           {
             IAssociationEnd ae = rtInfo as IAssociationEnd;
-            if (!ae.EcoStructuralFeature.IsDerived && (ae.AssociationEndKind == AssociationEndKind.AekLinkEnd))
+            if (!ae.EcoStructuralFeature.IsDerived && (ae.AssociationEndKind == AssociationEndKind.ToLinkObject))
             {
               switch (ae.EcoAssociationEnd.DeleteAction)
               {
                 // Cascade targets are checked only when Cascade is true. They must themselves be
                 // deletable, because Delete will remove them.
-                case DeleteAction.DaCascadeDeleteAll: 
+                case DeleteAction.Cascade: 
                   if (state.Cascade) 
                   {
                     Result = CheckMemberDeletable(ref state, Properties[I]);  
@@ -640,7 +641,7 @@ namespace Elrevia.Eco.Internal
                     Result = new NonDeletableReason(this, ae);
                   }
                   break;
-                case DeleteAction.DaDetachAllowet: 
+                case DeleteAction.Allow: 
                   break;
               }
             }
@@ -691,19 +692,19 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     private void EndDelete()
     {
-      GetCache().SetExistenceState(this, ExistenceState.esDeleted);
+      GetCache().SetExistenceState(this, ExistenceState.Deleted);
       PersistenceState oldPs = GetCache().GetPersistenceState(this);
-      if (oldPs == PersistenceState.psCurrent) 
+      if (oldPs == PersistenceState.Current) 
       {
-        GetCache().SetPersistenceState(this, PersistenceState.psModified);
+        GetCache().SetPersistenceState(this, PersistenceState.Modified);
       } 
-      else if (oldPs == PersistenceState.psModified) 
+      else if (oldPs == PersistenceState.Modified) 
 	    {
-        GetCache().SetPersistenceState(this, PersistenceState.psCurrent);
+        GetCache().SetPersistenceState(this, PersistenceState.Current);
 	    }
       // This reads the state after the flip above. Only objects left psModified stay in the cache,
       // so the delete can still be persisted.
-      if (GetCache().GetPersistenceState(this) != PersistenceState.psModified) 
+      if (GetCache().GetPersistenceState(this) != PersistenceState.Modified) 
       {
         GetCache().DestroyObject(this);
       }

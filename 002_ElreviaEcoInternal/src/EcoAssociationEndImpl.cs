@@ -26,7 +26,7 @@ namespace Elrevia.Eco.Internal
       {
         int e;
         // Only persistent normal or inner-link ends keep an old value.
-        if (Persistent && (fOwningRole.AssociationEndKind == AssociationEndKind.aekNormal || (fOwningRole.AssociationEndKind == AssociationEndKind.aekInnerLink)))
+        if (Persistent && (fOwningRole.AssociationEndKind == AssociationEndKind.Normal || (fOwningRole.AssociationEndKind == AssociationEndKind.InnerLink)))
           e = 1;
         else
           e = 0;
@@ -40,7 +40,7 @@ namespace Elrevia.Eco.Internal
       {
         int c;
         // Only persistent normal ends that are not embedded qualify.
-        if (!IsStoredInObject && Persistent && fOwningRole.AssociationEndKind == AssociationEndKind.aekNormal)
+        if (!IsStoredInObject && Persistent && fOwningRole.AssociationEndKind == AssociationEndKind.Normal)
           c = 1;
         else
           c = 0;
@@ -75,25 +75,25 @@ namespace Elrevia.Eco.Internal
     private void Initialize(IAssociationEnd AssociationEnd)
     {
       // Inner-link ends always unlink on delete, and tags are not consulted for them.
-      if (AssociationEnd.AssociationEndKind == AssociationEndKind.aekInnerLink)
+      if (AssociationEnd.AssociationEndKind == AssociationEndKind.InnerLink)
       {
-        fDeleteAction = DeleteAction.daUnlink;
+        fDeleteAction = DeleteAction.Allow;
       }
       else
       {
         switch (AssociationEnd.Aggregation)
         {
-          case AggregationKind.akNone:
-            fDeleteAction = DeleteAction.daUnlink;
+          case AggregationKind.None:
+            fDeleteAction = DeleteAction.Allow;
             break;
-          case AggregationKind.akAggregation:
-            fDeleteAction = DeleteAction.daDelete;
+          case AggregationKind.Aggregate:
+            fDeleteAction = DeleteAction.Cascade;
             break;
-          case AggregationKind.akComposite:
-            fDeleteAction = DeleteAction.daDeleteWithAggregations;
+          case AggregationKind.Composite:
+            fDeleteAction = DeleteAction.Cascade;
             break;
           default:
-            fDeleteAction = DeleteAction.daUnlink;
+            fDeleteAction = DeleteAction.Allow;
             break;
         }
         // A DeleteAction tag on the end overrides the default chosen from its aggregation kind.
@@ -101,7 +101,7 @@ namespace Elrevia.Eco.Internal
       }
       // Aggregated and composite ends default to loading. Otherwise single-valued ends load and
       // lock, and multi-valued ends get no default region.
-      if (AssociationEnd.Aggregation == AggregationKind.akAggregation || AssociationEnd.Aggregation == AggregationKind.akComposite)
+      if (AssociationEnd.Aggregation == AggregationKind.Aggregate || AssociationEnd.Aggregation == AggregationKind.Composite)
       {
         fDefaultRegionMode = AssociationEndDefaultRegionMode.aedrmLoad;
       }

@@ -343,7 +343,7 @@ namespace Elrevia.Eco.Internal
             if (superEcoClass != null)
                 fOptimisticLockingMode = superEcoClass.OptimisticLockingMode;
             else
-                fOptimisticLockingMode = OptimisticLockingMode.lmTimestamp;
+                fOptimisticLockingMode = OptimisticLockingMode.TimeStamp;
             
             this.fPersistent = owner.GetEffectivePersistent();
 
@@ -386,11 +386,11 @@ namespace Elrevia.Eco.Internal
             foreach (object featureObject in fOwner.Features)
             {
                 localFeature = featureObject as UmlFeatureImpl;
-                if (((localFeature.FeatureType == FeatureType.ftAttribute)))
+                if (((localFeature.FeatureType == FeatureType.Attribute)))
                 {
                     this.AddToAllStructralFeatures((IStructuralFeature) localFeature);
                 }
-                else if (((localFeature.FeatureType == FeatureType.ftAssociationEnd)))
+                else if (((localFeature.FeatureType == FeatureType.AssociationEnd)))
                 {
                     localNavigableEnd = (AssociationEndNormalImpl) localFeature;
                     // An end goes in when it is navigable or its association is not derived; only
@@ -416,7 +416,7 @@ namespace Elrevia.Eco.Internal
                         }
                     }
                 }
-                else if ((localFeature.FeatureType == FeatureType.ftMethod))
+                else if ((localFeature.FeatureType == FeatureType.Method))
                 {
                     // Overriding methods were already placed during the inherited pass; this check
                     // keeps them from being added a second time.

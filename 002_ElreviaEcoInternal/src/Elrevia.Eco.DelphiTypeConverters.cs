@@ -7,6 +7,16 @@ namespace Elrevia.Eco.Internal
 {
 	internal sealed partial class ListTypeConverter : ITypeConverter
 	{
+		/// <summary>Reads a ShortString (length byte, then one byte per character) as a string.</summary>
+		public object Convert(object value)
+		{
+			byte[] data = ((ShortString)value).Data;
+			char[] chars = new char[data == null ? 0 : data[0]];
+			for (int i = 0; i < chars.Length; i++)
+				chars[i] = (char)data[i + 1];
+			return new string(chars);
+		}
+
 		/// <summary>
 		/// The TObject members of this class are each passed on to TObjectHelper with this
 		/// instance. This keeps Delphi-style calls such as Free and ClassType working on the

@@ -329,6 +329,7 @@ namespace Elrevia.Eco.Internal
 			string result = base.get_FullStateMachineName();
 			return result;
 		}
+		string Elrevia.Eco.UmlRt.IEcoRegionContainer.FullStatemachineName => get_FullStateMachineName();
 		
 		Elrevia.Eco.UmlRt.IEcoVertex global::Elrevia.Eco.UmlRt.IVertex.EcoVertex { get { return get_EcoVertex(); } }
 		new public Elrevia.Eco.UmlRt.IEcoVertex get_EcoVertex()

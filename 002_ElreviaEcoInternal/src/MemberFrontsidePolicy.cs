@@ -101,7 +101,7 @@ namespace Elrevia.Eco.Internal
 			// The member is writable only when the ID timestamp is int.MaxValue and the member is
 			// not derived, or is reverse derived. A DbAssigned member is always read-only, and a
 			// Freeze member is read-only once the object is Current.
-			if (((GetCache().GetIdByLocator(locator).Timestamp == int.MaxValue) && ((!Feature.EcoStructuralFeature.IsDerived) || (Feature.EcoStructuralFeature.IsReverseDerived))) && ((Feature.EcoStructuralFeature.SaveAction != SaveAction.DbAssigned) && ((Feature.EcoStructuralFeature.SaveAction != SaveAction.Freeze) || (GetCache().GetPersistenceState(locator) != PersistenceState.Current))))
+			if (((GetCache().GetIdByLocator(locator).Timestamp == int.MaxValue) && ((!Feature.EcoStructuralFeature.IsDerived) || (Feature.EcoStructuralFeature.IsReverseDerived))) && ((Feature.EcoStructuralFeature.SaveAction != SaveAction.DbAssign) && ((Feature.EcoStructuralFeature.SaveAction != SaveAction.Freeze) || (GetCache().GetPersistenceState(locator) != PersistenceState.Current))))
 			{
 				readOnlyFlag = 0;
 			}

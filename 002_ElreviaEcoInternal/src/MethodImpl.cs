@@ -24,7 +24,7 @@ namespace Elrevia.Eco.Internal
         public override FeatureType get_FeatureType()
         {
             FeatureType result;
-            result = FeatureType.ftMethod;
+            result = FeatureType.Method;
             return result;
         }
 

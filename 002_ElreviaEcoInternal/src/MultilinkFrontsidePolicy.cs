@@ -23,7 +23,7 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         protected void Reorder(IList Locators, MemberFrontsidePolicy singleEndPolicy) {
             ICache cache = GetCache();
-            if (AssociationEnd.Ordering == OrderingKind.okOrdered) {
+            if (AssociationEnd.Ordering == OrderingKind.Ordered) {
                 for (int i = 0; i <= Locators.Count - 1; i++) {
                     Locator currentLocator = (Locator)Locators[i];
                     // The order number is stored on the single-valued opposite feature of each
@@ -78,6 +78,11 @@ namespace Elrevia.Eco.Internal {
             IList linkLocators = (IList)cache.GetCurrentValue(locator, Feature);
             __result = linkLocators.Count;
             return __result;
+        }
+
+        /// <summary>A multilink is changed through its list; it is never assigned whole.</summary>
+        public override void ApplyMemberValue(Locator locator, object value, bool CallerStateMachine) {
+            ThrowException("ApplyMemberValue");
         }
 
         public override object RetrieveMemberValue(Locator locator) {

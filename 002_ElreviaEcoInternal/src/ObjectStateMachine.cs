@@ -42,7 +42,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         private void AddStates(StateCollection List, IRegion Region, StateFilter Filter)
         {
-            if ((Filter & StateFilter.forNestedStates) == StateFilter.forNestedStates)
+            if ((Filter & StateFilter.Recursive) == StateFilter.Recursive)
             {
                 foreach (IState state in Region.EcoRegion.AllStates)
                     if (FilterState(ClassType() as ObjectStateMachineFactory, state, Filter))
@@ -161,11 +161,11 @@ namespace Elrevia.Eco.Internal
         {
             bool result;
             if (State.IsSimple)
-                result = (Filter & StateFilter.forSimpleStates) == StateFilter.forSimpleStates;
+                result = (Filter & StateFilter.Simple) == StateFilter.Simple;
             else if (State.IsOrthogonal)
-                result = (Filter & StateFilter.forOrthogonalStates) == StateFilter.forOrthogonalStates;
+                result = (Filter & StateFilter.Orthogonal) == StateFilter.Orthogonal;
             else
-                result = (Filter & StateFilter.forCompoundStates) == StateFilter.forCompoundStates;
+                result = (Filter & StateFilter.SingleComposite) == StateFilter.SingleComposite;
             return result;
         }
 
@@ -206,7 +206,7 @@ namespace Elrevia.Eco.Internal
         public ITransitionCollection GetTransitions()
         {
             TransitionCollection transitions = new TransitionCollection();
-            foreach (IState state in GetStates(StateFilter.forAllStates))
+            foreach (IState state in GetStates(StateFilter.All))
             {
                 foreach (ITransition transition in state.Outgoing)
                 {
@@ -219,7 +219,7 @@ namespace Elrevia.Eco.Internal
         public ITransitionCollection GetTransitions(IRegion Region)
         {
             TransitionCollection transitions = new TransitionCollection();
-            foreach (IState state in GetStates(Region, StateFilter.forAllStates))
+            foreach (IState state in GetStates(Region, StateFilter.All))
             {
                 foreach (ITransition transition in state.Outgoing)
                 {
@@ -237,13 +237,13 @@ namespace Elrevia.Eco.Internal
 
         public ITriggerCollection GetTriggers()
         {
-            ITriggerCollection result = GetTriggers(GetStates(StateFilter.forAllStates));
+            ITriggerCollection result = GetTriggers(GetStates(StateFilter.All));
             return result;
         }
 
         public ITriggerCollection GetTriggers(IRegion Region)
         {
-            ITriggerCollection result = GetTriggers(GetStates(Region, StateFilter.forAllStates));
+            ITriggerCollection result = GetTriggers(GetStates(Region, StateFilter.All));
             return result;
         }
 
@@ -278,7 +278,7 @@ namespace Elrevia.Eco.Internal
                 bool transitionFound = false;
                 // The state list is captured before any transition runs. Later states in it are
                 // still triggered even if an earlier transition has already left them.
-                foreach (object tempObject4 in GetStates(StateFilter.forAllStates))
+                foreach (object tempObject4 in GetStates(StateFilter.All))
                 {
                     state = tempObject4 as IState;
                     // InternalTrigger is called before the || so that no state is skipped once a
@@ -331,7 +331,7 @@ namespace Elrevia.Eco.Internal
             ISubscriber resubscribeSubscriber)
         {
             bool result = CanTrigger(trigger, parameters, reevaluateSubscriber, resubscribeSubscriber, 
-                            (ICollection) GetStates(StateFilter.forAllStates));
+                            (ICollection) GetStates(StateFilter.All));
             return result;
         }
 
@@ -373,7 +373,7 @@ namespace Elrevia.Eco.Internal
         public IState GetState(IRegion Region)
         {
             StateCollection List = new StateCollection();
-            AddStates(List, Region, StateFilter.forSimpleStates | StateFilter.forCompoundStates | StateFilter.forOrthogonalStates);
+            AddStates(List, Region, StateFilter.Simple | StateFilter.SingleComposite | StateFilter.Orthogonal);
             IState result;
             
             if (List.Count == 0)
@@ -646,7 +646,7 @@ namespace Elrevia.Eco.Internal
             bool result = true;
             foreach (IRegion region in container.Regions)
             {
-                IStateCollection stateList = GetStates(region, StateFilter.forSimpleStates | StateFilter.forCompoundStates | StateFilter.forOrthogonalStates);
+                IStateCollection stateList = GetStates(region, StateFilter.Simple | StateFilter.SingleComposite | StateFilter.Orthogonal);
                 if ((stateList.Count != 1) || !stateList[0].EcoState.IsFinalState)
                 {
                     result = false;

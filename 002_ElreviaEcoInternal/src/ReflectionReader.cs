@@ -9,6 +9,7 @@ using Elrevia.Eco.Ocl.ParserCore;
 using Elrevia.Eco.Support;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
+using Elrevia.Eco.UmlRt.Impl;
 
 namespace Elrevia.Eco.Internal
 {
@@ -482,11 +483,11 @@ namespace Elrevia.Eco.Internal
 			ReadMethodUmlAttributes(mi, Attributes, Method);
 			GetTaggedValues(mi, Attributes, Method);
 			if (mi.IsPublic)
-				Method.Visibility = VisibilityKind.Public;
+				Method.Visibility = VisibilityKind.Public_;
 			else if (mi.IsPrivate)
-				Method.Visibility = VisibilityKind.Private;
+				Method.Visibility = VisibilityKind.Private_;
 			else
-				Method.Visibility = VisibilityKind.Protected;
+				Method.Visibility = VisibilityKind.Protected_;
 			fMethodsToScanForParameters.Add(Method);
 		}
 		
@@ -507,7 +508,7 @@ namespace Elrevia.Eco.Internal
 			EndAssociation.Multiplicity = MultiplicityImpl.Multi;
 			ReadAssociationEndUmlAttributes(t, EndAttributes, EndAssociation, SystemTypeInfo);
 			EndAssociation.IsNavigable = false;
-			EndAssociation.Visibility = VisibilityKind.Private;
+			EndAssociation.Visibility = VisibilityKind.Private_;
 			EndAssociation.LoopbackIndex = -1;
 		}
 		
@@ -518,11 +519,11 @@ namespace Elrevia.Eco.Internal
 			// Visibility follows the getter, including non-public getters; a getter that is
 			// neither public nor private counts as protected.
 			if (p.GetGetMethod(true).IsPublic)
-				Member.Visibility = VisibilityKind.Public;
+				Member.Visibility = VisibilityKind.Public_;
 			else if (p.GetGetMethod(true).IsPrivate)
-				Member.Visibility = VisibilityKind.Private;
+				Member.Visibility = VisibilityKind.Private_;
 			else
-				Member.Visibility = VisibilityKind.Protected;
+				Member.Visibility = VisibilityKind.Protected_;
 		}
 		
 		/// <summary>

@@ -247,7 +247,7 @@ namespace Elrevia.Eco.Internal {
 				return null;
 			}
 		    var AttrOrMethod = ((IClassifier)c).Features.GetItemByName(Name);
-			if (((AttrOrMethod != null)) && ((AttrOrMethod.FeatureType == FeatureType.MethodFeature)))
+			if (((AttrOrMethod != null)) && ((AttrOrMethod.FeatureType == FeatureType.Method)))
 			{
 				// A method without IsTrigger set is still wrapped and returned. The missing flag
 				// is only logged.
@@ -328,7 +328,7 @@ namespace Elrevia.Eco.Internal {
 		public IAttribute GetStateAttribute(IClass Class_, string Name, bool Ensure)
 		{
 		    var Attr = ((IClassifier)Class_).Features.GetItemByName(Name);
-			if (((Attr != null)) && ((Attr.FeatureType == FeatureType.AttributeFeature)))
+			if (((Attr != null)) && ((Attr.FeatureType == FeatureType.Attribute)))
 			{
 			    var r = (IAttribute)(object)Attr;
 			    return r;

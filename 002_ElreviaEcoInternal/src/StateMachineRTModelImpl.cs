@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Elrevia.Eco.UmlRt;
+using Elrevia.Eco.UmlRt.Impl;
 
 
 #pragma warning disable 0612   // Ignore warnings on obsolete members
@@ -59,6 +60,7 @@ namespace Elrevia.Eco.Internal
         return result;
       }
     }   
+    public string get_FullStateMachineName() => ((IVertex)this).FullStatemachineName;
     
     IEcoVertex global::Elrevia.Eco.UmlRt.IVertex.EcoVertex { get { return get_EcoVertex(); } }
     public IEcoVertex get_EcoVertex()

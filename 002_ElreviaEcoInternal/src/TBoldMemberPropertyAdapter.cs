@@ -91,7 +91,6 @@ namespace Elrevia.Eco.Internal
         bool global::Elrevia.Eco.ObjectRepresentation.IElement.Mutable { get { return get_Mutable(); } }
         public bool get_Mutable() => true;
 
-        IClassifier IElement.UmlType => fRtInfo.Type_;
 
         /// <summary>
         /// Subscriptions go to the owning object's locator for this member, not to the adapter, so

@@ -16,7 +16,7 @@ namespace Elrevia.Eco.Internal
 	/// interface.
 	/// </summary>
 	[TUnitName("Elrevia.Eco.Internal.ObjectListPropertyAdapter")]
-	public class TBoldObjectListPropertyAdapter : TBoldMemberPropertyAdapter, IObjectList
+	public class TBoldObjectListPropertyAdapter : TBoldMemberPropertyAdapter, IObjectList, IElementCollection
 	{
 		static TBoldObjectListPropertyAdapter()
 		{
@@ -55,6 +55,11 @@ namespace Elrevia.Eco.Internal
 			return a;
 		}
 		int global::Elrevia.Eco.ObjectRepresentation.IObjectContainer.Count { get { return get_Count(); } }
+		int ICollection.Count { get { return get_Count(); } }
+		bool ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
+		object ICollection.SyncRoot { get { return get_SyncRoot(); } }
+		bool IElementCollection.SupportsAddNew { get { return get_SupportsAddNew(); } }
+		bool IElementCollection.SupportsRemoveAt { get { return get_SupportsRemoveAt(); } }
 		public int get_Count()
 		{
 			int a = ((ICollection)fAdaptedList()).Count;
@@ -318,7 +323,7 @@ namespace Elrevia.Eco.Internal
 		{
 			bool a;
 			// Null and non-object elements are reported as absent rather than throwing.
-			if (object.ReferenceEquals(value, null) || (value).ContentType != ContentType.ctObject || !Contains((IObject)(value)))
+			if (object.ReferenceEquals(value, null) || (value).ContentType != ContentType.Object || !Contains((IObject)(value)))
 			{
 				a = false;
 			}
@@ -335,7 +340,7 @@ namespace Elrevia.Eco.Internal
 		public int IElementCollection_IndexOf(IElement value)
 		{
 			int a;
-			if (object.ReferenceEquals(value, null) == false && (value).ContentType == ContentType.ctObject)
+			if (object.ReferenceEquals(value, null) == false && (value).ContentType == ContentType.Object)
 			{
 				a = IndexOf((IObject)(value));
 			}
@@ -362,7 +367,7 @@ namespace Elrevia.Eco.Internal
 		public void IElementCollection_Remove(IElement value)
 		{
 			// Removing a null or non-object element does nothing.
-			if (!object.ReferenceEquals(value, null) && (value).ContentType == ContentType.ctObject)
+			if (!object.ReferenceEquals(value, null) && (value).ContentType == ContentType.Object)
 			{
 				Remove((IObject)(value));
 			}
@@ -393,7 +398,7 @@ namespace Elrevia.Eco.Internal
 		}
 		private void AssertIsIObject(IElement Value)
 		{
-			if (Value.ContentType != ContentType.ctObject)
+			if (Value.ContentType != ContentType.Object)
 			{
 				throw new ArgumentException(BORepresentationConst.sElementNotObject);
 			}

@@ -14,7 +14,7 @@ namespace Elrevia.Eco.Internal
     public partial class TBoldObjectReferencePropertyAdapter : TBoldMemberPropertyAdapter, IObjectReference, IFeatured, IElement, IObject, IObjectContainer
     {
         ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
-        public override ContentType get_ContentType() => ContentType.ctObject;
+        public override ContentType get_ContentType() => ContentType.Object;
         public override IClassifier get_UMLType() => get_UMLClass();
 
         /// <summary>

@@ -99,9 +99,9 @@ namespace Elrevia.Eco.Internal
 					switch(Vtx.Kind)
 					{
 						// Vertex kinds other than these three are skipped.
-						case VertexKind.Regular: BuildRegularState(Vtx, Result); break;
-						case VertexKind.Initial: new InitialStateImpl(Result, Vtx.Name, fErrorLogger); break;
-						case VertexKind.Final: BuildFinalStateState(Vtx, Result); break;
+						case VertexKind.RegularState: BuildRegularState(Vtx, Result); break;
+						case VertexKind.InitialState: new InitialStateImpl(Result, Vtx.Name, fErrorLogger); break;
+						case VertexKind.FinalState: BuildFinalStateState(Vtx, Result); break;
 					}
 				}
 			return Result;
@@ -119,7 +119,7 @@ namespace Elrevia.Eco.Internal
 				}
 			if (Reg.Vertexes != null)
 				foreach(VertexTransport Vtx in Reg.Vertexes)
-					if (Vtx.Kind == VertexKind.Regular && Vtx.Regions != null)
+					if (Vtx.Kind == VertexKind.RegularState && Vtx.Regions != null)
 						foreach (RegionTransport SubReg in Vtx.Regions)
 						{
 							// Nested regions reuse the top-level prefix, so their transition

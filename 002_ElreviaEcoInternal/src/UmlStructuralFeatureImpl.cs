@@ -73,7 +73,7 @@ namespace Elrevia.Eco.Internal
             // -1 marks no loopback index assigned yet.
             this.fLoopbackIndex = -1;
             // Changeability starts as add-only until a setter assigns the model's value.
-            this.fChangeability = ChangeableKind.ckAddOnly;
+            this.fChangeability = ChangeableKind.Changeable;
         }
         
         [System.Runtime.CompilerServices.SpecialName]

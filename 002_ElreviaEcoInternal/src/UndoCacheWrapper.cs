@@ -7,6 +7,7 @@ namespace Elrevia.Eco.Internal
     using Elrevia.Eco.Cache;
     using Elrevia.Eco.DataRepresentation;
     using Elrevia.Eco.Internal.Units;
+    using ExistenceState = Elrevia.Eco.Cache.ExistenceState;
     /// <summary>
     /// Cache wrapper that lets the undo handler record the prior state of an object or member
     /// before a change is forwarded to NextCache; operations that undo may not perform throw

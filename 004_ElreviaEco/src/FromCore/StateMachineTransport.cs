@@ -1,0 +1,40 @@
+namespace Elrevia.Eco.Internal.StateMachineTransport
+{
+	/// <summary>
+	/// A region of a state machine as the model's StateMachine attribute carries it (XML): its
+	/// vertexes and the transitions between them.
+	/// </summary>
+	public class RegionTransport
+	{
+		public string Name;
+		public string StateAttribute;
+		public VertexTransport[] Vertexes;
+		public TransitionTransport[] Transitions;
+	}
+
+	/// <summary>A whole state machine; it is read as its top region.</summary>
+	public class StateMachineTransport : RegionTransport
+	{
+	}
+
+	/// <summary>A state (regular, initial or final), with the regions nested in it.</summary>
+	public class VertexTransport
+	{
+		public string Name;
+		public VertexKind Kind;
+		public RegionTransport[] Regions;
+		public string Entry;
+		public string Exit;
+		public string Representation;
+	}
+
+	/// <summary>A transition, its ends named by the vertexes' names within the state machine.</summary>
+	public class TransitionTransport
+	{
+		public string Source;
+		public string Target;
+		public string Guard;
+		public string Effect;
+		public string Trigger;
+	}
+}

@@ -62,23 +62,21 @@ namespace Elrevia.Eco.Internal
     }
 
     /// <summary>Regions by their id (TBoldRegion.ToString).</summary>
-    public sealed class TBoldRegionLookup
+    public partial class TBoldRegionLookup
     {
-        private readonly Hashtable fRegions = new Hashtable();
-
         public void Add(TBoldRegion Region)
         {
-            fRegions[Region.ToString()] = Region;
+            this[Region.ToString()] = Region;
         }
 
         public void Remove(TBoldRegion Region)
         {
-            fRegions.Remove(Region.ToString());
+            Remove(Region.ToString());
         }
 
         public TBoldRegion Find(string RegionId)
         {
-            return (TBoldRegion)fRegions[RegionId];
+            return (TBoldRegion)this[RegionId];
         }
     }
 

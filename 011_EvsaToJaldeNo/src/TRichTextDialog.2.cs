@@ -13,7 +13,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTRichTextDialog : TGraniteDialog.b
+		public class MetaTRichTextDialog : TGraniteDialog.TGraniteDialogMeta
 		{
 			/// <summary>
 			/// Shared metaclass object, assigned only by the static constructor.
@@ -25,7 +25,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation to TRichTextDialog.
 				FInstanceTypeHandle = typeof(TRichTextDialog).TypeHandle;
 				// Parent metaclass for the base class TGraniteDialog.
-				FClassParent = TGraniteDialog.b.la;
+				FClassParent = TGraniteDialog.TGraniteDialogMeta.la;
 			}
 
 			static MetaTRichTextDialog()

@@ -4,16 +4,9 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Expression;
-using Elrevia.Eco.OmOcl;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Changes;
-using Elrevia.Eco.DataAccess;
-using Elrevia.Eco.TypeSystem;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Query;
-using Elrevia.Eco.EcoObjects;
 namespace Elrevia.Eco.Internal
 {
 	[Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldLinks")]
@@ -25,6 +18,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		private CacheMultilinkAdapter fAdapter;
 		private Int32 fIndex;
+		Object global::System.Collections.IEnumerator.Current { get { return get_Current(); } }
 		/// <summary>
 		/// Reads the adapter at the current index with no range check, so it is only meaningful
 		/// after a MoveNext that returned true.
@@ -118,6 +112,15 @@ namespace Elrevia.Eco.Internal
 		static CacheMultilinkEnumerator()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+		}
+	}
+
+	partial class CacheMultilinkEnumerator
+	{
+		/// <summary>The class reference of CacheMultilinkEnumerator.</summary>
+		public class CacheMultilinkEnumeratorSelf : Elrevia.Delphi.DelphiClassRef
+		{
+			public CacheMultilinkEnumeratorSelf() : base(typeof(CacheMultilinkEnumerator)) { }
 		}
 	}
 }

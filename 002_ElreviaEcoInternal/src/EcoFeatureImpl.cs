@@ -17,6 +17,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		protected abstract UmlFeatureImpl OwningFeature ();
 
+		string global::Elrevia.Eco.UmlRt.IEcoFeature.Id { get { return get_Id(); } }
 		public string get_Id ()
 		{
 			string result = this.OwningFeature().Id;
@@ -99,4 +100,10 @@ static EcoFeatureImpl()
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Eco.Internal.Units.BoldSystemRT).TypeHandle);
 }
 }
+
+	/// <summary>The class reference of EcoFeatureImpl.</summary>
+	public class EcoFeatureFactory : Elrevia.Delphi.DelphiClassRef
+	{
+		public EcoFeatureFactory() : base(typeof(EcoFeatureImpl)) { }
+	}
 }

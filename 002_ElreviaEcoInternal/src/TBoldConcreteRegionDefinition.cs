@@ -206,4 +206,13 @@ namespace Elrevia.Eco.Internal
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldRegionDefinitions).TypeHandle);
 		}
 	}
+
+	partial class TBoldConcreteRegionDefinition
+	{
+		/// <summary>The class reference of TBoldConcreteRegionDefinition.</summary>
+		public class ConcreteRegionDefinitionFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public ConcreteRegionDefinitionFactory() : base(typeof(TBoldConcreteRegionDefinition)) { }
+		}
+	}
 }

@@ -110,4 +110,13 @@ namespace Elrevia.Eco.Internal
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldRegionDefinitions).TypeHandle);
 		}
 	}
+
+	partial class TBoldRegionElementInclusion
+	{
+		/// <summary>The class reference of TBoldRegionElementInclusion.</summary>
+		public class RegionElementInclusionFactory : Elrevia.Delphi.DelphiClassRef
+		{
+			public RegionElementInclusionFactory() : base(typeof(TBoldRegionElementInclusion)) { }
+		}
+	}
 }

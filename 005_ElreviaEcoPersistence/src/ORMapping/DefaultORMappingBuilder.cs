@@ -1101,7 +1101,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
         /// <param name="alias">AliasDefinition</param>
         private void BuildMappingForSingleLinks(ClassDefinition classDef, IAssociationEnd ae, AliasDefinition alias)
         {
-            // Only to-one ends that are plain or part, persistent and stored in this object get a
+            // Only to-one ends that are plain or inner links, persistent and stored in this object get a
             // column; collections and other ends are stored on the other side.
             if (ae.Multiplicity.Upper == 1
                 && (ae.AssociationEndKind == AssociationEndKind.Normal

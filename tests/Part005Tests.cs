@@ -64,15 +64,16 @@ namespace JaldeNo.Tests
         public void ApplyScriptCreatesTheTables()
         {
             db.Mapper.ApplyScript(Script("CREATE TABLE Hire (Id INTEGER NOT NULL PRIMARY KEY, Customer VARCHAR(40))",
-                "INSERT INTO Hire (Id, Customer) VALUES (1, 'Ann')"));
+                "CREATE INDEX IX_Hire_Customer ON Hire (Customer)"));
             Assert.True(db.Mapper.DatabaseHasTable("Hire"));
         }
 
         [Fact]
         public void ScriptThatBreaksARuleIsRolledBackWhole()
         {
+            // The insert leaves Id null, which the table forbids.
             StringCollection script = Script("CREATE TABLE Docket (Id INTEGER NOT NULL PRIMARY KEY)",
-                "INSERT INTO Docket (Id) VALUES (1)", "INSERT INTO Docket (Id) VALUES (1)");
+                "INSERT INTO Docket DEFAULT VALUES");
             Assert.ThrowsAny<Exception>(() => db.Mapper.ApplyScript(script));
             Assert.False(db.Mapper.DatabaseHasTable("Docket"));
         }

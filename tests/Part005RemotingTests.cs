@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using Elrevia.Eco.DataRepresentation;
@@ -87,9 +90,10 @@ namespace JaldeNo.Tests
         [Fact]
         public void ClientGetsTheServersMapperOnlyForTheSameModel()
         {
-            new ServerProvider();
+            // As the server registers its provider.
             int port = 20000 + System.Diagnostics.Process.GetCurrentProcess().Id % 20000;
-            PersistenceMapperProvider.RegisterTcpServer(port);
+            ChannelServices.RegisterChannel(new TcpChannel(port), false);
+            RemotingConfiguration.RegisterWellKnownServiceType(typeof(ServerProvider), "ServerProvider", WellKnownObjectMode.Singleton);
             PersistenceMapperClient client = new PersistenceMapperClient();
             client.Url = "tcp://localhost:" + port + "/ServerProvider";
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Reflection;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
 
 using Elrevia.Eco.Globalization;
 using Elrevia.Eco.Services;
@@ -14,8 +11,8 @@ namespace Elrevia.Eco.Persistence
 {
   /// <summary>
   /// Serves the persistence mapper of a server to ecospaces in other processes by .NET remoting.
-  /// A subclass names the mapper and the ecospace type whose type system the mapper works with;
-  /// there is one instance of each subclass, published under the subclass's name.
+  /// A subclass names the mapper and the ecospace type whose type system the mapper works with,
+  /// and is registered with remoting as a well-known service.
   /// </summary>
   public class PersistenceMapperProvider : Component, IRemotePersistenceMapperProvider
   {
@@ -25,8 +22,7 @@ namespace Elrevia.Eco.Persistence
     private bool m_InUse;
 
     /// <summary>
-    /// The instance made first of each subclass is the one GetInstance hands out and
-    /// RegisterTcpServer publishes.
+    /// The instance made first of each subclass is the one GetInstance hands out.
     /// </summary>
     public PersistenceMapperProvider()
     {
@@ -56,23 +52,7 @@ namespace Elrevia.Eco.Persistence
     }
 
     /// <summary>
-    /// Listens on the TCP port and publishes each provider made so far, at
-    /// tcp://host:port/ClassName.
-    /// </summary>
-    public static void RegisterTcpServer(int port)
-    {
-      ChannelServices.RegisterChannel(new TcpChannel(port), false);
-      lock (m_Instances)
-      {
-        foreach (DictionaryEntry entry in m_Instances)
-        {
-          RemotingServices.Marshal((PersistenceMapperProvider)entry.Value, ((Type)entry.Key).Name);
-        }
-      }
-    }
-
-    /// <summary>
-    /// Served for as long as the server runs.
+    /// Served for as long as the server runs, as a well-known singleton must be.
     /// </summary>
     public override object InitializeLifetimeService()
     {

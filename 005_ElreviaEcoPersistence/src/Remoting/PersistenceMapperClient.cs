@@ -10,7 +10,8 @@ namespace Elrevia.Eco.Persistence.Remoting
 {
   /// <summary>
   /// The persistence mapper of an ecospace whose database is served by a PersistenceMapperProvider
-  /// in another process, at Url (for example tcp://localhost:8000/TEcoPersistenceMapperProvider).
+  /// in another process, at Url (for example tcp://localhost:6454/JaldeNoServer, where the server
+  /// registers its provider).
   /// </summary>
   [ToolboxItem(true)]
   public class PersistenceMapperClient : PersistenceMapper

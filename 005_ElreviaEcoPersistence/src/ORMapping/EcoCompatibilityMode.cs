@@ -5,7 +5,12 @@ namespace Elrevia.Eco.Persistence.ORMapping {
   public enum EcoCompatibilityMode {
     EcoI,
     EcoII,
-    EcoIII
+    EcoIII,
+    // The names the ecospaces set: for the first two modes, which share their defaults, and for
+    // the third (whose defaults later versions keep).
+    Version12 = EcoII,
+    V3 = EcoIII,
+    Eco35 = EcoIII
   }
 
 } // namespace

@@ -47,9 +47,9 @@ namespace Elrevia.Eco.Internal
     {
       fMainend = MainEnd;
       AssociationInfo = MainEnd.AssociationInfo;
-      base.Visibility = ((UmlFeatureImpl) MainEnd).Visibility;
-      base.Multiplicity = ((UmlStructuralFeatureImpl) MainEnd).Multiplicity;
-      base.Changeability = ((UmlStructuralFeatureImpl) MainEnd).Changeability;
+      base.set_Visibility(((UmlFeatureImpl) MainEnd).get_Visibility());
+      base.set_Multiplicity(((UmlStructuralFeatureImpl) MainEnd).get_Multiplicity());
+      base.set_Changeability(((UmlStructuralFeatureImpl) MainEnd).get_Changeability());
       // An end leading to a link object is never embedded, and its ordering tag copies the main
       // end's.
       TaggedValueImpl.SetValue(EcoTaggedValues.Embed.Tag, "False");
@@ -77,8 +77,8 @@ namespace Elrevia.Eco.Internal
     public IClassifier Owner => base.get_Owner();
     public FeatureType FeatureType => base.get_FeatureType();
     public IEcoFeature EcoFeature => base.get_EcoFeature();
-    public IMultiplicity Multiplicity => base.Multiplicity;
-    public ChangeableKind Changeability => base.Changeability;
+    public IMultiplicity Multiplicity => base.get_Multiplicity();
+    public ChangeableKind Changeability => base.get_Changeability();
     public IEcoStructuralFeature EcoStructuralFeature => base.get_EcoStructuralFeature();
     public IAssociationEnd OppositeEnd => base.OppositeEnd;
     public IAssociation Association => base.get_Association();

@@ -75,7 +75,7 @@ namespace Elrevia.Eco.Internal
       if (@readonly)
         return this;
 
-      IElement newObj = Policy.VariableFactory.CreateVariable(UMLClass);
+      IElement newObj = Policy.VariableFactory.CreateVariable(get_UMLClass());
       newObj.Assign(this);
       return newObj;
     }
@@ -99,7 +99,7 @@ namespace Elrevia.Eco.Internal
     {
       // Wraps this object as the only member of an ordered set.
       return (IElementCollection) Policy.VariableFactory.CreateConstant(
-        UMLType.CollectionType.CollectionKinds.OrderedSetType, 
+        ((IElement)this).UmlType.CollectionType.CollectionKinds.OrderedSetType, 
         new IObject[] { this, null });
     }
 
@@ -121,6 +121,7 @@ namespace Elrevia.Eco.Internal
         return GetCache().GetUmlClass(this);
       }
     }
+    public Elrevia.Eco.UmlRt.IClass get_UMLClass() => ((IObjectContainer)this).UmlClass;
 
     int IObjectContainer.Count {
       get {
@@ -131,7 +132,7 @@ namespace Elrevia.Eco.Internal
     public IObjectList GetAsList()
     {
       return (IObjectList) Policy.VariableFactory.CreateConstant(
-        UMLType.CollectionType.CollectionKinds.OrderedSetType, 
+        ((IElement)this).UmlType.CollectionType.CollectionKinds.OrderedSetType, 
         new IObject[] { this, null });
     }
 
@@ -253,12 +254,12 @@ namespace Elrevia.Eco.Internal
 
     public object Invoke(string methodName, object[] parameters)
     {
-      IMethod method = UMLClass.EcoClass.AllMethods.GetItemByName(methodName);
+      IMethod method = get_UMLClass().EcoClass.AllMethods.GetItemByName(methodName);
       if (method == null) 
       {
         throw new ArgumentException(string.Format(System.Threading.Thread.CurrentThread.CurrentCulture,
           Units.BORepresentationConst.sUnknownMethodOnClass, 
-          UMLClass.Name, 
+          get_UMLClass().Name, 
           methodName), 
           "methodName");
       }
@@ -329,7 +330,7 @@ namespace Elrevia.Eco.Internal
     {
       get
       {
-        return UMLClass.EcoClass.AllStructuralFeatures.Count;
+        return get_UMLClass().EcoClass.AllStructuralFeatures.Count;
       }
     }
 
@@ -337,7 +338,7 @@ namespace Elrevia.Eco.Internal
     {
       get
       {
-        return this[(IStructuralFeature) UMLClass.EcoClass.AllStructuralFeatures[Index]];
+        return this[(IStructuralFeature) get_UMLClass().EcoClass.AllStructuralFeatures[Index]];
       }
     }
 
@@ -373,12 +374,12 @@ namespace Elrevia.Eco.Internal
     {
       get
       {
-        IStructuralFeature member = UMLClass.EcoClass.AllStructuralFeatures.GetItemByName(Name);
+        IStructuralFeature member = get_UMLClass().EcoClass.AllStructuralFeatures.GetItemByName(Name);
         if (member == null)
         {
           throw new ArgumentException(string.Format(System.Threading.Thread.CurrentThread.CurrentCulture,
             Units.BORepresentationConst.sNoMemberWithName,
-            UMLClass.Name,
+            get_UMLClass().Name,
             Name));
         }
         return this[member];
@@ -437,7 +438,7 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     public void LoopbackValid()
     {
-      if (UMLClass.StateMachine != null)
+      if (get_UMLClass().StateMachine != null)
       {
         new ObjectStateMachine(this).InitializeObject();
       }
@@ -496,7 +497,7 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     private static void DeleteMemberObjects(IProperty Member)
     {
-      if (Member.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.CtObjectList) 
+      if (Member.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.ObjectList) 
       {
         IObjectList objectList = Member as IObjectList;
         ((IElementCollection) objectList).EnsureRange(0, objectList.Count-1);
@@ -530,7 +531,7 @@ namespace Elrevia.Eco.Internal
     {
       for (int I = 0, upper = ((IPropertyCollection)Self).Count-1; I <= upper; I++)
       {
-        IStructuralFeature rtInfo = Self.UMLClass.EcoClass.AllStructuralFeatures[I];
+        IStructuralFeature rtInfo = Self.get_UMLClass().EcoClass.AllStructuralFeatures[I];
         if (rtInfo.FeatureType == FeatureType.AssociationEnd)
         {
           IAssociationEnd ae = rtInfo as IAssociationEnd;
@@ -550,7 +551,7 @@ namespace Elrevia.Eco.Internal
             }
             else
             {
-              if (ae.AssociationEndKind == AssociationEndKind.AekEmbedded) 
+              if (ae.EcoAssociationEnd.IsStoredInObject) 
               {
                 Self.GetClassFrontsidePolicy().GetMemberPolicy(I).ApplyMemberValue(Self, null, false);
               }
@@ -617,7 +618,7 @@ namespace Elrevia.Eco.Internal
         state.CheckedObjects.Add(this);
         for (int I = 0, upper = Properties.Count-1; I <= upper; I++) 
         {
-          IStructuralFeature rtInfo = UMLClass.EcoClass.AllStructuralFeatures[I];
+          IStructuralFeature rtInfo = get_UMLClass().EcoClass.AllStructuralFeatures[I];
           if (rtInfo.FeatureType == FeatureType.AssociationEnd)
           {
             IAssociationEnd ae = rtInfo as IAssociationEnd;
@@ -635,7 +636,7 @@ namespace Elrevia.Eco.Internal
                   break;
                 // Any linked object on a DaDetachDeleteAll end blocks the delete. An empty end
                 // does not.
-                case DeleteAction.DaDetachDeleteAll: 
+                case DeleteAction.Prohibit: 
                   if (!IsEmptyContainer(Properties[I])) 
                   {
                     Result = new NonDeletableReason(this, ae);
@@ -648,7 +649,7 @@ namespace Elrevia.Eco.Internal
             else
             {
               // Inner-link ends are always checked recursively, whether or not Cascade is set.
-              if (ae.AssociationEndKind == AssociationEndKind.AekInnerLink) 
+              if (ae.AssociationEndKind == AssociationEndKind.InnerLink) 
               {
                 Result = CheckMemberDeletable(ref state, Properties[I]);  
               }
@@ -737,7 +738,7 @@ namespace Elrevia.Eco.Internal
 
     public ClassFrontsidePolicy GetClassFrontsidePolicy()
     {
-      return fPolicy.GetClassPolicy(UMLClass);
+      return fPolicy.GetClassPolicy(get_UMLClass());
     }
 
     /// <summary>
@@ -747,7 +748,7 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     public void MemberChanged(IStructuralFeature MemberRtInfo)
     {
-      MemberRtInfo = UMLClass.EcoClass.AllStructuralFeatures[MemberRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures];
+      MemberRtInfo = get_UMLClass().EcoClass.AllStructuralFeatures[MemberRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures];
       IProperty property = Properties[MemberRtInfo];
       ElementChangedEventArgs arg = new ElementChangedEventArgs(property);
       Publishers.Send(MemberRtInfo,
@@ -762,7 +763,7 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     public void SubscribeToMember(IStructuralFeature member, ISubscriber subscriber)
     {
-      member = UMLClass.EcoClass.AllStructuralFeatures[member.EcoStructuralFeature.IndexInAllStructuralFeatures];
+      member = get_UMLClass().EcoClass.AllStructuralFeatures[member.EcoStructuralFeature.IndexInAllStructuralFeatures];
       Publishers.AddSubscription(member, subscriber);
     }
 

@@ -26,7 +26,7 @@ namespace Elrevia.Eco.Internal
       {
         int e;
         // Only persistent normal or inner-link ends keep an old value.
-        if (Persistent && (fOwningRole.AssociationEndKind == AssociationEndKind.Normal || (fOwningRole.AssociationEndKind == AssociationEndKind.InnerLink)))
+        if (Persistent && (fOwningRole.get_AssociationEndKind() == AssociationEndKind.Normal || (fOwningRole.get_AssociationEndKind() == AssociationEndKind.InnerLink)))
           e = 1;
         else
           e = 0;
@@ -40,7 +40,7 @@ namespace Elrevia.Eco.Internal
       {
         int c;
         // Only persistent normal ends that are not embedded qualify.
-        if (!IsStoredInObject && Persistent && fOwningRole.AssociationEndKind == AssociationEndKind.Normal)
+        if (!IsStoredInObject && Persistent && fOwningRole.get_AssociationEndKind() == AssociationEndKind.Normal)
           c = 1;
         else
           c = 0;
@@ -48,7 +48,7 @@ namespace Elrevia.Eco.Internal
       }
     }
 
-    public IClass Class_ => (IClass) fOwningRole.Type_;
+    public IClass Class_ => (IClass) fOwningRole.get_Type_();
 
     public IClass AssociationClass => fOwningRole.get_Association().AssociationClass;
 
@@ -62,7 +62,7 @@ namespace Elrevia.Eco.Internal
 
     public AssociationEndDefaultRegionMode DefaultRegionMode => fDefaultRegionMode;
 
-    public IAssociationEnd MainAssociationEnd => fOwningRole.MainAssociationEnd;
+    public IAssociationEnd MainAssociationEnd => fOwningRole.get_MainAssociationEnd();
 
     public bool IsDelayedFetch => fIsDelayedFetch;
 
@@ -103,14 +103,14 @@ namespace Elrevia.Eco.Internal
       // lock, and multi-valued ends get no default region.
       if (AssociationEnd.Aggregation == AggregationKind.Aggregate || AssociationEnd.Aggregation == AggregationKind.Composite)
       {
-        fDefaultRegionMode = AssociationEndDefaultRegionMode.aedrmLoad;
+        fDefaultRegionMode = AssociationEndDefaultRegionMode.Cascade;
       }
       else
       {
         if (((IStructuralFeature) AssociationEnd).Multiplicity.IsSingle)
-          fDefaultRegionMode = AssociationEndDefaultRegionMode.aedrmLoadAndLock;
+          fDefaultRegionMode = AssociationEndDefaultRegionMode.Existence;
         else
-          fDefaultRegionMode = AssociationEndDefaultRegionMode.aedrmNone;
+          fDefaultRegionMode = AssociationEndDefaultRegionMode.None;
       }
       // A DefaultRegionMode tag overrides that default for every kind of end, inner links
       // included.

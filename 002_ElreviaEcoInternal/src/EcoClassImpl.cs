@@ -63,7 +63,7 @@ namespace Elrevia.Eco.Internal
                     // Neither class is an ancestor of the other, so the search retries one level
                     // up; this assumes a common ancestor is reached before SuperClassImpl runs
                     // out.
-                    result = this.fOwner.SuperClassImpl.EcoClassifier.LeastCommonType(Classifier);
+                    result = this.fOwner.SuperClassImpl.get_EcoClassifier().LeastCommonType(Classifier);
                 }
             }
             else
@@ -207,7 +207,7 @@ namespace Elrevia.Eco.Internal
             get
             {
                 bool result;
-                result = this.fOwner.IsAssociationClass;
+                result = this.fOwner.get_IsAssociationClass();
                 return result;
             }
         }
@@ -351,10 +351,10 @@ namespace Elrevia.Eco.Internal
             if (owner.SuperClassImpl != null)
             {
                 this.
-                    fFirstOwnStructuralFeatureIndex = owner.SuperClassImpl.EcoClass.AllStructuralFeatures.Count;
+                    fFirstOwnStructuralFeatureIndex = owner.SuperClassImpl.get_EcoClass().AllStructuralFeatures.Count;
                 // Inherited features go in first, keeping their superclass indexes, so an index is
                 // valid in every subclass.
-                foreach (object superFeature in owner.SuperClassImpl.EcoClass.AllStructuralFeatures)
+                foreach (object superFeature in owner.SuperClassImpl.get_EcoClass().AllStructuralFeatures)
                 {
                     IStructuralFeature item = superFeature as IStructuralFeature;
                     this.AddToAllStructralFeatures(item);
@@ -362,11 +362,11 @@ namespace Elrevia.Eco.Internal
 
                 // A same-named method declared on this class replaces the inherited one in the
                 // same slot, keeping the inherited method order.
-                foreach (object superMethod in owner.SuperClassImpl.EcoClass.AllMethods)
+                foreach (object superMethod in owner.SuperClassImpl.get_EcoClass().AllMethods)
                 {
                     MethodImpl item = superMethod as MethodImpl;
                     object ownFeature;
-                    ownFeature = owner.Features.GetItemByName(item.Name);
+                    ownFeature = owner.get_Features().GetItemByName(item.Name);
                     MethodImpl item2 = ownFeature as MethodImpl;
                     if (item2 != null)
                     {
@@ -383,40 +383,40 @@ namespace Elrevia.Eco.Internal
                 this.fFirstOwnStructuralFeatureIndex = 0;
             }
 
-            foreach (object featureObject in fOwner.Features)
+            foreach (object featureObject in fOwner.get_Features())
             {
                 localFeature = featureObject as UmlFeatureImpl;
-                if (((localFeature.FeatureType == FeatureType.Attribute)))
+                if (((localFeature.get_FeatureType() == FeatureType.Attribute)))
                 {
                     this.AddToAllStructralFeatures((IStructuralFeature) localFeature);
                 }
-                else if (((localFeature.FeatureType == FeatureType.AssociationEnd)))
+                else if (((localFeature.get_FeatureType() == FeatureType.AssociationEnd)))
                 {
                     localNavigableEnd = (AssociationEndNormalImpl) localFeature;
                     // An end goes in when it is navigable or its association is not derived; only
                     // non-navigable ends of derived associations are skipped.
-                    if ((localNavigableEnd.IsNavigable || (!UmlTaggedValues.Derived.GetValue(localNavigableEnd.AssociationInfo.TaggedValues))))
+                    if ((localNavigableEnd.get_IsNavigable() || (!UmlTaggedValues.Derived.GetValue(localNavigableEnd.AssociationInfo.TaggedValues))))
                     {
                         this.AddToAllStructralFeatures(localNavigableEnd);
-                        if (localNavigableEnd.AssociationInfo.AssociationClass != null)
+                        if (localNavigableEnd.AssociationInfo.get_AssociationClass() != null)
                         {
                             // When either end's class conforms to the other, the association class
                             // name alone could be ambiguous, so the end name is put in front of
                             // it.
                             if ((localNavigableEnd.OwningClass.IsA(((IAssociationEnd) ((AssociationEndImplBase)localNavigableEnd).OppositeEnd).Owner) || ((AssociationEndNormalImpl) ((AssociationEndImplBase)localNavigableEnd).OppositeEnd).OwningClass.IsA(localNavigableEnd.OwningClass)))
                             {
-                                linkObjectName = localNavigableEnd.Name + localNavigableEnd.AssociationInfo.AssociationClass.Name;
+                                linkObjectName = localNavigableEnd.Name + localNavigableEnd.AssociationInfo.get_AssociationClass().Name;
                             }
                             else
                             {
-                                linkObjectName = localNavigableEnd.AssociationInfo.AssociationClass.Name;
+                                linkObjectName = localNavigableEnd.AssociationInfo.get_AssociationClass().Name;
                             }
 
                             this.AddToAllStructralFeatures(new AssociationEndToLinkObjectImpl(linkObjectName, localNavigableEnd, this.fOwner));
                         }
                     }
                 }
-                else if ((localFeature.FeatureType == FeatureType.Method))
+                else if ((localFeature.get_FeatureType() == FeatureType.Method))
                 {
                     // Overriding methods were already placed during the inherited pass; this check
                     // keeps them from being added a second time.
@@ -429,10 +429,10 @@ namespace Elrevia.Eco.Internal
 
             // Classes that stand for an association get one inner-link feature per end, with end 1
             // added before end 0.
-            if (this.fOwner.Association != null)
+            if (this.fOwner.get_Association() != null)
             {
-                this.AddToAllStructralFeatures(new AssociationEndInnerLinkImpl(this.fOwner, this.fOwner.AssociationInfo, this.fOwner.Association[1]));
-                this.AddToAllStructralFeatures(new AssociationEndInnerLinkImpl(this.fOwner, this.fOwner.AssociationInfo, this.fOwner.Association[0]));
+                this.AddToAllStructralFeatures(new AssociationEndInnerLinkImpl(this.fOwner, this.fOwner.AssociationInfo, this.fOwner.get_Association()[1]));
+                this.AddToAllStructralFeatures(new AssociationEndInnerLinkImpl(this.fOwner, this.fOwner.AssociationInfo, this.fOwner.get_Association()[0]));
             }
 
         }
@@ -443,7 +443,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         public void FixupVersioned()
         {
-            if (this.fOwner.IsImplicit && (this.fOwner.Association != null) && ((IClass) this.fOwner.Association[0].Owner).EcoClass.Versioned && ((IClass) this.fOwner.Association[1].Owner).EcoClass.Versioned)
+            if (this.fOwner.IsImplicit && (this.fOwner.get_Association() != null) && ((IClass) this.fOwner.get_Association()[0].Owner).EcoClass.Versioned && ((IClass) this.fOwner.get_Association()[1].Owner).EcoClass.Versioned)
             {
                 this.fVersioned = true;
             }

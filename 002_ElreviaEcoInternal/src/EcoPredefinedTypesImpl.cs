@@ -37,7 +37,7 @@ namespace Elrevia.Eco.Internal
             // The generic collection type is created with a null name and is not looked up through
             // GetEnsuredSimpleType, so it is owned by this object rather than shared from the type
             // system's simple types.
-            fGenericList = new CollectionTypeImpl(((String)(null)), SystemTypeInfo);
+            fGenericList = new CollectionTypeImpl(((IClassifier)(null)), SystemTypeInfo);
             fByte = SystemTypeInfo.GetEnsuredSimpleType(typeof(System.Byte));
             fSByte = SystemTypeInfo.GetEnsuredSimpleType(typeof(System.SByte));
             fInt16 = SystemTypeInfo.GetEnsuredSimpleType(typeof(System.Int16));

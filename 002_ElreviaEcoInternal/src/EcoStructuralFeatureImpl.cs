@@ -32,14 +32,14 @@ namespace Elrevia.Eco.Internal
     {
       // The lookup runs only while nothing has been found and an object type exists, so a miss is
       // retried on every call.
-      if ((fDeriveAndSubscribeMethod == (MethodInfo) null) && OwningStructuralFeature().OwningClass.ObjectType != (Type) null)
+      if ((fDeriveAndSubscribeMethod == (MethodInfo) null) && OwningStructuralFeature().OwningClass.get_ObjectType() != (Type) null)
       {
         // The method searched for is named after the feature plus "DeriveAndSubscribe" and takes
         // two ISubscriber parameters.
         Type[] wordType = new Type[2];
         wordType[0] = typeof (ISubscriber);
         wordType[1] = typeof (ISubscriber);
-        fDeriveAndSubscribeMethod = BoldUtils.GetMethod(OwningStructuralFeature().OwningClass.ObjectType, ((TModelElementImpl) OwningStructuralFeature()).Name + "DeriveAndSubscribe", wordType);
+        fDeriveAndSubscribeMethod = BoldUtils.GetMethod(OwningStructuralFeature().OwningClass.get_ObjectType(), ((TModelElementImpl) OwningStructuralFeature()).Name + "DeriveAndSubscribe", wordType);
       }
       return fDeriveAndSubscribeMethod;
     }

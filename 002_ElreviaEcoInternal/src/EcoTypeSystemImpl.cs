@@ -226,8 +226,8 @@ namespace Elrevia.Eco.Internal
 				// A link class is generated only for a non-derived association that has no
 				// explicit association class and where neither end is a single embedded end. A
 				// duplicate name is logged and the generated class is left out of the class list.
-				if (!UmlTaggedValues.Derived.GetValue(associationImpl.TaggedValues, false) && !IsEmbeddedSingleEnd(associationImpl[0])
-					&& !IsEmbeddedSingleEnd(associationImpl[1]) && (associationImpl.AssociationClassImpl == null))
+				if (!UmlTaggedValues.Derived.GetValue(associationImpl.TaggedValues, false) && !IsEmbeddedSingleEnd(associationImpl.get_Item(0))
+					&& !IsEmbeddedSingleEnd(associationImpl.get_Item(1)) && (associationImpl.AssociationClassImpl == null))
 				{
 					classImpl = new UmlClassImpl(associationImpl.Name, this);
 					associationImpl.AssociationClassImpl = classImpl;
@@ -283,7 +283,7 @@ namespace Elrevia.Eco.Internal
 			// versioning can be defined at the top of the hierarchy.
 			if (rootClass.IsImplicit)
 			{
-				foreach (object obj1 in rootClass.SubTypes)
+				foreach (object obj1 in rootClass.get_SubTypes())
 				{
 					classImpl = obj1 as UmlClassImpl;
 					if (EcoTaggedValues.Versioned.GetValue(classImpl.TaggedValues, false))
@@ -333,15 +333,15 @@ namespace Elrevia.Eco.Internal
 				// above the highest index used by the other features. For example, if the maximum
 				// is 4, they get 5 and 6. The loop skips the final two for this reason. If no
 				// feature has an index, they get 0 and 1.
-				if (classImpl.Association != null)
+				if (classImpl.get_Association() != null)
 				{
 					classImpl.EcoClassImpl1.FixupVersioned();
 					int MaxLoopBackIndex = -1;
-					int defaultFeatureCount = classImpl.EcoClass.AllStructuralFeatures.Count;
-					for (int i = 0, for_end = classImpl.EcoClass.AllStructuralFeatures.Count - 3; i <= for_end; i++)
+					int defaultFeatureCount = classImpl.get_EcoClass().AllStructuralFeatures.Count;
+					for (int i = 0, for_end = classImpl.get_EcoClass().AllStructuralFeatures.Count - 3; i <= for_end; i++)
 					{
-						if (classImpl.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.LoopbackIndex > MaxLoopBackIndex)
-							MaxLoopBackIndex = classImpl.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.LoopbackIndex;
+						if (classImpl.get_EcoClass().AllStructuralFeatures[i].EcoStructuralFeature.LoopbackIndex > MaxLoopBackIndex)
+							MaxLoopBackIndex = classImpl.get_EcoClass().AllStructuralFeatures[i].EcoStructuralFeature.LoopbackIndex;
 					}
 					classImpl.EcoClassImpl1.AllStructuralFeaturesImpl[defaultFeatureCount - 2].LoopbackIndex = MaxLoopBackIndex + 1;
 					classImpl.EcoClassImpl1.AllStructuralFeaturesImpl[defaultFeatureCount - 1].LoopbackIndex = MaxLoopBackIndex + 2;
@@ -421,7 +421,7 @@ namespace Elrevia.Eco.Internal
 		{
 			foreach (UmlClassImpl cls in TopSortedClasses)
 			{
-				foreach (object obj1 in cls.Features)
+				foreach (object obj1 in cls.get_Features())
 				{
 					IFeature feature = obj1 as IFeature;
 					if ((feature.FeatureType == FeatureType.AssociationEnd)
@@ -531,14 +531,14 @@ namespace Elrevia.Eco.Internal
 				classImpl = obj as UmlClassImpl;
 				if (classImpl.SuperClassImpl != null)
 				{
-					if (classImpl.StateMachine != null && classImpl.SuperClassImpl.StateMachine != null)
+					if (classImpl.get_StateMachine() != null && classImpl.SuperClassImpl.get_StateMachine() != null)
 					{
 						InitializationError(true, DelphiSystem.LoadResourceString(typeof(RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sInheritedStateMachinesCanNotBeModifiedYet"),
 							classImpl.Name);
 					}
-					else if (classImpl.StateMachine == null && classImpl.SuperClassImpl.StateMachine != null)
+					else if (classImpl.get_StateMachine() == null && classImpl.SuperClassImpl.get_StateMachine() != null)
 					{
-						classImpl.StateMachine = classImpl.SuperClassImpl.StateMachine;
+						classImpl.set_StateMachine(classImpl.SuperClassImpl.get_StateMachine());
 					}
 				}
 			}

@@ -70,28 +70,28 @@ namespace Elrevia.Eco.Internal
 		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		public string get_Name()
 		{
-			string _result = base.get_Name();
+			string _result = base.Name;
 			return _result;
 		}
         
 		IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		public IConstraintCollection get_Constraints()
 		{
-			IConstraintCollection _result = base.get_Constraints();
+			IConstraintCollection _result = base.Constraints;
 			return _result;
 		}
         
 		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public ITaggedValueCollection get_TaggedValues()
 		{
-			ITaggedValueCollection _result = base.get_TaggedValues();
+			ITaggedValueCollection _result = base.TaggedValues;
 			return _result;
 		}
         
 		IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		public IPackage get_Package()
 		{
-			IPackage _result = base.get_Package();
+			IPackage _result = base.Package;
 			return _result;
 		}
 	}

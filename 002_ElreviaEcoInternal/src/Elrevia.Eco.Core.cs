@@ -28,11 +28,11 @@ namespace Elrevia.Eco.Internal
     {
       // Current is valid only after MoveNext has returned true and before it returns false. Before
       // the first MoveNext, or after the end, it throws InvalidOperationException.
-      if (this.fIndex < 0 || this.fIndex >= this.fList.get_Count())
+      if (this.fIndex < 0 || this.fIndex >= this.fList.Count)
       {
         throw new InvalidOperationException();
       }
-      object SetterValue = this.fList.get_Item(this.fIndex);
+      object SetterValue = this.fList[this.fIndex];
       return SetterValue;
     }
     
@@ -41,7 +41,7 @@ namespace Elrevia.Eco.Internal
       // The index keeps growing past the end on repeated calls. Current stays invalid until Reset
       // sets it back to -1.
       this.fIndex++;
-      bool SetterValue = this.fIndex < this.fList.get_Count();
+      bool SetterValue = this.fIndex < this.fList.Count;
       return SetterValue;
     }
     
@@ -203,11 +203,11 @@ namespace Elrevia.Eco.Internal
       : base(ClassImpl, ((global::Elrevia.Eco.UmlRt.IModelElement)(OtherEnd)).Name)
     {
       this.AssociationInfo = Association;
-      this.Visibility = ((global::Elrevia.Eco.UmlRt.IFeature)(OtherEnd))
-        .Visibility;
-      this.Multiplicity = global::Elrevia.Eco.UmlRt.Impl.MultiplicityImpl
-        .Single;
-      this.Changeability = global::Elrevia.Eco.UmlRt.ChangeableKind.Frozen;
+      this.set_Visibility(((global::Elrevia.Eco.UmlRt.IFeature)(OtherEnd))
+        .Visibility);
+      this.set_Multiplicity(global::Elrevia.Eco.UmlRt.Impl.MultiplicityImpl
+        .Single);
+      this.set_Changeability(global::Elrevia.Eco.UmlRt.ChangeableKind.Frozen);
       // The column name and former names tagged values are copied from the other end at
       // construction. Later changes to the other end's tags are not reflected here.
       base.TaggedValueImpl.SetValue(global::Elrevia.Eco.UmlRt.EcoTaggedValues
@@ -312,14 +312,14 @@ namespace Elrevia.Eco.Internal
     global::Elrevia.Eco.UmlRt.IMultiplicity global::Elrevia.Eco.UmlRt.IStructuralFeature.Multiplicity { get { return get_Multiplicity(); } }
     public global::Elrevia.Eco.UmlRt.IMultiplicity get_Multiplicity()
     {
-      global::Elrevia.Eco.UmlRt.IMultiplicity SetterValue = base.Multiplicity;
+      global::Elrevia.Eco.UmlRt.IMultiplicity SetterValue = base.get_Multiplicity();
       return SetterValue;
     }
     
     global::Elrevia.Eco.UmlRt.ChangeableKind global::Elrevia.Eco.UmlRt.IStructuralFeature.Changeability { get { return get_Changeability(); } }
     public global::Elrevia.Eco.UmlRt.ChangeableKind get_Changeability()
     {
-      global::Elrevia.Eco.UmlRt.ChangeableKind SetterValue = base.Changeability;
+      global::Elrevia.Eco.UmlRt.ChangeableKind SetterValue = base.get_Changeability();
       return SetterValue;
     }
     
@@ -369,6 +369,17 @@ namespace Elrevia.Eco.Internal
     }
     private global::Elrevia.Eco.UmlRt.IClassifier fListElementTypeInfo;
     private global::Elrevia.Eco.UmlRt.ICollectionKinds fCollectionKinds;
+
+    /// <summary>
+    /// The collection of ElementType, named as OCL names it: "Collection(Person)". The generic list
+    /// has no element type.
+    /// </summary>
+    public CollectionTypeImpl(global::Elrevia.Eco.UmlRt.IClassifier ElementType, global::Elrevia.Eco.UmlRt.IEcoTypeSystem TypeSystem)
+      : base(ElementType == null ? "Collection" : "Collection(" + ElementType.Name + ")", TypeSystem)
+    {
+      this.fListElementTypeInfo = ElementType;
+      this.fCollectionKinds = new CollectionKinds(this);
+    }
     
     global::Elrevia.Eco.UmlRt.IClassifierCollection global::Elrevia.Eco.UmlRt.IClassifier.SubTypes { get { return get_SubTypes(); } }
     /// <summary>
@@ -620,28 +631,28 @@ namespace Elrevia.Eco.Internal
     string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
     public string get_Name()
     {
-      string SetterValue = base.get_Name();
+      string SetterValue = base.Name;
       return SetterValue;
     }
     
     global::Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public global::Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
     {
-      global::Elrevia.Eco.UmlRt.IConstraintCollection SetterValue = base.get_Constraints();
+      global::Elrevia.Eco.UmlRt.IConstraintCollection SetterValue = base.Constraints;
       return SetterValue;
     }
     
     global::Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public global::Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
     {
-      global::Elrevia.Eco.UmlRt.ITaggedValueCollection SetterValue = base.get_TaggedValues();
+      global::Elrevia.Eco.UmlRt.ITaggedValueCollection SetterValue = base.TaggedValues;
       return SetterValue;
     }
     
     global::Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
     public global::Elrevia.Eco.UmlRt.IPackage get_Package()
     {
-      global::Elrevia.Eco.UmlRt.IPackage SetterValue = base.get_Package();
+      global::Elrevia.Eco.UmlRt.IPackage SetterValue = base.Package;
       return SetterValue;
     }
   }
@@ -1063,28 +1074,28 @@ namespace Elrevia.Eco.Internal
     string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
     public string get_Name()
     {
-      string SetterValue = base.get_Name();
+      string SetterValue = base.Name;
       return SetterValue;
     }
     
     global::Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public global::Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
     {
-      global::Elrevia.Eco.UmlRt.IConstraintCollection SetterValue = base.get_Constraints();
+      global::Elrevia.Eco.UmlRt.IConstraintCollection SetterValue = base.Constraints;
       return SetterValue;
     }
     
     global::Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public global::Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
     {
-      global::Elrevia.Eco.UmlRt.ITaggedValueCollection SetterValue = base.get_TaggedValues();
+      global::Elrevia.Eco.UmlRt.ITaggedValueCollection SetterValue = base.TaggedValues;
       return SetterValue;
     }
     
     global::Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
     public global::Elrevia.Eco.UmlRt.IPackage get_Package()
     {
-      global::Elrevia.Eco.UmlRt.IPackage SetterValue = base.get_Package();
+      global::Elrevia.Eco.UmlRt.IPackage SetterValue = base.Package;
       return SetterValue;
     }
   }

@@ -57,22 +57,22 @@ namespace Elrevia.Eco.Internal
         string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
         public string get_Name()
         {
-            return base.get_Name();
+            return base.Name;
         }
         IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         public IConstraintCollection get_Constraints()
         {
-            return base.get_Constraints();
+            return base.Constraints;
         }
         ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         public ITaggedValueCollection get_TaggedValues()
         {
-            return base.get_TaggedValues();
+            return base.TaggedValues;
         }
         IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
         public IPackage get_Package()
         {
-            return base.get_Package();
+            return base.Package;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Elrevia.Eco.Internal
         ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
         public override ClassifierType get_ClassifierType()
         {
-            return ClassifierType.etEnumeration;
+            return ClassifierType.Enumeration;
         }
         static EnumerationTypeImpl()
         {

@@ -1,4 +1,5 @@
 using System;
+using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.Cache;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Framework;

@@ -278,28 +278,28 @@ namespace Elrevia.Eco.Internal
 		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		new public string get_Name()
 		{
-			string result = base.get_Name();
+			string result = base.Name;
 			return result;
 		}
 		
 		Elrevia.Eco.UmlRt.IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		new public Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
 		{
-			Elrevia.Eco.UmlRt.IConstraintCollection result = base.get_Constraints();
+			Elrevia.Eco.UmlRt.IConstraintCollection result = base.Constraints;
 			return result;
 		}
 		
 		Elrevia.Eco.UmlRt.ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		new public Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
 		{
-			Elrevia.Eco.UmlRt.ITaggedValueCollection result = base.get_TaggedValues();
+			Elrevia.Eco.UmlRt.ITaggedValueCollection result = base.TaggedValues;
 			return result;
 		}
 		
 		Elrevia.Eco.UmlRt.IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		new public Elrevia.Eco.UmlRt.IPackage get_Package()
 		{
-			Elrevia.Eco.UmlRt.IPackage result = base.get_Package();
+			Elrevia.Eco.UmlRt.IPackage result = base.Package;
 			return result;
 		}
 		

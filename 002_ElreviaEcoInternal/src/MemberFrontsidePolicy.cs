@@ -68,7 +68,7 @@ namespace Elrevia.Eco.Internal
 				// Objects whose ID cannot be stored have nothing to fetch, so this throws.
 				throw new EBoldInternal(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectIDIsInternal"), new object[]
 				{
-					((DefaultFrontsideLocator)locator).UMLClass.Name,
+					((DefaultFrontsideLocator)locator).get_UMLClass().Name,
 					"MakeDbCurrent"
 				}, 0);
 			}

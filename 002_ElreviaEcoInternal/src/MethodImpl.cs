@@ -273,7 +273,7 @@ namespace Elrevia.Eco.Internal
         public new ScopeKind get_OwnerScope()
         {
             ScopeKind result;
-            result = base.OwnerScope;
+            result = base.get_OwnerScope();
             return result;
         }
 
@@ -284,7 +284,7 @@ namespace Elrevia.Eco.Internal
         public new VisibilityKind get_Visibility()
         {
             VisibilityKind result;
-            result = base.Visibility;
+            result = base.get_Visibility();
             return result;
         }
 

@@ -527,7 +527,7 @@ namespace Elrevia.Eco.Internal
                     // A null value of class type skips the type check, so a null object reference
                     // is accepted for any class parameter. A null of any other type goes to
                     // IsInstanceOfType, which is false for null, and is rejected.
-                    if ((actualParameter.AsObject != null) || (actualParameter.UmlType.ClassifierType != ClassifierType.ctClass))
+                    if ((actualParameter.AsObject != null) || (actualParameter.UmlType.ClassifierType != ClassifierType.Class))
                     {
                         if (!parameter.Type.ObjectType.IsInstanceOfType(actualParameter.AsObject))
                         {

@@ -11,8 +11,13 @@ namespace Elrevia.Eco.Internal
     private readonly UmlClassCollection fClasses = new UmlClassCollection();
     private readonly UmlAssociationCollection fAssociations = new UmlAssociationCollection();
     private readonly UmlPackageCollection fPackages = new UmlPackageCollection();
-    private readonly ModelElementNamedCollectionBase fOwnedElements = new ModelElementNamedCollectionBase();
+    private readonly OwnedElementCollection fOwnedElements = new OwnedElementCollection();
     private string fId;
+
+    /// <summary>Every element the package owns, by name.</summary>
+    private sealed class OwnedElementCollection : ModelElementNamedCollectionBase
+    {
+    }
 
     public PackageImpl(string Name, IEcoTypeSystem EcoTypeSystem) : base(Name, EcoTypeSystem)
     {

@@ -53,21 +53,21 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public new int get_Count ()
 		{
-			int result = base.get_Count();
+			int result = base.Count;
 			return result;
 		}
 
 		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public new object get_SyncRoot ()
 		{
-			object result = base.get_SyncRoot();
+			object result = base.SyncRoot;
 			return result;
 		}
 
 		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public new bool get_IsSynchronized ()
 		{
-			bool result = base.get_IsSynchronized();
+			bool result = base.IsSynchronized;
 			return result;
 		}
 		#endregion Inherited methodss

@@ -75,7 +75,7 @@ namespace Elrevia.Eco.Internal
         ClassifierType global::Elrevia.Eco.UmlRt.IClassifier.ClassifierType { get { return get_ClassifierType(); } }
         public override ClassifierType get_ClassifierType()
         {
-            return ClassifierType.etPrimitive;
+            return ClassifierType.Primitive;
         }
         /// <summary>
         /// Replaces any converter already registered for the same target; passing null removes the

@@ -14,7 +14,7 @@ namespace Elrevia.Eco.Internal
 
     public int Count => ((ModelElementCollectionBase) this.fQualifiers).Count;
 
-    public IEnumerator GetEnumerator() => (IEnumerator) new ListEnumerator((ICollection) this);
+    public IEnumerator GetEnumerator() => (IEnumerator) new ListEnumerator(this);
 
     public void CopyTo(Array arr, int index)
     {

@@ -124,11 +124,11 @@ namespace Elrevia.Eco.Internal
 			{
 				UmlMetaAttributeAttribute Attribute_ = TempAttribute as UmlMetaAttributeAttribute;
 				if (System.String.Compare(Attribute_.Name, "aggregation") == 0) 
-					AssociationEnd.Aggregation = (AggregationKind)(Attribute_.Value);
+					AssociationEnd.set_Aggregation((AggregationKind)(Attribute_.Value));
 				else if (System.String.Compare(Attribute_.Name, "changeability") == 0) 
-					AssociationEnd.Changeability = (ChangeableKind)(Attribute_.Value);
+					AssociationEnd.set_Changeability((ChangeableKind)(Attribute_.Value));
 				else if (System.String.Compare(Attribute_.Name, "multiplicity") == 0) 
-					AssociationEnd.Multiplicity = MultiplicityImpl.GetMultiplicity(GetAsString(Attribute_.Value));
+					AssociationEnd.set_Multiplicity(MultiplicityImpl.GetMultiplicity(GetAsString(Attribute_.Value)));
 				else if (System.String.Compare(Attribute_.Name, "association") == 0)
 				 {
 					// A name given as text can refer to an association not yet read, so it is
@@ -195,7 +195,7 @@ namespace Elrevia.Eco.Internal
 			{
 				UmlMetaAttributeAttribute Attribute_ = TempAttribute as UmlMetaAttributeAttribute;
 				if (System.String.Compare(Attribute_.Name, "isQuery") == 0)
-					Method.IsQuery = (bool)(Attribute_.Value);
+					Method.set_IsQuery((bool)(Attribute_.Value));
 			}
 		}
 		
@@ -233,8 +233,8 @@ namespace Elrevia.Eco.Internal
 			}
 			if (!Object.Equals(MethodInfo_.ReturnType, typeof(void))) 
 			{
-				Method.ReturnType = ResolveType(MethodInfo_.ReturnType);
-				if (Method.ReturnType == null)
+				Method.set_ReturnType(ResolveType(MethodInfo_.ReturnType));
+				if (Method.get_ReturnType() == null)
 					AllParametersStructEcoable = false;
 			}
 			Method.IsEcoCallable = AllParametersStructEcoable;
@@ -375,7 +375,7 @@ namespace Elrevia.Eco.Internal
 			UmlClassImpl _class = new UmlClassImpl(((MemberInfo)(c)).Name, SystemTypeInfo);
 			ClassData ClassDataStruct = new ClassData(_class, Attributes.StateMachines);
 			fClassByType[c] = ClassDataStruct;
-			_class.ObjectType = c;
+			_class.set_ObjectType(c);
 			SystemTypeInfo.AddClass(_class);
 			GetTaggedValues(c, Attributes, _class);
 			_class.IsAbstract = c.IsAbstract;
@@ -424,7 +424,7 @@ namespace Elrevia.Eco.Internal
 		private UmlAssociationImpl ConvertAssociation(Type a, CustomAttributeCracker Attributes, EcoTypeSystemImpl SystemTypeInfo) 
 		{
 			UmlAssociationImpl Result = new UmlAssociationImpl(((MemberInfo)a).Name, SystemTypeInfo);
-			Result.Id = Attributes.UmlElement.Id;
+			Result.set_Id(Attributes.UmlElement.Id);
 			if (System.String.Compare(Attributes.UmlElement.MetaType, "Association") == 0) 
 				GetTaggedValues(a, Attributes, Result);
 			fAssociationByType[a] = Result;
@@ -451,15 +451,15 @@ namespace Elrevia.Eco.Internal
 			{
 				AssociationEndNormalImpl EndAssociation = new AssociationEndNormalImpl(Class_, ((MemberInfo)p).Name);
 				EndAssociation.PropertyInfo = p;
-				EndAssociation.HasUserCode = CheckHasUserCode(Class_.ObjectType, ((MemberInfo)p).Name, Attributes);
+				EndAssociation.HasUserCode = CheckHasUserCode(Class_.get_ObjectType(), ((MemberInfo)p).Name, Attributes);
 				EndAssociation.Id = Attributes.UmlElement.Id;
 				EndAssociation.ClassImplOfOppositeEnd = PropertyClass;
 				ConvertStructuralFeature(p, Attributes, EndAssociation);
-				EndAssociation.IsNavigable = true;
+				EndAssociation.set_IsNavigable(true);
 				ReadAssociationEndUmlAttributes(p, Attributes, EndAssociation, fEcoTypeSystemImpl);
 				// Ordering applies only to many-valued ends; a single-valued end stays unordered
 				// even when tagged Ordered.
-				if (EcoTaggedValues.Ordered.GetValue(EndAssociation.TaggedValues, false) && !EndAssociation.Multiplicity.IsSingle)
+				if (EcoTaggedValues.Ordered.GetValue(EndAssociation.TaggedValues, false) && !EndAssociation.get_Multiplicity().IsSingle)
 					EndAssociation.OrderingKind = OrderingKind.Ordered;
 				else
 					EndAssociation.OrderingKind = OrderingKind.Unordered;
@@ -470,7 +470,7 @@ namespace Elrevia.Eco.Internal
 				UmlAttributeImpl Attr = new UmlAttributeImpl(Class_, ((MemberInfo)p).Name, EnsuredSimpleType);
 				Attr.Id = Attributes.UmlElement.Id;
 				Attr.PropertyInfo = p;
-				Attr.HasUserCode = CheckHasUserCode(Class_.ObjectType, ((MemberInfo)p).Name, Attributes);
+				Attr.HasUserCode = CheckHasUserCode(Class_.get_ObjectType(), ((MemberInfo)p).Name, Attributes);
 				ConvertStructuralFeature(p, Attributes, Attr);
 				ReadAttributeUmlAttributes(p, Attributes, Attr);
 			}
@@ -483,11 +483,11 @@ namespace Elrevia.Eco.Internal
 			ReadMethodUmlAttributes(mi, Attributes, Method);
 			GetTaggedValues(mi, Attributes, Method);
 			if (mi.IsPublic)
-				Method.Visibility = VisibilityKind.Public_;
+				Method.set_Visibility(VisibilityKind.Public_);
 			else if (mi.IsPrivate)
-				Method.Visibility = VisibilityKind.Private_;
+				Method.set_Visibility(VisibilityKind.Private_);
 			else
-				Method.Visibility = VisibilityKind.Protected_;
+				Method.set_Visibility(VisibilityKind.Protected_);
 			fMethodsToScanForParameters.Add(Method);
 		}
 		
@@ -505,10 +505,10 @@ namespace Elrevia.Eco.Internal
 				OwnerClass = Association.Ends[1].ClassImplOfOppositeEnd;
 			AssociationEndNormalImpl EndAssociation = new AssociationEndNormalImpl(OwnerClass, ((MemberInfo)t).Name);
 			GetTaggedValues(t, EndAttributes, EndAssociation);
-			EndAssociation.Multiplicity = MultiplicityImpl.Multi;
+			EndAssociation.set_Multiplicity(MultiplicityImpl.Multi);
 			ReadAssociationEndUmlAttributes(t, EndAttributes, EndAssociation, SystemTypeInfo);
-			EndAssociation.IsNavigable = false;
-			EndAssociation.Visibility = VisibilityKind.Private_;
+			EndAssociation.set_IsNavigable(false);
+			EndAssociation.set_Visibility(VisibilityKind.Private_);
 			EndAssociation.LoopbackIndex = -1;
 		}
 		
@@ -519,11 +519,11 @@ namespace Elrevia.Eco.Internal
 			// Visibility follows the getter, including non-public getters; a getter that is
 			// neither public nor private counts as protected.
 			if (p.GetGetMethod(true).IsPublic)
-				Member.Visibility = VisibilityKind.Public_;
+				Member.set_Visibility(VisibilityKind.Public_);
 			else if (p.GetGetMethod(true).IsPrivate)
-				Member.Visibility = VisibilityKind.Private_;
+				Member.set_Visibility(VisibilityKind.Private_);
 			else
-				Member.Visibility = VisibilityKind.Protected_;
+				Member.set_Visibility(VisibilityKind.Protected_);
 		}
 		
 		/// <summary>
@@ -580,7 +580,7 @@ namespace Elrevia.Eco.Internal
 			foreach (Object TempAttribute in fUnresolvedNonNaviagableAssociationEnds)
 			{
 				NonNavigableAssociationEndData nData = TempAttribute as NonNavigableAssociationEndData;
-				CreateNonnavigableAssociationEnd(nData.t, nData.EndAttributes, nData.Association, fEcoTypeSystemImpl);
+				CreateNonnavigableAssociationEnd(nData.ElementType, nData.EndAttributes, nData.Association, fEcoTypeSystemImpl);
 			}
 			foreach (Object TempAttribute in fUnresolvedAssociationClasses)
 			{
@@ -607,11 +607,11 @@ namespace Elrevia.Eco.Internal
 						if (opposite == null)
 							throw new InvalidOperationException(System.String.Format(CultureInfo.CurrentCulture, BoldHandlesConst.sAssociationHasNoEnds, ((TModelElementImpl)(Association_)).Name));
 						assoicationEnd = new AssociationEndNormalImpl(opposite.OwningClass, ((TModelElementImpl)opposite.OwningClass).Name + "__" + ((TModelElementImpl)(opposite)).Name);
-						assoicationEnd.Visibility = opposite.Visibility;
-						assoicationEnd.Multiplicity = MultiplicityImpl.Multi;
+						assoicationEnd.set_Visibility(opposite.get_Visibility());
+						assoicationEnd.set_Multiplicity(MultiplicityImpl.Multi);
 						assoicationEnd.OrderingKind = OrderingKind.Unordered;
-						assoicationEnd.Aggregation = AggregationKind.None;
-						assoicationEnd.IsNavigable = false;
+						assoicationEnd.set_Aggregation(AggregationKind.None);
+						assoicationEnd.set_IsNavigable(false);
 						assoicationEnd.LoopbackIndex = -1;
 						Association_.SetEnd(AssociationEndIndex, assoicationEnd);
 					}			
@@ -623,7 +623,7 @@ namespace Elrevia.Eco.Internal
 			{
 				ClassData CD = item as ClassData;
 				if (!CD.FoundInPackage)
-					throw new InvalidOperationException(System.String.Format(CultureInfo.CurrentCulture, BoldHandlesConst.sClassNotInIncludedPackage, CD.UmlClass.ObjectType.FullName, ecoSpaceType.FullName));
+					throw new InvalidOperationException(System.String.Format(CultureInfo.CurrentCulture, BoldHandlesConst.sClassNotInIncludedPackage, CD.UmlClass.get_ObjectType().FullName, ecoSpaceType.FullName));
 			}
 			// Every association registered by type must also have been reached from a package;
 			// when the counts differ, removing the package-reached types leaves only the strays,

@@ -82,21 +82,21 @@ namespace Elrevia.Eco.Internal
 		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public int get_Count()
 		{
-			int _result = base.get_Count();
+			int _result = base.Count;
 			return _result;
 		}
         
 		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public object get_SyncRoot()
 		{
-			object _result = base.get_SyncRoot();
+			object _result = base.SyncRoot;
 			return _result;
 		}
         
 		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public bool get_IsSynchronized()
 		{
-			bool _result = base.get_IsSynchronized();
+			bool _result = base.IsSynchronized;
 			return _result;
 		}
 	}
@@ -310,7 +310,7 @@ namespace Elrevia.Eco.Internal
 				{
 					if (!string.IsNullOrEmpty(value))
 					{
-						if ((this.get_ClassifierType() == ClassifierType.Enum))
+						if ((this.get_ClassifierType() == ClassifierType.Enumeration))
 						{
 							// Enum.Parse here is case-sensitive and also accepts numeric text.
 							return System.Enum.Parse(this.get_ObjectType(), value);
@@ -400,28 +400,28 @@ namespace Elrevia.Eco.Internal
 		string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
 		public string get_Name()
 		{
-			string _result = base.get_Name();
+			string _result = base.Name;
 			return _result;
 		}
         
 		IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
 		public IConstraintCollection get_Constraints()
 		{
-			IConstraintCollection _result = base.get_Constraints();
+			IConstraintCollection _result = base.Constraints;
 			return _result;
 		}
         
 		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public ITaggedValueCollection get_TaggedValues()
 		{
-			ITaggedValueCollection _result = base.get_TaggedValues();
+			ITaggedValueCollection _result = base.TaggedValues;
 			return _result;
 		}
         
 		IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
 		public IPackage get_Package()
 		{
-			IPackage _result = base.get_Package();
+			IPackage _result = base.Package;
 			return _result;
 		}
 	}
@@ -469,21 +469,21 @@ namespace Elrevia.Eco.Internal
 		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public int get_Count()
 		{
-			int _result = base.get_Count();
+			int _result = base.Count;
 			return _result;
 		}
         
 		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public object get_SyncRoot()
 		{
-			object _result = base.get_SyncRoot();
+			object _result = base.SyncRoot;
 			return _result;
 		}
         
 		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public bool get_IsSynchronized()
 		{
-			bool _result = base.get_IsSynchronized();
+			bool _result = base.IsSynchronized;
 			return _result;
 		}
 	}

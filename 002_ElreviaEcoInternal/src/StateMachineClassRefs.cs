@@ -18,6 +18,11 @@ namespace Elrevia.Eco.Internal
 
 	partial class StateImpl
 	{
+		private Elrevia.Eco.UmlRt.IActivity fEntry;
+		private Elrevia.Eco.UmlRt.IActivity fExit;
+		private RegionCollection fRegions;
+		private StateRepresentationPartCollection fRepresentation;
+
 		partial class StateFactory
 		{
 			public static StateFactory StateClass;

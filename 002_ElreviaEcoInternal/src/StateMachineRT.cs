@@ -35,19 +35,19 @@ namespace Elrevia.Eco.Internal {
 		int global::System.Collections.ICollection.Count { get { return get_Count(); } }
 		public new int get_Count()
 		{
-		    var r = base.get_Count();
+		    var r = base.Count;
 		    return r;
 		}
 		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public new object get_SyncRoot()
 		{
-		    var r = base.get_SyncRoot();
+		    var r = base.SyncRoot;
 		    return r;
 		}
 		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public new bool get_IsSynchronized()
 		{
-		    var r = base.get_IsSynchronized();
+		    var r = base.IsSynchronized;
 		    return r;
 		}
 		public new bool Contains(object Item)
@@ -87,13 +87,13 @@ namespace Elrevia.Eco.Internal {
 		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public new object get_SyncRoot()
 		{
-		    var r = base.get_SyncRoot();
+		    var r = base.SyncRoot;
 		    return r;
 		}
 		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public new bool get_IsSynchronized()
 		{
-		    var r = base.get_IsSynchronized();
+		    var r = base.IsSynchronized;
 		    return r;
 		}
 		public new bool Contains(object Item)
@@ -133,13 +133,13 @@ namespace Elrevia.Eco.Internal {
 		object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
 		public new object get_SyncRoot()
 		{
-		    var r = base.get_SyncRoot();
+		    var r = base.SyncRoot;
 		    return r;
 		}
 		bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
 		public new bool get_IsSynchronized()
 		{
-		    var r = base.get_IsSynchronized();
+		    var r = base.IsSynchronized;
 		    return r;
 		}
 	}
@@ -396,25 +396,25 @@ namespace Elrevia.Eco.Internal {
         string global::Elrevia.Eco.UmlRt.IModelElement.Name { get { return get_Name(); } }
         public new string get_Name()
         {
-            var r = base.get_Name();
+            var r = base.Name;
             return r;
         }
         IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         public new IConstraintCollection get_Constraints()
         {
-            var r = base.get_Constraints();
+            var r = base.Constraints;
             return r;
         }
         ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         public new ITaggedValueCollection get_TaggedValues()
         {
-            var r = base.get_TaggedValues();
+            var r = base.TaggedValues;
             return r;
         }
         IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }
         public new IPackage get_Package()
         {
-            var r = base.get_Package();
+            var r = base.Package;
             return r;
         }
     }
@@ -779,13 +779,13 @@ namespace Elrevia.Eco.Internal {
         IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
         public new IConstraintCollection get_Constraints()
         {
-            var r = base.get_Constraints();
+            var r = base.Constraints;
             return r;
         }
         ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
         public new ITaggedValueCollection get_TaggedValues()
         {
-            var r = base.get_TaggedValues();
+            var r = base.TaggedValues;
             return r;
         }
         IPackage global::Elrevia.Eco.UmlRt.IModelElement.Package { get { return get_Package(); } }

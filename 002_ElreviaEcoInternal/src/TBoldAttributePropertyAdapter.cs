@@ -31,7 +31,7 @@ namespace Elrevia.Eco.Internal
             return Result;
         }
         ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
-        public override ContentType get_ContentType() => ContentType.ctPrimitive;
+        public override ContentType get_ContentType() => ContentType.Primitive;
 
         object global::Elrevia.Eco.ObjectRepresentation.IElement.AsObject { get { return get_AsObject(); } set { set_AsObject(value); } }
         /// <summary>
@@ -44,7 +44,7 @@ namespace Elrevia.Eco.Internal
                 GetMemberPolicy(fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures).
                 RetrieveMemberValue(fBoldObjectLocator);
             if (fRtInfo.EcoStructuralFeature.HasUserCode && (fRtInfo.EcoStructuralFeature.LoopbackIndex != -1) && (Result != null))
-                Result = fBoldObjectLocator.get_EnsuredLoopBack().get_MemberByIndex(fRtInfo.EcoStructuralFeature.LoopbackIndex);
+                Result = fBoldObjectLocator.EnsuredLoopBack.get_MemberByIndex(fRtInfo.EcoStructuralFeature.LoopbackIndex);
             return Result;
         }
 

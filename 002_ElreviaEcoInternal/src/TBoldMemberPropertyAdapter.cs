@@ -22,6 +22,7 @@ namespace Elrevia.Eco.Internal
         public bool get_IsProperty() => true;
         ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
         public abstract ContentType get_ContentType();
+        IClassifier global::Elrevia.Eco.ObjectRepresentation.IElement.UmlType { get { return get_UMLType(); } }
         /// <summary>The member's type; a subclass may name a narrower one.</summary>
         public virtual IClassifier get_UMLType() => fRtInfo.Type_;
         public abstract IElementCollection GetAsCollection();
@@ -45,7 +46,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         public virtual object get_AsObject() =>
             fRtInfo.EcoStructuralFeature.HasUserCode && (fRtInfo.EcoStructuralFeature.LoopbackIndex != -1)?
-                fBoldObjectLocator.get_EnsuredLoopBack().get_MemberByIndex(fRtInfo.EcoStructuralFeature.LoopbackIndex):
+                fBoldObjectLocator.EnsuredLoopBack.get_MemberByIndex(fRtInfo.EcoStructuralFeature.LoopbackIndex):
                 fBoldObjectLocator.GetClassFrontsidePolicy().GetMemberPolicy(fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures).RetrieveMemberValue(fBoldObjectLocator);
 
         /// <summary>
@@ -73,7 +74,7 @@ namespace Elrevia.Eco.Internal
             {
                 if (fRtInfo.EcoStructuralFeature.LoopbackIndex != -1)
                 {
-                    fBoldObjectLocator.get_EnsuredLoopBack().set_MemberByIndex(fRtInfo.EcoStructuralFeature.LoopbackIndex, value);
+                    fBoldObjectLocator.EnsuredLoopBack.set_MemberByIndex(fRtInfo.EcoStructuralFeature.LoopbackIndex, value);
                 }
                 else
                 {

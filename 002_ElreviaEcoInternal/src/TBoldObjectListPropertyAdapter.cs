@@ -16,7 +16,7 @@ namespace Elrevia.Eco.Internal
 	/// interface.
 	/// </summary>
 	[TUnitName("Elrevia.Eco.Internal.ObjectListPropertyAdapter")]
-	public class TBoldObjectListPropertyAdapter : TBoldMemberPropertyAdapter, IObjectList, IElementCollection
+	public partial class TBoldObjectListPropertyAdapter : TBoldMemberPropertyAdapter, IObjectList, IElementCollection
 	{
 		static TBoldObjectListPropertyAdapter()
 		{
@@ -36,7 +36,7 @@ namespace Elrevia.Eco.Internal
 				FInstanceTypeHandle = typeof(TBoldObjectListPropertyAdapter).TypeHandle;
 				// Chaining to the member adapter factory makes this factory a subclass of it in
 				// the class-reference hierarchy.
-				FClassParent = MemberPropertyAdapterClass.sharedInstance;
+				FClassParent = MemberPropertyAdapterClass.MemberClassInstance;
 			}
 			public static ObjectListAdapterFactory sharedInstance = new ObjectListAdapterFactory();
 			static ObjectListAdapterFactory()
@@ -113,13 +113,13 @@ namespace Elrevia.Eco.Internal
 		ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
 		public override ContentType get_ContentType()
 		{
-			ContentType a = ContentType.ctCollection;
+			ContentType a = ContentType.Collection;
 			return a;
 		}
 		public override IElementCollection GetAsCollection()
 		{
 			IObjectList a = ((IObjectList)(this));
-			return a;
+			return (IElementCollection)a;
 		}
 		public override bool IsEqual(IElement Element)
 		{
@@ -280,7 +280,7 @@ namespace Elrevia.Eco.Internal
 			global::Elrevia.Eco.ObjectRepresentation.IElement a;
 			// The new object is created first and then appended, so it exists even if the Add call
 			// throws.
-			IObject obj_ = fBoldObjectLocator.Policy.CreateNewObject(get_UMLClass());
+			IObject obj_ = fBoldObjectLocator.Policy.CreateNewObject(((IObjectContainer)this).UmlClass);
 			Add(obj_);
 			a = obj_;
 			return a;

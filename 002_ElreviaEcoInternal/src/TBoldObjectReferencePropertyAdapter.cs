@@ -165,7 +165,7 @@ namespace Elrevia.Eco.Internal
             bool Result;
             var TempLocator = ReferredLocator();
             if (TempLocator != null)
-                Result = TempLocator.get_Deleted();
+                Result = TempLocator.Deleted;
             else
                 Result = false;
             return Result;
@@ -177,7 +177,7 @@ namespace Elrevia.Eco.Internal
             bool Result;
             DefaultFrontsideLocator TempLocator = ReferredLocator();
             if (TempLocator != null)
-                Result = TempLocator.get_IsDeletable();
+                Result = TempLocator.IsDeletable;
             else
                 Result = false;
             return Result;
@@ -189,7 +189,7 @@ namespace Elrevia.Eco.Internal
             INonDeletableReason Result;
             DefaultFrontsideLocator TempLocator = ReferredLocator();
             if (TempLocator != null)
-                Result = TempLocator.get_NonDeletableReason();
+                Result = TempLocator.NonDeletableReason;
             else
                 Result = null;
             return Result;

@@ -74,12 +74,12 @@ namespace Elrevia.Eco.Internal
 			if (T == null)
 				throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, BoldHandlesConst.sTargetIsNotAVertex, NamePrefix, Trans.Target), "Trans");
 			Result = new TransitionImpl(Region,S,T);
-			Result.Guard = new OclExpressionImpl(Trans.Guard);
-			Result.Effect = new OclActivityImpl(Trans.Effect);
+			Result.set_Guard(new OclExpressionImpl(Trans.Guard));
+			Result.set_Effect(new OclActivityImpl(Trans.Effect));
 			// A null or empty trigger leaves the transition without a trigger.
 			if (!string.IsNullOrEmpty(Trans.Trigger))
 			{
-				Result.Trigger = StateMachine.GetTriggerByName(Trans.Trigger);
+				Result.set_Trigger(StateMachine.GetTriggerByName(Trans.Trigger));
 			}
 			return Result;
 		}
@@ -138,8 +138,8 @@ namespace Elrevia.Eco.Internal
 				{
 					Result.AddRegion(BuildRegionAndStates(Region, Result), fErrorLogger);
 				}
-			Result.Entry = new OclActivityImpl(Vtx.Entry);
-			Result.Exit = new OclActivityImpl(Vtx.Exit);
+			Result.set_Entry(new OclActivityImpl(Vtx.Entry));
+			Result.set_Exit(new OclActivityImpl(Vtx.Exit));
 			Result.TaggedValueImpl.SetValue(EcoTaggedValues.Representation.Tag, Vtx.Representation);
 			return Result;
 		}
@@ -149,7 +149,7 @@ namespace Elrevia.Eco.Internal
 			FinalStateImpl Result;
 
 			Result = new FinalStateImpl(Reg, Vtx.Name, fErrorLogger);
-			Result.Entry = new OclActivityImpl(Vtx.Entry);
+			Result.set_Entry(new OclActivityImpl(Vtx.Entry));
 			Result.TaggedValueImpl.SetValue(EcoTaggedValues.Representation.Tag, Vtx.Representation);
 			return Result;
 		}
@@ -162,10 +162,10 @@ namespace Elrevia.Eco.Internal
 			// Must be set before any region is built, because every state constructor takes this
 			// logger.
 			this.fErrorLogger = Result;
-			UmlClass.StateMachine = Result;
+			UmlClass.set_StateMachine(Result);
 			foreach (object StM in StateMachineTransports)
 			{
-				StateMachineTransport ST = StM as StateMachineTransport;
+				StateMachineTransport.StateMachineTransport ST = StM as StateMachineTransport.StateMachineTransport;
 				// A StateMachineTransport is also used as the top-level region's transport.
 				Result.AddRegion(BuildRegionAndStates(ST, Result), fErrorLogger);
 			}
@@ -176,7 +176,7 @@ namespace Elrevia.Eco.Internal
 			// built after its own.
 			foreach (object StM in StateMachineTransports)
 			{
-				StateMachineTransport ST = StM as StateMachineTransport;
+				StateMachineTransport.StateMachineTransport ST = StM as StateMachineTransport.StateMachineTransport;
 				string name = ST.Name + '.';
 				BuildRegionTransitions(ST, Result, name);
 			}

@@ -216,7 +216,7 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 		ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
 		public new ITaggedValueCollection get_TaggedValues ()
 		{
-			ITaggedValueCollection result = base.get_TaggedValues();
+			ITaggedValueCollection result = base.TaggedValues;
 			return result;
 		}
 

@@ -121,21 +121,21 @@ namespace Elrevia.Eco.Internal
     int global::System.Collections.ICollection.Count { get { return get_Count(); } }
     public new int get_Count()
     {
-      int Result = base.get_Count();
+      int Result = base.Count;
       return Result;
     }
     
     Object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
     public new Object get_SyncRoot()
     {
-      Object Result = base.get_SyncRoot();
+      Object Result = base.SyncRoot;
       return Result;
     }
     
     bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
     public new bool get_IsSynchronized()
     {
-      bool Result = base.get_IsSynchronized();
+      bool Result = base.IsSynchronized;
       return Result;
     }
     
@@ -333,7 +333,7 @@ namespace Elrevia.Eco.Internal
       // The own features start where the inherited ones stop, and each one is given its index in
       // the full feature list. This order makes a feature's index equal its position in
       // AllStructuralFeaturesImpl.
-      int first = this.EcoClassImpl1.get_FirstOwnStructuralFeatureIndex();
+      int first = this.EcoClassImpl1.FirstOwnStructuralFeatureIndex;
       int last = EcoClassImpl1.AllStructuralFeaturesImpl.Count-1;
       for (int i = first; i <= last; i++) {
         EcoClassImpl1.AllStructuralFeaturesImpl[i].Ecoify(i);
@@ -612,14 +612,14 @@ namespace Elrevia.Eco.Internal
     IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public new IConstraintCollection get_Constraints()
     {
-      IConstraintCollection Result = base.get_Constraints();
+      IConstraintCollection Result = base.Constraints;
       return Result;
     }
     
     ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public new ITaggedValueCollection get_TaggedValues()
     {
-      ITaggedValueCollection Result = base.get_TaggedValues();
+      ITaggedValueCollection Result = base.TaggedValues;
       return Result;
     }
     
@@ -677,21 +677,21 @@ namespace Elrevia.Eco.Internal
     int global::System.Collections.ICollection.Count { get { return get_Count(); } }
     public new int get_Count()
     {
-      int Result = base.get_Count();
+      int Result = base.Count;
       return Result;
     }
     
     Object global::System.Collections.ICollection.SyncRoot { get { return get_SyncRoot(); } }
     public new Object get_SyncRoot()
     {
-      Object Result = base.get_SyncRoot();
+      Object Result = base.SyncRoot;
       return Result;
     }
     
     bool global::System.Collections.ICollection.IsSynchronized { get { return get_IsSynchronized(); } }
     public new bool get_IsSynchronized()
     {
-      bool Result = base.get_IsSynchronized();
+      bool Result = base.IsSynchronized;
       return Result;
     }
     
@@ -819,14 +819,14 @@ namespace Elrevia.Eco.Internal
     IConstraintCollection global::Elrevia.Eco.UmlRt.IModelElement.Constraints { get { return get_Constraints(); } }
     public new IConstraintCollection get_Constraints()
     {
-      IConstraintCollection Result = base.get_Constraints();
+      IConstraintCollection Result = base.Constraints;
       return Result;
     }
     
     ITaggedValueCollection global::Elrevia.Eco.UmlRt.IModelElement.TaggedValues { get { return get_TaggedValues(); } }
     public new ITaggedValueCollection get_TaggedValues()
     {
-      ITaggedValueCollection Result = base.get_TaggedValues();
+      ITaggedValueCollection Result = base.TaggedValues;
       return Result;
     }
     

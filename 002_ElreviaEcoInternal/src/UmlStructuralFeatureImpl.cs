@@ -224,7 +224,7 @@ namespace Elrevia.Eco.Internal
         public new ScopeKind get_OwnerScope()
         {
             ScopeKind result;
-            result = base.OwnerScope;
+            result = base.get_OwnerScope();
             return result;
         }
 
@@ -235,7 +235,7 @@ namespace Elrevia.Eco.Internal
         public new VisibilityKind get_Visibility()
         {
             VisibilityKind result;
-            result = base.Visibility;
+            result = base.get_Visibility();
             return result;
         }
 

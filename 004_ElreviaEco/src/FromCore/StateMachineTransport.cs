@@ -4,9 +4,14 @@ namespace Elrevia.Eco.Internal.StateMachineTransport
 	/// A region of a state machine as the model's StateMachine attribute carries it (XML): its
 	/// vertexes and the transitions between them.
 	/// </summary>
-	public class RegionTransport
+	/// <summary>A named element of the transport: a region or a vertex.</summary>
+	public class NamedTransportElement
 	{
 		public string Name;
+	}
+
+	public class RegionTransport : NamedTransportElement
+	{
 		public string StateAttribute;
 		public VertexTransport[] Vertexes;
 		public TransitionTransport[] Transitions;
@@ -18,9 +23,8 @@ namespace Elrevia.Eco.Internal.StateMachineTransport
 	}
 
 	/// <summary>A state (regular, initial or final), with the regions nested in it.</summary>
-	public class VertexTransport
+	public class VertexTransport : NamedTransportElement
 	{
-		public string Name;
 		public VertexKind Kind;
 		public RegionTransport[] Regions;
 		public string Entry;

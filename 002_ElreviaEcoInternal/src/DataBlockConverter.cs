@@ -49,7 +49,7 @@ namespace Elrevia.Eco.Internal
             ObjectIdList ids;
             int T;
             int j;
-            if (Member.FeatureType == FeatureType.ftAttribute)
+            if (Member.FeatureType == FeatureType.Attribute)
             {
                 result = Cache.GetFetchedValue(Loc, Member);
             }

@@ -10,12 +10,13 @@ namespace Elrevia.Eco.Internal
 	public partial class EcoException : Elrevia.Eco.Exceptions.EcoException
 	{
 		/// <summary>
-		/// Flags passed to the formatted-message constructors of the derived exceptions; Default is
-		/// the only value.
+		/// Flags passed to the formatted-message constructors of the derived exceptions.
 		/// </summary>
 		public enum EcoExceptionFlags : byte
 		{
 			Default,
+			None,
+			Create,
 		}
 		
 		/// <summary>

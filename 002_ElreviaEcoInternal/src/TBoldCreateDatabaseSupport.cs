@@ -471,6 +471,8 @@ namespace Elrevia.Eco.Internal
         /// <summary>The class reference of TBoldCreateDatabaseSupport.</summary>
         public class CreateDatabaseSupportFactory : Elrevia.Delphi.DelphiClassRef
         {
+            public static new readonly CreateDatabaseSupportFactory Instance = new CreateDatabaseSupportFactory();
+
             public CreateDatabaseSupportFactory() : base(typeof(TBoldCreateDatabaseSupport)) { }
         }
     }

@@ -7,7 +7,6 @@ namespace Elrevia.Eco.Internal
     using System.Globalization;
     using Elrevia.Delphi;
     using Elrevia.Eco.Collections;
-    using Elrevia.Eco.Handles;
     using Elrevia.Eco.Internal.Units;
     using Elrevia.Eco.Persistence.Connection;
     using Elrevia.Eco.Persistence.ORMapping;

@@ -181,7 +181,7 @@ namespace Elrevia.Eco.Internal
 
       // DbAssigned and Freeze are taken from the same SaveAction, so at most one of IsDbAssigned
       // and IsFrozen is set.
-      if ((StructuralFeature != null) && (StructuralFeature.EcoStructuralFeature.SaveAction == Elrevia.Eco.UmlRt.SaveAction.DbAssigned))
+      if ((StructuralFeature != null) && (StructuralFeature.EcoStructuralFeature.SaveAction == Elrevia.Eco.UmlRt.SaveAction.DbAssign))
       {
         this.fIsDbAssigned = true;
       }

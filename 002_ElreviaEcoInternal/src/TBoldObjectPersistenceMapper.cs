@@ -154,7 +154,7 @@ namespace Elrevia.Eco.Internal
                 // Auto-increment keys get their value from the database. Keys fully covered by
                 // member columns are written through the members. Listing them here too would
                 // repeat those columns.
-                if ((!Key.AutoInc) && (Key.ColumnsCoveredByMember != KeyCoverage.FullCovered))
+                if ((!Key.AutoInc) && (Key.ColumnsCoveredByMember != KeyCoverage.CoveredByDbAssigned))
                 {
                     int ColIndex = 0;
                     int TopColIndex = Key.KeyColumns.Count - 1;
@@ -233,7 +233,7 @@ namespace Elrevia.Eco.Internal
                         foreach (object objTmp in Alias.Keys)
                         {
                             Key = objTmp as KeyImplementation;
-                            if ((!Key.AutoInc) && (Key.ColumnsCoveredByMember != KeyCoverage.FullCovered))
+                            if ((!Key.AutoInc) && (Key.ColumnsCoveredByMember != KeyCoverage.CoveredByDbAssigned))
                             {
                                 // The id key takes the translated new id. Other keys are rebuilt
                                 // from the object's attribute values through their own key mapper.
@@ -371,13 +371,13 @@ namespace Elrevia.Eco.Internal
             // table must be deleted last.
             if (Alias.HasIdKey)
             {
-                CommaList.Add(Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Alias.IdKey.KeyColumns.CreateStringCollection(AliasMode.aliasWithAlias)));
+                CommaList.Add(Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Alias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias)));
                 Key = Alias.IdKey;
             }
             else
             {
-                JoinKey = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Default, Self.MainAlias, Alias);
-                string WhereClause = Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Self.MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.aliasWithAlias));
+                JoinKey = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Instance, Self.MainAlias, Alias);
+                string WhereClause = Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Self.MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias));
                 CommaList.Add(BoldUtils.Format("(%s IN (SELECT %s FROM %s WHERE %s))", new object[] { JoinKey.Key2.KeyColumns[0].Column.SqlName, JoinKey.Key1.KeyColumns[0].Column.SqlName, Self.MainAlias.Table.SqlName, WhereClause }));
                 Key = JoinKey.Key2;
             }
@@ -743,7 +743,7 @@ namespace Elrevia.Eco.Internal
                                 else
                                     MemberMapper = new TBoldDirectMultiLinkDefaultMapper(UmlClass, this, Index, AssocEnd);
                                 break;
-                            case AssociationEndKind.LinkObject:
+                            case AssociationEndKind.ToLinkObject:
                                 LinkDef = (SingleLinkDefinition)classDef.AllFeatures[AssocEnd.Name];
                                 if (LinkDef != null)
                                 {
@@ -825,7 +825,7 @@ namespace Elrevia.Eco.Internal
             IExecQuery aQuery = aDB.GetExecQuery();
             try
             {
-                string WhereClause = IdMapper.IdListToWhereFragment(IdList, aQuery, StopTimeAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.aliasWithAlias));
+                string WhereClause = IdMapper.IdListToWhereFragment(IdList, aQuery, StopTimeAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias));
                 // The old version ends one tick before the current timestamp, so the new row
                 // starting at the current time does not overlap it. Only the open row (stop time
                 // MaxValue) is changed.
@@ -1057,7 +1057,7 @@ namespace Elrevia.Eco.Internal
                 // key must be a single plain column.
                 if (!Object.Equals(Alias, MainAlias))
                 {
-                    TKeyJoinPair JoinKey = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Default, MainAlias, Alias);
+                    TKeyJoinPair JoinKey = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Instance, MainAlias, Alias);
                     if (JoinKey == null)
                         throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_UnableToFindJoinToMainAlias, new object[] { Alias.Name, MainAlias.Name, ExpressionName, Alias.Name }));
                     if (!JoinKey.Key2.Key.IsId)
@@ -2025,13 +2025,13 @@ namespace Elrevia.Eco.Internal
                                     CommaList = new StringCollection();
                                     if (Alias.HasIdKey)
                                     {
-                                        CommaList.Add(IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(Id), aQuery, Alias.IdKey.KeyColumns.CreateStringCollection(AliasMode.aliasWithAlias)));
+                                        CommaList.Add(IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(Id), aQuery, Alias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias)));
                                         Key = Alias.IdKey;
                                     }
                                     else
                                     {
-                                        TKeyJoinPair JoinKey = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Default, MainAlias, Alias);
-                                        string WhereClause = IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(Id), aQuery, MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.aliasWithAlias));
+                                        TKeyJoinPair JoinKey = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Instance, MainAlias, Alias);
+                                        string WhereClause = IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(Id), aQuery, MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias));
                                         CommaList.Add(BoldUtils.Format("(%s IN (SELECT %s FROM %s WHERE %s))", new object[] { JoinKey.Key2.KeyColumns[0].Column.SqlName, JoinKey.Key1.KeyColumns[0].Column.SqlName, MainAlias.Table.SqlName, WhereClause }));
                                         Key = JoinKey.Key2;
                                     }

@@ -85,7 +85,7 @@ namespace Elrevia.Eco.Internal
         {
             // The timestamp is fetched eagerly only for classes that use timestamp locking. For
             // all other classes it is fetched lazily.
-            DelayedFetch = umlClass.EcoClass.OptimisticLockingMode != OptimisticLockingMode.Timestamp;
+            DelayedFetch = umlClass.EcoClass.OptimisticLockingMode != OptimisticLockingMode.TimeStamp;
             ContentType = null;
             IsStoredInObject = true;
             // Rows written before any update get the database default of 0.
@@ -128,7 +128,7 @@ namespace Elrevia.Eco.Internal
         public override bool ShouldFetch(ObjectContents ObjContents)
         {
             bool result;
-            result = ObjectPersistenceMapper.fOptimisticLockingMode == OptimisticLockingMode.Timestamp;
+            result = ObjectPersistenceMapper.fOptimisticLockingMode == OptimisticLockingMode.TimeStamp;
             return result;
         }
         

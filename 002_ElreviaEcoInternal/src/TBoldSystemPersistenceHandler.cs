@@ -1105,13 +1105,16 @@ namespace Elrevia.Eco.Internal
 			}
 			Fetch(locators, members);
 		}
-		public void add_ObjectsUpdated(Elrevia.Eco.Framework.LocatorArrayEventHandler value)
+		public event Elrevia.Eco.Framework.LocatorArrayEventHandler ObjectsUpdated
 		{
-			ObjectsUpdatedEvent += value;
-		}
-		public void remove_ObjectsUpdated(Elrevia.Eco.Framework.LocatorArrayEventHandler value)
-		{
-			ObjectsUpdatedEvent -= value;
+			add
+			{
+				ObjectsUpdatedEvent += value;
+			}
+			remove
+			{
+				ObjectsUpdatedEvent -= value;
+			}
 		}
 		public System.Boolean OptimisticLocking
 		{

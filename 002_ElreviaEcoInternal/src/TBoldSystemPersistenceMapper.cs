@@ -286,10 +286,10 @@ namespace Elrevia.Eco.Internal {
                                                     AddMappingError(BoldUtils.Format(BoldPMConsts.sInvalidMapping_AttributeThatIsIdIsNotMarkedAsFreezeInModel, new object[] {this.ObjectPersistenceMappers[l].ExpressionName, MemberMapper.ExpressionName, KeyImplementation.Key.Name}));
                                                 }
                                                 if (MemberMapper.IsDbAssigned) {
-                                                    KeyImplementation.ColumnsCoveredByMember = KeyCoverage.Complete;
+                                                    KeyImplementation.ColumnsCoveredByMember = KeyCoverage.CoveredByDbAssigned;
                                                 }
                                                 else {
-                                                    KeyImplementation.ColumnsCoveredByMember = KeyCoverage.Partial;
+                                                    KeyImplementation.ColumnsCoveredByMember = KeyCoverage.CoveredByFrozen;
                                                 }
 	
                                                 if (List == null) {
@@ -338,7 +338,7 @@ namespace Elrevia.Eco.Internal {
                             // the model, need member values to build the key. Such a key must have
                             // an attribute-mapped implementation.
                             if (((! Keydef.IsId) && (! Keydef.IsAutoInc)) ||  
-                                    (Keydef.IsId && (this.ObjectPersistenceMappers[l].IdMapper.GetIdAllocationMode() == IdAllocationMode.GeneratedInModel)) ) {
+                                    (Keydef.IsId && (this.ObjectPersistenceMappers[l].IdMapper.GetIdAllocationMode() == IdAllocationMode.FromAttributes)) ) {
                                 if (!this.ObjectPersistenceMappers[l].fMemberIndexListForKeyDefinition.ContainsKey(Keydef)) {
                                     throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sKeyHasNoImplementationMappedToAttributes, new object[] {Keydef.Name, this.ObjectPersistenceMappers[l].ExpressionName}));
                                 }
@@ -812,7 +812,7 @@ namespace Elrevia.Eco.Internal {
 								if (Target != null) {
 									Target5 = ValueSpace.GetObjectContents(Target);
 									if (Target5 != null) {
-										if (Target5.ExistenceState == ExistenceState.esNew) {
+										if (Target5.ExistenceState == ExistenceState.New) {
 											dependsOn = true;
 										}
 									}
@@ -1077,7 +1077,7 @@ namespace Elrevia.Eco.Internal {
 
 				public void CreatePersistentStorage (IDatabase Database, IConfigureCleanPS configureCleanPS) {
 					int i;
-					TBoldCreateDatabaseSupport.CreatePersistentStorage(TBoldCreateDatabaseSupport.CreateDatabaseSupportFactory.aze, Database, configureCleanPS, this.Mapping.DefaultDatabase, Database.Config, this.TableTable);
+					TBoldCreateDatabaseSupport.CreatePersistentStorage(TBoldCreateDatabaseSupport.CreateDatabaseSupportFactory.Instance, Database, configureCleanPS, this.Mapping.DefaultDatabase, Database.Config, this.TableTable);
 					for (i = 0; i <= this.ObjectPersistenceMappers.Length-1; i ++) {
 						if (this.ObjectPersistenceMappers[i] != null) {
 							this.ObjectPersistenceMappers[i].CreatePersistentStorage(Database);
@@ -1087,7 +1087,7 @@ namespace Elrevia.Eco.Internal {
 
 				public virtual void GenerateDatabaseScript (StringCollection Script, IDatabase Database) {
 					int i;
-					TBoldCreateDatabaseSupport.GenerateDatabaseScript(TBoldCreateDatabaseSupport.CreateDatabaseSupportFactory.aze, this.Mapping.DefaultDatabase, Database.Config, Script, this.TableTable);
+					TBoldCreateDatabaseSupport.GenerateDatabaseScript(TBoldCreateDatabaseSupport.CreateDatabaseSupportFactory.Instance, this.Mapping.DefaultDatabase, Database.Config, Script, this.TableTable);
 					for (i = 0; i <= this.ObjectPersistenceMappers.Length-1; i ++) {
 						if (this.ObjectPersistenceMappers[i] != null) {
 							(this.ObjectPersistenceMappers[i]).GenerateDatabaseScript(Script);
@@ -1294,10 +1294,10 @@ namespace Elrevia.Eco.Internal {
 				foreach (ObjectId obj in O.Owner.IdList as IEnumerable) {
 					objId = obj as ObjectId;
 					ObjectContents valueSpaceObjectContents = O.Owner.ValueSpace.GetObjectContents(objId);
-					if (valueSpaceObjectContents.ExistenceState == ExistenceState.esDeleted) {
+					if (valueSpaceObjectContents.ExistenceState == ExistenceState.Deleted) {
 						O.DeletedObjectIDList.Add(objId);
 					}
-					else if (valueSpaceObjectContents.ExistenceState == ExistenceState.esNew) {
+					else if (valueSpaceObjectContents.ExistenceState == ExistenceState.New) {
 						O.NewObjectIDList.Add(objId);
 					}
 					else {
@@ -1465,7 +1465,7 @@ namespace Elrevia.Eco.Internal {
 							// Call ReserveId so it can reserve ids
 							// done in a separate pass so it is guaranteed not to
 							// collide with later calls to NewIdPreUpdate
-							if (keyMapper.GetIdAllocationMode() == IdAllocationMode.AllocatedPreUpdate) {
+							if (keyMapper.GetIdAllocationMode() == IdAllocationMode.PreUpdate) {
 								keyMapper.ReserveId();
 							}
 						}
@@ -1475,7 +1475,7 @@ namespace Elrevia.Eco.Internal {
 						if (!objId.IsStorable) {
 							OPMapper = ObjectPersistenceMappers[objId.ClassId];
 							keyMapper = OPMapper.IdMapper;
-							if (keyMapper.GetIdAllocationMode() == IdAllocationMode.AllocatedPreUpdate) {
+							if (keyMapper.GetIdAllocationMode() == IdAllocationMode.PreUpdate) {
 								idGenNewID = keyMapper.NewIdPreUpdate(Databases.GetDatabase(OPMapper.DbName), objId);
 								TranslationList.AddTranslation(objId, idGenNewID);
 							}
@@ -1498,7 +1498,7 @@ namespace Elrevia.Eco.Internal {
 						if (!objId.IsStorable) {
 							OPMapper = ObjectPersistenceMappers[objId.ClassId];
 							keyMapper = OPMapper.IdMapper;
-							if (keyMapper.GetIdAllocationMode() == IdAllocationMode.GeneratedInModel) {
+							if (keyMapper.GetIdAllocationMode() == IdAllocationMode.FromAttributes) {
 								sourceContents = ValueSpace.GetObjectContents(objId);
 								idGenNewID = keyMapper.NewIdFromAttributes(sourceContents, OPMapper.MemberIndexListForKeyDefinition(OPMapper.IdKey), TranslationList);
 								TranslationList.AddTranslation(objId, idGenNewID);
@@ -1714,7 +1714,7 @@ namespace Elrevia.Eco.Internal {
                             bool constrained = Mapper.IsConstrained;
                             if (Mapper.Key != null) {
                                 IdAllocationMode mode = Mapper.Key.KeyMapper.GetIdAllocationMode();
-                                constrained = constrained || (mode == IdAllocationMode.GeneratedInModel) || (mode == IdAllocationMode.AllocatedByDatabase);
+                                constrained = constrained || (mode == IdAllocationMode.FromAttributes) || (mode == IdAllocationMode.PostUpdate);
                             }
                             if (constrained) {
                                 int ix;

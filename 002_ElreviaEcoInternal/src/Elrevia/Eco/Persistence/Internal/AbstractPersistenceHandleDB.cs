@@ -158,7 +158,7 @@ namespace Elrevia.Eco.Persistence.Internal
 		public IPersistenceMapperWithIDatabase GetPersistenceMapper(ITypeSystemService TypeSystemService, IDatabaseCollection Databases, ORMappingDefinition Mapping, TimeSpan VersionGranularity, GetDateTimeDelegate GetDateTime)
 		{
 			var res = new TBoldPersistenceControllerDefault(TypeSystemService, Mapping, Databases);
-			res.PersistenceMapper.OnGetCurrentTime = GetDateTime;
+			res.PersistenceMapper.OnGetCurrentTime += GetDateTime;
 			res.PersistenceMapper.ClockLogGranularity = VersionGranularity;
 			return res;
 		}

@@ -125,7 +125,7 @@ namespace Elrevia.Eco.Internal
 	[TUnitName("Elrevia.Eco.Internal.BoldSQLQuery")]
 	public class TBoldSQLWCFTime : TBoldSQLWCFParameterValue
 	{
-		public TBoldSQLWCFTime(DateTime Value) : base(Value, DbType.Time)
+		public TBoldSQLWCFTime(TimeSpan Value) : base(Value, DbType.Time)
 		{
 		}
 	}

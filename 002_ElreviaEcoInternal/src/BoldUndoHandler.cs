@@ -653,7 +653,7 @@ namespace Elrevia.Eco.Internal {
         objectContents.ApplyCacheObjectContents(cache, locator, false, false);
         if (RegardAsExisting) {
           objectContents.BoldPersistenceState = Elrevia.Eco.Cache.PersistenceState.Current;
-          objectContents.BoldExistenceState = Elrevia.Eco.Cache.ExistenceState.Exists;
+          objectContents.BoldExistenceState = Elrevia.Eco.Cache.ExistenceState.Existing;
         }
       }
     }
@@ -718,7 +718,7 @@ namespace Elrevia.Eco.Internal {
         Locator[] allLocators = fValueSpace.AllLocators();
         locatorList = allLocators;
         for (i = 0; i <= ((locatorList == null ? 0 : locatorList.Length) - 1); ++i) {
-          if ((cache.GetExistenceState(locatorList[i]) == Elrevia.Eco.Cache.ExistenceState.NotAllocated) && cache.GetPersistenceState(locatorList[i]) != Elrevia.Eco.Cache.PersistenceState.New) {
+          if ((cache.GetExistenceState(locatorList[i]) == Elrevia.Eco.Cache.ExistenceState.NotCreated) && cache.GetPersistenceState(locatorList[i]) != Elrevia.Eco.Cache.PersistenceState.Modified) {
             cache.DestroyObject(locatorList[i]);
           }
         }

@@ -32,12 +32,6 @@ namespace Elrevia.Eco.Internal
     }
   }
 
-  /// <summary>Tagged value collections of elements that carry none.</summary>
-  public sealed class TaggedValueCollectionImpl
-  {
-    public static readonly ITaggedValueCollection Empty = new DefaultedTaggedValueImpl(null);
-  }
-
   /// <summary>The triggers of a state machine's transitions, each once, in the order found.</summary>
   public sealed class TriggerCollection : ITriggerCollection
   {

@@ -45,13 +45,13 @@ namespace Elrevia.Eco.Internal
                 Query.Close();
                 if (RowsWithNull != 0)
                 {
-                    ValidationLog(((TBoldDbStructureValidator)(this)), String.Format(CultureInfo.InvariantCulture, BoldUtils.GetResourceString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sLogNullValuesFound"), new Object[] {
+                    ValidationLog(((TBoldDbStructureValidator)(this)), String.Format(CultureInfo.InvariantCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sLogNullValuesFound"), new Object[] {
                                 RowsWithNull.ToString(), 
                                 TableName, 
                                 ColumnName}));
                     // "<initial value>" is placeholder text in the repair statement. It must be
                     // replaced by a real value before the statement can run.
-                    Remedy.Add(String.Format(CultureInfo.InvariantCulture, BoldUtils.GetResourceString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sSetLogNonNullRemedy"), new Object[] {
+                    Remedy.Add(String.Format(CultureInfo.InvariantCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sSetLogNonNullRemedy"), new Object[] {
                                 TableName, 
                                 ColumnName, 
                                 "<initial value>"}));
@@ -95,7 +95,7 @@ namespace Elrevia.Eco.Internal
             DataBase.ReleaseQuery(Query);
             if (!ColExists)
             {
-                ValidationLog(((TBoldDbStructureValidator)(this)), String.Format(CultureInfo.InvariantCulture, BoldUtils.GetResourceString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sLogColumnMissing"), new Object[] {
+                ValidationLog(((TBoldDbStructureValidator)(this)), String.Format(CultureInfo.InvariantCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sLogColumnMissing"), new Object[] {
                             TableName, 
                             ColumnName, 
                             BoldSQLColumnDescription.SqlType}));
@@ -158,7 +158,7 @@ namespace Elrevia.Eco.Internal
             }
             // When a table is missing, its columns and indices are not checked. The single
             // create-table statement covers them.
-            ValidationLog(((TBoldDbStructureValidator)(this)), String.Format(CultureInfo.InvariantCulture, BoldUtils.GetResourceString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sLogTableDoesNotExist"), new Object[] {
+            ValidationLog(((TBoldDbStructureValidator)(this)), String.Format(CultureInfo.InvariantCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sLogTableDoesNotExist"), new Object[] {
                         BoldSQLTableDescription.SqlName}));
             Remedy.Add(DbMetaSupport.SqlForCreateTable(BoldSQLTableDescription, DataBase.Config));
         }
@@ -204,7 +204,7 @@ namespace Elrevia.Eco.Internal
                     ValidateTable(SystemSQLMapper.Mapping.DefaultDatabase.Tables[I]);
                     // This line is logged after ValidateTable, so a table's problems appear in the
                     // log before its "checking" line.
-                    ValidationLog(((TBoldDbStructureValidator)(this)), String.Format(CultureInfo.InvariantCulture, BoldUtils.GetResourceString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sLogCheckingTable"), new Object[] {
+                    ValidationLog(((TBoldDbStructureValidator)(this)), String.Format(CultureInfo.InvariantCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sLogCheckingTable"), new Object[] {
                                 SystemSQLMapper.Mapping.DefaultDatabase.Tables[I].SqlName}));
                 }
             }

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Windows.Forms;
-using CoreClassesUnit = EvsaTo.JaldeNo.CoreClasses;
-using InventoryClassesUnit = EvsaTo.JaldeNo.InventoryClasses;
 
 namespace EvsaTo.JaldeNo {
 

@@ -144,12 +144,12 @@ public partial class TBondTypeAddEdit : TEcoDialog {
     }
     
     private void btnOK_Click(object sender, System.EventArgs e) {
-        EvsaTo.JaldeNo.FinanceClassesUnit.BondType o = default;
+        FinanceClassesUnit.BondType o = default;
         if (this.Editing()) {
-            o = this.rhRoot.Element.AsObject as EvsaTo.JaldeNo.FinanceClassesUnit.BondType;
+            o = this.rhRoot.Element.AsObject as FinanceClassesUnit.BondType;
         }
         else {
-            o = new EvsaTo.JaldeNo.FinanceClassesUnit.BondType(this.EcoSpace);
+            o = new FinanceClassesUnit.BondType(this.EcoSpace);
         }
         o.BondName = this.txtBondName.Text;
         // All four flags are cleared first so that an edited bond type ends with at most one flag
@@ -203,7 +203,7 @@ public partial class TBondTypeAddEdit : TEcoDialog {
     /// Binding the existing bond type to rhRoot makes Editing() true, so OK updates this object
     /// instead of creating a new one.
     /// </summary>
-    public TBondTypeAddEdit(EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace, EvsaTo.JaldeNo.FinanceClassesUnit.BondType aBondType)  : 
+    public TBondTypeAddEdit(EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace, FinanceClassesUnit.BondType aBondType)  : 
             base(aEcoSpace) {
         this.InitializeComponent();
         this.rhRoot.SetElement(aBondType.AsIObject());

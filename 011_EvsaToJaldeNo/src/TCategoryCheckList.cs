@@ -8,7 +8,7 @@ namespace EvsaTo.JaldeNo
 	using System.Windows.Forms;
 	using Elrevia.Eco.Handles;
 	using Elrevia.Eco.Services;
-	using EvsaTo.JaldeNo.CoreClassesUnit;
+	using CoreClassesUnit;
 	using Elrevia.Data.Common;
 	using Elrevia.Eco.Windows.Forms;
 	using Elrevia.Eco.UserInterface;

@@ -13,7 +13,7 @@ namespace EvsaTo.JaldeNo {
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.TreeView tvHireMembersItems;
 		private System.Windows.Forms.Label Label1;
-		internal EvsaTo.JaldeNo.CoreClassesUnit.GroupMember FGroupMember;
+		internal CoreClassesUnit.GroupMember FGroupMember;
 
 		private void InitializeComponent()
 		{
@@ -103,13 +103,13 @@ namespace EvsaTo.JaldeNo {
 		/// grandchild per hired item. Hire nodes carry the GroupMember in Tag and item nodes the
 		/// HiredItem; the OK handler relies on those Tags.
 		/// </summary>
-		public TImportSingleMemberAndItems(EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace, EvsaTo.JaldeNo.CoreClassesUnit.GroupMember aGroupMember) : base(aEcoSpace)
+		public TImportSingleMemberAndItems(EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace, CoreClassesUnit.GroupMember aGroupMember) : base(aEcoSpace)
 		{
 			InitializeComponent();
 			FGroupMember = aGroupMember;
-			EvsaTo.JaldeNo.CoreClassesUnit.GroupMember tmpHire;
+			CoreClassesUnit.GroupMember tmpHire;
 			System.Windows.Forms.TreeNode tmpHireTreeNode;
-			EvsaTo.JaldeNo.CoreClassesUnit.IGroupMemberList tmpMember = aGroupMember.MemberCustomer.GroupMember;
+			CoreClassesUnit.IGroupMemberList tmpMember = aGroupMember.MemberCustomer.GroupMember;
 			tvHireMembersItems.BeginUpdate();
 			tmpHireTreeNode = tvHireMembersItems.Nodes.Add("Hires for " + aGroupMember.MemberCustomer.FullName);
 			{
@@ -131,10 +131,10 @@ namespace EvsaTo.JaldeNo {
 							int tmpIndex2 = 0;
 							if (tmpIndex2 <= upto22) do
 							{
-								EvsaTo.JaldeNo.CoreClassesUnit.HiredItem childrenHire = tmpHire.MemberItems[tmpIndex2];
+								CoreClassesUnit.HiredItem childrenHire = tmpHire.MemberItems[tmpIndex2];
 								// Package and retail stock lines are left out, so only
 								// individually hired stock can be imported.
-								if (!(childrenHire.HiredStockItem.ParentStock is EvsaTo.JaldeNo.CoreClassesUnit.Package) && !(childrenHire.HiredStockItem.ParentStock is EvsaTo.JaldeNo.CoreClassesUnit.RetailStock))
+								if (!(childrenHire.HiredStockItem.ParentStock is CoreClassesUnit.Package) && !(childrenHire.HiredStockItem.ParentStock is CoreClassesUnit.RetailStock))
 								{
 									System.Windows.Forms.TreeNode tmpItemNode = tmpMemberNode.Nodes.Add(childrenHire.HiredStockItem.ParentStock.StockDescription + " " + childrenHire.HiredStockItem.ItemSize);
 									tmpItemNode.Tag = childrenHire;
@@ -163,12 +163,12 @@ namespace EvsaTo.JaldeNo {
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			bool AutoPickupInt = true;
-			EvsaTo.JaldeNo.CoreClassesUnit.StockItem tmpStockItem;
-			EvsaTo.JaldeNo.CoreClassesUnit.HiredItem tmpMemberItem, tmpHiredItem;
-			EvsaTo.JaldeNo.CoreClassesUnit.GroupMember tmpParentMember;
+			CoreClassesUnit.StockItem tmpStockItem;
+			CoreClassesUnit.HiredItem tmpMemberItem, tmpHiredItem;
+			CoreClassesUnit.GroupMember tmpParentMember;
 			System.Collections.IEnumerator tmpIti, tmpJti;
 			System.Windows.Forms.TreeNode tmpRootNode;
-			EvsaTo.JaldeNo.CoreClassesUnit.Category tmpCategory;
+			CoreClassesUnit.Category tmpCategory;
 			EvsaTo.JaldeNo.SnowClassesUnit.Skier tmpSkier, tmpParentSkier;
 			EvsaTo.JaldeNo.SnowClassesUnit.Boarder tmpBoarder, tmpParentBoarder;
 			EvsaTo.JaldeNo.SnowClassesUnit.SuitDetails tmpSuitDetails, tmpBaseSuitDetails;
@@ -183,13 +183,13 @@ namespace EvsaTo.JaldeNo {
 			{
 				// Fetched per hire node so measurements can be copied from the hire the item came
 				// from, not from the current member.
-				tmpParentMember = (tmpIti.Current as System.Windows.Forms.TreeNode).Tag as EvsaTo.JaldeNo.CoreClassesUnit.GroupMember;
+				tmpParentMember = (tmpIti.Current as System.Windows.Forms.TreeNode).Tag as CoreClassesUnit.GroupMember;
 				tmpJti = (tmpIti.Current as System.Windows.Forms.TreeNode).Nodes.GetEnumerator();
 				tmpJti.Reset();
 				while (tmpJti.MoveNext())
 				if ((tmpJti.Current as System.Windows.Forms.TreeNode).Checked)
 				{
-					tmpMemberItem = (tmpJti.Current as System.Windows.Forms.TreeNode).Tag as EvsaTo.JaldeNo.CoreClassesUnit.HiredItem;
+					tmpMemberItem = (tmpJti.Current as System.Windows.Forms.TreeNode).Tag as CoreClassesUnit.HiredItem;
 					tmpStockItem = tmpMemberItem.HiredStockItem;
 					// The availability check applies only when pre-bookings are on; otherwise
 					// items are added regardless of stock. An unavailable item is listed for the
@@ -201,7 +201,7 @@ namespace EvsaTo.JaldeNo {
 					}
 					else
 					{
-						tmpHiredItem = new EvsaTo.JaldeNo.CoreClassesUnit.HiredItem(EcoSpace);
+						tmpHiredItem = new CoreClassesUnit.HiredItem(EcoSpace);
 						tmpHiredItem.ItemMember = FGroupMember;
 						tmpHiredItem.HiredStockItem = tmpStockItem;
 						// A pickup is created straight away only when the hire has already started
@@ -272,7 +272,7 @@ namespace EvsaTo.JaldeNo {
 		/// </summary>
 		private void tvHireMembersItems_AfterCheck(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
-			if (e.Node.Tag != null && Equals(e.Node.Tag.GetType(), typeof(EvsaTo.JaldeNo.CoreClassesUnit.GroupMember)))
+			if (e.Node.Tag != null && Equals(e.Node.Tag.GetType(), typeof(CoreClassesUnit.GroupMember)))
 			{
 				tvHireMembersItems.BeginUpdate();
 				e.Node.ExpandAll();

@@ -203,7 +203,7 @@ namespace EvsaTo.JaldeNo {
             // null when the grid has no current row.
             if ((this.cmhBarcodes.Element != null))
             {
-                EvsaTo.JaldeNo.CoreClassesUnit.Barcode Barcode = ((EvsaTo.JaldeNo.CoreClassesUnit.Barcode)(this.cmhBarcodes.Element.AsObject));
+                CoreClassesUnit.Barcode Barcode = ((CoreClassesUnit.Barcode)(this.cmhBarcodes.Element.AsObject));
                 frm = new TBarcodeAddToPrint(EcoSpace);
                 frm.CurrentBarcode = Barcode;
                 frm.Show(this);
@@ -214,7 +214,7 @@ namespace EvsaTo.JaldeNo {
         {
             if ((this.cmhBarcodes.Element != null))
             {
-                EvsaTo.JaldeNo.CoreClassesUnit.Barcode Barcode = ((EvsaTo.JaldeNo.CoreClassesUnit.Barcode)(this.cmhBarcodes.Element.AsObject));
+                CoreClassesUnit.Barcode Barcode = ((CoreClassesUnit.Barcode)(this.cmhBarcodes.Element.AsObject));
                 // The hire view opens only for barcodes that have at least one scan.
                 if ((Barcode.ScannedItems.Count > 0))
                 {
@@ -286,7 +286,7 @@ namespace EvsaTo.JaldeNo {
             this.InitializeComponent();
         }
         
-        public TfrmBarcodes(IHireEcoSpace aEcoSpace, EvsaTo.JaldeNo.CoreClassesUnit.StockItem aStockItem) : 
+        public TfrmBarcodes(IHireEcoSpace aEcoSpace, CoreClassesUnit.StockItem aStockItem) : 
                 base(aEcoSpace)
         {
             this.InitializeComponent();

@@ -62,7 +62,7 @@ namespace EvsaTo.JaldeNo {
         private ImageList obImageList;
         private OutlookBarItem obiCustomers;
         private Panel MainPanel;
-        private StatusBar sbStatus;
+        private System.Windows.Forms.StatusBar sbStatus;
         private StatusBarPanel sbPanel1;
         private StatusBarPanel sbPanel2;
         private StatusBarPanel sbPanel3;

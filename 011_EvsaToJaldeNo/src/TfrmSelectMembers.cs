@@ -101,7 +101,7 @@ namespace EvsaTo.JaldeNo {
 		private void TfrmSelectMembers_Load(object sender, System.EventArgs e)
 		{
 			tvMembers.BeginUpdate();
-			EvsaTo.JaldeNo.CoreClassesUnit.GroupMember tmpGroupMember;
+			CoreClassesUnit.GroupMember tmpGroupMember;
 			System.Windows.Forms.TreeNode tmpTreeNode;
 			System.Windows.Forms.TreeNode tmpNode = tvMembers.Nodes.Add("All Members");
 			{
@@ -109,7 +109,7 @@ namespace EvsaTo.JaldeNo {
 				int tmpIndex = 0;
 				if (tmpIndex <= upto7) do
 				{
-					tmpGroupMember = AllMembersList[tmpIndex] as EvsaTo.JaldeNo.CoreClassesUnit.GroupMember;
+					tmpGroupMember = AllMembersList[tmpIndex] as CoreClassesUnit.GroupMember;
 					// ShowBalance must be set before the form loads, because the node text is
 					// built only here.
 					if (FShowBalance)
@@ -144,7 +144,7 @@ namespace EvsaTo.JaldeNo {
 				if ((tmpIti.Current as System.Windows.Forms.TreeNode).Checked)
 				{
 					tmpIndex = (int)(tmpIti.Current as System.Windows.Forms.TreeNode).Tag;
-					SelectedMemberList.Add(AllMembersList[tmpIndex] as EvsaTo.JaldeNo.CoreClassesUnit.GroupMember);
+					SelectedMemberList.Add(AllMembersList[tmpIndex] as CoreClassesUnit.GroupMember);
 				}
 			Close();
 		}

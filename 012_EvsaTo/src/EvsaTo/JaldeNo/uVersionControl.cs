@@ -409,20 +409,20 @@ namespace EvsaTo.JaldeNo
 			return ret_val;
 		}
 
-		public HireLocation GetHireLocationObject()
+		public CoreClassesUnit.HireLocation GetHireLocationObject()
 		{
-			HireLocation ret_val;
+			CoreClassesUnit.HireLocation ret_val;
 			object Element;
 
 			ret_val = null;
 			Element = EvaluateOclInDB("HireLocation.AllInstances", 1);
-			if (Element != null && Element is HireLocation)
+			if (Element != null && Element is CoreClassesUnit.HireLocation)
 			{
-				ret_val = Element as HireLocation;
+				ret_val = Element as CoreClassesUnit.HireLocation;
 			}
 			if (ret_val == null)
 			{
-				ret_val = new HireLocation((IEcoServiceProvider)EcoSpace);
+				ret_val = new CoreClassesUnit.HireLocation((IEcoServiceProvider)EcoSpace);
 				ret_val.FirstName = "JaldeNo by EvsaTo";
 				ret_val.AgreementTerms1 = "All Prices Include GST. Please Read terms & conditions, return all gear on time, in good clean condtion. ** Chains must be tried on your car before leaving for the snow.";
 			}

@@ -11,7 +11,6 @@ namespace EvsaTo.JaldeNo
 	using EvsaTo.JaldeNo.CoreClassesUnit;
 	using Elrevia.Data.Common;
 	using Elrevia.Eco.Windows.Forms;
-	using Elrevia.Eco.UserInterface;
 	using Elrevia.Eco.Persistence;
 	using Elrevia.Data.Provider;
 

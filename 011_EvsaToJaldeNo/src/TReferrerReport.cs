@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Eco.UserInterface;
 using Elrevia.Eco.Handles;
 using EvsaTo.JaldeNo.Units;
 using DevExpress.XtraReports.UI;

@@ -9,7 +9,6 @@ using CoreClassesUnit;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using EvsaTo;
-using Utility;
 
 namespace EvsaTo.JaldeNo
 {

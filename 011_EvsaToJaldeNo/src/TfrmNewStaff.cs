@@ -8,7 +8,6 @@ namespace EvsaTo.JaldeNo
     using Elrevia.Eco.ObjectRepresentation;
     using CoreClassesUnit;
     using Elrevia.Eco.Handles;
-    using Elrevia.Eco.UserInterface;
     using EvsaTo.JaldeNo.Units;
 
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.frmNewStaff")]

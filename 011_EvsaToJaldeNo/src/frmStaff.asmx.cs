@@ -4,7 +4,6 @@ namespace EvsaTo.JaldeNo
   using System.ComponentModel;
   using System.Drawing;
   using System.Windows.Forms;
-  using Elrevia.Eco.UserInterface.WinForms;
   using Elrevia.Data.Provider;
   using Elrevia.Eco.Handles;
   using Elrevia.Eco.Interfaces;

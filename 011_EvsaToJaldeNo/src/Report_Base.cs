@@ -26,7 +26,7 @@ namespace EvsaTo.JaldeNo {
     /// Same unit name as the event args class, so both belong to one unit.
     /// </summary>
     [TUnitName("EvsaTo.JaldeNo.ReportBase")]
-    public class TReportBase : XtraReport
+    public partial class TReportBase : XtraReport
     {
         private IHireEcoSpace fEcoSpace;
         private Container Components = null;

@@ -2,7 +2,7 @@ using System;
 namespace EvsaTo.JaldeNo
 {
 	[Elrevia.Delphi.TUnitNameAttribute("EvsaTo.JaldeNo.DataForm")]
-	public class TDataForm : TEcoWinForm
+	public partial class TDataForm : TEcoWinForm
 	{
         protected System.Windows.Forms.Button btnAdd;
         protected System.Windows.Forms.Button btnDelete;

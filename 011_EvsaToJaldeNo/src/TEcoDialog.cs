@@ -11,7 +11,7 @@ using System.Windows.Forms;
 /// validation so the dialog can close while a field holds bad input.
 /// </summary>
 [global::Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.EcoDialog")]
-public class TEcoDialog : TEcoWinForm
+public partial class TEcoDialog : TEcoWinForm
 {
 	private Container Components;
 	protected System.Windows.Forms.Button btnOK;

@@ -10,7 +10,7 @@ using Elrevia.Delphi;
 namespace EvsaTo.JaldeNo
 {
     [Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.LabelsBase")]
-    public class TLabelsBase : DevExpress.XtraReports.UI.XtraReport
+    public partial class TLabelsBase : DevExpress.XtraReports.UI.XtraReport
     {
         private IHireEcoSpace fEcoSpace;
         private System.ComponentModel.Container Components = null;

@@ -14,7 +14,7 @@ namespace DevExpress.XtraReports.UI
     using System.Text;
     using System.Windows.Forms;
 
-    public class XtraReport : XRControl, ISupportInitialize
+    public partial class XtraReport : XRControl, ISupportInitialize
     {
         private List<object> rows = new List<object>();
         private PropertyDescriptorCollection rowProperties;

@@ -1,4 +1,7 @@
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using EvsaTo.JaldeNo;
 using EvsaTo.Text;
 using Xunit;
 
@@ -20,6 +23,23 @@ namespace JaldeNo.Tests
                 Assert.Null(reader.GetCSVLine());
             }
             File.Delete(file);
+        }
+
+        [Fact]
+        public void AskedRetailPriceRefusesAnEmptyOrBadPrice()
+        {
+            var ask = new TAskRetailPrice { NewPrice = 12.5 };
+            var text = (TextBox)typeof(TAskRetailPrice).GetField("txtPrice", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ask);
+            foreach (string bad in new[] { "", "abc" })
+            {
+                text.Text = bad;
+                Assert.False(ask.Accept());
+                Assert.Equal(12.5, ask.NewPrice);
+            }
+            text.Text = "20.75";
+            Assert.True(ask.Accept());
+            Assert.Equal(20.75, ask.NewPrice);
+            Assert.Equal(DialogResult.OK, ask.DialogResult);
         }
     }
 }

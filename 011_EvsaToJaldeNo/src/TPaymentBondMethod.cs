@@ -12,7 +12,6 @@ using EvsaTo.JaldeNo.Units;
 using JaldeNoEcoSpace;
 using Elrevia.Eco.ObjectRepresentation;
 using System.Text.RegularExpressions;
-using Elrevia.Eco.UserInterface;
 
 namespace EvsaTo.JaldeNo
 {

@@ -1,6 +1,5 @@
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.UserInterface;
 using Elrevia.Eco.Services;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -12,7 +12,7 @@ namespace EvsaTo.JaldeNo {
 		private System.ComponentModel.Container Components;
 		private System.Windows.Forms.Label Label1;
 		private System.Windows.Forms.TextBox txtGroupNumber;
-		internal EvsaTo.JaldeNo.CoreClassesUnit.Hire FHire;
+		internal global::CoreClassesUnit.Hire FHire;
 
 		private void InitializeComponent()
 		{
@@ -101,8 +101,8 @@ namespace EvsaTo.JaldeNo {
 			object tmpObj = null;
 			if (txtGroupNumber.Text.IndexOf('\'') < 0)
 				tmpObj = frmMain.Utility.EvaluateOclInDB("Hire.AllInstances->select(GroupNumber = '" + txtGroupNumber.Text + "')", 1);
-			if (tmpObj != null && tmpObj is EvsaTo.JaldeNo.CoreClassesUnit.Hire)
-				FHire = tmpObj as EvsaTo.JaldeNo.CoreClassesUnit.Hire;
+			if (tmpObj != null && tmpObj is global::CoreClassesUnit.Hire)
+				FHire = tmpObj as global::CoreClassesUnit.Hire;
 			else
 			{
                 EvsaTo.JaldeNo.Units.uUtilities.GraniteErrorBox("Group Number Not Found");
@@ -121,7 +121,7 @@ namespace EvsaTo.JaldeNo {
 		}
 
 		[System.ComponentModel.Browsable(false)]
-		public EvsaTo.JaldeNo.CoreClassesUnit.Hire SelectedHire
+		public global::CoreClassesUnit.Hire SelectedHire
 		{
 			get
 			{

@@ -13,8 +13,8 @@ namespace EvsaTo.JaldeNo {
 		private System.ComponentModel.Container Components;
 		private System.Windows.Forms.Label Label1;
 		private System.Windows.Forms.TextBox txtBarcode;
-		internal EvsaTo.JaldeNo.CoreClassesUnit.Hire FHire;
-		internal EvsaTo.JaldeNo.CoreClassesUnit.Barcode FBarcode;
+		internal global::CoreClassesUnit.Hire FHire;
+		internal global::CoreClassesUnit.Barcode FBarcode;
 
 		private void InitializeComponent()
 		{
@@ -99,15 +99,15 @@ namespace EvsaTo.JaldeNo {
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			EvsaTo.JaldeNo.CoreClassesUnit.HiredItem tmpHiredItem;
+			global::CoreClassesUnit.HiredItem tmpHiredItem;
 			int upto24, tmpIndex2;
 			object tmpObj = null;
 			if (txtBarcode.Text.IndexOf('\'') < 0)
 				tmpObj = frmMain.Utility.EvaluateOclInDB(
 					"Barcode.AllInstances->select(BarcodeNumber = '" + txtBarcode.Text + "')->reject(NotActive)->reject(ParentStockItem.NotActive)->reject(ParentStockItem.ParentStock.NotActive)", 1);
-			if (tmpObj != null && tmpObj is EvsaTo.JaldeNo.CoreClassesUnit.Barcode)
+			if (tmpObj != null && tmpObj is global::CoreClassesUnit.Barcode)
 			{
-				FBarcode = tmpObj as EvsaTo.JaldeNo.CoreClassesUnit.Barcode;
+				FBarcode = tmpObj as global::CoreClassesUnit.Barcode;
 				// More units owned than barcodes means some units share a barcode, so the match
 				// may belong to another hire. The error is shown and Cancel set, but the search
 				// below still runs.
@@ -153,7 +153,7 @@ namespace EvsaTo.JaldeNo {
 		}
 
 		[System.ComponentModel.Browsable(false)]
-		public EvsaTo.JaldeNo.CoreClassesUnit.Hire SelectedHire
+		public global::CoreClassesUnit.Hire SelectedHire
 		{
 			get
 			{

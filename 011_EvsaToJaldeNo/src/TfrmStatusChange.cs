@@ -229,7 +229,7 @@ namespace EvsaTo.JaldeNo
         {
             InitializeComponent();
         }
-        public TfrmStatusChange(IHireEcoSpace aEcoSpace, EvsaTo.JaldeNo.CoreClassesUnit.Hire aHire, string aStatusType) : base(aEcoSpace)
+        public TfrmStatusChange(IHireEcoSpace aEcoSpace, global::CoreClassesUnit.Hire aHire, string aStatusType) : base(aEcoSpace)
         {
             this.InitializeComponent();
             this.rhRoot.SetElement(aHire.AsIObject());
@@ -253,9 +253,9 @@ namespace EvsaTo.JaldeNo
             // skips the payment and bond prompts for them.
             this.FLoading = true;
             this.tvHireMembersItems.BeginUpdate();
-            EvsaTo.JaldeNo.CoreClassesUnit.HiredItem xHiredItem;
+            global::CoreClassesUnit.HiredItem xHiredItem;
             TreeNode xHireNode;
-            EvsaTo.JaldeNo.CoreClassesUnit.GroupMember xMember;
+            global::CoreClassesUnit.GroupMember xMember;
             int iItems;
             int iCtr;
             // The tree always has three levels: the single "Entire Hire" root, one node per
@@ -268,7 +268,7 @@ namespace EvsaTo.JaldeNo
             bool bHireFullyProcessed = true;
             for (iCtr = 0; iCtr <= aHire.Members.Count - 1; iCtr++) {
                 xMember = aHire.Members[iCtr];
-                xMemberNode = xHireTree.Nodes.Add(((EvsaTo.JaldeNo.CoreClassesUnit.Person)(xMember.MemberCustomer)).FullName);
+                xMemberNode = xHireTree.Nodes.Add(((global::CoreClassesUnit.Person)(xMember.MemberCustomer)).FullName);
                 xMemberNode.Tag = xMember;
                 bFullyProcessed = true;
                 for (iItems = 0; iItems <= xMember.MemberItems.Count - 1; iItems++) {
@@ -332,8 +332,8 @@ namespace EvsaTo.JaldeNo
         private void btnOK_Click(object sender, System.EventArgs e)
         {
             if (this.CheckStaffCode()) {
-                EvsaTo.JaldeNo.CoreClassesUnit.HiredItemStatus xStatus0;
-                EvsaTo.JaldeNo.CoreClassesUnit.Hire xHire = rhRoot.Element.AsObject as EvsaTo.JaldeNo.CoreClassesUnit.Hire;
+                global::CoreClassesUnit.HiredItemStatus xStatus0;
+                global::CoreClassesUnit.Hire xHire = rhRoot.Element.AsObject as global::CoreClassesUnit.Hire;
                 TreeNode xEntireHireNode = this.tvHireMembersItems.Nodes[0];
                 // Only the third level, the item nodes, creates status records. Hire and member
                 // ticks matter only through the items they cascaded to. Red items are skipped so
@@ -341,9 +341,9 @@ namespace EvsaTo.JaldeNo
                 foreach (TreeNode xNode0 in xEntireHireNode.Nodes) {
                     foreach (TreeNode xNode1 in xNode0.Nodes) {
                         if (xNode1.Checked && !(xNode1.ForeColor == Color.Red)) {
-                            xStatus0 = new EvsaTo.JaldeNo.CoreClassesUnit.HiredItemStatus(this.EcoSpace);
+                            xStatus0 = new global::CoreClassesUnit.HiredItemStatus(this.EcoSpace);
                             xStatus0.StatusName = this.FStatusType;
-                            xStatus0.ParentItem = ((EvsaTo.JaldeNo.CoreClassesUnit.HiredItem)(xNode1.Tag));
+                            xStatus0.ParentItem = ((global::CoreClassesUnit.HiredItem)(xNode1.Tag));
                             xStatus0.StatusChangeStaff = this.FStaff;
                             xStatus0.StatusDateTime = DateTime.Now;
                         }
@@ -372,7 +372,7 @@ namespace EvsaTo.JaldeNo
             // Each copied tick raises BeforeCheck for that child, so a child can still be refused
             // on its own. A member child raises AfterCheck again, which cascades the state down to
             // its items.
-            if ((object.Equals(e.Node.Tag.GetType(), typeof(EvsaTo.JaldeNo.CoreClassesUnit.GroupMember))) || (object.Equals(e.Node.Tag.GetType(), typeof(EvsaTo.JaldeNo.CoreClassesUnit.Hire)))) {
+            if ((object.Equals(e.Node.Tag.GetType(), typeof(global::CoreClassesUnit.GroupMember))) || (object.Equals(e.Node.Tag.GetType(), typeof(global::CoreClassesUnit.Hire)))) {
                 this.tvHireMembersItems.BeginUpdate();
                 e.Node.ExpandAll();
                 foreach (TreeNode xNode in e.Node.Nodes) {
@@ -398,47 +398,47 @@ namespace EvsaTo.JaldeNo
             }
             else if (this.FStatusType == "RETURN") {
                 // The comparison is by calendar day. A pickup dated today allows a return today.
-                if (((EvsaTo.JaldeNo.CoreClassesUnit.Hire)(this.rhRoot.Element.AsObject)).PickupDate.Date > DateTime.Today) {
+                if (((global::CoreClassesUnit.Hire)(this.rhRoot.Element.AsObject)).PickupDate.Date > DateTime.Today) {
                     EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox("Cannot Return This Hire Before the Pickup Date");
                     e.Cancel = true;
                 }
             }
-            else if (object.Equals(e.Node.Tag.GetType(), typeof(EvsaTo.JaldeNo.CoreClassesUnit.Hire))) {
+            else if (object.Equals(e.Node.Tag.GetType(), typeof(global::CoreClassesUnit.Hire))) {
                 // Balances are rounded to cents before the test, so a residue such as 0.004 rounds
                 // to 0 and does not block pickup, while 0.005 or more does. The FLoading guard
                 // lets the constructor tick already processed nodes without raising these prompts.
-                if ((Math.Round(((EvsaTo.JaldeNo.CoreClassesUnit.Hire)(e.Node.Tag)).TotalBalance, 2) > 0) && !(this.FLoading)) {
-                    EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox((((("This Hire Still Has an Outstanding Balance of " + ((EvsaTo.JaldeNo.CoreClassesUnit.Hire)(e.Node.Tag)).TotalBalance.ToString("C")) + "\r\n") + "Cannot Pickup Hire Until it is Fully Paid.")));
+                if ((Math.Round(((global::CoreClassesUnit.Hire)(e.Node.Tag)).TotalBalance, 2) > 0) && !(this.FLoading)) {
+                    EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox((((("This Hire Still Has an Outstanding Balance of " + ((global::CoreClassesUnit.Hire)(e.Node.Tag)).TotalBalance.ToString("C")) + "\r\n") + "Cannot Pickup Hire Until it is Fully Paid.")));
                     e.Cancel = true;
                 }
                 // A missing bond opens the bond dialog and still cancels the tick. The user must
                 // tick again after the bond is recorded, so the check then runs against the new
                 // bond.
-                if ((((EvsaTo.JaldeNo.CoreClassesUnit.Hire)(e.Node.Tag)).Bonds.Count == 0) && !(this.FLoading)) {
+                if ((((global::CoreClassesUnit.Hire)(e.Node.Tag)).Bonds.Count == 0) && !(this.FLoading)) {
                     EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox("There Has Been No Bond Recorded for this Hire\r\nCannot Pickup Hire Until Bond Has Been Recorded.");
-                    this.RecordBond(((EvsaTo.JaldeNo.CoreClassesUnit.Hire)(e.Node.Tag)));
+                    this.RecordBond(((global::CoreClassesUnit.Hire)(e.Node.Tag)));
                     e.Cancel = true;
                 }
             }
-            else if (object.Equals(e.Node.Tag.GetType(), typeof(EvsaTo.JaldeNo.CoreClassesUnit.GroupMember))) {
-                if ((Math.Round(((EvsaTo.JaldeNo.CoreClassesUnit.GroupMember)(e.Node.Tag)).BalanceOwing, 2) > 0) && !(this.FLoading)) {
-                    EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox((((("This Member Still Has an Outstanding Balance of " + ((EvsaTo.JaldeNo.CoreClassesUnit.GroupMember)(e.Node.Tag)).BalanceOwing.ToString("C")) + "\r\n") + "Cannot Pickup This Persons Items Until They Have Paid in Full.")));
+            else if (object.Equals(e.Node.Tag.GetType(), typeof(global::CoreClassesUnit.GroupMember))) {
+                if ((Math.Round(((global::CoreClassesUnit.GroupMember)(e.Node.Tag)).BalanceOwing, 2) > 0) && !(this.FLoading)) {
+                    EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox((((("This Member Still Has an Outstanding Balance of " + ((global::CoreClassesUnit.GroupMember)(e.Node.Tag)).BalanceOwing.ToString("C")) + "\r\n") + "Cannot Pickup This Persons Items Until They Have Paid in Full.")));
                     e.Cancel = true;
                 }
-                if (((EvsaTo.JaldeNo.CoreClassesUnit.GroupMember)(e.Node.Tag)).GroupMemberBond == null && !(this.FLoading)) {
+                if (((global::CoreClassesUnit.GroupMember)(e.Node.Tag)).GroupMemberBond == null && !(this.FLoading)) {
                     EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox("There Has Been No Bond Recorded for This Member\r\nCannot Pickup This Members Items Until Bond Has Been Recorded.");
-                    this.RecordBond(((EvsaTo.JaldeNo.CoreClassesUnit.GroupMember)(e.Node.Tag)).MemberHire);
+                    this.RecordBond(((global::CoreClassesUnit.GroupMember)(e.Node.Tag)).MemberHire);
                     e.Cancel = true;
                 }
             }
-            else if (object.Equals(e.Node.Tag.GetType(), typeof(EvsaTo.JaldeNo.CoreClassesUnit.HiredItem))) {
-                if ((Math.Round(((EvsaTo.JaldeNo.CoreClassesUnit.HiredItem)(e.Node.Tag)).ItemMember.BalanceOwing, 2) > 0) && !(this.FLoading)) {
-                    EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox((((("This Member Still Has an Outstanding Balance of " + ((EvsaTo.JaldeNo.CoreClassesUnit.HiredItem)(e.Node.Tag)).ItemMember.BalanceOwing.ToString("C")) + "\r\n") + "Cannot Pickup This Persons Items Until They Have Paid in Full.")));
+            else if (object.Equals(e.Node.Tag.GetType(), typeof(global::CoreClassesUnit.HiredItem))) {
+                if ((Math.Round(((global::CoreClassesUnit.HiredItem)(e.Node.Tag)).ItemMember.BalanceOwing, 2) > 0) && !(this.FLoading)) {
+                    EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox((((("This Member Still Has an Outstanding Balance of " + ((global::CoreClassesUnit.HiredItem)(e.Node.Tag)).ItemMember.BalanceOwing.ToString("C")) + "\r\n") + "Cannot Pickup This Persons Items Until They Have Paid in Full.")));
                     e.Cancel = true;
                 }
-                if (((EvsaTo.JaldeNo.CoreClassesUnit.HiredItem)(e.Node.Tag)).ItemMember.GroupMemberBond == null && !(this.FLoading)) {
+                if (((global::CoreClassesUnit.HiredItem)(e.Node.Tag)).ItemMember.GroupMemberBond == null && !(this.FLoading)) {
                     EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox("There Has Been No Bond Recorded for This Member\r\nCannot Pickup This Members Items Until Bond Has Been Recorded.");
-                    this.RecordBond(((EvsaTo.JaldeNo.CoreClassesUnit.HiredItem)(e.Node.Tag)).ItemMember.MemberHire);
+                    this.RecordBond(((global::CoreClassesUnit.HiredItem)(e.Node.Tag)).ItemMember.MemberHire);
                     e.Cancel = true;
                 }
             }
@@ -488,7 +488,7 @@ namespace EvsaTo.JaldeNo
                                 // Only unticked items are considered. Items that are already
                                 // processed, or ticked in this session, never count toward a
                                 // match.
-                                if ((xItemNode.Checked == false) && object.Equals(((EvsaTo.JaldeNo.CoreClassesUnit.HiredItem)(xItemNode.Tag)).BarcodeScanned, xBarcode)) {
+                                if ((xItemNode.Checked == false) && object.Equals(((global::CoreClassesUnit.HiredItem)(xItemNode.Tag)).BarcodeScanned, xBarcode)) {
                                     xBarcodeHired = xItemNode;
                                     iBarcodeFound += 1;
                                 }
@@ -515,7 +515,7 @@ namespace EvsaTo.JaldeNo
                         var xEntireHire = this.tvHireMembersItems.Nodes[0];
                         foreach (TreeNode xMemberNode in xEntireHire.Nodes) {
                             foreach (TreeNode xItemNode in xMemberNode.Nodes) {
-                                if ((xItemNode.Checked == false) && object.Equals(((EvsaTo.JaldeNo.CoreClassesUnit.HiredItem)(xItemNode.Tag)).HiredStockItem, xStockItem)) {
+                                if ((xItemNode.Checked == false) && object.Equals(((global::CoreClassesUnit.HiredItem)(xItemNode.Tag)).HiredStockItem, xStockItem)) {
                                     xBarcodeHired = xItemNode;
                                     iBarcodeFound += 1;
                                 }
@@ -537,12 +537,12 @@ namespace EvsaTo.JaldeNo
         }
         private void TfrmStatusChange_Load(object sender, System.EventArgs e)
         {
-            var xHire = ((EvsaTo.JaldeNo.CoreClassesUnit.Hire)rhRoot.Element.AsObject);
+            var xHire = ((global::CoreClassesUnit.Hire)rhRoot.Element.AsObject);
             // Comments are offered as a non-modal window, so the status dialog stays usable while
             // they are open.
             if (xHire.Comments.Count > 0) {
                 if (EvsaTo.JaldeNo.Units.uUtilities.GraniteYesNoBox("This Hire Has Comments. Show Them Now?")) {
-                    TfrmComments xComments = new TfrmComments(this.EcoSpace, ((EvsaTo.JaldeNo.CoreClassesUnit.Hire)xHire));
+                    TfrmComments xComments = new TfrmComments(this.EcoSpace, ((global::CoreClassesUnit.Hire)xHire));
                     xComments.Show(this);
                 }
             }
@@ -557,11 +557,11 @@ namespace EvsaTo.JaldeNo
 		    base.Dispose(Disposing);
 	    }
 
-	    internal EvsaTo.JaldeNo.CoreClassesUnit.StockItem GetStockItemFromBarcode(string aBarcodeNumber)
+	    internal global::CoreClassesUnit.StockItem GetStockItemFromBarcode(string aBarcodeNumber)
 	    {
-	        EvsaTo.JaldeNo.CoreClassesUnit.StockItem xStockItem;
-	        EvsaTo.JaldeNo.CoreClassesUnit.Stock xStock;
-	        EvsaTo.JaldeNo.CoreClassesUnit.StockItem functionResult = null;
+	        global::CoreClassesUnit.StockItem xStockItem;
+	        global::CoreClassesUnit.Stock xStock;
+	        global::CoreClassesUnit.StockItem functionResult = null;
 
 	        // Lookup order: the barcode of a single stock item, then a stock code. A stock code
 	        // for unsized or non-stock stock resolves to its first item. Sized stock asks for a
@@ -600,7 +600,7 @@ namespace EvsaTo.JaldeNo
 
 	        return functionResult;
 	    }
-	    internal bool PreviouslyChecked(EvsaTo.JaldeNo.CoreClassesUnit.HiredItem aHiredItem)
+	    internal bool PreviouslyChecked(global::CoreClassesUnit.HiredItem aHiredItem)
 	    {
 		    bool functionResult = false;
 		    int iCtr;
@@ -617,7 +617,7 @@ namespace EvsaTo.JaldeNo
 	    /// <summary>
 	    /// This is modal. BeforeCheck resumes only after the bond dialog closes.
 	    /// </summary>
-	    internal void RecordBond(EvsaTo.JaldeNo.CoreClassesUnit.Hire aHire)
+	    internal void RecordBond(global::CoreClassesUnit.Hire aHire)
 	    {
 		    TPaymentBondMethod xForm;
 		    xForm = new TPaymentBondMethod(this.EcoSpace, aHire, this.FStaff);
@@ -630,16 +630,16 @@ namespace EvsaTo.JaldeNo
 		    this.ehRoot.Expression = "self.Members.MemberItems->select((not returned) and (not HiredStockItem.ParentStock.NonStockItem)).HiredStockitem.ParentStock.StockCategory->orderby(CategoryName)";
 		    if (this.ehRoot.Element.GetAsCollection().Count > 0) {
 			    int iCategoryCount;
-			    EvsaTo.JaldeNo.CoreClassesUnit.Category xCat0;
-			    EvsaTo.JaldeNo.CoreClassesUnit.Category xCat1;
+			    global::CoreClassesUnit.Category xCat0;
+			    global::CoreClassesUnit.Category xCat1;
 			    bool bFinish;
 			    int iCtr;
 			    iCategoryCount = 1;
 			    for (iCtr = 0; iCtr <= this.ehRoot.Element.GetAsCollection().Count - 1; iCtr++) {
 				    bFinish = false;
-				    xCat0 = ((EvsaTo.JaldeNo.CoreClassesUnit.Category)(this.ehRoot.Element.GetAsCollection()[iCtr].AsObject));
+				    xCat0 = ((global::CoreClassesUnit.Category)(this.ehRoot.Element.GetAsCollection()[iCtr].AsObject));
 				    if (iCtr < this.ehRoot.Element.GetAsCollection().Count - 1) {
-					    xCat1 = ((EvsaTo.JaldeNo.CoreClassesUnit.Category)(this.ehRoot.Element.GetAsCollection()[iCtr + 1].AsObject));
+					    xCat1 = ((global::CoreClassesUnit.Category)(this.ehRoot.Element.GetAsCollection()[iCtr + 1].AsObject));
 					    if (xCat0.CategoryName == xCat1.CategoryName) {
 						    iCategoryCount++;
 					    }

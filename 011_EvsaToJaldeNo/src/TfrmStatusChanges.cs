@@ -4,7 +4,6 @@ namespace EvsaTo.JaldeNo
 	using Elrevia.Eco.Handles;
 	using Configuration;
 	using CoreClassesUnit;
-	using DocketPrinter;
 	using System;
 	using System.ComponentModel;
 	using System.Drawing;

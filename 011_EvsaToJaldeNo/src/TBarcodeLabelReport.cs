@@ -78,24 +78,4 @@ namespace EvsaTo.JaldeNo
 			OKToPrint = Labels.Count > 0;
 		}
 	}
-
-	public partial class TTempBarcodeLabel
-	{
-		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class bi : Elrevia.Delphi.__na21253d601aa31a4612b438b
-		{
-			internal static bi Instance;
-
-			public bi()
-			{
-				FInstanceTypeHandle = typeof(TTempBarcodeLabel).TypeHandle;
-			}
-
-			static bi()
-			{
-				Instance = new bi();
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTempBarcodeLabel).TypeHandle);
-			}
-		}
-	}
 }

@@ -95,24 +95,4 @@ namespace EvsaTo.JaldeNo
 			OKToPrint = ehRoot.Element.GetAsCollection().Count > 0;
 		}
 	}
-
-	public partial class TTempPickingLabel
-	{
-		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class dr : Elrevia.Delphi.__na21253d601aa31a4612b438b
-		{
-			internal static dr Instance;
-
-			public dr()
-			{
-				FInstanceTypeHandle = typeof(TTempPickingLabel).TypeHandle;
-			}
-
-			static dr()
-			{
-				Instance = new dr();
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTempPickingLabel).TypeHandle);
-			}
-		}
-	}
 }

@@ -8,33 +8,21 @@ using System.Windows.Forms;
 namespace EvsaTo.JaldeNo
 {
 	[Elrevia.Delphi.TUnitName("EvsaTo.JaldeNo.AskRetailPrice")]
-	public class TAskRetailPrice : Form
+	public class TAskRetailPrice : TGraniteDialog
 	{
 		private readonly TextBox txtPrice = new TextBox();
-		private readonly Button btnOK = new Button();
-		private readonly Button btnCancel = new Button();
 		private double FNewPrice;
 
 		public TAskRetailPrice()
 		{
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
 			ClientSize = new Size(280, 80);
 			Text = "Enter Price";
 			txtPrice.Location = new Point(12, 12);
 			txtPrice.Size = new Size(256, 20);
-			btnOK.Text = "&OK";
-			btnOK.Location = new Point(112, 46);
+			btnOK.Location = new Point(193, 46);
+			btnOK.DialogResult = DialogResult.None;
 			btnOK.Click += (sender, e) => Accept();
-			btnCancel.Text = "&Cancel";
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.Location = new Point(193, 46);
-			Controls.AddRange(new Control[] { txtPrice, btnOK, btnCancel });
-			AcceptButton = btnOK;
-			CancelButton = btnCancel;
+			Controls.Add(txtPrice);
 		}
 
 		public string Caption { get { return Text; } set { Text = value; } }

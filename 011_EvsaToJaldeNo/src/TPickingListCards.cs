@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using DevExpress.XtraReports.UI;
-using Elrevia.Eco.ObjectRepresentation;
 
 namespace EvsaTo.JaldeNo
 {
@@ -17,24 +16,15 @@ namespace EvsaTo.JaldeNo
 		public string GroupNumber = "";
 		internal ArrayList Cards = new ArrayList();
 
-		private void AddLabel(string Member, int Top)
-		{
-			XRLabel Label = new XRLabel();
-			Label.Location = new System.Drawing.Point(50, Top);
-			Label.Size = new System.Drawing.Size(1400, 60);
-			Label.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, Member, "") });
-			Detail.Controls.Add(Label);
-		}
-
 		private void InitializeComponent()
 		{
 			Detail.Height = 500;
-			AddLabel("GroupNumber", 20);
-			AddLabel("GroupName", 90);
-			AddLabel("FullName", 160);
-			AddLabel("StockDetails", 230);
-			AddLabel("ItemSize", 300);
-			AddLabel(Units.frmMain.SystemDefaults.FormalWearHire ? "SuitLengths" : "Settings", 370);
+			TPickingListLabels.AddLabel(Detail, "GroupNumber", 50, 20, 1400);
+			TPickingListLabels.AddLabel(Detail, "GroupName", 50, 90, 1400);
+			TPickingListLabels.AddLabel(Detail, "FullName", 50, 160, 1400);
+			TPickingListLabels.AddLabel(Detail, "StockDetails", 50, 230, 1400);
+			TPickingListLabels.AddLabel(Detail, "ItemSize", 50, 300, 1400);
+			TPickingListLabels.AddLabel(Detail, Units.frmMain.SystemDefaults.FormalWearHire ? "SuitLengths" : "Settings", 50, 370, 1400);
 			PSHandle.RootHandle = rhRoot;
 			ehRoot.RootHandle = PSHandle;
 			ehRoot.Expression = "self->orderby(ItemMember.MemberHire.GroupNumber)";
@@ -55,16 +45,7 @@ namespace EvsaTo.JaldeNo
 		public void PrepareData()
 		{
 			Cards.Clear();
-			PSHandle.Expression = TPickingListLabels.ItemsToCollect(StartDate, EndDate, GroupNumber);
-			PSHandle.Execute();
-			ehRoot.Enabled = true;
-			foreach (IObject Element in ehRoot.Element.GetAsCollection())
-			{
-				TTempPickingLabel Card = new TTempPickingLabel();
-				Card.EcoClone((CoreClassesUnit.HiredItem)Element.AsObject);
-				Cards.Add(Card);
-			}
-			OKToPrint = Cards.Count > 0;
+			OKToPrint = TPickingListLabels.CollectItems(this, Cards, StartDate, EndDate, GroupNumber) > 0;
 			if (!OKToPrint)
 				Units.uUtilities.GraniteInfoBox("There Are No Items to Be Collected for the Date Range");
 		}

@@ -19,13 +19,14 @@ namespace EvsaTo.JaldeNo
 		internal ArrayList Labels = new ArrayList();
 		public System.Windows.Forms.Form Owner;
 
-		private void AddLabel(string Member, int Top)
+		/// <summary>A label of the detail band bound to a member of the row (a TTempPickingLabel).</summary>
+		internal static void AddLabel(DetailBand Band, string Member, int Left, int Top, int Width)
 		{
 			XRLabel Label = new XRLabel();
-			Label.Location = new System.Drawing.Point(20, Top);
-			Label.Size = new System.Drawing.Size(640, 50);
+			Label.Location = new System.Drawing.Point(Left, Top);
+			Label.Size = new System.Drawing.Size(Width, 50);
 			Label.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, Member, "") });
-			Detail.Controls.Add(Label);
+			Band.Controls.Add(Label);
 		}
 
 		private void InitializeComponent()
@@ -34,11 +35,11 @@ namespace EvsaTo.JaldeNo
 			Detail.MultiColumn.ColumnWidth = 699F;
 			Detail.MultiColumn.Direction = ColumnDirection.DownThenAcross;
 			Detail.MultiColumn.Mode = MultiColumnMode.UseColumnWidth;
-			AddLabel("FullName", 10);
-			AddLabel("GroupNumber", 60);
-			AddLabel("StockDetails", 110);
-			AddLabel("ItemSize", 160);
-			AddLabel(Units.frmMain.SystemDefaults.FormalWearHire ? "SuitLengths" : "Settings", 200);
+			AddLabel(Detail, "FullName", 20, 10, 640);
+			AddLabel(Detail, "GroupNumber", 20, 60, 640);
+			AddLabel(Detail, "StockDetails", 20, 110, 640);
+			AddLabel(Detail, "ItemSize", 20, 160, 640);
+			AddLabel(Detail, Units.frmMain.SystemDefaults.FormalWearHire ? "SuitLengths" : "Settings", 20, 200, 640);
 			PSHandle.RootHandle = rhRoot;
 			ehRoot.RootHandle = PSHandle;
 			ehRoot.Expression = "self->orderby(ItemMember.MemberHire.GroupNumber)";
@@ -75,6 +76,22 @@ namespace EvsaTo.JaldeNo
 			return Result;
 		}
 
+		/// <summary>Adds a TTempPickingLabel for each item to be collected to the list; the count of items.</summary>
+		internal static int CollectItems(TLabelsBase Report, IList Into, DateTime StartDate, DateTime EndDate, string GroupNumber)
+		{
+			Report.PSHandle.Expression = ItemsToCollect(StartDate, EndDate, GroupNumber);
+			Report.PSHandle.Execute();
+			Report.ehRoot.Enabled = true;
+			IElementCollection Items = Report.ehRoot.Element.GetAsCollection();
+			foreach (IObject Element in Items)
+			{
+				TTempPickingLabel Label = new TTempPickingLabel();
+				Label.EcoClone((CoreClassesUnit.HiredItem)Element.AsObject);
+				Into.Add(Label);
+			}
+			return Items.Count;
+		}
+
 		/// <summary>Fills the labels: the blank ones before the chosen start, then one per item.</summary>
 		public void PrepareData()
 		{
@@ -83,16 +100,7 @@ namespace EvsaTo.JaldeNo
 			if (StartDialog.ShowDialog(Owner) == System.Windows.Forms.DialogResult.OK)
 				for (int Blank = 0; Blank < StartDialog.StartPosition; Blank++)
 					Labels.Add(new TTempPickingLabel());
-			PSHandle.Expression = ItemsToCollect(StartDate, EndDate, GroupNumber);
-			PSHandle.Execute();
-			ehRoot.Enabled = true;
-			foreach (IObject Element in ehRoot.Element.GetAsCollection())
-			{
-				TTempPickingLabel Label = new TTempPickingLabel();
-				Label.EcoClone((CoreClassesUnit.HiredItem)Element.AsObject);
-				Labels.Add(Label);
-			}
-			OKToPrint = ehRoot.Element.GetAsCollection().Count > 0;
+			OKToPrint = CollectItems(this, Labels, StartDate, EndDate, GroupNumber) > 0;
 		}
 	}
 }

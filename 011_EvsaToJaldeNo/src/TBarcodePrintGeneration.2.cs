@@ -3,7 +3,6 @@ namespace EvsaTo.JaldeNo
 	using System;
 	using Elrevia.Delphi;
 
-    using ICSharpCode.SharpZipLib.Zip;
     using System.Security.Cryptography;
     using System.Security.Cryptography.X509Certificates;
 

@@ -7,6 +7,9 @@ using Elrevia.Eco.ObjectRepresentation;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using EvsaTo.JaldeNo.Units;
+using CoreClassesUnit;
+using FinanceClassesUnit;
+using Payment = FinanceClassesUnit.Payment;
 using JaldeNoEcoSpace;
 using uUtilities = EvsaTo.JaldeNo.Units.uUtilities;
 

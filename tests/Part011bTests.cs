@@ -5,7 +5,7 @@ using Xunit;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>The client's payment rules that run without an ecospace.</summary>
+    /// <summary>The client's payment and registration rules that run without an ecospace.</summary>
     public class Part011bTests
     {
         [Fact]
@@ -18,6 +18,15 @@ namespace JaldeNo.Tests
             Assert.Same(early, payments[0]);
             Assert.Equal("<unknown>", early.TenderName);
             Assert.Equal("<unknown>", early.StaffName);
+        }
+
+        [Fact]
+        public void MalformedRegistrationCodeLeavesNoDaysSoTheFormRefusesIt()
+        {
+            var registration = new TRegistration("1A2B3C4D");
+            Assert.Equal(30, registration.RegistrationDaysRemaining());
+            registration.RegistrationCode = "not a key!";
+            Assert.Equal(0, registration.RegistrationDaysRemaining());
         }
     }
 }

@@ -8,6 +8,8 @@ namespace EvsaTo.JaldeNo
 	public enum RegistrationType : byte {
 		Client, 
 		Server, 
-		CustomerEntry
+		CustomerEntry,
+		// The client's registration, which starts as the 30-day evaluation: Registration names it so.
+		Evaluation = Client
 	}
 }

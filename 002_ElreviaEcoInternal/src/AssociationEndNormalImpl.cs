@@ -244,14 +244,14 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 		IMultiplicity global::Elrevia.Eco.UmlRt.IStructuralFeature.Multiplicity { get { return get_Multiplicity(); } }
 		public new IMultiplicity get_Multiplicity ()
 		{
-			IMultiplicity result = this.get_Multiplicity();
+			IMultiplicity result = base.get_Multiplicity();
 			return result;
 		}
 
 		ChangeableKind global::Elrevia.Eco.UmlRt.IStructuralFeature.Changeability { get { return get_Changeability(); } }
 		public new ChangeableKind get_Changeability ()
 		{
-			ChangeableKind result = this.get_Changeability();
+			ChangeableKind result = base.get_Changeability();
 			return result;
 		}
 

@@ -56,11 +56,11 @@ namespace Elrevia.Eco.Internal
         string result = null;
         // The name is built as the container's full name, then ".", then this name. For example, a
         // container named "M.R" and a vertex named "Idle" give "M.R.Idle".
-        result = get_Container().FullStatemachineName+"."+this.Name;
+        result = get_FullStateMachineName();
         return result;
       }
     }   
-    public string get_FullStateMachineName() => ((IVertex)this).FullStatemachineName;
+    public string get_FullStateMachineName() => get_Container().FullStatemachineName+"."+this.Name;
     
     IEcoVertex global::Elrevia.Eco.UmlRt.IVertex.EcoVertex { get { return get_EcoVertex(); } }
     public IEcoVertex get_EcoVertex()

@@ -17,6 +17,8 @@ namespace Elrevia.Eco.Internal
     public UmlAttributeImpl(UmlClassImpl ClassImpl, string Name, IClassifier Type) : base(ClassImpl, Name)
     {
       fType = Type;
+      // An attribute holds one value of its type.
+      set_Multiplicity(Elrevia.Eco.UmlRt.Impl.MultiplicityImpl.Single);
       ClassImpl.AddFeature(this);
     }
 

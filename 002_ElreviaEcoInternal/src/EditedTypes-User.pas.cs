@@ -7,7 +7,6 @@ namespace Elrevia.Eco.Internal
 	using System.Runtime.InteropServices;
 	using System.Security;
 	using Elrevia.Delphi;
-	using DelphiObjectHandle = Elrevia.Delphi.DelphiClassRef;
 	using Elrevia.Eco;
 	using Elrevia.Eco.ObjectRepresentation;
 	using Elrevia.Eco.Internal;

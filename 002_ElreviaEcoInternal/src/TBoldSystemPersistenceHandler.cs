@@ -81,14 +81,14 @@ namespace Elrevia.Eco.Internal
 					index = ((IEcoStructuralFeature)aEnd.EcoAssociationEnd).IndexInAllStructuralFeatures;
 					// Only a persistent simple end that is not stored in the object needs its own
 					// member fetch. An end stored in the object came with the default fetch above.
-					if ((((!(((IStructuralFeature)aEnd).EcoStructuralFeature.IsStoredInObject) && ((IStructuralFeature)aEnd).EcoStructuralFeature.Persistent) && (aEnd.AssociationEndKind == AssociationEndKind.ekSimple))))
+					if ((((!(((IStructuralFeature)aEnd).EcoStructuralFeature.IsStoredInObject) && ((IStructuralFeature)aEnd).EcoStructuralFeature.Persistent) && (aEnd.AssociationEndKind == AssociationEndKind.Normal))))
 					{
 						for (i = 0; i < objects.Length; i++)
 						{
 							loc = objects[i];
 							// Objects whose link is already resident are left out, so local edits
 							// to the link are not overwritten.
-							if (Cache.GetMemberPersistenceState(loc, (IStructuralFeature)aEnd) == PersistenceState.psNonResident)
+							if (Cache.GetMemberPersistenceState(loc, (IStructuralFeature)aEnd) == PersistenceState.Invalid)
 							{
 								Holder.FetchList.Add((object)loc);
 							}
@@ -232,7 +232,7 @@ namespace Elrevia.Eco.Internal
 				feature = FORENUM as IStructuralFeature;
 				// The first persistent, non-delayed member that is still non-resident decides the
 				// answer. Delayed-fetch members never trigger a default fetch.
-				if ((!(feature.EcoStructuralFeature.IsDelayedFetch) && feature.EcoStructuralFeature.Persistent && (Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)feature) == PersistenceState.psNonResident)))
+				if ((!(feature.EcoStructuralFeature.IsDelayedFetch) && feature.EcoStructuralFeature.Persistent && (Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)feature) == PersistenceState.Invalid)))
 				{
 					return (true);
 				}
@@ -263,21 +263,21 @@ namespace Elrevia.Eco.Internal
 				// that were pulled in by the enclosure.
 				contents.Timestamp = (System.Int32)Cache.GetTimestamp(loc);
 				// Only modified objects say whether they exist or were deleted. Objects that were
-				// added only to complete the enclosure go out as esUnknown.
-				if ((Cache.GetPersistenceState(loc) == PersistenceState.psModified))
+				// added only to complete the enclosure go out as existing, with no member changed.
+				if ((Cache.GetPersistenceState(loc) == PersistenceState.Modified))
 				{
-					if ((Cache.GetExistenceState(loc) == Elrevia.Eco.Cache.ExistenceState.esDeleted))
+					if ((Cache.GetExistenceState(loc) == Elrevia.Eco.Cache.ExistenceState.Deleted))
 					{
-						contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.esDeleted;
+						contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.Deleted;
 					}
 					else
 					{
-						contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.esExisting;
+						contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.Existing;
 					}
 				}
 				else
 				{
-					contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.esUnknown;
+					contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.Existing;
 				}
 				AllStructuralFeatures = Cache.GetUmlClass(loc).EcoClass.AllStructuralFeatures;
 				for (i = 0; i < ((System.Collections.ICollection)AllStructuralFeatures).Count; i++)
@@ -286,17 +286,17 @@ namespace Elrevia.Eco.Internal
 					// Members are written only if they are persistent, saved, and stored in the
 					// object's own row. Links held by the other side or in a link class are
 					// written through their owner.
-					if ((((Feature.EcoStructuralFeature.Persistent && !(Feature.EcoStructuralFeature.SaveAction == Elrevia.Eco.UmlRt.SaveAction.saNoSave)) && Feature.EcoStructuralFeature.IsStoredInObject)))
+					if ((((Feature.EcoStructuralFeature.Persistent && !(Feature.EcoStructuralFeature.SaveAction == Elrevia.Eco.UmlRt.SaveAction.DbAssign)) && Feature.EcoStructuralFeature.IsStoredInObject)))
 					{
 						// UpdateWholeObjects sends every such member, even one that has not
 						// changed.
-						if (((Cache.GetMemberPersistenceState(loc, (IStructuralFeature)Feature) == PersistenceState.psModified) || UpdateWholeObjects))
+						if (((Cache.GetMemberPersistenceState(loc, (IStructuralFeature)Feature) == PersistenceState.Modified) || UpdateWholeObjects))
 						{
 							// saSaveOnCreateOnly members are written only when the object is
 							// marked esExisting.
-							if (((!(Feature.EcoStructuralFeature.SaveAction == Elrevia.Eco.UmlRt.SaveAction.saSaveOnCreateOnly) || (contents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.esExisting))))
+							if (((!(Feature.EcoStructuralFeature.SaveAction == Elrevia.Eco.UmlRt.SaveAction.Freeze) || (contents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.Existing))))
 							{
-								if ((((IFeature)Feature).FeatureType == Elrevia.Eco.UmlRt.FeatureType.ftAssociationEnd))
+								if ((((IFeature)Feature).FeatureType == Elrevia.Eco.UmlRt.FeatureType.AssociationEnd))
 								{
 									TargetLocator = (Elrevia.Eco.Cache.Locator)Cache.GetCurrentValue(loc, (IStructuralFeature)Feature);
 									if ((!(TargetLocator == null)))
@@ -350,15 +350,15 @@ namespace Elrevia.Eco.Internal
 					}
 					// The existence state of a locally modified object is left alone so that a
 					// pending delete or create survives the fetch.
-					if ((Cache.GetPersistenceState(loc) != PersistenceState.psModified))
+					if ((Cache.GetPersistenceState(loc) != PersistenceState.Modified))
 					{
-						if ((contents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.esDeleted))
+						if ((contents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.Deleted))
 						{
-							Cache.SetExistenceState(loc, Elrevia.Eco.Cache.ExistenceState.esDeleted);
+							Cache.SetExistenceState(loc, Elrevia.Eco.Cache.ExistenceState.Deleted);
 						}
 						else
 						{
-							Cache.SetExistenceState(loc, Elrevia.Eco.Cache.ExistenceState.esExisting);
+							Cache.SetExistenceState(loc, Elrevia.Eco.Cache.ExistenceState.Existing);
 						}
 					}
 					for (i = 0; i < contents.MemberCount; i++)
@@ -369,7 +369,7 @@ namespace Elrevia.Eco.Internal
 							newValue = contents.GetMember((System.Int32)i);
 							// Only non-resident members take fetched values. Members that are
 							// resident or modified locally keep their values.
-							if ((Cache.GetMemberPersistenceState(loc, (IStructuralFeature)Feature) == PersistenceState.psNonResident))
+							if ((Cache.GetMemberPersistenceState(loc, (IStructuralFeature)Feature) == PersistenceState.Invalid))
 							{
 								// Link values are dispatched by their representation. Anything
 								// that is not a link is stored as a plain attribute value.
@@ -439,7 +439,7 @@ namespace Elrevia.Eco.Internal
 				}
 			}
 			// The multi end itself is marked current once every target has been linked.
-			Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, PersistenceState.psCurrent);
+			Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, PersistenceState.Current);
 		}
 		private void ApplyIndirectMultilink(Elrevia.Eco.DataRepresentation.IndirectMultiAssociationEnd sourceValue, Elrevia.Eco.Cache.Locator locator, Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature)
 		{
@@ -485,7 +485,7 @@ namespace Elrevia.Eco.Internal
 				// number.
 				ApplyEmbeddedLink(targetLocator, (IStructuralFeature)EndPointingAway, idLocator, -1);
 			}
-			Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, PersistenceState.psCurrent);
+			Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, PersistenceState.Current);
 		}
 		private void ApplyIndirectSinglelink(Elrevia.Eco.DataRepresentation.IndirectSingleAssociationEnd sourceValue, Elrevia.Eco.Cache.Locator locator, Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature)
 		{
@@ -513,7 +513,7 @@ namespace Elrevia.Eco.Internal
 				ApplyEmbeddedLink(targetLocator, (IStructuralFeature)EndPointingHere, locator, -1);
 				ApplyEmbeddedLink(targetLocator, (IStructuralFeature)EndPointingAway, idLocator, -1);
 			}
-			Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, PersistenceState.psCurrent);
+			Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, PersistenceState.Current);
 		}
 		private void ApplyDirectSinglelink(Elrevia.Eco.DataRepresentation.SingleAssociationEnd sourceValue, Elrevia.Eco.Cache.Locator locator, Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature)
 		{
@@ -555,7 +555,7 @@ namespace Elrevia.Eco.Internal
 					{
 						// A multi-valued opposite end is checked only when it is resident. A
 						// non-resident list cannot contradict the link.
-						if ((Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)targetLocator, (IStructuralFeature)OppositeEnd) != PersistenceState.psNonResident))
+						if ((Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)targetLocator, (IStructuralFeature)OppositeEnd) != PersistenceState.Invalid))
 						{
 							test = Cache.GetCurrentValue((Elrevia.Eco.Cache.Locator)targetLocator, (IStructuralFeature)OppositeEnd);
 							if ((!(test as IList).Contains((object)locator)))
@@ -569,7 +569,7 @@ namespace Elrevia.Eco.Internal
 					// pointer is then taken as settled without being fetched.
 					if (((targetLocator != null && ((IStructuralFeature)OppositeEnd).Multiplicity.IsSingle)))
 					{
-						Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)targetLocator, (IStructuralFeature)OppositeEnd, PersistenceState.psCurrent);
+						Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)targetLocator, (IStructuralFeature)OppositeEnd, PersistenceState.Current);
 					}
 				}
 				// Current and fetched values are both set, so the member is not seen as modified.
@@ -596,7 +596,7 @@ namespace Elrevia.Eco.Internal
 			myState = Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature);
 			// Only a non-resident end takes the value. A resident or modified end keeps its own
 			// value.
-			if ((myState == PersistenceState.psNonResident))
+			if ((myState == PersistenceState.Invalid))
 			{
 				Cache.SetCurrentAndFetchedValue((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, (object)value);
 				if ((orderNo != -1))
@@ -604,11 +604,11 @@ namespace Elrevia.Eco.Internal
 					// -1 means that no order number is set.
 					Cache.SetCurrentAndFetchedOrderNo((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, (System.Int32)orderNo);
 				}
-				Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, PersistenceState.psCurrent);
+				Cache.SetMemberPersistenceState((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature, PersistenceState.Current);
 			}
 			else
 			{
-				if (((myState != PersistenceState.psModified) && (myState == PersistenceState.psCurrent)))
+				if (((myState != PersistenceState.Modified) && (myState == PersistenceState.Current)))
 				{
 					((object)Cache.GetCurrentValue((Elrevia.Eco.Cache.Locator)locator, (IStructuralFeature)StructuralFeature)).Equals((object)value);
 				}
@@ -689,12 +689,12 @@ namespace Elrevia.Eco.Internal
 					foreach (object FORENUM in (IEnumerable)feature)
 					{
 						strucfeature = FORENUM as IStructuralFeature;
-						if ((((IFeature)strucfeature).FeatureType == Elrevia.Eco.UmlRt.FeatureType.ftAssociationEnd))
+						if ((((IFeature)strucfeature).FeatureType == Elrevia.Eco.UmlRt.FeatureType.AssociationEnd))
 						{
 							RoleRTInfo = (IAssociationEnd)strucfeature;
 							// A modified single link stored in this object also changes the
 							// partner's side.
-							if ((((IStructuralFeature)RoleRTInfo).Multiplicity.IsSingle && ((IStructuralFeature)RoleRTInfo).EcoStructuralFeature.Persistent && ((IStructuralFeature)RoleRTInfo).EcoStructuralFeature.IsStoredInObject && (Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)strucfeature) == PersistenceState.psModified)))
+							if ((((IStructuralFeature)RoleRTInfo).Multiplicity.IsSingle && ((IStructuralFeature)RoleRTInfo).EcoStructuralFeature.Persistent && ((IStructuralFeature)RoleRTInfo).EcoStructuralFeature.IsStoredInObject && (Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)strucfeature) == PersistenceState.Modified)))
 							{
 								olocator = (Elrevia.Eco.Cache.Locator)Cache.GetCurrentValue((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)strucfeature);
 								if (((olocator != null) && ((IStructuralFeature)RoleRTInfo.OppositeEnd).EcoStructuralFeature.IsStoredInObject))
@@ -722,7 +722,7 @@ namespace Elrevia.Eco.Internal
 							}
 							// A deleted object drags in the partners it had when fetched, so their
 							// stored back links are written together with it.
-							if (((Cache.GetExistenceState((Elrevia.Eco.Cache.Locator)loc) == Elrevia.Eco.Cache.ExistenceState.esDeleted) && ((IStructuralFeature)RoleRTInfo).EcoStructuralFeature.Persistent))
+							if (((Cache.GetExistenceState((Elrevia.Eco.Cache.Locator)loc) == Elrevia.Eco.Cache.ExistenceState.Deleted) && ((IStructuralFeature)RoleRTInfo).EcoStructuralFeature.Persistent))
 							{
 								AddLinkedLocators(ref Options, this, loc, RoleRTInfo);
 							}
@@ -757,7 +757,7 @@ namespace Elrevia.Eco.Internal
 				loc = Cache.GetEnsuredLocatorById(ObjectId);
 				// Objects deleted locally are left out of the result, even when the backend still
 				// returns them.
-				if ((Cache.GetExistenceState((Elrevia.Eco.Cache.Locator)loc) != Elrevia.Eco.Cache.ExistenceState.esDeleted))
+				if ((Cache.GetExistenceState((Elrevia.Eco.Cache.Locator)loc) != Elrevia.Eco.Cache.ExistenceState.Deleted))
 				{
 					retVal.Add((Elrevia.Eco.Cache.Locator)loc);
 				}
@@ -842,7 +842,7 @@ namespace Elrevia.Eco.Internal
 							{
 								contents = FORENUM as Elrevia.Eco.DataRepresentation.ObjectContents;
 								loc = Cache.GetEnsuredLocatorById(contents.ObjectId);
-								if ((contents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.esDeleted))
+								if ((contents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.Deleted))
 								{
 									ChangeHandler.AddObjectDeleted((Elrevia.Eco.Cache.Locator)loc);
 								}
@@ -852,7 +852,7 @@ namespace Elrevia.Eco.Internal
 									foreach (object FeatureEntry in (IEnumerable)FetchedClass.EcoClass.AllStructuralFeatures)
 									{
 										feature = FeatureEntry as IStructuralFeature;
-										if ((feature.EcoStructuralFeature.Persistent && (Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)feature) != PersistenceState.psNonResident)))
+										if ((feature.EcoStructuralFeature.Persistent && (Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)feature) != PersistenceState.Invalid)))
 										{
 											ChangeHandler.AddMemberChanged((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)feature);
 										}
@@ -980,7 +980,7 @@ namespace Elrevia.Eco.Internal
 								feature = UpdatedClass.EcoClass.AllStructuralFeatures[i];
 								// Only resident members are reported. A non-resident member will
 								// be fetched fresh anyway.
-								if ((Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)feature) != PersistenceState.psNonResident))
+								if ((Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)feature) != PersistenceState.Invalid))
 								{
 									ChangeHandler.AddMemberChanged((Elrevia.Eco.Cache.Locator)loc, (IStructuralFeature)feature);
 								}
@@ -1017,15 +1017,15 @@ namespace Elrevia.Eco.Internal
 			{
 				loc = FORENUM as Elrevia.Eco.Cache.Locator;
 				destroy = false;
-				if ((Cache.GetPersistenceState((Elrevia.Eco.Cache.Locator)loc) == PersistenceState.psModified))
+				if ((Cache.GetPersistenceState((Elrevia.Eco.Cache.Locator)loc) == PersistenceState.Modified))
 				{
 					// The destroy flag is true only for a modified object that still exists.
 					// ResetMemberStates treats it as "newly saved".
-					destroy = (Cache.GetExistenceState((Elrevia.Eco.Cache.Locator)loc) == Elrevia.Eco.Cache.ExistenceState.esExisting);
-					Cache.SetPersistenceState((Elrevia.Eco.Cache.Locator)loc, PersistenceState.psCurrent);
+					destroy = (Cache.GetExistenceState((Elrevia.Eco.Cache.Locator)loc) == Elrevia.Eco.Cache.ExistenceState.Existing);
+					Cache.SetPersistenceState((Elrevia.Eco.Cache.Locator)loc, PersistenceState.Current);
 				}
 				ResetMemberStates(this, loc, destroy);
-				if ((Cache.GetExistenceState((Elrevia.Eco.Cache.Locator)loc) == Elrevia.Eco.Cache.ExistenceState.esDeleted))
+				if ((Cache.GetExistenceState((Elrevia.Eco.Cache.Locator)loc) == Elrevia.Eco.Cache.ExistenceState.Deleted))
 				{
 					LocatorsToDestroy.Add((Elrevia.Eco.Cache.Locator)loc);
 				}
@@ -1270,7 +1270,7 @@ namespace Elrevia.Eco.Internal
 			{
 				feature = FORENUM as IStructuralFeature;
 				// Only resident, persistent members stored in the object are reported.
-				if ((feature.EcoStructuralFeature.IsStoredInObject && feature.EcoStructuralFeature.Persistent && (Handler.Cache.GetMemberPersistenceState(loc, feature) != PersistenceState.psNonResident)))
+				if ((feature.EcoStructuralFeature.IsStoredInObject && feature.EcoStructuralFeature.Persistent && (Handler.Cache.GetMemberPersistenceState(loc, feature) != PersistenceState.Invalid)))
 				{
 					Handler.ChangeHandler.AddMemberChanged(loc, feature);
 				}
@@ -1287,7 +1287,7 @@ namespace Elrevia.Eco.Internal
 			foreach (object FORENUM in (IEnumerable)LocClass.EcoClass.AllStructuralFeatures)
 			{
 				feature = FORENUM as IStructuralFeature;
-				if ((feature.EcoStructuralFeature.Persistent && (Handler.Cache.GetMemberPersistenceState(loc, feature) == PersistenceState.psModified)))
+				if ((feature.EcoStructuralFeature.Persistent && (Handler.Cache.GetMemberPersistenceState(loc, feature) == PersistenceState.Modified)))
 				{
 					if ((feature.EcoStructuralFeature.IsStoredInObject))
 					{
@@ -1295,21 +1295,21 @@ namespace Elrevia.Eco.Internal
 						// member no longer looks changed.
 						Handler.Cache.SetFetchedValue(loc, feature, (object)Handler.Cache.GetCurrentValue(loc, feature));
 					}
-					Handler.Cache.SetMemberPersistenceState(loc, feature, PersistenceState.psCurrent);
+					Handler.Cache.SetMemberPersistenceState(loc, feature, PersistenceState.Current);
 				}
 				// For a newly saved object, saNoSave members become non-resident, so a later read
 				// goes to the backend.
-				if ((isNew && (feature.EcoStructuralFeature.SaveAction == Elrevia.Eco.UmlRt.SaveAction.saNoSave)))
+				if ((isNew && (feature.EcoStructuralFeature.SaveAction == Elrevia.Eco.UmlRt.SaveAction.DbAssign)))
 				{
-					Handler.Cache.SetMemberPersistenceState(loc, feature, PersistenceState.psNonResident);
+					Handler.Cache.SetMemberPersistenceState(loc, feature, PersistenceState.Invalid);
 				}
 			}
 		}
 		private static void ClearPendingMember(ref LocatorHolder Holder, TBoldSystemPersistenceHandler Handler, Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature)
 		{
-			if ((Handler.Cache.GetMemberPersistenceState(Holder.CacheLocator, StructuralFeature) == PersistenceState.psNonResident))
+			if ((Handler.Cache.GetMemberPersistenceState(Holder.CacheLocator, StructuralFeature) == PersistenceState.Invalid))
 			{
-				Handler.Cache.SetMemberPersistenceState(Holder.CacheLocator, StructuralFeature, PersistenceState.psCurrent);
+				Handler.Cache.SetMemberPersistenceState(Holder.CacheLocator, StructuralFeature, PersistenceState.Current);
 			}
 		}
 	}

@@ -3,7 +3,6 @@
 using System;
 using Elrevia.Delphi;
 using EvsaTo.JaldeNo.Units;
-using SysUtils = ElementsEx.SysUtils;
 
 namespace EvsaTo.JaldeNo
 {

@@ -8,7 +8,6 @@ using Elrevia.Delphi;
 using Elrevia.Eco.Handles;
 using Elrevia.Eco.ObjectRepresentation;
 using EvsaTo.JaldeNo.Units;
-using SysUtils = ElementsEx.SysUtils;
 
 namespace EvsaTo.JaldeNo
 {

@@ -22,7 +22,6 @@ namespace Elrevia.Eco.Internal
         public bool get_IsProperty() => true;
         ContentType global::Elrevia.Eco.ObjectRepresentation.IElement.ContentType { get { return get_ContentType(); } }
         public abstract ContentType get_ContentType();
-        IClassifier global::Elrevia.Eco.ObjectRepresentation.IElement.UmlType { get { return get_UMLType(); } }
         /// <summary>The member's type; a subclass may name a narrower one.</summary>
         public virtual IClassifier get_UMLType() => fRtInfo.Type_;
         public abstract IElementCollection GetAsCollection();
@@ -91,7 +90,6 @@ namespace Elrevia.Eco.Internal
         bool global::Elrevia.Eco.ObjectRepresentation.IElement.Mutable { get { return get_Mutable(); } }
         public bool get_Mutable() => true;
 
-        IClassifier IElement.UmlType => fRtInfo.Type_;
 
         /// <summary>
         /// Subscriptions go to the owning object's locator for this member, not to the adapter, so

@@ -34,9 +34,10 @@ namespace Elrevia.Eco.Handles
 	}
 
 	/// <summary>
-	/// A row of a handle: an element, with a property per descriptor of the handle.
+	/// A row of a handle: an element, with a property per descriptor of the handle; it describes
+	/// itself by those properties, so binding finds them on the row too.
 	/// </summary>
-	public abstract class AbstractRenderedTuple : ITuplePropertyRenderingContext
+	public abstract class AbstractRenderedTuple : ITuplePropertyRenderingContext, ICustomTypeDescriptor
 	{
 		private readonly IElement m_Element;
 		private readonly ITupleRenderingContext m_Owner;
@@ -87,6 +88,31 @@ namespace Elrevia.Eco.Handles
 			object value = m_Element == null ? null : m_Element.AsObject;
 			return value == null ? "" : value.ToString();
 		}
+
+		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties()
+		{
+			return m_Owner.Descriptor.GetProperties();
+		}
+
+		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes)
+		{
+			return m_Owner.Descriptor.GetProperties();
+		}
+
+		object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd)
+		{
+			return this;
+		}
+
+		AttributeCollection ICustomTypeDescriptor.GetAttributes() { return TypeDescriptor.GetAttributes(this, true); }
+		string ICustomTypeDescriptor.GetClassName() { return TypeDescriptor.GetClassName(this, true); }
+		string ICustomTypeDescriptor.GetComponentName() { return TypeDescriptor.GetComponentName(this, true); }
+		TypeConverter ICustomTypeDescriptor.GetConverter() { return TypeDescriptor.GetConverter(this, true); }
+		EventDescriptor ICustomTypeDescriptor.GetDefaultEvent() { return TypeDescriptor.GetDefaultEvent(this, true); }
+		PropertyDescriptor ICustomTypeDescriptor.GetDefaultProperty() { return TypeDescriptor.GetDefaultProperty(this, true); }
+		object ICustomTypeDescriptor.GetEditor(Type editorBaseType) { return TypeDescriptor.GetEditor(this, editorBaseType, true); }
+		EventDescriptorCollection ICustomTypeDescriptor.GetEvents() { return TypeDescriptor.GetEvents(this, true); }
+		EventDescriptorCollection ICustomTypeDescriptor.GetEvents(Attribute[] attributes) { return TypeDescriptor.GetEvents(this, attributes, true); }
 	}
 
 	/// <summary>
@@ -225,6 +251,7 @@ namespace Elrevia.Eco.Handles
 		private readonly string m_Expression;
 		private readonly bool m_IsEventDerived;
 		private readonly string m_TypeName;
+		private IClassifier m_UmlType;
 
 		public RenderedTuplePropertyDescriptor(RenderedTupleDescriptor owner, string name, string expression, bool isEventDerived, string typeName) : base(name, null)
 		{
@@ -251,17 +278,19 @@ namespace Elrevia.Eco.Handles
 
 		/// <summary>
 		/// The model type of the value: the event-derived column's named type, else the
-		/// expression's type on the row type.
+		/// expression's type on the row type. Found once.
 		/// </summary>
 		public IClassifier UmlType
 		{
 			get
 			{
+				if (m_UmlType != null)
+					return m_UmlType;
 				if (m_IsEventDerived)
-					return StaticContext.TypeSystem == null ? null : StaticContext.TypeSystem.GetClassifierByName(m_TypeName);
-				if (StaticContext.OclTypeService == null || StaticContext.StaticUmlType == null)
-					return null;
-				return StaticContext.OclTypeService.ExpressionType(m_Expression, StaticContext.StaticUmlType, false, StaticContext.VariableList);
+					m_UmlType = StaticContext.TypeSystem == null ? null : StaticContext.TypeSystem.GetClassifierByName(m_TypeName);
+				else if (StaticContext.OclTypeService != null && StaticContext.StaticUmlType != null)
+					m_UmlType = StaticContext.OclTypeService.ExpressionType(m_Expression, StaticContext.StaticUmlType, false, StaticContext.VariableList);
+				return m_UmlType;
 			}
 		}
 

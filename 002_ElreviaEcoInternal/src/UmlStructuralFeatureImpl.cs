@@ -73,7 +73,7 @@ namespace Elrevia.Eco.Internal
             // -1 marks no loopback index assigned yet.
             this.fLoopbackIndex = -1;
             // Changeability starts as add-only until a setter assigns the model's value.
-            this.fChangeability = ChangeableKind.ckAddOnly;
+            this.fChangeability = ChangeableKind.Changeable;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -224,7 +224,7 @@ namespace Elrevia.Eco.Internal
         public new ScopeKind get_OwnerScope()
         {
             ScopeKind result;
-            result = base.OwnerScope;
+            result = base.get_OwnerScope();
             return result;
         }
 
@@ -235,7 +235,7 @@ namespace Elrevia.Eco.Internal
         public new VisibilityKind get_Visibility()
         {
             VisibilityKind result;
-            result = base.Visibility;
+            result = base.get_Visibility();
             return result;
         }
 

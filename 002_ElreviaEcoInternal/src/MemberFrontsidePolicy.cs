@@ -68,7 +68,7 @@ namespace Elrevia.Eco.Internal
 				// Objects whose ID cannot be stored have nothing to fetch, so this throws.
 				throw new EBoldInternal(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectIDIsInternal"), new object[]
 				{
-					((DefaultFrontsideLocator)locator).UMLClass.Name,
+					((DefaultFrontsideLocator)locator).get_UMLClass().Name,
 					"MakeDbCurrent"
 				}, 0);
 			}
@@ -101,7 +101,7 @@ namespace Elrevia.Eco.Internal
 			// The member is writable only when the ID timestamp is int.MaxValue and the member is
 			// not derived, or is reverse derived. A DbAssigned member is always read-only, and a
 			// Freeze member is read-only once the object is Current.
-			if (((GetCache().GetIdByLocator(locator).Timestamp == int.MaxValue) && ((!Feature.EcoStructuralFeature.IsDerived) || (Feature.EcoStructuralFeature.IsReverseDerived))) && ((Feature.EcoStructuralFeature.SaveAction != SaveAction.DbAssigned) && ((Feature.EcoStructuralFeature.SaveAction != SaveAction.Freeze) || (GetCache().GetPersistenceState(locator) != PersistenceState.Current))))
+			if (((GetCache().GetIdByLocator(locator).Timestamp == int.MaxValue) && ((!Feature.EcoStructuralFeature.IsDerived) || (Feature.EcoStructuralFeature.IsReverseDerived))) && ((Feature.EcoStructuralFeature.SaveAction != SaveAction.DbAssign) && ((Feature.EcoStructuralFeature.SaveAction != SaveAction.Freeze) || (GetCache().GetPersistenceState(locator) != PersistenceState.Current))))
 			{
 				readOnlyFlag = 0;
 			}

@@ -801,4 +801,40 @@ namespace Elrevia.Eco.Internal {
 	{
 		public MethodTriggerFactory() : base(typeof(MethodTrigger)) { }
 	}
+
+	/// <summary>The transitions of a state machine, or those leaving or entering a vertex.</summary>
+	[TUnitName("Elrevia.Eco.Internal.StateMachineRT")]
+	public sealed class TransitionCollection : ModelElementCollectionBase, ITransitionCollection
+	{
+		ITransition ITransitionCollection.this[int Index] { get { return (ITransition)BaseGetItem(Index); } }
+
+		public void Add(ITransition Transition)
+		{
+			base.Add(Transition);
+		}
+	}
+
+	/// <summary>The regions of a state machine or composite state, by name.</summary>
+	[TUnitName("Elrevia.Eco.Internal.StateMachineRT")]
+	public sealed class RegionCollection : ModelElementNamedCollectionBase, IRegionCollection
+	{
+		IRegion IRegionCollection.this[int Index] { get { return (IRegion)BaseGetItem(Index); } }
+
+		IRegion IRegionCollection.GetItemByName(string Name)
+		{
+			return (IRegion)BaseGetItemByName(Name);
+		}
+	}
+
+	/// <summary>The vertexes (states and pseudostates) of a region, by name.</summary>
+	[TUnitName("Elrevia.Eco.Internal.StateMachineRT")]
+	public sealed class VertexCollection : ModelElementNamedCollectionBase, IVertexCollection
+	{
+		IVertex IVertexCollection.this[int Index] { get { return (IVertex)BaseGetItem(Index); } }
+
+		IVertex IVertexCollection.GetItemByName(string Name)
+		{
+			return (IVertex)BaseGetItemByName(Name);
+		}
+	}
 }

@@ -60,4 +60,24 @@ namespace Elrevia.Eco.Internal
 		public void CopyTo(Array array, int index) { fItems.CopyTo(array, index); }
 		public IEnumerator GetEnumerator() { return fItems.GetEnumerator(); }
 	}
+
+	/// <summary>
+	/// The tagged values of a model element over the defaults for its kind of element: a tag the
+	/// element does not set reads as the default.
+	/// </summary>
+	public class DefaultedTaggedValueImpl : TaggedValueCollectionImpl
+	{
+		private readonly ITaggedValueCollection fDefaults;
+
+		public DefaultedTaggedValueImpl(ITaggedValueCollection Defaults)
+		{
+			fDefaults = Defaults;
+		}
+
+		public override ITaggedValue GetItemByTag(string tag)
+		{
+			ITaggedValue own = base.GetItemByTag(tag);
+			return ((own == null) && (fDefaults != null)) ? fDefaults.GetItemByTag(tag) : own;
+		}
+	}
 }

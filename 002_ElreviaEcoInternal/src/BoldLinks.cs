@@ -221,7 +221,7 @@ namespace Elrevia.Eco.Internal
 	/// the order is read.
 	/// </summary>
 	[Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldLinks")]
-	public abstract class TBoldMainMultiLinkController : TBoldAbstractObjectListController
+	public abstract partial class TBoldMainMultiLinkController : TBoldAbstractObjectListController
 	{
 		protected abstract bool IsInOrder(IDefaultCacheLocatorInternal OwningObject);
 

@@ -22,7 +22,7 @@ private void CalculateMemberModified(object[] ObjectContents)
    for (int i = 0; i < Members.Length; i++)
    {MemberCachePolicy Member = Members[i];
       if (Member != null)
-      {SetHasModifedMember(ObjectContents, Member.GetPersistenceState(ObjectContents) == PersistenceState.PsDirty);
+      {SetHasModifedMember(ObjectContents, Member.GetPersistenceState(ObjectContents) == PersistenceState.Modified);
          if (GetHasModifedMember(ObjectContents))
             break;}}}
 
@@ -123,9 +123,9 @@ public int GetVersion(object[] ObjectContents){if (VersionIndex != -1)
      return -1;}
 
 public bool GetDirty(object[] ObjectContents)
-{Boolean result;if (GetPersistenceState(ObjectContents) == PersistenceState.PsDirty)
+{Boolean result;if (GetPersistenceState(ObjectContents) == PersistenceState.Modified)
     result = true;
-else if (GetExistenceState(ObjectContents) != ExistenceState.EsExists)
+else if (GetExistenceState(ObjectContents) != ExistenceState.Existing)
     result = false;
 else
 {if (!GetHasModifedMemberKnown(ObjectContents))
@@ -139,20 +139,20 @@ public void SetExistenceState(object[] ObjectContents, IDefaultCacheLocatorInter
 {InternalSetExistenceState(ObjectContents, Value);
    // Out-of-date objects change existence without notifying the owner, since their state is not
    // yet loaded.
-   if (GetPersistenceState(ObjectContents) != PersistenceState.PsOutOfDate)
+   if (GetPersistenceState(ObjectContents) != PersistenceState.Invalid)
       Owner.ExistenceChanged(Locator);}}
 
 public void SetPersistenceState(object[] ObjectContents, IDefaultCacheLocatorInternal Locator, PersistenceState Value)
 {PersistenceState OldValue = GetPersistenceState(ObjectContents);
  if (Value != OldValue)
  {InternalSetPersistenceState(ObjectContents, Value);
-   // Only persistent objects are reported dirty to the owner. Leaving PsDirty for any other state
+   // Only persistent objects are reported dirty to the owner. Leaving Modified for any other state
    // reports a possible cleaning and clears SendCleaner.
-   if (Value == PersistenceState.PsDirty)
+   if (Value == PersistenceState.Modified)
    {if (GetPersistent(ObjectContents))
       {Owner.MarkObjectDirty(Locator);
          SetSendCleaner(ObjectContents, true);}}
-   else if (OldValue == PersistenceState.PsDirty)
+   else if (OldValue == PersistenceState.Modified)
    {Owner.MarkObjectPossiblyCleaner(Locator);
       SetSendCleaner(ObjectContents, false);}}}
 
@@ -170,7 +170,7 @@ public bool GetMemberPersistent(object[] ObjectContents, MemberCachePolicy Struc
   
   bool res;
   // A member is persistent only when both the object and the feature are persistent.
-  if (!GetPersistent(ObjectContents) || !StructuralFeature.StructuralFeature.EcoStructuralFeature.Persistent)res = false;
+  if (!GetPersistent(ObjectContents) || !StructuralFeature.get_StructuralFeature().EcoStructuralFeature.Persistent)res = false;
   else res = true;
   return res;
 }
@@ -181,11 +181,11 @@ public object[] CreateContent(IDefaultCacheLocatorInternal Locator, bool IsNew, 
     Locator.Contents = Result;
     Result[FlagsIndex] = new byte[FlagsSize];
     if (IsNew)
-    {InternalSetExistenceState(Result, ExistenceState.EsNew);
-        InternalSetPersistenceState(Result, PersistenceState.PsNotDirty);}
+    {InternalSetExistenceState(Result, ExistenceState.NotCreated);
+        InternalSetPersistenceState(Result, PersistenceState.Current);}
     else
-    {InternalSetExistenceState(Result, ExistenceState.EsExists);
-        InternalSetPersistenceState(Result, PersistenceState.PsOutOfDate);}
+    {InternalSetExistenceState(Result, ExistenceState.Existing);
+        InternalSetPersistenceState(Result, PersistenceState.Invalid);}
     // The check runs after the flags array is set but before member setup, so an abstract class
     // fails before any member is initialised, yet Locator.Contents already points at the partial
     // array.
@@ -199,26 +199,26 @@ public object[] CreateContent(IDefaultCacheLocatorInternal Locator, bool IsNew, 
         if (Member != null)
         {if (IsNew)
             {if (GetMemberPersistent(Result, Member))
-                    Member.InternalSetPersistenceState(Result, PersistenceState.PsDirty);
+                    Member.InternalSetPersistenceState(Result, PersistenceState.Modified);
                 else
-                    Member.InternalSetPersistenceState(Result, PersistenceState.PsMemberFilteredOut);}
+                    Member.InternalSetPersistenceState(Result, PersistenceState.Transient);}
             else if (GetMemberPersistent(Result, Member))
-                Member.InternalSetPersistenceState(Result, PersistenceState.PsOutOfDate);
-            else if ((Member.StructuralFeature.FeatureType != FeatureType.FeaTAssociationEnd) ||
-                             (((IAssociationEnd)Member.StructuralFeature).AssociationEndKind != AssociationEndKind.Aggregate &&
-                             ((IAssociationEnd)Member.StructuralFeature).AssociationEndKind != AssociationEndKind.Composite))
-                Member.InternalSetPersistenceState(Result, PersistenceState.PsMemberFilteredOut);
+                Member.InternalSetPersistenceState(Result, PersistenceState.Invalid);
+            else if ((Member.get_StructuralFeature().FeatureType != FeatureType.FeaTAssociationEnd) ||
+                             (((IAssociationEnd)Member.get_StructuralFeature()).AssociationEndKind != AssociationEndKind.Aggregate &&
+                             ((IAssociationEnd)Member.get_StructuralFeature()).AssociationEndKind != AssociationEndKind.Composite))
+                Member.InternalSetPersistenceState(Result, PersistenceState.Transient);
             else
-                Member.InternalSetPersistenceState(Result, PersistenceState.PsOutOfDate);
+                Member.InternalSetPersistenceState(Result, PersistenceState.Invalid);
             Member.Initialize(Result);}}
     if (VersionIndex != -1)
         Result[VersionIndex] = fBoxedMinusOne;
     // The states were written raw above, so the owner was not told about them; going through the
-    // public setters from EsExists/PsOutOfDate to PsNotDirty is what reports the existing object
+    // public setters from Existing/Invalid to Current is what reports the existing object
     // to the owner.
     if (!IsNew)
-    {SetExistenceState(Result, Locator, ExistenceState.EsExists);
-        SetPersistenceState(Result, Locator, PersistenceState.PsNotDirty);}
+    {SetExistenceState(Result, Locator, ExistenceState.Existing);
+        SetPersistenceState(Result, Locator, PersistenceState.Current);}
     return Result;}
 
 /// <summary>

@@ -34,6 +34,7 @@ namespace Elrevia.Eco.Internal
 				return a;
 			}
 		}
+		private IAttribute fAttribute;
 	static AttributeCachePolicy()
 	{
 		RuntimeHelpers.RunClassConstructor(typeof(BoldSystem).TypeHandle);

@@ -189,7 +189,7 @@ namespace Elrevia.Eco.Internal
 			// An order number is kept only on key ends whose opposite end is multi-valued and
 			// ordered; single or unordered opposite ends never need a position.
 			if ((AssociationEnd.AssociationEndKind == AssociationEndKind.akKey || AssociationEnd.AssociationEndKind == AssociationEndKind.akKeyValue)
-				&& !((IStructuralFeature)AssociationEnd.OppositeEnd).Multiplicity.IsSingle && AssociationEnd.OppositeEnd.Ordering == OrderingKind.ok_Ordered)
+				&& !((IStructuralFeature)AssociationEnd.OppositeEnd).Multiplicity.IsSingle && AssociationEnd.OppositeEnd.Ordering == OrderingKind.Ordered)
 			{
 				fOrderNoIndex = MemberContentIndex + 1;
 			}
@@ -231,7 +231,7 @@ namespace Elrevia.Eco.Internal
 		{
 			// Unordered ends never set the flag; if it is already set, ValueChanged is not raised
 			// again.
-			if (AssociationEnd.Ordering == OrderingKind.ok_Ordered && !GetMayBeOutOfOrder(OwningCache.GetObjectContents(OwningObject)))
+			if (AssociationEnd.Ordering == OrderingKind.Ordered && !GetMayBeOutOfOrder(OwningCache.GetObjectContents(OwningObject)))
 			{
 				SetMayBeOutOfOrder(OwningCache.GetObjectContents(OwningObject), true);
 				ValueChanged(OwningObject);

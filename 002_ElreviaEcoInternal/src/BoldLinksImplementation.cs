@@ -94,7 +94,7 @@ namespace Elrevia.Eco.Internal {
               InternalAddLocator(OwningObject, Locator);
           }
           // Order numbers live on the link objects themselves, not on the related objects.
-          if (AssociationEnd.Ordering == OrderingKind.ordOrdered) { 
+          if (AssociationEnd.Ordering == OrderingKind.Ordered) { 
             // Assigns new Locator a proper order number
             int MX = GetCount(OwningObject);
               // Example: with order numbers 0, 3, 7 already present, MX is 4 and the new link
@@ -204,7 +204,7 @@ namespace Elrevia.Eco.Internal {
             bool result = true;
             int tempO, O2;
             int count = GetCount(OwningObject);
-            if ((count >= 2) && (AssociationEnd.Ordering == OrderingKind.ordOrdered)) {
+            if ((count >= 2) && (AssociationEnd.Ordering == OrderingKind.Ordered)) {
                 // Starting at int.MinValue means the first compared entry always passes.
                 tempO = int.MinValue;
                 // The loop begins at index 1, so the order number of entry 0 is never compared.
@@ -443,7 +443,7 @@ namespace Elrevia.Eco.Internal {
 
             InternalAddLocator(OwningObject, NewLocator);
 
-            if (AssociationEnd.Ordering == OrderingKind.ordOrdered) { 
+            if (AssociationEnd.Ordering == OrderingKind.Ordered) { 
                 // Manipulates data and cache persistently
                 int MX = GetCount(OwningObject);
                 int TempOrderNo;
@@ -498,7 +498,7 @@ namespace Elrevia.Eco.Internal {
             int count = GetCount(OwningObject);
             // Returns true for fewer than two entries or when the end is unordered. Equal order
             // numbers count as in order.
-            if ((count >= 2) && (AssociationEnd.Ordering == OrderingKind.ordOrdered)) {
+            if ((count >= 2) && (AssociationEnd.Ordering == OrderingKind.Ordered)) {
                 O1 = GetOtherEndOrderNo(0, OwningObject);
                 for (i = 1, n = count - 1; i <= n; i++) {
                     O2 = GetOtherEndOrderNo(i, OwningObject);

@@ -204,7 +204,7 @@ public object[] CreateContent(IDefaultCacheLocatorInternal Locator, bool IsNew, 
                     Member.InternalSetPersistenceState(Result, PersistenceState.Transient);}
             else if (GetMemberPersistent(Result, Member))
                 Member.InternalSetPersistenceState(Result, PersistenceState.Invalid);
-            else if ((Member.get_StructuralFeature().FeatureType != FeatureType.FeaTAssociationEnd) ||
+            else if ((Member.get_StructuralFeature().FeatureType != FeatureType.AssociationEnd) ||
                              (((IAssociationEnd)Member.get_StructuralFeature()).AssociationEndKind != AssociationEndKind.Aggregate &&
                              ((IAssociationEnd)Member.get_StructuralFeature()).AssociationEndKind != AssociationEndKind.Composite))
                 Member.InternalSetPersistenceState(Result, PersistenceState.Transient);
@@ -276,7 +276,7 @@ public ClassCachePolicy(Elrevia.Eco.UmlRt.IClass class_, Elrevia.Eco.Internal.Ca
         // starts where the previous member ended.
         int MemberContentOffset = FContentSize;
             int MemberFlagsOffset = FFlagsSize;
-        if (StructuralFeature.FeatureType == FeatureType.FeaTAttribute)
+        if (StructuralFeature.FeatureType == FeatureType.Attribute)
             MemberCachePolicy = new AttributeCachePolicy(this, (IAttribute)StructuralFeature, MemberContentOffset, MemberFlagsOffset);
         else
         {IAssociationEnd AssociationEnd = (IAssociationEnd)StructuralFeature;

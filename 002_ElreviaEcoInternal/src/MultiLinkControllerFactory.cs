@@ -20,6 +20,10 @@ namespace Elrevia.Eco.Internal
 
 	public sealed partial class TBoldIndirectMultiLinkController
 	{
+		private TBoldLinkObjectListController fControllerPointingToAssociationClass;
+		private TBoldLinkObjectSingleLinkController fAssociationClassEndPointingAwayController;
+		private TBoldLinkObjectSingleLinkController fAssociationClassEndPointingHereController;
+
 		public partial class IndirectMultiLinkControllerFactory
 		{
 			public static IndirectMultiLinkControllerFactory ara;
@@ -28,6 +32,8 @@ namespace Elrevia.Eco.Internal
 
 	public sealed partial class TBoldDirectMultiLinkController
 	{
+		private TBoldDirectSingleLinkController fOppositeEndController;
+
 		public partial class DirectMultiLinkControllerFactory
 		{
 			public static DirectMultiLinkControllerFactory arb;

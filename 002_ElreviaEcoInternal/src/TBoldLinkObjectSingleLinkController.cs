@@ -33,6 +33,8 @@ namespace Elrevia.Eco.Internal
 				return a;
 			}
 		}
+		private TBoldLinkObjectSingleLinkController fOtherController;
+		private IIndirectController fOtherOuterController;
 	static TBoldLinkObjectSingleLinkController()
 	{
 		RuntimeHelpers.RunClassConstructor(typeof(BoldLinks).TypeHandle);

@@ -528,7 +528,7 @@ namespace Elrevia.Eco.Internal
 				{
 					AddIfAbsent(AliasMapping.Table.Name, TableList);
 				}
-				foreach (FeatureDefinition FeatureMapping in ClassMapping.Features)
+				foreach (StructuralFeatureDefinition FeatureMapping in ClassMapping.Features)
 				{
 					StructuralFeatureDefinition MemberMapping = FeatureMapping as StructuralFeatureDefinition;
 					for (int ColumnNo = 0; ColumnNo <= MemberMapping.Columns.Count - 1; ColumnNo++)

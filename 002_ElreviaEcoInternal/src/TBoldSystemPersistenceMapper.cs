@@ -956,7 +956,7 @@ namespace Elrevia.Eco.Internal {
 												newTranslationList = new IdTranslationList();
 												newId = keymap.NewIdFromAttributes(secKeyContents, esl.OtherEndObjectMapper.MemberIndexListForKeyDefinition(esl.Key), TranslationList);
 												newTranslationList.AddTranslation(ASE.Id, newId);
-												ASE.ApplyTranslationList(newTranslationList);
+												ObjContents.SetMember(mapper.MemberIndex, ASE.ApplyTranslationList(newTranslationList));
 											}
 										}
 									}

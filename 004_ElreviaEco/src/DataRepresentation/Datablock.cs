@@ -217,6 +217,14 @@ namespace Elrevia.Eco.DataRepresentation
 		{
 			return new SingleAssociationEnd(translationList.TranslateToNewId(m_Id), m_OrderNo);
 		}
+
+		/// <summary>
+		/// The end is not changed: the translated end is returned.
+		/// </summary>
+		public SingleAssociationEnd ApplyTranslationList(IdTranslationList translationList)
+		{
+			return (SingleAssociationEnd)Translate(translationList);
+		}
 	}
 
 	/// <summary>

@@ -380,6 +380,11 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		{
 			get { return (IndexDefinition)InternalGet(name); }
 		}
+
+		public IndexDefinition this[int index]
+		{
+			get { return (IndexDefinition)InternalGet(index); }
+		}
 	}
 
 	/// <summary>
@@ -448,6 +453,14 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		public ColumnDefinition Column
 		{
 			get { return m_Column; }
+		}
+
+		/// <summary>
+		/// The column prefixed with its alias name, as in a select list.
+		/// </summary>
+		public string AliasColumn
+		{
+			get { return m_Alias.Name + "." + m_Column.SqlName; }
 		}
 
 		public static implicit operator ColumnDefinition(ColumnReference reference)
@@ -523,6 +536,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		private ColumnReference m_ColumnRef;
 		private string m_Value;
 		private string m_Signature;
+		private ISingleColumnAttributemapping m_Mapper;
 
 		public ColumnReference ColumnRef
 		{
@@ -540,6 +554,15 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		{
 			get { return m_Signature; }
 			set { m_Signature = value; }
+		}
+
+		/// <summary>
+		/// The mapper for Signature, which puts Value into parameters.
+		/// </summary>
+		public ISingleColumnAttributemapping Mapper
+		{
+			get { return m_Mapper; }
+			set { m_Mapper = value; }
 		}
 	}
 
@@ -595,6 +618,14 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		public DiscriminatorImplementationCollection Discriminators
 		{
 			get { return m_Discriminators; }
+		}
+
+		/// <summary>
+		/// The table followed by the alias name, as in a FROM clause.
+		/// </summary>
+		public string AliasTable
+		{
+			get { return m_Table.SqlName + " " + Name; }
 		}
 
 		/// <summary>
@@ -661,6 +692,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		private string m_KeyMapperName;
 		private bool m_IsId;
 		private IKeyMapper m_KeyMapper;
+		private bool m_IsAutoInc;
 		private readonly ArrayList m_Attributemappings = new ArrayList();
 		private readonly KeyImplementationCollection m_KeyImplementations = new KeyImplementationCollection();
 
@@ -694,6 +726,19 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		public void SetKeyMapper(IKeyMapper keyMapper)
 		{
 			m_KeyMapper = keyMapper;
+		}
+
+		/// <summary>
+		/// True once an alias implements the key with an auto-increment column.
+		/// </summary>
+		public bool IsAutoInc
+		{
+			get { return m_IsAutoInc; }
+		}
+
+		public void MarkAutoInc()
+		{
+			m_IsAutoInc = true;
 		}
 
 		/// <summary>
@@ -844,12 +889,39 @@ namespace Elrevia.Eco.Persistence.ORMapping
 	public sealed class DiscriminatorDef : NamedDefinition
 	{
 		private string m_Signature;
-		private readonly ArrayList m_Values = new ArrayList();
+		private readonly DiscriminatorValueCollection m_Values = new DiscriminatorValueCollection();
+		private readonly Hashtable m_ValuesByClassId = new Hashtable();
+		private ISingleColumnAttributemapping m_Mapper;
 
 		public string Signature
 		{
 			get { return m_Signature; }
 			set { m_Signature = value; }
+		}
+
+		/// <summary>
+		/// The mapper for Signature, which puts values into parameters.
+		/// </summary>
+		public ISingleColumnAttributemapping Mapper
+		{
+			get { return m_Mapper; }
+			set { m_Mapper = value; }
+		}
+
+		/// <summary>
+		/// The values the classes give this discriminator.
+		/// </summary>
+		public DiscriminatorValueCollection Values
+		{
+			get { return m_Values; }
+		}
+
+		/// <summary>
+		/// Values are written quoted into SQL.
+		/// </summary>
+		public bool IsStringType
+		{
+			get { return m_Signature == typeof(string).ToString(); }
 		}
 
 		internal void AddValue(DiscriminatorValue value)
@@ -858,10 +930,20 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 
 		/// <summary>
+		/// Gives the class with that class id the value, e.g. one inherited from its superclass.
+		/// </summary>
+		public void SetDiscriminatorValuesByClassId(int classId, DiscriminatorValue value)
+		{
+			m_ValuesByClassId[classId] = value;
+		}
+
+		/// <summary>
 		/// The value the class with that class id gives this discriminator, or null.
 		/// </summary>
 		public DiscriminatorValue DiscriminatorValuesByClassId(int classId)
 		{
+			if (m_ValuesByClassId.ContainsKey(classId))
+				return (DiscriminatorValue)m_ValuesByClassId[classId];
 			foreach (DiscriminatorValue value in m_Values)
 				if (value.Class_ != null && value.Class_.ClassId == classId)
 					return value;
@@ -950,6 +1032,17 @@ namespace Elrevia.Eco.Persistence.ORMapping
 			return null;
 		}
 
+		/// <summary>
+		/// The value with that text, or null.
+		/// </summary>
+		public DiscriminatorValue FindByValue(string value)
+		{
+			foreach (DiscriminatorValue item in m_Items)
+				if (item.Value == value)
+					return item;
+			return null;
+		}
+
 		public IEnumerator GetEnumerator()
 		{
 			return m_Items.GetEnumerator();
@@ -1002,6 +1095,20 @@ namespace Elrevia.Eco.Persistence.ORMapping
 			m_Items.Add(value);
 		}
 
+		/// <summary>
+		/// The implementation of the discriminator of that name, or null.
+		/// </summary>
+		public DiscriminatorImplementation this[string discriminatorName]
+		{
+			get
+			{
+				foreach (DiscriminatorImplementation item in m_Items)
+					if (item.Discriminator != null && item.Discriminator.Name == discriminatorName)
+						return item;
+				return null;
+			}
+		}
+
 		public IEnumerator GetEnumerator()
 		{
 			return m_Items.GetEnumerator();
@@ -1015,6 +1122,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 	{
 		private AliasDefinition m_Alias;
 		private readonly ColumnCollection m_Columns = new ColumnCollection();
+		private bool m_Pseudo;
 
 		public AliasDefinition Alias
 		{
@@ -1026,6 +1134,17 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		{
 			get { return m_Columns; }
 		}
+
+		public string ColumnsAsString
+		{
+			get { return m_Columns.CommaList(); }
+		}
+
+		public bool Pseudo
+		{
+			get { return m_Pseudo; }
+			set { m_Pseudo = value; }
+		}
 	}
 
 	/// <summary>
@@ -1035,18 +1154,11 @@ namespace Elrevia.Eco.Persistence.ORMapping
 	public sealed class AttributeDefinition : StructuralFeatureDefinition
 	{
 		private string m_AttributeMapper;
-		private bool m_Pseudo;
 
 		public string AttributeMapper
 		{
 			get { return m_AttributeMapper; }
 			set { m_AttributeMapper = value; }
-		}
-
-		public bool Pseudo
-		{
-			get { return m_Pseudo; }
-			set { m_Pseudo = value; }
 		}
 	}
 

@@ -219,6 +219,11 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		{
 			get { return (TableDefinition)InternalGet(name); }
 		}
+
+		public TableDefinition this[int index]
+		{
+			get { return (TableDefinition)InternalGet(index); }
+		}
 	}
 
 	/// <summary>

@@ -351,7 +351,7 @@ namespace Elrevia.Eco.Persistence
 				KeyImplementation Key = ((KeyImplementation)(TempRef0));
 				for (int C = 0; (C < Key.ConstantColumns.Count); ++(C))
 				{
-					FieldList.Add(string.Format(CultureInfo.InvariantCulture, "{0}.{1} = {2}", Key.Alias.Name, Key.ConstantColumns[C].ColumnRef.Column.SqlName, Key.ConstantColumns[C].Mapper.DefaultDbValue(Key.ConstantColumns[C].Value, Config)));
+					FieldList.Add(string.Format(CultureInfo.InvariantCulture, "{0}.{1} = {2}", Key.Alias.Name, ((ConstantColumnDefinition)Key.ConstantColumns[C]).ColumnRef.Column.SqlName, ((ConstantColumnDefinition)Key.ConstantColumns[C]).Mapper.DefaultDbValue(((ConstantColumnDefinition)Key.ConstantColumns[C]).Value, Config)));
 				}
 			}
 

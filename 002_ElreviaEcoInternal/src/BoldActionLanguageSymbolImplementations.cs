@@ -108,7 +108,7 @@ namespace Elrevia.Eco.Internal
 			IOclType[] parameterTypes = new IOclType[1] { this.Support.TypeType };
 			// The result type is deduced from the classifier passed as the first argument, so
 			// "create" on a given type is typed as that type.
-			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.FirstOfParamsClassifierFeatureTaggedValue);
+			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.ObjectFromSourceType);
 		}
 
 		public override void Evaluate(IOclOperationParameters Params)
@@ -154,7 +154,7 @@ namespace Elrevia.Eco.Internal
 			string operName = ";";
 			// Null parameter types accept operands of any type, and the result type is taken from
 			// the right operand, so "a; b" is typed like b.
-			this.InternalInit(operName, new IOclType[2] { null, null }, OclResultTypeDeduceMethod.LastOfParameters);
+			this.InternalInit(operName, new IOclType[2] { null, null }, OclResultTypeDeduceMethod.TypeOfFirstParam);
 			this.IsInfix = true;
 		}
 
@@ -176,7 +176,7 @@ namespace Elrevia.Eco.Internal
 		{
 			string operName = "add";
 			IOclType[] parameterTypes = new IOclType[2] { this.Support.ListType, this.Support.ObjectType };
-			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.ListTypeOfFirstParameter);
+			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.TypeOfSource);
 			// Marks that Evaluate changes its first argument in place.
 			this.ModifiesSource = true;
 		}
@@ -203,7 +203,7 @@ namespace Elrevia.Eco.Internal
 		{
 			string operName = "clear";
 			IOclType[] parameterTypes = new IOclType[1] { this.Support.ListType };
-			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.ListTypeOfFirstParameter);
+			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.TypeOfSource);
 			this.ModifiesSource = true;
 		}
 
@@ -227,7 +227,7 @@ namespace Elrevia.Eco.Internal
 		{
 			string operName = "remove";
 			IOclType[] parameterTypes = new IOclType[2] { this.Support.ListType, this.Support.ObjectType };
-			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.ListTypeOfFirstParameter);
+			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.TypeOfSource);
 			this.ModifiesSource = true;
 		}
 
@@ -252,7 +252,7 @@ namespace Elrevia.Eco.Internal
 		{
 			string operName = "removeAt";
 			IOclType[] parameterTypes = new IOclType[2] { this.Support.ListType, this.Support.IntegerType };
-			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.ListTypeOfFirstParameter);
+			this.InternalInit(operName, parameterTypes, OclResultTypeDeduceMethod.TypeOfSource);
 			this.ModifiesSource = true;
 		}
 

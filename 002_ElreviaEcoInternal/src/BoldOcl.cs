@@ -697,7 +697,7 @@ namespace Elrevia.Eco.Internal
 				{
 					// An empty list has no element to take a type from, so the type comes from the
 					// structural feature the list property belongs to.
-					if ((RootElement.ContentType == ContentType.List) && (((IObjectContainer)RootElement).Count == 0))
+					if ((RootElement.ContentType == ContentType.ObjectList) && (((IObjectContainer)RootElement).Count == 0))
 					{
 						TypeContext = ((IProperty)RootElement).StructuralFeature.Type_;
 					}

@@ -159,7 +159,7 @@ namespace Elrevia.Eco.Internal
 			bool Result;
 			if (fUMLTYpe != null)
 			{
-                Result = fUMLTYpe.ClassifierType == ClassifierType.ctCollection;
+                Result = fUMLTYpe.ClassifierType == ClassifierType.Collection;
 			}
 			else
 			{
@@ -178,7 +178,7 @@ namespace Elrevia.Eco.Internal
        		}
             else if (fUMLTYpe != null) 
             {
-                Result = ((fUMLTYpe.ClassifierType == ClassifierType.ctCollection) && (((ICollectionType)fUMLTYpe).ElementType.ClassifierType == ClassifierType.ctClass));
+                Result = ((fUMLTYpe.ClassifierType == ClassifierType.Collection) && (((ICollectionType)fUMLTYpe).ElementType.ClassifierType == ClassifierType.Class));
             }
 			return Result;
 		}
@@ -188,7 +188,7 @@ namespace Elrevia.Eco.Internal
 			bool Result;
 			if (fUMLTYpe != null)
 			{
-				Result = fUMLTYpe.ClassifierType == ClassifierType.ctClass;
+				Result = fUMLTYpe.ClassifierType == ClassifierType.Class;
 			}
 			else
 			{
@@ -200,7 +200,7 @@ namespace Elrevia.Eco.Internal
 		public bool IsPrimitiveType()
 		{
 			bool Result;
-            Result = fUMLTYpe != null && fUMLTYpe.ClassifierType == ClassifierType.ctPrimitiveDataType;
+            Result = fUMLTYpe != null && fUMLTYpe.ClassifierType == ClassifierType.Primitive;
 			return Result;
 		}
 		
@@ -208,7 +208,7 @@ namespace Elrevia.Eco.Internal
 		{
 			bool Result;
 			// The enum literal pseudo-type counts as an enum so it can match any enum type.
-			Result = (fUMLTYpe != null && fUMLTYpe.ClassifierType == ClassifierType.ctEnum) || object.Equals(this, EnumLiteralType());
+			Result = (fUMLTYpe != null && fUMLTYpe.ClassifierType == ClassifierType.Enumeration) || object.Equals(this, EnumLiteralType());
 			return Result;
 		}
 		

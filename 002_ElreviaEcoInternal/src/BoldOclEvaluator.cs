@@ -207,14 +207,14 @@ namespace Elrevia.Eco.Internal
                         for (int ArgChildInd = 1; ArgChildInd < N.Args.Count(); ArgChildInd = ArgChildInd + N.Symbol.RepeatParameters)
                         {
                             N.Args[ArgChildInd].AcceptVisitor(this);
-                            SortDir = OclSortDirection.Ascending;
+                            SortDir = OclSortDirection.ascending;
                             if (N.IteratorSpecifier == TBoldOCLIteratorSpecifier.OclOrderBy)
                             {
-                                SortDir = OclSortDirection.Ascending;
+                                SortDir = OclSortDirection.ascending;
                             }
                             else if (N.IteratorSpecifier == TBoldOCLIteratorSpecifier.OclOrderDescending)
                             {
-                                SortDir = OclSortDirection.Descending;
+                                SortDir = OclSortDirection.descending;
                             }
                             else if (N.IteratorSpecifier == TBoldOCLIteratorSpecifier.OclOrderGeneric)
                             {
@@ -227,7 +227,7 @@ namespace Elrevia.Eco.Internal
                                 }
                                 else
                                 {
-                                    SortDir = OclSortDirection.Ascending;
+                                    SortDir = OclSortDirection.ascending;
                                 }
                             }
                             Elrevia.Eco.ObjectRepresentation.IElement NextSortValue = N.Args[ArgChildInd].Element;

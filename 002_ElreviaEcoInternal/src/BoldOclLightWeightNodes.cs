@@ -66,7 +66,7 @@ namespace Elrevia.Eco.Internal
             #endregion local function ResolveObjectId
             if ((Element != null))
             {
-                if ((Element.ContentType == ContentType.OTObject))
+                if ((Element.ContentType == ContentType.Object))
                 {
                     ObjectId Id = ResolveObjectId(((IObject)Element).ObjectInstance);
                     // A single object that does not resolve is skipped rather than added.
@@ -74,7 +74,7 @@ namespace Elrevia.Eco.Internal
                         Context.Add(Id);
                 }
                 else
-                    if ((Element.ContentType == ContentType.OTCollection))
+                    if ((Element.ContentType == ContentType.Collection))
                     {
                         IElementCollection Collection = (IElementCollection)Element;
                         // Requests the full range 0..Count-1 before indexing. For an empty

@@ -17,7 +17,7 @@ namespace Elrevia.Eco.Internal
         {
             base.InternalInit("allInstancesAtTime",
 				new IOclType[2]{Support.TypeType, Support.IntegerType},
-				OclResultTypeDeduceMethod.otdContainerType);
+				OclResultTypeDeduceMethod.TypeOfSource);
         }
 
         public override void Evaluate(IOclOperationParameters Params)
@@ -27,7 +27,7 @@ namespace Elrevia.Eco.Internal
             LitstringNo = Support.GetAsInteger(Params.Values[1]);
             // Only classes have an extent to read instances from; any other classifier is
             // rejected.
-            if (Params.Values[0].ClassifierValue.ClassifierType == ClassifierType.ctClass)
+            if (Params.Values[0].ClassifierValue.ClassifierType == ClassifierType.Class)
             {
                 IClass c;
                 c = ((IClass)Params.Values[0].ClassifierValue);
@@ -63,7 +63,7 @@ namespace Elrevia.Eco.Internal
         {
             base.InternalInit("allLoadedObjects",
 				new IOclType[1]{Support.TypeType},
-				OclResultTypeDeduceMethod.otdContainerType);
+				OclResultTypeDeduceMethod.TypeOfSource);
         }
 
         public override void Evaluate(IOclOperationParameters Params)
@@ -201,7 +201,7 @@ namespace Elrevia.Eco.Internal
         {
             base.InternalInit("append",
 				new IOclType[2]{Support.ListType, Support.ObjectType},
-				OclResultTypeDeduceMethod.otdContainerWithObject);
+				OclResultTypeDeduceMethod.TypeOfSource);
         }
 
         public override void Evaluate(IOclOperationParameters Params)
@@ -224,7 +224,7 @@ namespace Elrevia.Eco.Internal
         {
             base.InternalInit("asBag",
 				new IOclType[1]{Support.ListType},
-				OclResultTypeDeduceMethod.otdContainerToBag);
+				OclResultTypeDeduceMethod.SourceAsBag);
         }
     }
 
@@ -251,7 +251,7 @@ namespace Elrevia.Eco.Internal
         {
             base.InternalInit("asSequence",
 				new IOclType[1]{Support.ListType},
-				OclResultTypeDeduceMethod.otdContainerToSequence);
+				OclResultTypeDeduceMethod.SourceAsSequence);
         }
     }
     
@@ -262,7 +262,7 @@ namespace Elrevia.Eco.Internal
         {
             base.InternalInit("asSet",
 				new IOclType[1]{Support.ListType},
-				OclResultTypeDeduceMethod.otdContainerToSet);
+				OclResultTypeDeduceMethod.SourceAsSet);
         }
     }
 
@@ -301,22 +301,22 @@ namespace Elrevia.Eco.Internal
                 {                    
                     str = "<null>";
                 }
-                else if (pRes.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.ctSingle)
+                else if (pRes.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.Primitive)
                 {
                     str = pRes.AsObject.ToString();
                 }
-                else if (pRes.ContentType == ContentType.ctValueList)
+                else if (pRes.ContentType == ContentType.Collection)
                 {
                     // Collections print as their type name and element count, e.g. a list of three
                     // strings gives Name(3); the count uses the invariant culture so digits never
                     // depend on the user's locale.
                     str = (((IModelElement)pRes.UmlType).Name)  +  "("  + ((IElementCollection)(IElement)(pRes as IElementCollection)).Count.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
                 }
-                else if (pRes.ContentType == ContentType.ctObjectList)
+                else if (pRes.ContentType == ContentType.ObjectList)
                 {
                     str = (((IModelElement)pRes.UmlType).Name)  + "("  + ((IObjectContainer)(IElement)(pRes as IObjectList)).Count.ToString(  System.Globalization.CultureInfo.InvariantCulture) + ")";
                 }
-                else if (pRes.ContentType == ContentType.ctTuple)
+                else if (pRes.ContentType == ContentType.Tuple)
                 {
                     str = "No string representation for tuples yet";
                 }
@@ -370,7 +370,7 @@ namespace Elrevia.Eco.Internal
             // The result list is created before the class check, so a non-class argument throws
             // after the empty result is attached.
             Params.Result.SetOwnedElement(Support.CreateNewVariable(Params.Result.OclType));
-            if (Params.Values[0].ClassifierValue.ClassifierType == ClassifierType.ctClass)
+            if (Params.Values[0].ClassifierValue.ClassifierType == ClassifierType.Class)
             {
                 int i;
                 int j;
@@ -390,7 +390,7 @@ namespace Elrevia.Eco.Internal
                         f = cl.EcoClass.AllStructuralFeatures[i_loop_1];
                         // Only association ends are kept, in the order of AllStructuralFeatures,
                         // which includes inherited features.
-                        if (f.FeatureType == FeatureType.ftEnd)
+                        if (f.FeatureType == FeatureType.AssociationEnd)
                         {
                             s = Support.CreateNewVariable(Support.StringType);
                             s.AsObject = ((IModelElement)f).Name;
@@ -418,7 +418,7 @@ namespace Elrevia.Eco.Internal
          {
              base.InternalInit("at",
 				 new IOclType[2]{Support.ListType, Support.IntegerType},
-				 OclResultTypeDeduceMethod.otdElementType);
+				 OclResultTypeDeduceMethod.ListElementTypeOfSource);
          }
          
          public override void Evaluate(IOclOperationParameters Params)
@@ -461,7 +461,7 @@ namespace Elrevia.Eco.Internal
         {
             base.InternalInit("atTime",
 				new IOclType[2]{Support.ObjectType, Support.IntegerType},
-				OclResultTypeDeduceMethod.otdFirstParameter);
+				OclResultTypeDeduceMethod.TypeOfSource);
         }
         
         public override void Evaluate(IOclOperationParameters Params)
@@ -486,7 +486,7 @@ namespace Elrevia.Eco.Internal
         public override void Evaluate(IOclOperationParameters Params)
         {
             Params.Result.SetOwnedElement(Support.CreateNewVariable(Params.Result.OclType));
-            if (Params.Values[0].ClassifierValue.ClassifierType == ClassifierType.ctClass)
+            if (Params.Values[0].ClassifierValue.ClassifierType == ClassifierType.Class)
             {
                 int i;
                 int j;
@@ -506,7 +506,7 @@ namespace Elrevia.Eco.Internal
                         f = cl.EcoClass.AllStructuralFeatures[i_loop_1];
                         // Only attributes are kept; association ends and other features are
                         // skipped.
-                        if (f.FeatureType == FeatureType.ftAttribute)
+                        if (f.FeatureType == FeatureType.Attribute)
                         {
                             s = Support.CreateNewVariable(Support.StringType);
                             s.AsObject = ((IModelElement)f).Name;
@@ -533,7 +533,7 @@ namespace Elrevia.Eco.Internal
         {
             base.InternalInit("collect",
 				new IOclType[2]{Support.ListType, null},
-				OclResultTypeDeduceMethod.otdPlusElementType);
+				OclResultTypeDeduceMethod.FirstParamAsSequence);
         }
         
         /// <summary>
@@ -649,7 +649,7 @@ namespace Elrevia.Eco.Internal
          {
              base.InternalInit("emptyList",
 				 new IOclType[1]{Support.TypeType},
-				 OclResultTypeDeduceMethod.otdContainerType);
+				 OclResultTypeDeduceMethod.TypeOfSource);
          }
          
          public override void Evaluate(IOclOperationParameters Params)
@@ -667,7 +667,7 @@ namespace Elrevia.Eco.Internal
          {
              base.InternalInit("excluding",
 				 new IOclType[2]{Support.ListType, Support.ObjectType},
-				 OclResultTypeDeduceMethod.otdFirstParameter);
+				 OclResultTypeDeduceMethod.TypeOfSource);
          }
          
          public override void Evaluate(IOclOperationParameters Params)

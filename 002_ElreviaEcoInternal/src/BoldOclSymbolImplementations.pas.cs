@@ -302,7 +302,7 @@ namespace Elrevia.Eco.Internal
         {
             // Two operands of unspecified type with the result type deduced by implicit
             // conversion, so Evaluate branches on that deduced type.
-            this.InternalInit("+", new IOclType[] { null, null }, OclResultTypeDeduceMethod.ImplicitConversion);
+            this.InternalInit("+", new IOclType[] { null, null }, OclResultTypeDeduceMethod.LeastCommonType_SourceAndFirstParam);
             // Marks the operation as infix, so it is written between its two operands.
             this.IsInfix = true;
         }
@@ -355,7 +355,7 @@ namespace Elrevia.Eco.Internal
         {
             // Takes one type-valued argument; the result type is deduced by the all-instances
             // rule.
-            this.InternalInit("allInstances", new IOclType[] { Support.TypeType }, OclResultTypeDeduceMethod.AllInstances);
+            this.InternalInit("allInstances", new IOclType[] { Support.TypeType }, OclResultTypeDeduceMethod.ObjectListFromSourceType);
         }
 
         public override bool ResultIsReadOnly(bool[] Args)

@@ -182,7 +182,7 @@ namespace Elrevia.Eco.Internal {
         protected override void Init() {
             this.InternalInit("prepend", new Elrevia.Eco.Ocl.Support.IOclType[] {
                         this.Support.ListType,
-                        this.Support.ObjectType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.rdmCommonAncestor2Types);
+                        this.Support.ObjectType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.LeastCommonType_SourceAndFirstParam);
         }
         
         public override void Evaluate(Elrevia.Eco.Ocl.Support.IOclOperationParameters Params) {
@@ -251,7 +251,7 @@ namespace Elrevia.Eco.Internal {
         protected override void Init() {
             this.InternalInit("safeCast", new Elrevia.Eco.Ocl.Support.IOclType[] {
                         null,
-                        this.Support.TypeType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.rdmInstanceOfArg2);
+                        this.Support.TypeType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.MetaType);
         }
         
         public override void Evaluate(Elrevia.Eco.Ocl.Support.IOclOperationParameters Params) {
@@ -366,7 +366,7 @@ namespace Elrevia.Eco.Internal {
             this.InternalInit("subSequence", new Elrevia.Eco.Ocl.Support.IOclType[] {
                         this.Support.ListType,
                         this.Support.IntegerType,
-                        this.Support.IntegerType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.rdmSameAsArg0);
+                        this.Support.IntegerType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.TypeOfSource);
         }
         
         public override void Evaluate(Elrevia.Eco.Ocl.Support.IOclOperationParameters Params) {
@@ -439,7 +439,7 @@ namespace Elrevia.Eco.Internal {
         
         protected override void Init() {
             this.InternalInit("sum", new Elrevia.Eco.Ocl.Support.IOclType[] {
-                        this.Support.DecimalListType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.rdmCollectionElemType);
+                        this.Support.DecimalListType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.ListElementTypeOfSource);
         }
         
         public override void Evaluate(Elrevia.Eco.Ocl.Support.IOclOperationParameters Params) {
@@ -529,7 +529,7 @@ namespace Elrevia.Eco.Internal {
         protected override void Init() {
             this.InternalInit("symmetricDifference", new Elrevia.Eco.Ocl.Support.IOclType[] {
                         this.Support.ListType,
-                        this.Support.ListType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.rdmCommonAncestor2Types);
+                        this.Support.ListType}, Elrevia.Eco.Ocl.Support.OclResultTypeDeduceMethod.LeastCommonType_SourceAndFirstParam);
         }
         
         public override void Evaluate(Elrevia.Eco.Ocl.Support.IOclOperationParameters Params) {
@@ -591,7 +591,7 @@ namespace Elrevia.Eco.Internal {
             string vRetValue_TaggedValue;
             // Elements that are not objects yield an empty string. The first operand's Element is
             // dereferenced with no null check.
-            if ((Params.Values[0].Element.ContentType == ContentType.ctObject)) {
+            if ((Params.Values[0].Element.ContentType == ContentType.Object)) {
                 vObj = ((Elrevia.Eco.ObjectRepresentation.IObject)(Params.Values[0].Element));
                 vTagName = this.Support.GetAsString(Params.Values[1]);
                 // The tag is looked up on the object's class, not on the instance.

@@ -785,7 +785,7 @@ namespace Elrevia.Eco.Internal
     {
         public override Elrevia.Eco.Ocl.Support.OclSortDirection GetDirection(TBoldSqlNodeList Args, int index)
         {
-            Elrevia.Eco.Ocl.Support.OclSortDirection direction = Elrevia.Eco.Ocl.Support.OclSortDirection.Ascending;
+            Elrevia.Eco.Ocl.Support.OclSortDirection direction = Elrevia.Eco.Ocl.Support.OclSortDirection.ascending;
             return direction;
         }
 
@@ -917,7 +917,7 @@ namespace Elrevia.Eco.Internal
     {
         public override Elrevia.Eco.Ocl.Support.OclSortDirection GetDirection(TBoldSqlNodeList Args, int index)
         {
-            Elrevia.Eco.Ocl.Support.OclSortDirection direction = Elrevia.Eco.Ocl.Support.OclSortDirection.Descending;
+            Elrevia.Eco.Ocl.Support.OclSortDirection direction = Elrevia.Eco.Ocl.Support.OclSortDirection.descending;
             return direction;
         }
 

@@ -11,7 +11,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("abs", new IOclType[]{base.Support.RealType}, OclResultTypeDeduceMethod.OclParameter1Type);
+            InternalInit("abs", new IOclType[]{base.Support.RealType}, OclResultTypeDeduceMethod.TypeOfSource);
         }
 
         public override void Evaluate(IOclOperationParameters Params)

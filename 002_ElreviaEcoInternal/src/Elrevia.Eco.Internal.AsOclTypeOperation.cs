@@ -12,7 +12,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("oclAsType", new IOclType[]{null, base.Support.TypeType}, OclResultTypeDeduceMethod.OclInstanceOf);
+            InternalInit("oclAsType", new IOclType[]{null, base.Support.TypeType}, OclResultTypeDeduceMethod.MetaType);
         }
 
         public override void Evaluate(IOclOperationParameters Params)

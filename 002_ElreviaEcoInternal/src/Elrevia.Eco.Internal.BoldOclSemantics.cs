@@ -185,61 +185,61 @@ namespace Elrevia.Eco.Internal {
       
       // deduce result type
       switch (N.Symbol.DeduceMethod) {
-        case OclResultTypeDeduceMethod.NoDeduce:
+        case OclResultTypeDeduceMethod.ExplicitType:
           N.OclType = N.Symbol.ResultType;
           break;
-        case OclResultTypeDeduceMethod.CopyArg1: // same as src
+        case OclResultTypeDeduceMethod.TypeOfSource: // same as src
           N.OclType = N.Args[0].OclType;
           break;
-        case OclResultTypeDeduceMethod.CopyArg2: // same as arg1
+        case OclResultTypeDeduceMethod.TypeOfFirstParam: // same as arg1
           N.OclType = N.Args[1].OclType;
           break;
-        case OclResultTypeDeduceMethod.CopyArg3: // same as arg2 
+        case OclResultTypeDeduceMethod.TypeOfSecondParam: // same as arg2 
           N.OclType = N.Args[2].OclType;
           break;
-        case OclResultTypeDeduceMethod.BagOfSourceElement: // bag of srcelem 
+        case OclResultTypeDeduceMethod.SourceAsBag: // bag of srcelem 
           if (N.Args[0].OclType.IsListType()) {
             N.OclType = N.Args[0].OclType.BagType();
           } else {
             N.OclType = N.Args[0].OclType.CollectionType.BagType();
           }
           break;
-        case OclResultTypeDeduceMethod.SetOfSourceElement: // set of srcelem
+        case OclResultTypeDeduceMethod.SourceAsSet: // set of srcelem
           if (N.Args[0].OclType.IsListType()) {
             N.OclType = N.Args[0].OclType.SetType();
           } else {
             N.OclType = N.Args[0].OclType.CollectionType.SetType();
           }
           break;
-        case OclResultTypeDeduceMethod.SequenceOfSourceElement: // sequence of srcelem
+        case OclResultTypeDeduceMethod.SourceAsSequence: // sequence of srcelem
           if (N.Args[0].OclType.IsListType()) {
             N.OclType = N.Args[0].OclType.SequenceType();
           } else {
             N.OclType = N.Args[0].OclType.CollectionType.SequenceType();
           } 
           break;
-        case OclResultTypeDeduceMethod.OrderedSetOfSourceElement: // orderedsetof
+        case OclResultTypeDeduceMethod.SourceAsOrderedSet: // orderedsetof
           if (N.Args[0].OclType.IsListType()) {
             N.OclType = N.Args[0].OclType.OrderedSetType();
           } else {
             N.OclType = N.Args[0].OclType.CollectionType.OrderedSetType();
           } 
           break;
-        case OclResultTypeDeduceMethod.SequenceOfArg2: // basews
+        case OclResultTypeDeduceMethod.FirstParamAsSequence: // basews
           if (N.Args[1].OclType.IsListType()) {
             N.OclType = N.Args[1].OclType.SequenceType();
           } else {
             N.OclType = N.Args[1].OclType.CollectionType.SequenceType();
           } 
           break;
-        case OclResultTypeDeduceMethod.CopyArg1Elem: // elem of arg, for copyarg1elem
+        case OclResultTypeDeduceMethod.ListElementTypeOfSource: // elem of arg, for copyarg1elem
           if (!N.Args[0].OclType.IsListType()) {            
             throw new EBoldOCLAbort(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclError), "Elrevia.Eco.Internal.BoldOclError:boeNonListArgumentToCopyArg1Elem"), new object[] {
                         N.Position}, EBoldOCLError.ErrorFlags.normal);
           }
           N.OclType = N.Args[0].OclType.ElementType;
           break;
-        case OclResultTypeDeduceMethod.CopyLoopVar: // elem of iterattor var 
+        case OclResultTypeDeduceMethod.LoopVariableType: // elem of iterattor var 
           if (!(N is TBoldOclIteration)) {
             throw new EBoldOCLInternalError(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclError), "Elrevia.Eco.Internal.BoldOclError:boeOperationWithLoopVar"), new object[] {
                         N.Position,
@@ -251,9 +251,9 @@ namespace Elrevia.Eco.Internal {
         // collection of the element-level common type. The side that is not a collection is
         // flagged for list coercion. Numeric types are widened in the order Integer, Int64, Real
         // before the general least common type is tried; for example Integer with Real gives Real.
-        case OclResultTypeDeduceMethod.LeastCommonTypeArg1: // plus but maintain Arg1
-        case OclResultTypeDeduceMethod.LeastCommonTypeArg2: // plus but maintain Arg2, no case should fall through to here...
-          if (N.Symbol.DeduceMethod == OclResultTypeDeduceMethod.LeastCommonTypeArg1) {
+        case OclResultTypeDeduceMethod.LeastCommonType_SourceAndFirstParam: // plus but maintain Arg1
+        case OclResultTypeDeduceMethod.LeastCommonType_FirstAndSecondParam: // plus but maintain Arg2, no case should fall through to here...
+          if (N.Symbol.DeduceMethod == OclResultTypeDeduceMethod.LeastCommonType_SourceAndFirstParam) {
             LoopIndex = 0;
           } else {
             LoopIndex = 1;
@@ -300,30 +300,27 @@ namespace Elrevia.Eco.Internal {
           }
           
           break;
-        case OclResultTypeDeduceMethod.CopyArg1Type: // type is same as first parameter     
-          N.OclType = N.Args[0].OclType;
-          break;
-        case OclResultTypeDeduceMethod.Arg2Type:
+        case OclResultTypeDeduceMethod.MetaType:
           N.OclType = new TOclType(N.Args[1].ClassifierValue);
           break;
         // If ClassifierValue is null, no type is set, and the check after the switch reports the
         // failure.
-        case OclResultTypeDeduceMethod.CollectionOfArg1Type: // a collection of arg1 type, possibly consts
+        case OclResultTypeDeduceMethod.ObjectListFromSourceType: // a collection of arg1 type, possibly consts
           if (N.Args[0].ClassifierValue != null){
             N.OclType = new TOclType(N.Args[0].ClassifierValue.CollectionType);
           }          
           break;
-        case OclResultTypeDeduceMethod.Arg1TypeIfClass: // type of arg[0], if it's a class
+        case OclResultTypeDeduceMethod.ObjectFromSourceType: // type of arg[0], if it's a class
           if ((N.Args[0].ClassifierValue != null) && (N.Args[0].ClassifierValue is IClass)) {
             N.OclType = new TOclType(N.Args[0].ClassifierValue);
           }
           break;
-        case OclResultTypeDeduceMethod.CollectionOfArg2Type:
+        case OclResultTypeDeduceMethod.ObjectListFromFirstParamType:
           N.OclType = new TOclType(N.Args[1].ClassifierValue.CollectionType);
           break;        
         // Gives Boolean only when both sides are types, both are objects, or both are simple
         // values; any other pair leaves the type unset and the check below throws.
-        case OclResultTypeDeduceMethod.BooleanIfComparable:
+        case OclResultTypeDeduceMethod.Boolean_TypesMustShareDomain:
           Arg = N.Args[0].OclType;
           Par = N.Args[1].OclType;
           if ((Arg.IsSameType(TOclType.TypeType())) && (Par.IsSameType(TOclType.TypeType()))) {
@@ -844,7 +841,7 @@ namespace Elrevia.Eco.Internal {
           // equal the number of qualifiers the end declares.
           if (N.Qualifier != null) { 
             Feature = var.EcoClass.AllStructuralFeatures.GetItemByName(N.MemberName);
-            if (Feature.FeatureType == ((Elrevia.Eco.UmlRt.FeatureType)FeatureType.ft_AssociationEnd)) {
+            if (Feature.FeatureType == ((Elrevia.Eco.UmlRt.FeatureType)FeatureType.AssociationEnd)) {
               LocalAssociationEnd = (IAssociationEnd) Feature;
             } else {
               throw new EBoldOCLAbort(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclConst), "Elrevia.Eco.Internal.BoldOclConst:sOnlyRolesMayBeQualified"), new object[] {

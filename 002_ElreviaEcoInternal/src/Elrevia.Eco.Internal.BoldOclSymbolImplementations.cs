@@ -60,7 +60,7 @@ namespace Elrevia.Eco.Internal
 	protected override void Init()
 	{
 		// The result takes the type of the first list.
-		this.InternalInit("difference",new IOclType[]{this.Support.ListType,this.Support.ListType},OclResultTypeDeduceMethod.UseArgType0);
+		this.InternalInit("difference",new IOclType[]{this.Support.ListType,this.Support.ListType},OclResultTypeDeduceMethod.TypeOfSource);
 		this.ArgsNeedCommonType=true;
 	}
 
@@ -153,7 +153,7 @@ namespace Elrevia.Eco.Internal
 	{
 	protected override void Init()
 	{
-		this.InternalInit("=",new IOclType[]{null,null},OclResultTypeDeduceMethod.BooleanResult);
+		this.InternalInit("=",new IOclType[]{null,null},OclResultTypeDeduceMethod.Boolean_TypesMustShareDomain);
 		this.IsInfix=true;
 	}
 
@@ -177,7 +177,7 @@ namespace Elrevia.Eco.Internal
 		V=null;
 		if (Params.Values[0] is IOclNamedEnumLiteral)
 			Name=((IOclNamedEnumLiteral)Params.Values[0]).Name;
-		else if (Params.Values[0].Element.UmlType.ClassifierType==ClassifierType.ctEnumeration)
+		else if (Params.Values[0].Element.UmlType.ClassifierType==ClassifierType.Enumeration)
 			V=Params.Values[0];
 		if (Params.Values[1] is IOclNamedEnumLiteral)
 		{
@@ -188,7 +188,7 @@ namespace Elrevia.Eco.Internal
 			else
 				throw new EBoldOclRunTimeError(BoldOclError.boertEnumLiteralComparision,new object[]{(byte)0,Name,((IOclNamedEnumLiteral)Params.Values[1]).Name},default(EBoldOCLError.ErrorFlags));
 		}
-		else if (Params.Values[1].Element.UmlType.ClassifierType==ClassifierType.ctEnumeration)
+		else if (Params.Values[1].Element.UmlType.ClassifierType==ClassifierType.Enumeration)
 			V=Params.Values[1];
 		IEnumerationLiteralCollection EL;
 		int I2;
@@ -378,7 +378,7 @@ namespace Elrevia.Eco.Internal
 	{
 	protected override void Init()
 	{
-		this.InternalInit("intersection",new IOclType[]{this.Support.ListType,this.Support.ListType},OclResultTypeDeduceMethod.UseCommonBaseType);
+		this.InternalInit("intersection",new IOclType[]{this.Support.ListType,this.Support.ListType},OclResultTypeDeduceMethod.LeastCommonType_SourceAndFirstParam);
 		this.ArgsNeedCommonType=true;
 	}
 
@@ -503,7 +503,7 @@ namespace Elrevia.Eco.Internal
 	{
 	protected override void Init()
 	{
-		this.InternalInit("maxValue",new IOclType[]{this.Support.NumericListType},OclResultTypeDeduceMethod.UseCommonElementBaseType);
+		this.InternalInit("maxValue",new IOclType[]{this.Support.NumericListType},OclResultTypeDeduceMethod.ListElementTypeOfSource);
 	}
 
 	public override void Evaluate(IOclOperationParameters Params)

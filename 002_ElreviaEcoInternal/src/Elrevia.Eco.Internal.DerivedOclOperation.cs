@@ -10,7 +10,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("<>", new IOclType[]{null, null}, OclResultTypeDeduceMethod.OclBoolean);
+            InternalInit("<>", new IOclType[]{null, null}, OclResultTypeDeduceMethod.Boolean_TypesMustShareDomain);
             base.IsInfix = true;
         }
 

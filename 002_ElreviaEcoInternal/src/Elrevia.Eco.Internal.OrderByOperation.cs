@@ -10,7 +10,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("orderBy", new IOclType[]{base.Support.ListType, null}, OclResultTypeDeduceMethod.OclParameter1Type);
+            InternalInit("orderBy", new IOclType[]{base.Support.ListType, null}, OclResultTypeDeduceMethod.TypeOfSource);
             base.RepeatParameters = 1;
         }
     }

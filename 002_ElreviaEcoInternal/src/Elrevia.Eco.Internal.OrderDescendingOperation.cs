@@ -10,7 +10,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("orderDescending", new IOclType[]{base.Support.ListType, null}, OclResultTypeDeduceMethod.OclParameter1Type);
+            InternalInit("orderDescending", new IOclType[]{base.Support.ListType, null}, OclResultTypeDeduceMethod.TypeOfSource);
             base.RepeatParameters = 1;
         }
     }

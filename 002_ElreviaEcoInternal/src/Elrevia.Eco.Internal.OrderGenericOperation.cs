@@ -11,7 +11,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("orderGeneric", new IOclType[]{base.Support.ListType, null, base.Support.OclSortDirection}, OclResultTypeDeduceMethod.OclParameter1Type);
+            InternalInit("orderGeneric", new IOclType[]{base.Support.ListType, null, base.Support.OclSortDirection}, OclResultTypeDeduceMethod.TypeOfSource);
             base.RepeatParameters = 2;
         }
 

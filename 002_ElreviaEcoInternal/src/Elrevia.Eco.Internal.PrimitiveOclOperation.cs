@@ -13,7 +13,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("unary-", new IOclType[]{base.Support.RealType}, OclResultTypeDeduceMethod.OclParameter1Type);
+            InternalInit("unary-", new IOclType[]{base.Support.RealType}, OclResultTypeDeduceMethod.TypeOfSource);
             base.IsInfix = true;
         }
 

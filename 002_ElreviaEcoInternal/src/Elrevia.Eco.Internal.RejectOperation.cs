@@ -10,7 +10,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("reject", new IOclType[]{base.Support.ListType, base.Support.BooleanType}, OclResultTypeDeduceMethod.OclParameter1Type);
+            InternalInit("reject", new IOclType[]{base.Support.ListType, base.Support.BooleanType}, OclResultTypeDeduceMethod.TypeOfSource);
         }
 
         public override void Evaluate(IOclOperationParameters Params)

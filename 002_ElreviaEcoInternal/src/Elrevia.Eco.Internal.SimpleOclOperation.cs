@@ -13,7 +13,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("-", new IOclType[]{base.Support.RealType, base.Support.RealType}, OclResultTypeDeduceMethod.OclHighestType);
+            InternalInit("-", new IOclType[]{base.Support.RealType, base.Support.RealType}, OclResultTypeDeduceMethod.LeastCommonType_SourceAndFirstParam);
             base.IsInfix = true;
         }
 

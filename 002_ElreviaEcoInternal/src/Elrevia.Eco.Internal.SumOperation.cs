@@ -11,7 +11,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("sum", new IOclType[]{base.Support.NumericListType}, OclResultTypeDeduceMethod.OclParameter1ElementType);
+            InternalInit("sum", new IOclType[]{base.Support.NumericListType}, OclResultTypeDeduceMethod.ListElementTypeOfSource);
         }
 
         public override void Evaluate(IOclOperationParameters Params)

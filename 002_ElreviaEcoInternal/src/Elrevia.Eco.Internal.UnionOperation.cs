@@ -11,7 +11,7 @@ namespace Elrevia.Eco.Internal
     {
         protected override void Init()
         {
-            InternalInit("union", new IOclType[]{base.Support.ListType, base.Support.ListType}, OclResultTypeDeduceMethod.OclHighestType);
+            InternalInit("union", new IOclType[]{base.Support.ListType, base.Support.ListType}, OclResultTypeDeduceMethod.LeastCommonType_SourceAndFirstParam);
         }
 
         public override void Evaluate(IOclOperationParameters Params)

@@ -70,7 +70,7 @@ namespace Elrevia.Eco.Internal.Units
                 }
                 // Flips the sign for a descending key. A null compared with a non-null value is
                 // flipped too.
-                if ((List1[i] is SortElement) && (((SortElement)List1[i]).Direction == OclSortDirection.Descending))
+                if ((List1[i] is SortElement) && (((SortElement)List1[i]).Direction == OclSortDirection.descending))
                     Result = -Result;
                 i++;
             }

@@ -1,3 +1,4 @@
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Elrevia.Eco.Core")]
 namespace Elrevia.Eco.ObjectRepresentation.Impl
 {
 	using System;

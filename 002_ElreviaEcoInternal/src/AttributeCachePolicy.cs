@@ -79,9 +79,9 @@ namespace Elrevia.Eco.Internal
 		}
 		public override void SetCurrentAndFetchedValue(object Value, IDefaultCacheLocatorInternal OwningObject)
 		{
-			// An embedded member is always written; otherwise the write and change notification
+			// A member not read yet (Invalid) is always written; otherwise the write and change notification
 			// happen only when the value actually differs.
-			if (OwningCache.GetMemberPersistenceState(OwningObject, (IStructuralFeature)fAttribute) == PersistenceState.psEmbedded || 
+			if (OwningCache.GetMemberPersistenceState(OwningObject, (IStructuralFeature)fAttribute) == PersistenceState.Invalid || 
 				!object.Equals(Value, GetContents(OwningObject)))
 			{
 				ValidateDatatype(Value);

@@ -186,9 +186,9 @@ namespace Elrevia.Eco.Internal
 
 		public TBoldAbstractObjectReferenceController(Elrevia.Eco.Internal.ClassCachePolicy Owner, IAssociationEnd AssociationEnd, int MemberContentIndex, int FlagIndex) : base(Owner, AssociationEnd, MemberContentIndex, FlagIndex)
 		{
-			// An order number is kept only on key ends whose opposite end is multi-valued and
+			// An order number is kept only on plain and inner-link ends whose opposite end is multi-valued and
 			// ordered; single or unordered opposite ends never need a position.
-			if ((AssociationEnd.AssociationEndKind == AssociationEndKind.akKey || AssociationEnd.AssociationEndKind == AssociationEndKind.akKeyValue)
+			if ((AssociationEnd.AssociationEndKind == AssociationEndKind.Normal || AssociationEnd.AssociationEndKind == AssociationEndKind.InnerLink)
 				&& !((IStructuralFeature)AssociationEnd.OppositeEnd).Multiplicity.IsSingle && AssociationEnd.OppositeEnd.Ordering == OrderingKind.Ordered)
 			{
 				fOrderNoIndex = MemberContentIndex + 1;

@@ -62,7 +62,7 @@ namespace Elrevia.Eco.Internal
     }
 
     /// <summary>Regions by their id (TBoldRegion.ToString).</summary>
-    public partial class TBoldRegionLookup
+    public partial class TBoldRegionLookup : Hashtable
     {
         public void Add(TBoldRegion Region)
         {

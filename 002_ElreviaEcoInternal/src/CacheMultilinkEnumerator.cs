@@ -5,7 +5,6 @@ using Elrevia.Delphi;
 using Elrevia.Eco.Internal.Units;
 using Elrevia.Eco.UmlRt;
 using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Handles;
 using Elrevia.Eco.DataRepresentation;
 namespace Elrevia.Eco.Internal
 {

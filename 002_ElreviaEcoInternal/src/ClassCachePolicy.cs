@@ -205,8 +205,8 @@ public object[] CreateContent(IDefaultCacheLocatorInternal Locator, bool IsNew, 
             else if (GetMemberPersistent(Result, Member))
                 Member.InternalSetPersistenceState(Result, PersistenceState.Invalid);
             else if ((Member.get_StructuralFeature().FeatureType != FeatureType.AssociationEnd) ||
-                             (((IAssociationEnd)Member.get_StructuralFeature()).AssociationEndKind != AssociationEndKind.Aggregate &&
-                             ((IAssociationEnd)Member.get_StructuralFeature()).AssociationEndKind != AssociationEndKind.Composite))
+                             (((IAssociationEnd)Member.get_StructuralFeature()).AssociationEndKind != AssociationEndKind.ToLinkObject &&
+                             ((IAssociationEnd)Member.get_StructuralFeature()).AssociationEndKind != AssociationEndKind.InnerLink))
                 Member.InternalSetPersistenceState(Result, PersistenceState.Transient);
             else
                 Member.InternalSetPersistenceState(Result, PersistenceState.Invalid);
@@ -281,16 +281,16 @@ public ClassCachePolicy(Elrevia.Eco.UmlRt.IClass class_, Elrevia.Eco.Internal.Ca
         else
         {IAssociationEnd AssociationEnd = (IAssociationEnd)StructuralFeature;
             if (AssociationEnd.Multiplicity.IsSingle == true)
-            {if (AssociationEnd.AssociationEndKind == AssociationEndKind.Composite)
+            {if (AssociationEnd.AssociationEndKind == AssociationEndKind.InnerLink)
                     MemberCachePolicy = new TBoldLinkObjectSingleLinkController(this, AssociationEnd, MemberContentOffset, MemberFlagsOffset);
-                else if (AssociationEnd.AssociationEndKind == AssociationEndKind.Aggregate)
+                else if (AssociationEnd.AssociationEndKind == AssociationEndKind.ToLinkObject)
                     MemberCachePolicy = new TBoldLinkObjectReferenceController(this, AssociationEnd, MemberContentOffset, MemberFlagsOffset);
                 else if (AssociationEnd.EcoAssociationEnd.AssociationClassEndPointingHere != null)
                     MemberCachePolicy = new TBoldIndirectSingleLinkController(this, AssociationEnd, MemberContentOffset, MemberFlagsOffset);
                 else
                     MemberCachePolicy = new TBoldDirectSingleLinkController(this, AssociationEnd, MemberContentOffset, MemberFlagsOffset);
             }
-            else if (AssociationEnd.AssociationEndKind == AssociationEndKind.Aggregate)
+            else if (AssociationEnd.AssociationEndKind == AssociationEndKind.ToLinkObject)
                 MemberCachePolicy = new TBoldLinkObjectListController(this, AssociationEnd, MemberContentOffset, MemberFlagsOffset);
             else if (AssociationEnd.EcoAssociationEnd.AssociationClassEndPointingHere != null)
                 MemberCachePolicy = new TBoldIndirectMultiLinkController(this, AssociationEnd, MemberContentOffset, MemberFlagsOffset);
@@ -306,7 +306,7 @@ public ClassCachePolicy(Elrevia.Eco.UmlRt.IClass class_, Elrevia.Eco.Internal.Ca
         FFlagsSize += 1;
     }
 
-    if (class_.EcoClass.OptimisticLockingMode == OptimisticLockingMode.OltVersion)
+    if (class_.EcoClass.OptimisticLockingMode == OptimisticLockingMode.TimeStamp)
     {this.fVersionIndex = FContentSize;
         FContentSize += 1;}
     else

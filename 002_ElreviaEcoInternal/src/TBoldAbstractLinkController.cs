@@ -32,8 +32,12 @@ namespace Elrevia.Eco.Internal
 			return (IStructuralFeature)fAssociationEnd;
 		}
 
-		/// <summary>The end whose controller mirrors the links made on this end.</summary>
-		public IAssociationEnd MainOppositeEnd { get { return fAssociationEnd.OppositeEnd; } }
+		/// <summary>
+		/// The end whose controller mirrors the links made on this end: the main end of the
+		/// opposite end, so an inner link of a link object reaches the association's own end on
+		/// the class it points to.
+		/// </summary>
+		public IAssociationEnd MainOppositeEnd { get { return fAssociationEnd.OppositeEnd.EcoAssociationEnd.MainAssociationEnd; } }
 
 		/// <summary>Null while the opposite end is derived or not navigable into the cache.</summary>
 		public IOtherEndController MainOppositeEndController { get { return fMainOppositeEndController; } }

@@ -1,0 +1,201 @@
+namespace Elrevia.Eco.Handles
+{
+	using System;
+	using System.Collections;
+	using System.ComponentModel;
+	using Elrevia.Eco.Framework;
+	using Elrevia.Eco.Framework.DefaultImpl;
+	using Elrevia.Eco.ObjectImplementation;
+	using Elrevia.Eco.Persistence;
+	using Elrevia.Eco.Services;
+	using Elrevia.Eco.Services.Impl;
+	using Elrevia.Eco.UmlRt;
+
+	/// <summary>
+	/// The ecospace a program derives its own from: the type system of the packages its
+	/// [EcoSpacePackage] attributes name, a cache with its front side, undo, and persistence
+	/// through PersistenceMapper when one is set. Setting Active builds the parts (Initialize),
+	/// activates them and registers their services.
+	/// </summary>
+	public class DefaultEcoSpace : EcoSpace
+	{
+		private PersistenceMapper m_PersistenceMapper;
+		private IPersistenceMapper m_LentMapper;
+		private ITypeSystemService m_TypeSystemService;
+		private bool m_Initialized;
+		private readonly ArrayList m_Parts = new ArrayList();
+
+		/// <summary>
+		/// Where the objects are stored; none keeps them in memory only. Set before activation.
+		/// </summary>
+		[DefaultValue(null)]
+		public PersistenceMapper PersistenceMapper
+		{
+			get { return m_PersistenceMapper; }
+			set
+			{
+				if (Active)
+					throw new InvalidOperationException("PersistenceMapper");
+				m_PersistenceMapper = value;
+			}
+		}
+
+		/// <summary>
+		/// The type system service of the ecospace's class; a derived ecospace shares one per
+		/// class (see MakeTypeService).
+		/// </summary>
+		protected virtual ITypeSystemService GetTypeSystemProvider()
+		{
+			return MakeTypeService(GetType());
+		}
+
+		/// <summary>
+		/// Reads the type system of the packages that ecoSpaceType's [EcoSpacePackage] attributes name.
+		/// </summary>
+		public static ITypeSystemService MakeTypeService(Type ecoSpaceType)
+		{
+			return new TypeSystemServiceImpl(ecoSpaceType).TypeSystemService;
+		}
+
+		public override bool Active
+		{
+			get { return base.Active; }
+			set
+			{
+				if (value == base.Active)
+					return;
+				if (value)
+				{
+					if (!m_Initialized)
+						Initialize();
+					foreach (EcoSpacePart part in m_Parts)
+						part.Activate();
+				}
+				else
+				{
+					for (int i = m_Parts.Count - 1; i >= 0; i--)
+						((EcoSpacePart)m_Parts[i]).Deactivate();
+				}
+				base.Active = value;
+			}
+		}
+
+		/// <summary>
+		/// Builds the parts of the ecospace and registers their services; Active calls it once.
+		/// </summary>
+		public virtual void Initialize()
+		{
+			if (m_Initialized)
+				return;
+			m_TypeSystemService = GetTypeSystemProvider();
+			IEcoTypeSystem typeSystem = m_TypeSystemService.TypeSystem;
+
+			CacheImpl cache = new CacheImpl(typeSystem);
+			LocatorFactory locatorFactory = new LocatorFactory();
+			FrontsidePolicy frontside = new FrontsidePolicy();
+			UndoImpl undo = new UndoImpl(typeSystem);
+			VariableFactoryServiceImpl variableFactory = new VariableFactoryServiceImpl(typeSystem);
+			OclServicesImpl ocl = new OclServicesImpl(typeSystem);
+			IObjectRepresentationProvider representation = frontside.ObjectRepresentationProvider;
+
+			locatorFactory.LocatorOwner = frontside.LocatorOwner;
+			cache.LocatorFactory = locatorFactory.Factory;
+			cache.Persistent = m_PersistenceMapper != null;
+
+			IPersistenceHandler persistenceHandler = null;
+			PersistenceHandlerImpl persistence = null;
+			if (m_PersistenceMapper != null)
+			{
+				persistence = new PersistenceHandlerImpl(typeSystem);
+				m_LentMapper = m_PersistenceMapper.GetPersistenceMapper(m_TypeSystemService);
+				persistence.PersistenceMapper = m_LentMapper;
+				persistence.Cache = cache.Cache;
+				persistence.ObjectRepresentationProvider = representation;
+				persistenceHandler = persistence.PersistenceHandler;
+			}
+
+			undo.Cache = cache.Cache;
+			undo.PersistenceHandler = persistenceHandler;
+			undo.ObjectRepresentationProvider = representation;
+
+			frontside.Cache = undo.UndoableCache;
+			frontside.UndoService = undo.UndoService;
+			frontside.PersistenceHandler = persistenceHandler;
+			frontside.ServiceProvider = this;
+			frontside.TypeSystem = typeSystem;
+			frontside.VariableFactory = variableFactory;
+			variableFactory.ObjectFactoryService = frontside.ObjectFactoryService;
+
+			DirtyListServiceImpl dirtyList = new DirtyListServiceImpl();
+			dirtyList.Cache = cache.Cache;
+			dirtyList.ObjectRepresentationProvider = representation;
+			dirtyList.VariableFactoryService = variableFactory;
+
+			VersionServiceImpl version = null;
+			if (persistenceHandler != null)
+			{
+				version = new VersionServiceImpl();
+				version.Cache = cache.Cache;
+				version.ObjectRepresentationProvider = representation;
+				version.PersistenceHandler = persistenceHandler;
+			}
+
+			ocl.Cache = undo.UndoableCache;
+			ocl.ObjectRepresentationProvider = representation;
+			ocl.VariableFactory = variableFactory;
+			ocl.ObjectFactory = frontside.ObjectFactoryService;
+			ocl.UndoService = undo.UndoService;
+			ocl.VersionService = version;
+
+			// Activated in this order, deactivated in the reverse.
+			m_Parts.Add(cache);
+			if (persistence != null)
+				m_Parts.Add(persistence);
+			m_Parts.Add(undo);
+			m_Parts.Add(variableFactory);
+			m_Parts.Add(frontside);
+			m_Parts.Add(dirtyList);
+			if (version != null)
+				m_Parts.Add(version);
+
+			RegisterEcoService(typeof(ITypeSystemService), m_TypeSystemService);
+			RegisterEcoService(typeof(IOclService), ocl.OclService);
+			RegisterEcoService(typeof(IOclPsService), ocl.OclPsService);
+			RegisterEcoService(typeof(IActionLanguageService), ocl.ActionLanguageService);
+			RegisterEcoService(typeof(IVariableFactoryService), variableFactory);
+			RegisterEcoService(typeof(IObjectFactoryService), frontside.ObjectFactoryService);
+			RegisterEcoService(typeof(IInternalObjectContentFactory), frontside.InternalObjectContentFactory);
+			RegisterEcoService(typeof(IObjectRepresentationProvider), representation);
+			RegisterEcoService(typeof(IUndoService), undo.UndoService);
+			RegisterEcoService(typeof(IDirtyListService), dirtyList);
+			if (version != null)
+				RegisterEcoService(typeof(IVersionService), version);
+			m_Initialized = true;
+		}
+
+		/// <summary>
+		/// The service registered with the ecospace, else the type system's static one.
+		/// </summary>
+		public override object GetEcoService(Type serviceType)
+		{
+			object result = base.GetEcoService(serviceType);
+			if (result == null && m_TypeSystemService != null && m_TypeSystemService.StaticEcoServices != null)
+				result = m_TypeSystemService.StaticEcoServices.GetEcoService(serviceType);
+			return result;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				Active = false;
+				if (m_LentMapper != null)
+				{
+					m_PersistenceMapper.ReturnPersistenceMapper(m_LentMapper);
+					m_LentMapper = null;
+				}
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -93,26 +93,34 @@ namespace Elrevia.Eco.Handles
 			CacheImpl cache = new CacheImpl(typeSystem);
 			LocatorFactory locatorFactory = new LocatorFactory();
 			FrontsidePolicy frontside = new FrontsidePolicy();
+			PersistenceHandlerImpl persistence = new PersistenceHandlerImpl(typeSystem);
 			UndoImpl undo = new UndoImpl(typeSystem);
 			VariableFactoryServiceImpl variableFactory = new VariableFactoryServiceImpl(typeSystem);
 			OclServicesImpl ocl = new OclServicesImpl(typeSystem);
+			ChangeHandlerImpl changeHandler = new ChangeHandlerImpl();
+			PersistenceServiceImpl persistenceService = new PersistenceServiceImpl(typeSystem);
+			ExtentServiceImpl extent = new ExtentServiceImpl(typeSystem);
+			DirtyListServiceImpl dirtyList = new DirtyListServiceImpl();
+			VersionServiceImpl version = new VersionServiceImpl();
 			IObjectRepresentationProvider representation = frontside.ObjectRepresentationProvider;
+			IPersistenceHandler persistenceHandler = persistence.PersistenceHandler;
 
 			locatorFactory.LocatorOwner = frontside.LocatorOwner;
 			cache.LocatorFactory = locatorFactory.Factory;
 			cache.Persistent = m_PersistenceMapper != null;
 
-			IPersistenceHandler persistenceHandler = null;
-			PersistenceHandlerImpl persistence = null;
+			// Without a mapper the handler stores nothing (IsPersistent is false).
 			if (m_PersistenceMapper != null)
 			{
-				persistence = new PersistenceHandlerImpl(typeSystem);
 				m_LentMapper = m_PersistenceMapper.GetPersistenceMapper(m_TypeSystemService);
 				persistence.PersistenceMapper = m_LentMapper;
-				persistence.Cache = cache.Cache;
-				persistence.ObjectRepresentationProvider = representation;
-				persistenceHandler = persistence.PersistenceHandler;
 			}
+			persistence.Cache = cache.Cache;
+			persistence.ObjectRepresentationProvider = representation;
+			persistence.ChangeHandler = changeHandler;
+			changeHandler.Cache = cache.Cache;
+			changeHandler.ObjectRepresentationProvider = representation;
+			changeHandler.PersistenceHandler = persistenceHandler;
 
 			undo.Cache = cache.Cache;
 			undo.PersistenceHandler = persistenceHandler;
@@ -126,19 +134,23 @@ namespace Elrevia.Eco.Handles
 			frontside.VariableFactory = variableFactory;
 			variableFactory.ObjectFactoryService = frontside.ObjectFactoryService;
 
-			DirtyListServiceImpl dirtyList = new DirtyListServiceImpl();
+			persistenceService.Cache = cache.Cache;
+			persistenceService.ObjectRepresentationProvider = representation;
+			persistenceService.PersistenceHandler = persistenceHandler;
+			persistenceService.ChangeHandler = changeHandler;
+
+			extent.Cache = cache.Cache;
+			extent.ObjectRepresentationProvider = representation;
+			extent.PersistenceHandler = persistenceHandler;
+			extent.PersistenceService = persistenceService;
+
 			dirtyList.Cache = cache.Cache;
 			dirtyList.ObjectRepresentationProvider = representation;
 			dirtyList.VariableFactoryService = variableFactory;
 
-			VersionServiceImpl version = null;
-			if (persistenceHandler != null)
-			{
-				version = new VersionServiceImpl();
-				version.Cache = cache.Cache;
-				version.ObjectRepresentationProvider = representation;
-				version.PersistenceHandler = persistenceHandler;
-			}
+			version.Cache = cache.Cache;
+			version.ObjectRepresentationProvider = representation;
+			version.PersistenceHandler = persistenceHandler;
 
 			ocl.Cache = undo.UndoableCache;
 			ocl.ObjectRepresentationProvider = representation;
@@ -146,17 +158,12 @@ namespace Elrevia.Eco.Handles
 			ocl.ObjectFactory = frontside.ObjectFactoryService;
 			ocl.UndoService = undo.UndoService;
 			ocl.VersionService = version;
+			ocl.PersistenceService = persistenceService;
+			ocl.ExtentService = extent;
 
 			// Activated in this order, deactivated in the reverse.
-			m_Parts.Add(cache);
-			if (persistence != null)
-				m_Parts.Add(persistence);
-			m_Parts.Add(undo);
-			m_Parts.Add(variableFactory);
-			m_Parts.Add(frontside);
-			m_Parts.Add(dirtyList);
-			if (version != null)
-				m_Parts.Add(version);
+			m_Parts.AddRange(new EcoSpacePart[] {
+				cache, persistence, undo, variableFactory, frontside, persistenceService, extent, dirtyList, version });
 
 			RegisterEcoService(typeof(ITypeSystemService), m_TypeSystemService);
 			RegisterEcoService(typeof(IOclService), ocl.OclService);
@@ -167,9 +174,10 @@ namespace Elrevia.Eco.Handles
 			RegisterEcoService(typeof(IInternalObjectContentFactory), frontside.InternalObjectContentFactory);
 			RegisterEcoService(typeof(IObjectRepresentationProvider), representation);
 			RegisterEcoService(typeof(IUndoService), undo.UndoService);
+			RegisterEcoService(typeof(IPersistenceService), persistenceService);
+			RegisterEcoService(typeof(IExtentService), extent);
 			RegisterEcoService(typeof(IDirtyListService), dirtyList);
-			if (version != null)
-				RegisterEcoService(typeof(IVersionService), version);
+			RegisterEcoService(typeof(IVersionService), version);
 			m_Initialized = true;
 		}
 

@@ -149,7 +149,7 @@ namespace Elrevia.Eco.Framework.DefaultImpl
 
     protected override void DoDeactivate()
     {
-      frontsidePolicyImpl.Activate();
+      frontsidePolicyImpl.DeActivate();
     }
   }
 }

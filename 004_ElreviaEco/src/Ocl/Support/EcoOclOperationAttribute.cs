@@ -3,9 +3,9 @@ namespace Elrevia.Eco.Ocl.Support
 	using System;
 
 	/// <summary>
-	/// Installs an OCL operation (a type implementing IOclOperation with a public parameterless
-	/// constructor) in the OCL services of the ecospace type it is put on; a query operation goes
-	/// into the OCL service as well as the action language service.
+	/// Put on an ecospace class: installs an OCL operation (a type implementing IOclOperation with
+	/// a public parameterless constructor) in the ecospace's action language, and, when IsQuery,
+	/// in its OCL too.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class EcoOclOperationAttribute : Attribute

@@ -1023,7 +1023,7 @@ namespace Elrevia.Eco.Internal
     partial class TBoldSqlSymbol
     {
         /// <summary>The class reference of TBoldSqlSymbol.</summary>
-        public class SymbolClass : Elrevia.Delphi.DelphiClassRef
+        public partial class SymbolClass : Elrevia.Delphi.DelphiClassRef
         {
             public SymbolClass() : base(typeof(TBoldSqlSymbol)) { }
         }

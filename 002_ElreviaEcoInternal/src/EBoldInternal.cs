@@ -23,7 +23,7 @@ namespace Elrevia.Eco.Internal
 		/// class unchanged.
 		/// </summary>
 		[Elrevia.Delphi.TIdentifierAttribute("CreateFmt")]
-		public EBoldInternal([In] string msg, object[] args, [In] [DefaultParameterValue(EcoException.EcoExceptionFlags.Default)] EcoException.EcoExceptionFlags a) : base(msg, args, a)
+		public EBoldInternal([In] string msg, object[] args, [In] [Optional] [DefaultParameterValue(EcoException.EcoExceptionFlags.Default)] EcoException.EcoExceptionFlags a) : base(msg, args, a)
 		{
 		}
 		

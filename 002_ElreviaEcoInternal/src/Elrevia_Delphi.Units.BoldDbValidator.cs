@@ -45,6 +45,11 @@ namespace Elrevia.Eco.Internal
     {
       Elrevia.Eco.Internal.Units.BoldUtils.TraceLogConditional(EcoLogSwitches.LogValidation, message, "Eco.Validation");
     }
+    // The class procedure called on an instance (as the validators call it).
+    protected static void ValidationLog(TBoldDbValidator Self, string message)
+    {
+      ValidationLog(Self.ClassType() as DbValidatorClassRef, message);
+    }
     protected TBoldSystemPersistenceMapper SystemSQLMapper
     {
       get

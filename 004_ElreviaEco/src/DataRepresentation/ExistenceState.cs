@@ -7,6 +7,7 @@ namespace Elrevia.Eco.DataRepresentation
 	{
 		New,
 		Existing,
-		Deleted
+		Deleted,
+		esModified
 	}
 }

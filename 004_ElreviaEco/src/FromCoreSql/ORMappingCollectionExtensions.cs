@@ -36,7 +36,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 			return ContainsItem(Collection, Discriminator);
 		}
 
-		private static bool ContainsItem(NamedDefinitionCollection Collection, object Item)
+		private static bool ContainsItem(Collection Collection, object Item)
 		{
 			foreach (object element in Collection)
 			{

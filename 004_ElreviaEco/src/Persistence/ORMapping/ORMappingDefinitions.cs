@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 	/// Named definitions in the order they were added, found by name. A second definition with a
 	/// name already held is kept in the order but not found by that name.
 	/// </summary>
-	public abstract class NamedDefinitionCollection : IEnumerable
+	public abstract class Collection : IEnumerable
 	{
 		private readonly ArrayList m_Items = new ArrayList();
 		private readonly Hashtable m_ByName = new Hashtable();
@@ -110,7 +110,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class DatabaseCollection : NamedDefinitionCollection
+	public sealed class DatabaseCollection : Collection
 	{
 		public void Add(DatabaseDefinition value)
 		{
@@ -208,7 +208,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class TableCollection : NamedDefinitionCollection
+	public sealed class TableCollection : Collection
 	{
 		public void Add(TableDefinition value)
 		{
@@ -295,7 +295,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class ColumnCollection : NamedDefinitionCollection
+	public sealed class ColumnCollection : Collection
 	{
 		public void Add(ColumnDefinition value)
 		{
@@ -374,7 +374,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class IndexCollection : NamedDefinitionCollection
+	public sealed class IndexCollection : Collection
 	{
 		public void Add(IndexDefinition value)
 		{
@@ -423,7 +423,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class ForeignKeyCollection : NamedDefinitionCollection
+	public sealed class ForeignKeyCollection : Collection
 	{
 		public void Add(ForeignKeyDefinition value)
 		{
@@ -669,7 +669,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class AliasCollection : NamedDefinitionCollection
+	public sealed class AliasCollection : Collection
 	{
 		public void Add(AliasDefinition value)
 		{
@@ -763,7 +763,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class KeyDefinitionCollection : NamedDefinitionCollection
+	public sealed class KeyDefinitionCollection : Collection
 	{
 		public void Add(KeyDefinition value)
 		{
@@ -956,7 +956,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class DiscriminatorDefCollection : NamedDefinitionCollection
+	public sealed class DiscriminatorDefCollection : Collection
 	{
 		public void Add(DiscriminatorDef value)
 		{
@@ -1224,7 +1224,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 		}
 	}
 
-	public sealed class FeatureCollection : NamedDefinitionCollection
+	public sealed class FeatureCollection : Collection
 	{
 		public void Add(StructuralFeatureDefinition value)
 		{

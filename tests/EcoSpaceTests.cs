@@ -1,0 +1,81 @@
+using CoreClassesUnit;
+using Elrevia.Eco.Handles;
+using Elrevia.Eco.ObjectImplementation;
+using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Eco.Services;
+using Elrevia.Eco.UmlCodeAttributes;
+using Xunit;
+
+namespace JaldeNo.Tests
+{
+    /// <summary>An ecospace over the model's four packages that stores nothing.</summary>
+    [EcoSpace]
+    [EcoSpacePackage(typeof(CoreClasses))]
+    [EcoSpacePackage(typeof(SnowClassesUnit.SnowClasses))]
+    [EcoSpacePackage(typeof(InventoryClassesUnit.InventoryClasses))]
+    [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
+    public class ModelEcoSpace : DefaultEcoSpace
+    {
+        private static ITypeSystemService typeSystem;
+
+        protected override ITypeSystemService GetTypeSystemProvider()
+        {
+            if (typeSystem == null)
+                typeSystem = MakeTypeService(typeof(ModelEcoSpace));
+            return typeSystem;
+        }
+
+        public IUndoService Undo { get { return (IUndoService)GetEcoService(typeof(IUndoService)); } }
+    }
+
+    public class EcoSpaceTests
+    {
+        private static ModelEcoSpace Space()
+        {
+            ModelEcoSpace space = new ModelEcoSpace();
+            space.Active = true;
+            return space;
+        }
+
+        [Fact]
+        public void ObjectsAreCreatedWithTheirAttributesAndFoundInTheirExtent()
+        {
+            ModelEcoSpace space = Space();
+            Customer customer = new Customer(space) { CustomerNumber = "C1" };
+            Assert.Equal("C1", customer.CustomerNumber);
+            IObject obj = ((ILoopBack)customer).AsIObject();
+            Assert.Equal("Customer", obj.UmlClass.Name);
+            IExtentService extent = (IExtentService)space.GetEcoService(typeof(IExtentService));
+            Assert.True(extent.AllInstances(typeof(Person)).Contains(obj));
+            Assert.Equal(0, extent.AllInstances(typeof(Staff)).Count);
+        }
+
+        [Fact]
+        public void LinkIsSeenFromBothEndsAndGoesWithUnlinkAndDelete()
+        {
+            ModelEcoSpace space = Space();
+            Customer customer = new Customer(space);
+            GroupMember member = new GroupMember(space) { MemberCustomer = customer };
+            Assert.True(customer.GroupMember.Contains(member));
+            member.MemberCustomer = null;
+            Assert.Equal(0, customer.GroupMember.Count);
+            customer.GroupMember.Add(member);
+            Assert.Same(customer, member.MemberCustomer);
+            ((ILoopBack)member).AsIObject().Delete();
+            Assert.Equal(0, customer.GroupMember.Count);
+        }
+
+        [Fact]
+        public void UndoAndRedoAnAttributeChange()
+        {
+            ModelEcoSpace space = Space();
+            Customer customer = new Customer(space) { CustomerNumber = "C1" };
+            space.Undo.StartUndoBlock("rename");
+            customer.CustomerNumber = "C2";
+            space.Undo.UndoBlock("rename");
+            Assert.Equal("C1", customer.CustomerNumber);
+            space.Undo.RedoBlock("rename");
+            Assert.Equal("C2", customer.CustomerNumber);
+        }
+    }
+}

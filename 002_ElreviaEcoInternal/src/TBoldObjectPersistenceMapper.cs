@@ -737,13 +737,13 @@ namespace Elrevia.Eco.Internal
                                 else
                                     MemberMapper = new TBoldDirectSingleLinkDefaultMapper(UmlClass, this, Index, AssocEnd);
                                 break;
-                            case AssociationEndKind.InnerLink:
+                            case AssociationEndKind.ToLinkObject:
                                 if (AssocEnd.Multiplicity.IsSingle)
                                     MemberMapper = new TBoldDirectSingleLinkDefaultMapper(UmlClass, this, Index, AssocEnd);
                                 else
                                     MemberMapper = new TBoldDirectMultiLinkDefaultMapper(UmlClass, this, Index, AssocEnd);
                                 break;
-                            case AssociationEndKind.ToLinkObject:
+                            case AssociationEndKind.InnerLink:
                                 LinkDef = (SingleLinkDefinition)classDef.AllFeatures[AssocEnd.Name];
                                 if (LinkDef != null)
                                 {

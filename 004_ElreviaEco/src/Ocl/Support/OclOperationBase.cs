@@ -38,7 +38,7 @@ namespace Elrevia.Eco.Ocl.Support
 		protected void InternalInit(string name, IOclType[] formalParameters, IOclType resultType)
 		{
 			m_Name = name;
-			m_FormalParameters = formalParameters;
+			m_FormalParameters = AnyWhereNull(formalParameters);
 			m_ResultType = resultType;
 			m_DeduceMethod = OclResultTypeDeduceMethod.ExplicitType;
 		}
@@ -49,9 +49,18 @@ namespace Elrevia.Eco.Ocl.Support
 		protected void InternalInit(string name, IOclType[] formalParameters, OclResultTypeDeduceMethod deduceMethod)
 		{
 			m_Name = name;
-			m_FormalParameters = formalParameters;
+			m_FormalParameters = AnyWhereNull(formalParameters);
 			m_ResultType = null;
 			m_DeduceMethod = deduceMethod;
+		}
+
+		/// <summary>A formal parameter given as null takes any type.</summary>
+		private IOclType[] AnyWhereNull(IOclType[] formalParameters)
+		{
+			for (int i = 0; i < formalParameters.Length; i++)
+				if (formalParameters[i] == null)
+					formalParameters[i] = m_Support.AnyType;
+			return formalParameters;
 		}
 
 		public string Name

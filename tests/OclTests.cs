@@ -51,6 +51,49 @@ namespace JaldeNo.Tests
             Assert.Equal("bc", Eval("'abcd'.subString(2, 3)"));
             Assert.Equal(3, Eval("'abc'.length"));
             Assert.Equal(true, Eval("#2006-01-01 < #2006-02-01"));
+            Assert.Equal(6, Eval("let a = 2 in a * 3"));
+        }
+    
+        // The model's derived members: each expression is checked in its class and gives the member's type.
+        [Fact]
+        public void DerivedMembersTypeToTheirMembers()
+        {
+            int derived = 0;
+            foreach (IClass c in typeSystem.AllClasses)
+                foreach (IStructuralFeature feature in c.EcoClass.AllStructuralFeatures)
+                {
+                    string expression = c.EcoClass.GetDerivationOcl(feature);
+                    if (string.IsNullOrEmpty(expression))
+                        continue;
+                    Assert.Same(feature.Type_, ocl.ExpressionType(expression, c, true));
+                    derived++;
+                }
+            Assert.True(derived >= 30);
+        }
+
+        // Queries the programs make: navigation, allInstances, select, reject, orderby, first, size, isEmpty.
+        [Fact]
+        public void ProgramQueriesType()
+        {
+            Assert.Equal("SystemSettings", ocl.ExpressionType("SystemSettings.AllInstances->select(SettingName = 'X')->First", null, true).Name);
+            Assert.Equal("Collection(Category)", ocl.ExpressionType("Category.allInstances->select((CategoryStock->reject(NotActive)->size > 0) and (CategoryStock.Items->Reject(NotActive)->size > 0)  )->orderby(displayorder)", null, true).Name);
+            Assert.Equal("Collection(Payment)", ocl.ExpressionType("Payment.allInstances->select(PaymentZkey->isEmpty)", null, true).Name);
+            Assert.Equal("Collection(Barcode)", ocl.ExpressionType("Barcode.AllInstances->select(BarcodeNumber = '1')->reject(NotActive)->reject(ParentStockItem.NotActive)->reject(ParentStockItem.ParentStock.NotActive)", null, true).Name);
+            Assert.Equal("Collection(HiredItem)", ocl.ExpressionType("HiredItem.allInstances->select((ItemMember.MemberHire.PickupDate >= #2005-08-01) and (ItemMember.MemberHire.PickupDate <= #2005-08-02))", null, true).Name);
+        }
+
+        [Theory]
+        [InlineData("1 +", 3, "sExpressionNotComplete")]
+        [InlineData("1 + (2", 6, "boeUnmatchedParentesis")]
+        [InlineData("'abc", 0, "boeUnterminatedQuote")]
+        [InlineData("Sequence{1,2}->foo", 15, "boeUndefinedOperation")]
+        [InlineData("Sequence{1,2}->size + 'x'", 20, "boeNoCommonSuperClass")]
+        [InlineData("HiredItems.allInstances", 0, "boeUnknownType")]
+        public void MalformedExpressionFailsWithItsErrorAndPosition(string expression, int position, string error)
+        {
+            var failure = Assert.ThrowsAny<Elrevia.Eco.Exceptions.EcoOclErrorException>(() => Eval(expression));
+            Assert.Equal(position, failure.Position);
+            Assert.Contains(error, failure.Message);
         }
     }
 }

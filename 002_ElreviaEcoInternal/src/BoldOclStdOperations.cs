@@ -236,7 +236,7 @@ namespace Elrevia.Eco.Internal
 	{
 		protected override void Init()
 		{
-			InternalInit("let", new IOclType[] { Support.AnyType }, OclResultTypeDeduceMethod.TypeOfFirstParam);
+			InternalInit("let", new IOclType[] { Support.AnyType }, OclResultTypeDeduceMethod.TypeOfSource);
 		}
 
 		public override void Evaluate(IOclOperationParameters Params)

@@ -33,9 +33,9 @@ namespace EvsaTo.JaldeNo {
 			// 
 			// ky
 			// 
-			this.ky.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-			this.ky.Location = new System.Drawing.Point(251, 304);
-			this.ky.Name = "btnCancel";
+			this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+			this.btnCancel.Location = new System.Drawing.Point(251, 304);
+			this.btnCancel.Name = "btnCancel";
 			// 
 			// sbStatus
 			// 
@@ -79,7 +79,7 @@ namespace EvsaTo.JaldeNo {
 			this.StatusText = "TEcoDialog";
 			this.Text = "Import Items from Previous Hires";
 			this.Controls.SetChildIndex(this.btnOK, 0);
-			this.Controls.SetChildIndex(this.ky, 0);
+			this.Controls.SetChildIndex(this.btnCancel, 0);
 			this.Controls.SetChildIndex(this.sbStatus, 0);
 			this.Controls.SetChildIndex(this.tvHireMembersItems, 0);
 			this.Controls.SetChildIndex(this.Label1, 0);
@@ -169,9 +169,9 @@ namespace EvsaTo.JaldeNo {
 			System.Collections.IEnumerator tmpIti, tmpJti;
 			System.Windows.Forms.TreeNode tmpRootNode;
 			CoreClassesUnit.Category tmpCategory;
-			EvsaTo.JaldeNo.SnowClassesUnit.Skier tmpSkier, tmpParentSkier;
-			EvsaTo.JaldeNo.SnowClassesUnit.Boarder tmpBoarder, tmpParentBoarder;
-			EvsaTo.JaldeNo.SnowClassesUnit.SuitDetails tmpSuitDetails, tmpBaseSuitDetails;
+			SnowClassesUnit.Skier tmpSkier, tmpParentSkier;
+			SnowClassesUnit.Boarder tmpBoarder, tmpParentBoarder;
+			SnowClassesUnit.SuitDetails tmpSuitDetails, tmpBaseSuitDetails;
 			EvsaTo.JaldeNo.TfrmNewSkier tmpForm;
 			bool tmpChanged;
 			System.Text.StringBuilder tmpNotAvailable = new System.Text.StringBuilder();
@@ -221,9 +221,9 @@ namespace EvsaTo.JaldeNo {
 							// several trousers or jackets are checked.
 							if ((tmpCategory.IsTrouser || tmpCategory.IsJacket) && FGroupMember.SuitDetail == null && tmpParentMember.SuitDetail != null)
 							{
-								tmpSuitDetails = new EvsaTo.JaldeNo.SnowClassesUnit.SuitDetails(EcoSpace);
+								tmpSuitDetails = new SnowClassesUnit.SuitDetails(EcoSpace);
 
-                                tmpBaseSuitDetails = tmpParentMember.SuitDetail as EvsaTo.JaldeNo.SnowClassesUnit.SuitDetails;
+                                tmpBaseSuitDetails = tmpParentMember.SuitDetail as SnowClassesUnit.SuitDetails;
 								tmpSuitDetails.Clone(tmpBaseSuitDetails);
 								FGroupMember.SuitDetail = tmpSuitDetails;
 							}
@@ -232,8 +232,8 @@ namespace EvsaTo.JaldeNo {
 						{
 							if (tmpCategory.IsBoot && FGroupMember.MemberSkier == null && tmpParentMember.MemberSkier != null)
 							{
-								tmpSkier = new EvsaTo.JaldeNo.SnowClassesUnit.Skier(EcoSpace);
-								tmpParentSkier = tmpParentMember.MemberSkier as EvsaTo.JaldeNo.SnowClassesUnit.Skier;
+								tmpSkier = new SnowClassesUnit.Skier(EcoSpace);
+								tmpParentSkier = tmpParentMember.MemberSkier as SnowClassesUnit.Skier;
 								tmpSkier.Clone(tmpParentSkier);
 								FGroupMember.MemberSkier = tmpSkier;
 								// The skier form is created only to recalculate DIN for the copied
@@ -244,8 +244,8 @@ namespace EvsaTo.JaldeNo {
 							}
 							if (tmpCategory.IsSnowBoard && FGroupMember.MemberBoarder == null && tmpParentMember.MemberBoarder != null)
 							{
-								tmpBoarder = new EvsaTo.JaldeNo.SnowClassesUnit.Boarder(EcoSpace);
-								tmpParentBoarder = tmpParentMember.MemberBoarder as EvsaTo.JaldeNo.SnowClassesUnit.Boarder;
+								tmpBoarder = new SnowClassesUnit.Boarder(EcoSpace);
+								tmpParentBoarder = tmpParentMember.MemberBoarder as SnowClassesUnit.Boarder;
 								tmpBoarder.Clone(tmpParentBoarder);
 								FGroupMember.MemberBoarder = tmpBoarder;
 							}

@@ -1207,7 +1207,7 @@ namespace EvsaTo.JaldeNo
 		/// are DropDownList boxes, so setting Text to a value missing from the items leaves the
 		/// selection unchanged.
 		/// </summary>
-		public TSystemDefaultsForm( EvsaTo.JaldeNo.Units.IHireEcoSpace aEcoSpace) : base( aEcoSpace)
+		public TSystemDefaultsForm( IHireEcoSpace aEcoSpace) : base( aEcoSpace)
 		{
 			InitializeComponent();
 			// Stays true from here until the end of TSystemSettings_Load, covering the time when

@@ -3,6 +3,7 @@
 namespace EvsaTo.JaldeNo
 {
 	using System;
+	using CoreClassesUnit;
 	using Elrevia.Eco.Handles;
 	using Elrevia.Eco.WinForm;
 	using Elrevia.Eco.Persistence ;
@@ -54,12 +55,12 @@ namespace EvsaTo.JaldeNo
 			// btnDelete
 			// 
 			this.btnDelete.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			Elrevia.Eco.WinForm.EcoListActions.SetBindingContext(this.btnDelete, this.dgNumbers);
-			Elrevia.Eco.WinForm.EcoListActions.SetEcoListAction(this.btnDelete, Elrevia.Eco.WinForm.ListAction.DeleteObjectsInBindingContext);
+			this.EcoListActions.SetBindingContext(this.btnDelete, this.dgNumbers);
+			this.EcoListActions.SetEcoListAction(this.btnDelete, Elrevia.Eco.WinForm.ListAction.Delete);
 			this.btnDelete.ImageIndex = 2;
 			this.btnDelete.Location = new System.Drawing.Point(112, 344);
 			this.btnDelete.Name = "btnDelete";
-			Elrevia.Eco.WinForm.EcoListActions.SetRootHandle(this.btnDelete, this.ehRoot);
+			this.EcoListActions.SetRootHandle(this.btnDelete, this.ehRoot);
 			// 
 			// btnClose
 			// 
@@ -73,7 +74,7 @@ namespace EvsaTo.JaldeNo
 			// 
 			// ehRoot
 			// 
-			Elrevia.Eco.WinForm.EcoListActions.SetDeleteQuestion(this.ehRoot, "Delete Additional Number?");
+			this.EcoListActions.DeleteQuestion = "Delete Additional Number?";
 			this.ehRoot.Expression = "self.CustomerAdditionalNumber";
 			// 
 			// sbStatus

@@ -15,11 +15,11 @@ using DevExpress.XtraReports.UI;
 using ICSharpCode.SharpZipLib.Zip;
 using BriviNix.ElementsEx;
 using EvsaTo.JaldeNo.Units;
-using static EvsaTo.JaldeNo.Units.frmMain;
 using CoreClassesUnit;
 using FinanceClassesUnit;
 
 namespace EvsaTo.JaldeNo {
+    using static EvsaTo.JaldeNo.Units.frmMain;
     /// <summary>
     /// Main Form for programs using JaldeNo
     /// </summary>
@@ -1004,7 +1004,7 @@ namespace EvsaTo.JaldeNo {
 
         private void obiZKey_Click(object sender, EventArgs e) {
             if (SystemAccess.AccessOK("ZKEYREPORT", this)) {
-                TXkeyReport ZReport=new TXkeyReport(EcoSpace, KeyReportType.krt_Zkey);
+                TXkeyReport ZReport=new TXkeyReport(EcoSpace, KeyReportType.ZKey_Report);
                 // A Z-key must record a staff member. Without a logged-in one the user must pick
                 // one, and cancelling abandons the Z-key.
                 if (SystemAccess.StaffMember != null)
@@ -1075,7 +1075,7 @@ namespace EvsaTo.JaldeNo {
 
         private void obiXkey_Click(object sender, EventArgs e) {
             if (SystemAccess.AccessOK("XKEY", this)) {
-                TXkeyReport XReport = new TXkeyReport(EcoSpace, KeyReportType.krt_Xkey);
+                TXkeyReport XReport = new TXkeyReport(EcoSpace, KeyReportType.XKey_Report);
                 // Unlike the Z-key, an X-key runs without a staff member when none is logged in.
                 if (SystemAccess.StaffMember != null)
                     XReport.FZkeyStaff = SystemAccess.StaffMember;
@@ -1484,7 +1484,7 @@ namespace EvsaTo.JaldeNo {
             // case-insensitively, so they combine in one argument such as "PRACTICE-SAVE".
             if (Elrevia.Delphi.Units.System.ParamStr(1).ToUpper().IndexOf("SAVE") > -1) 
                 FSaveMapping = true;
-            Registration = new TRegistration(RegistrationType.Reg_Default);
+            Registration = new TRegistration(RegistrationType.Client);
             RegistrationData = new TRegistrationData();
             // The registration fills RegistrationData. It is assigned again after registering so
             // the data reflects the new state.

@@ -3,6 +3,7 @@
 namespace EvsaTo.JaldeNo
 {
 	using System;
+	using CoreClassesUnit;
 	using Elrevia.Eco.Handles;
 	using Elrevia.Eco.WinForm;
 	using Elrevia.Eco.Persistence ;
@@ -112,7 +113,7 @@ namespace EvsaTo.JaldeNo
 			// If the number is taken, the dialog stays open so the user can correct it.
 			if( !NumberAlreadyExists( txtAdditionalNumber.Text ) )
 			{				
-				IEcoSpace lEcoSpace = this.EcoSpace;
+				IHireEcoSpace lEcoSpace = this.EcoSpace;
 				lAdditionalNumber = new AdditionalNumber( lEcoSpace );
 				lAdditionalNumber.AdditionalCustomerNumber = this.txtAdditionalNumber.Text;
 				// The parent customer comes from rhRoot, which only the two-argument constructor
@@ -149,7 +150,7 @@ namespace EvsaTo.JaldeNo
 			
 			// The number is spliced into an OCL query run against the database, so only saved rows
 			// are matched; any non-null result means another customer already holds it.
-			lObject = Utility.EvaluateOclInDB ("AdditionalNumber.AllInstances->select(AdditionalCustomerNumber = '" + aNumber + "')", 1);
+			lObject = frmMain.Utility.EvaluateOclInDB ("AdditionalNumber.AllInstances->select(AdditionalCustomerNumber = '" + aNumber + "')", 1);
 			
 			if( lObject != null )
 			{								

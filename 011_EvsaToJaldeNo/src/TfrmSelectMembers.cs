@@ -41,8 +41,8 @@ namespace EvsaTo.JaldeNo {
 			// 
 			// ky
 			// 
-			this.ky.Location = new System.Drawing.Point(216, 264);
-			this.ky.Name = "btnCancel";
+			this.btnCancel.Location = new System.Drawing.Point(216, 264);
+			this.btnCancel.Name = "btnCancel";
 			// 
 			// sbStatus
 			// 
@@ -76,7 +76,7 @@ namespace EvsaTo.JaldeNo {
 			this.Load += new System.EventHandler(this.TfrmSelectMembers_Load);
 			this.Controls.SetChildIndex(this.tvMembers, 0);
 			this.Controls.SetChildIndex(this.btnOK, 0);
-			this.Controls.SetChildIndex(this.ky, 0);
+			this.Controls.SetChildIndex(this.btnCancel, 0);
 			this.Controls.SetChildIndex(this.sbStatus, 0);
 			((System.ComponentModel.ISupportInitialize)(this.sbPanel1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.sbPanel2)).EndInit();

@@ -10,6 +10,7 @@ namespace JalbeRel
     using System.IO;
 
     using ICSharpCode.SharpZipLib.Zip;
+    using ICSharpCode.SharpZipLib.Checksum;
     [Elrevia.Delphi.TUnitName("JalbeRel")]
 public class TGraniteZip 
 {

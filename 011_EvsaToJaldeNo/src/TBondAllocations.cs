@@ -41,10 +41,10 @@ namespace EvsaTo.JaldeNo
 			// 
 			// ky
 			// 
-			this.ky.Location = new System.Drawing.Point(235, 376);
-			this.ky.Name = "btnCancel";
-			this.ky.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
-			this.ky.Visible = false;
+			this.btnCancel.Location = new System.Drawing.Point(235, 376);
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+			this.btnCancel.Visible = false;
 			// 
 			// sbStatus
 			// 
@@ -72,7 +72,7 @@ namespace EvsaTo.JaldeNo
 			this.Name = "TBondAllocations";
 			this.StatusText = "TEcoDialog";
 			this.Text = "Bond Allocations";
-			this.Controls.SetChildIndex(this.ky, 0);
+			this.Controls.SetChildIndex(this.btnCancel, 0);
 			this.Controls.SetChildIndex(this.btnOK, 0);
 			this.Controls.SetChildIndex(this.sbStatus, 0);
 			this.Controls.SetChildIndex(this.tvBondMembers, 0);

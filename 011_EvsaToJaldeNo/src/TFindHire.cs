@@ -95,9 +95,9 @@ namespace EvsaTo.JaldeNo
       // 
       // ky
       // 
-      this.ky.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.ky.Location = new System.Drawing.Point(339, 304);
-      this.ky.Name = "btnCancel";
+      this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.btnCancel.Location = new System.Drawing.Point(339, 304);
+      this.btnCancel.Name = "btnCancel";
       // 
       // rhRoot
       // 
@@ -378,7 +378,7 @@ namespace EvsaTo.JaldeNo
       this.StatusText = "TEcoDialog";
       this.Text = "Find Hire";
       this.Controls.SetChildIndex(this.btnOK, 0);
-      this.Controls.SetChildIndex(this.ky, 0);
+      this.Controls.SetChildIndex(this.btnCancel, 0);
       this.Controls.SetChildIndex(this.sbStatus, 0);
       this.Controls.SetChildIndex(this.dgHireDetails, 0);
       this.Controls.SetChildIndex(this.txtGroupNumber, 0);

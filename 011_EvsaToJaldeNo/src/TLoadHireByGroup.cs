@@ -31,8 +31,8 @@ namespace EvsaTo.JaldeNo {
 			// 
 			// ky
 			// 
-			this.ky.Name = "btnCancel";
-			this.ky.TabIndex = 3;
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.TabIndex = 3;
 			// 
 			// sbStatus
 			// 
@@ -65,7 +65,7 @@ namespace EvsaTo.JaldeNo {
 			this.StatusText = "TEcoDialog";
 			this.Text = "Enter Group Number";
 			this.Controls.SetChildIndex(this.btnOK, 0);
-			this.Controls.SetChildIndex(this.ky, 0);
+			this.Controls.SetChildIndex(this.btnCancel, 0);
 			this.Controls.SetChildIndex(this.sbStatus, 0);
 			this.Controls.SetChildIndex(this.txtGroupNumber, 0);
 			this.Controls.SetChildIndex(this.Label1, 0);

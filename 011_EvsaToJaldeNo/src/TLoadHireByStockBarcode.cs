@@ -33,8 +33,8 @@ namespace EvsaTo.JaldeNo {
 			// 
 			// ky
 			// 
-			this.ky.Name = "btnCancel";
-			this.ky.TabIndex = 3;
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.TabIndex = 3;
 			// 
 			// sbStatus
 			// 
@@ -67,7 +67,7 @@ namespace EvsaTo.JaldeNo {
 			this.StatusText = "TEcoDialog";
 			this.Text = "Enter Stock Barcode";
 			this.Controls.SetChildIndex(this.btnOK, 0);
-			this.Controls.SetChildIndex(this.ky, 0);
+			this.Controls.SetChildIndex(this.btnCancel, 0);
 			this.Controls.SetChildIndex(this.sbStatus, 0);
 			this.Controls.SetChildIndex(this.txtBarcode, 0);
 			this.Controls.SetChildIndex(this.Label1, 0);

@@ -270,7 +270,7 @@ namespace EvsaTo.JaldeNo
         {
             InitializeComponent();
             FStockMovement = aStockMovement;
-            rhRoot.SetElement(aStockMovement);
+            rhRoot.SetElement(aStockMovement.AsIObject());
             // The comparison is case-sensitive, so anything other than exactly "ADD" puts the
             // dialog in remove mode.
             FAdding = aAddOrDelete.CompareTo("ADD") == 0;

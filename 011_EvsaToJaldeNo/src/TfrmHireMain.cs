@@ -2161,7 +2161,7 @@ namespace EvsaTo.JaldeNo
 				// left pointing at deleted data.
 				for (int p = 0; p <= this.CurrentHire.Payments.Count - 1; p++)
 				{
-					Payment TempPayment = this.CurrentHire.Payments[p] as Payment;
+					FinanceClassesUnit.Payment TempPayment = this.CurrentHire.Payments[p] as FinanceClassesUnit.Payment;
 					for (int m = TempPayment.MembersPayment.Count - 1; m >= 0; m--)
 					{
 						TempPayment.MembersPayment[m].AsIObject().Delete();
@@ -2420,7 +2420,7 @@ namespace EvsaTo.JaldeNo
 			else if ((int) e == 262256) // Alt F1
 			    this.ClearScreen_Click();
 			else if ((int) e == 131162) // Ctrl Z
-			    DocketPrinter.OpenCashDrawer(frmMain.SystemDefaults, frmMain.SystemAccess, this.ParentForm);
+			    Units.DocketPrinter.OpenCashDrawer(frmMain.SystemDefaults, frmMain.SystemAccess, this.ParentForm);
 			else if ((int) e == 131140) // Ctrl D
 			    this.DeleteHire();
 			return base.ProcessDialogKey(e);

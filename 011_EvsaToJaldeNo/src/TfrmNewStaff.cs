@@ -387,7 +387,7 @@ namespace EvsaTo.JaldeNo
             }
             else
             {
-                st.StaffCode = Utility.GetNewStaffCode();
+                st.StaffCode = frmMain.Utility.GetNewStaffCode();
             }
 
             st.FirstName = this.txtFirstName.Text;
@@ -430,7 +430,7 @@ namespace EvsaTo.JaldeNo
 
                 if (System.String.Compare(this.txtStaffCode.Text, old.StaffCode) != 0)
                 {
-                    Staff st = Utility.GetStaffFromCode(this.txtStaffCode.Text);
+                    Staff st = frmMain.Utility.GetStaffFromCode(this.txtStaffCode.Text);
 
                     if ((st != null) && (System.String.Compare(old.FullName, st.FullName) != 0))
                     {
@@ -462,7 +462,7 @@ namespace EvsaTo.JaldeNo
 
             bool result = false;
 
-            st = Utility.GetStaffFromCode(aStaffCode);
+            st = frmMain.Utility.GetStaffFromCode(aStaffCode);
 
             if (st != null)
             {
@@ -476,15 +476,15 @@ namespace EvsaTo.JaldeNo
 
         internal void LoadStates()
         {
-            if (SystemDefaults.SystemCountry != "Australia")
+            if (frmMain.SystemDefaults.SystemCountry != "Australia")
             {
                 this.cbState.Items.Clear();
 
-                this.cbState.Items.AddRange(SystemDefaults.StateList);
+                this.cbState.Items.AddRange(frmMain.SystemDefaults.StateList);
 
-                if (SystemDefaults.Country.CellNotMobile()) this.lblMobilePhone.Text = "Cell Phone";
+                if (frmMain.SystemDefaults.Country.CellNotMobile()) this.lblMobilePhone.Text = "Cell Phone";
 
-                if (SystemDefaults.Country.UseZipCode()) this.lblPostcode.Text = "Zip Code";
+                if (frmMain.SystemDefaults.Country.UseZipCode()) this.lblPostcode.Text = "Zip Code";
             }
             return;
         }

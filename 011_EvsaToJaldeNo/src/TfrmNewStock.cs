@@ -70,10 +70,10 @@ namespace EvsaTo.JaldeNo
 			this.btnOK.Name = "btnOK";
 			this.btnOK.TabIndex = 7;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
-			this.ky.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Right));
-			this.ky.Location = new System.Drawing.Point(224, 304);
-			this.ky.Name = "btnCancel";
-			this.ky.TabIndex = 8;
+			this.btnCancel.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Right));
+			this.btnCancel.Location = new System.Drawing.Point(224, 304);
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.TabIndex = 8;
 			this.rhRoot.StaticValueTypeName = "Stock";
 			this.sbStatus.Location = new System.Drawing.Point(0, 344);
 			this.sbStatus.Name = "sbStatus";
@@ -197,7 +197,7 @@ namespace EvsaTo.JaldeNo
 			this.Controls.SetChildIndex(this.txtMaximumDiscount, 0);
 			this.Controls.SetChildIndex(this.chkInActive, 0);
 			this.Controls.SetChildIndex(this.btnOK, 0);
-			this.Controls.SetChildIndex(this.ky, 0);
+			this.Controls.SetChildIndex(this.btnCancel, 0);
 			((System.ComponentModel.ISupportInitialize)(this.sbPanel1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.sbPanel2)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.sbPanel3)).EndInit();

@@ -936,7 +936,7 @@ namespace EvsaTo.JaldeNo
         internal void PrintDocket()
         {
             // The cash drawer opens whether or not a docket is printed.
-            DocketPrinter.OpenCashDrawer(frmMain.SystemDefaults);
+            Units.DocketPrinter.OpenCashDrawer(frmMain.SystemDefaults);
             if (uUtilities.GraniteYesNoBox(this, "Do You Want to Print the Docket?"))
             {
                 TAgreementPrinter HirePrinter= new TAgreementPrinter(EcoSpace, CurrentHire);

@@ -1070,7 +1070,7 @@ namespace EvsaTo.JaldeNo
                         PackageForm.Closed += new System.EventHandler(AddStock_Closed);
                         PackageForm.Show(this);
                     }
-                    else if (TypeForm.SelectedType == StockType.Hire)
+                    else if (TypeForm.SelectedType == StockType.Regular)
                     {
                         TfrmNewStock StockForm = new TfrmNewStock(EcoSpace);
                         StockForm.CurrentCategory = (CoreClassesUnit.Category)cmhCategories.Element.AsObject;

@@ -60,9 +60,9 @@ namespace EvsaTo.JaldeNo
       // 
       // btnDelete
       // 
-      Elrevia.Eco.Windows.Forms.EcoListActions.SetBindingContext((System.ComponentModel.Component)(this.btnDelete), (System.Windows.Forms.Control)(this.dgStaff));
+      this.EcoListActions.SetBindingContext((System.ComponentModel.Component)(this.btnDelete), (System.Windows.Forms.Control)(this.dgStaff));
       this.btnDelete.Name = "btnDelete";
-      Elrevia.Eco.Windows.Forms.EcoListActions.SetRootHandle((System.ComponentModel.Component)(this.btnDelete), this.ehRoot);
+      this.EcoListActions.SetRootHandle((System.ComponentModel.Component)(this.btnDelete), this.ehRoot);
       this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
 
       // 
@@ -80,7 +80,7 @@ namespace EvsaTo.JaldeNo
       // EcoListActions
       // 
       
-      Elrevia.Eco.Windows.Forms.EcoListActions.DeleteQuestion = "Delete the Selected Staff?";
+      this.EcoListActions.DeleteQuestion = "Delete the Selected Staff?";
       // 
       // ehRoot
       // 

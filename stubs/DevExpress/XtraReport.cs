@@ -105,15 +105,26 @@ namespace DevExpress.XtraReports.UI
             return value is DBNull ? null : value;
         }
 
-        /// <summary>A binding to the report's data source reads the row being printed; one to another source reads that source's first row.</summary>
+        /// <summary>
+        /// A binding to the report's data source, or to a member the row being printed has (a report that swaps its data
+        /// source for a list keeps its bindings by member name), reads that row; one to another source reads that source's first row.
+        /// </summary>
         private object BoundValue(XRBinding binding, object row)
         {
-            if (binding.DataSource == null || binding.DataSource == DataSource)
+            if (binding.DataSource == null || binding.DataSource == DataSource || RowHasMember(row, binding.DataMember))
                 return ColumnValue(row, rowProperties, binding.DataMember);
             IList list = ListOf(binding.DataSource);
             if (list == null || list.Count == 0)
                 return null;
             return ColumnValue(list[0], ListBindingHelper.GetListItemProperties(list), binding.DataMember);
+        }
+
+        private bool RowHasMember(object row, string member)
+        {
+            if (row == null || string.IsNullOrEmpty(member))
+                return false;
+            string first = member.Split('.')[0];
+            return (rowProperties?.Find(first, true) ?? TypeDescriptor.GetProperties(row).Find(first, true)) != null;
         }
 
         private static string Format(string format, object value)

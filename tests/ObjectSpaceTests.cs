@@ -8,16 +8,6 @@ using Xunit;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>An in-memory ecospace over the four model packages.</summary>
-    [EcoSpace]
-    [EcoSpacePackage(typeof(CoreClasses))]
-    [EcoSpacePackage(typeof(SnowClasses))]
-    [EcoSpacePackage(typeof(InventoryClasses))]
-    [EcoSpacePackage(typeof(FinanceClasses))]
-    public class ModelEcoSpace : DefaultEcoSpace
-    {
-    }
-
     public class ObjectSpaceTests
     {
         private static ModelEcoSpace Space()

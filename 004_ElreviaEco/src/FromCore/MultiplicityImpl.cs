@@ -5,7 +5,7 @@ namespace Elrevia.Eco.UmlRt.Impl
 
 	/// <summary>
 	/// A multiplicity read from the model's text form: "1", "*", "0..1", "0..*", "1..*". An upper
-	/// bound of "*" is unbounded.
+	/// bound of "*" is unbounded, with Int32.MaxValue as its upper bound (the callers take it so).
 	/// </summary>
 	public sealed class MultiplicityImpl : IMultiplicity
 	{
@@ -14,7 +14,7 @@ namespace Elrevia.Eco.UmlRt.Impl
 		private readonly bool m_IsUnbounded;
 
 		public static readonly MultiplicityImpl Single = new MultiplicityImpl(0, 1, false);
-		public static readonly MultiplicityImpl Multi = new MultiplicityImpl(0, -1, true);
+		public static readonly MultiplicityImpl Multi = new MultiplicityImpl(0, int.MaxValue, true);
 
 		private MultiplicityImpl(int lower, int upper, bool isUnbounded)
 		{
@@ -30,7 +30,7 @@ namespace Elrevia.Eco.UmlRt.Impl
 			string[] bounds = text.Trim().Split(new string[] { ".." }, StringSplitOptions.None);
 			string upperText = bounds[bounds.Length - 1].Trim();
 			bool isUnbounded = upperText == "*" || upperText == "n";
-			int upper = isUnbounded ? -1 : int.Parse(upperText, CultureInfo.InvariantCulture);
+			int upper = isUnbounded ? int.MaxValue : int.Parse(upperText, CultureInfo.InvariantCulture);
 			int lower = bounds.Length == 1 ? (isUnbounded ? 0 : upper) : int.Parse(bounds[0].Trim(), CultureInfo.InvariantCulture);
 			return new MultiplicityImpl(lower, upper, isUnbounded);
 		}

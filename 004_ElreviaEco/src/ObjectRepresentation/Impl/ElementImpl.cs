@@ -593,8 +593,10 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 		{
 			if (!(values is IEnumerable))
 				throw new ArgumentException(InterfacesStringRes.sListIsNull);
+			// A null is no item (a single attribute value comes as its value followed by a null).
 			foreach (object value in (IEnumerable)values)
-				InternalAdd(ToElement(value));
+				if (value != null)
+					InternalAdd(ToElement(value));
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using CoreClassesUnit;
 using Elrevia.Eco.Framework.DefaultImpl;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Services;
@@ -8,19 +9,19 @@ using Xunit;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>The model's four packages, as the programs' ecospaces name them.</summary>
+    /// <summary>An ecospace in memory on the model's four packages, as the programs' ecospaces name them.</summary>
     [EcoSpace]
     [EcoSpacePackage(typeof(CoreClassesUnit.CoreClasses))]
     [EcoSpacePackage(typeof(SnowClassesUnit.SnowClasses))]
     [EcoSpacePackage(typeof(InventoryClassesUnit.InventoryClasses))]
     [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
-    public class OclTestModel
+    public class OclTestSpace : Elrevia.Eco.Handles.DefaultEcoSpace
     {
     }
 
     public class OclTests
     {
-        private static readonly IEcoTypeSystem typeSystem = new Elrevia.Eco.Internal.ReflectionReader().Convert(typeof(OclTestModel));
+        private static readonly IEcoTypeSystem typeSystem = new Elrevia.Eco.Internal.ReflectionReader().Convert(typeof(OclTestSpace));
         private static readonly IOclService ocl = Services();
 
         private static IOclService Services()
@@ -94,6 +95,68 @@ namespace JaldeNo.Tests
             var failure = Assert.ThrowsAny<Elrevia.Eco.Exceptions.EcoOclErrorException>(() => Eval(expression));
             Assert.Equal(position, failure.Position);
             Assert.Contains(error, failure.Message);
+        }
+    
+        /// <summary>Two hires: G1 picked up 10 July 2006 by Ann Smith and Bob Jones (items 30 less 5, and 20; the first returned), G2 on 1 June by Ann.</summary>
+        private static IOclService HiresInSpace(out Hire g1, out HiredItem returned)
+        {
+            var space = new OclTestSpace();
+            space.Active = true;
+            new SystemSettings(space) { SettingName = "Barcode", SettingValue = "EAN" };
+            new SystemSettings(space) { SettingName = "Country", SettingValue = "Australia" };
+            var ann = new Customer(space) { FirstName = "Ann", LastName = "Smith" };
+            var bob = new Customer(space) { FirstName = "Bob", LastName = "Jones" };
+            g1 = new Hire(space) { GroupNumber = "G1", PickupDate = new DateTime(2006, 7, 10), ReturnDate = new DateTime(2006, 7, 12) };
+            var g2 = new Hire(space) { GroupNumber = "G2", PickupDate = new DateTime(2006, 6, 1), ReturnDate = new DateTime(2006, 6, 3) };
+            var annInG1 = new GroupMember(space) { MemberHire = g1, MemberCustomer = ann };
+            var bobInG1 = new GroupMember(space) { MemberHire = g1, MemberCustomer = bob };
+            new GroupMember(space) { MemberHire = g2, MemberCustomer = ann };
+            var ski = new StockItem(space) { ParentStock = new Stock(space) { StockCode = "SKI", BondAmount = 50 }, ItemSize = "160" };
+            returned = new HiredItem(space) { ItemMember = annInG1, ItemPrice = 30, Discount = 5, HiredStockItem = ski };
+            new HiredItem(space) { ItemMember = bobInG1, ItemPrice = 20, Discount = 0, HiredStockItem = ski };
+            new HiredItemStatus(space) { ParentItem = returned, StatusName = "RETURN" };
+            return (IOclService)space.GetEcoService(typeof(IOclService));
+        }
+
+        [Fact]
+        public void NavigationOverObjects()
+        {
+            Hire g1; HiredItem returned;
+            IOclService space = HiresInSpace(out g1, out returned);
+            Assert.Equal("Australia", space.Evaluate("SystemSettings.AllInstances->select(SettingName = 'Country')->First.SettingValue").AsObject);
+            Assert.Equal(2, space.Evaluate("Hire.allInstances->select(GroupNumber = 'G1')->first.Members->size").AsObject);
+            Assert.Equal(2, space.Evaluate("GroupMember.allInstances->select(MemberCustomer.LastName = 'Smith')->size").AsObject);
+            Assert.Equal(2, space.Evaluate(g1.AsIObject(), "self.Members.MemberItems->size").AsObject);
+            Assert.Equal(2, space.Evaluate("StockItem.allInstances->first.Hired->size").AsObject);
+        }
+
+        [Fact]
+        public void SelectRejectCollectOrderOverObjects()
+        {
+            Hire g1; HiredItem returned;
+            IOclService space = HiresInSpace(out g1, out returned);
+            Assert.Equal("G1", space.Evaluate("Hire.allInstances->orderby(GroupNumber)->first.GroupNumber").AsObject);
+            Assert.Equal("G2", space.Evaluate("Hire.allInstances->orderDescending(GroupNumber)->first.GroupNumber").AsObject);
+            Assert.Equal("Bob Jones", space.Evaluate("Customer.allInstances->orderby(LastName)->first.FullName").AsObject);
+            Assert.Equal("Bob", space.Evaluate("Customer.allInstances->reject(LastName.toUpper = 'SMITH')->first.FirstName").AsObject);
+            Assert.Equal(2, space.Evaluate("Customer.allInstances->collect(c | c.FirstName)->size").AsObject);
+            Assert.Equal(30.0, space.Evaluate("HiredItem.allInstances->reject(HiredItemStatuses->isEmpty)->first.ItemPrice").AsObject);
+            Assert.Equal(1, space.Evaluate("HiredItem.allInstances->select(HiredItemStatuses->notEmpty)->size").AsObject);
+            Assert.Equal(45.0, space.Evaluate("HiredItem.allInstances.ActualPrice->sum").AsObject);
+        }
+
+        [Fact]
+        public void DatesLetAndDerivedMembersOverObjects()
+        {
+            Hire g1; HiredItem returned;
+            IOclService space = HiresInSpace(out g1, out returned);
+            Assert.Equal(1, space.Evaluate("Hire.allInstances->select(PickupDate >= #2006-07-01)->size").AsObject);
+            Assert.Equal("G2", space.Evaluate("Hire.allInstances->orderby(PickupDate)->first.GroupNumber").AsObject);
+            Assert.Equal(2, space.Evaluate("let h = Hire.allInstances->select(GroupNumber = 'G1')->first in h.Members.MemberItems->size").AsObject);
+            Assert.Equal(45.0, space.Evaluate("Hire.allInstances->select(GroupNumber = 'G1')->first.TotalPrice").AsObject);
+            Assert.Equal(1, space.Evaluate("HiredItem.allInstances->select(Returned)->size").AsObject);
+            Assert.Equal(50.0, g1.FullPrice);
+            Assert.True(returned.Returned);
         }
     }
 }

@@ -158,5 +158,18 @@ namespace JaldeNo.Tests
             Assert.Equal(50.0, g1.FullPrice);
             Assert.True(returned.Returned);
         }
+    
+        // 007's timer-based operations: installed into an ecospace's OCL service, DateTime.date gives today.
+        [Fact]
+        public void TimerBasedDateOperationsInstalledInAnEcoSpace()
+        {
+            var space = new OclTestSpace();
+            space.Active = true;
+            new Hire(space) { GroupNumber = "G1", PickupDate = new DateTime(2006, 7, 10) };
+            Elrevia.Eco.Ocl.Support.TimerbasedDateTimeOclOperations.InstallOperations(space);
+            var ocl = (IOclService)space.GetEcoService(typeof(IOclService));
+            Assert.Equal(DateTime.Today, ocl.Evaluate("DateTime.date(#00:01:00)").AsObject);
+            Assert.Equal(1, ocl.Evaluate("Hire.allInstances->select(PickupDate < DateTime.date(#00:01:00))->size").AsObject);
+        }
     }
 }

@@ -106,5 +106,33 @@ namespace JaldeNo.Tests
             Assert.Equal("Jones", hire.GroupName);
             Assert.True(hire.Members.Contains(member));
         }
+
+        [Fact]
+        public void ManyToManyLinksThroughALinkObject()
+        {
+            var space = Space();
+            var category = new Category(space);
+            Package first = new Package(space), second = new Package(space);
+            category.Packages.Add(first);
+            second.Categories.Add(category);
+            Assert.True(first.Categories.Contains(category));
+            Assert.Equal(2, category.Packages.Count);
+            category.Packages.Remove(first);
+            Assert.Equal(0, first.Categories.Count);
+            Assert.True(category.Packages.Contains(second));
+            second.AsIObject().Delete();
+            Assert.Equal(0, category.Packages.Count);
+        }
+
+        [Fact]
+        public void DeletingAnObjectDeletesItsCompositeParts()
+        {
+            var space = Space();
+            var member = new GroupMember(space);
+            var item = new HiredItem(space);
+            item.ItemMember = member;
+            member.AsIObject().Delete();
+            Assert.True(item.AsIObject().Deleted);
+        }
     }
 }

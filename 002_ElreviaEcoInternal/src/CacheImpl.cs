@@ -274,9 +274,12 @@ namespace Elrevia.Eco.Internal
 			GetClassPolicy(loc).SetExistenceState(loc.Contents, loc, value);
 		}
 
+		/// <summary>An object destroyed in the cache (its contents gone) no longer exists.</summary>
 		public ExistenceState GetExistenceState(Locator locator)
 		{
 			IDefaultCacheLocatorInternal loc = Internal(locator);
+			if (loc.Contents == null)
+				return ExistenceState.Deleted;
 			return GetClassPolicy(loc).GetExistenceState(loc.Contents);
 		}
 

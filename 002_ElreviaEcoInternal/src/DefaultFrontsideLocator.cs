@@ -497,7 +497,7 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     private static void DeleteMemberObjects(IProperty Member)
     {
-      if (Member.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.ObjectList) 
+      if (Member.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.Collection) 
       {
         IObjectList objectList = Member as IObjectList;
         ((IElementCollection) objectList).EnsureRange(0, objectList.Count-1);
@@ -537,7 +537,7 @@ namespace Elrevia.Eco.Internal
           IAssociationEnd ae = rtInfo as IAssociationEnd;
           if (!ae.EcoStructuralFeature.IsDerived)
           {
-            if (((IAssociationEnd) ae).AssociationEndKind == AssociationEndKind.ToLinkObject)
+            if (((IAssociationEnd) ae).AssociationEndKind == AssociationEndKind.Normal)
             {
               switch (((IAssociationEnd) ae).EcoAssociationEnd.DeleteAction)
               {
@@ -622,7 +622,7 @@ namespace Elrevia.Eco.Internal
           if (rtInfo.FeatureType == FeatureType.AssociationEnd)
           {
             IAssociationEnd ae = rtInfo as IAssociationEnd;
-            if (!ae.EcoStructuralFeature.IsDerived && (ae.AssociationEndKind == AssociationEndKind.ToLinkObject))
+            if (!ae.EcoStructuralFeature.IsDerived && (ae.AssociationEndKind == AssociationEndKind.Normal))
             {
               switch (ae.EcoAssociationEnd.DeleteAction)
               {

@@ -136,3 +136,40 @@ namespace JaldeNo.Tests
         }
     }
 }
+namespace JaldeNo.Tests
+{
+    [EcoSpace]
+    [EcoSpacePackage(typeof(CoreClassesUnit.CoreClasses))]
+    [EcoSpacePackage(typeof(SnowClassesUnit.SnowClasses))]
+    [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
+    public sealed class PersistenceOldModel : ITypeSystemService
+    {
+        public static readonly PersistenceOldModel Instance = new PersistenceOldModel();
+        private readonly IEcoTypeSystem typeSystem = new Elrevia.Eco.Internal.ReflectionReader().Convert(typeof(PersistenceOldModel));
+        public IEcoTypeSystem TypeSystem { get { return typeSystem; } }
+        public IEcoServiceProvider StaticEcoServices { get { return null; } }
+    }
+
+    public class PersistenceEvolveTests
+    {
+        /// <summary>As the client does at start: a database made for the model without its inventory package is evolved to the whole model.</summary>
+        [Fact]
+        public void DatabaseOfAnOlderModelIsEvolved()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceOldModel.Instance);
+                Assert.False(db.Mapper.DatabaseHasTable("BarcodePrint"));
+
+                DBEvolutionForm.EvolveDB(db.Mapper, PersistenceModel.Instance, true);
+
+                Assert.True(db.Mapper.DatabaseHasTable("BarcodePrint"));
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM ECO_TABLES WHERE TABLENAME = 'PickingListLabel'")));
+                Elrevia.Eco.Internal.DefaultImpl.IDBEvolutor again = db.Mapper.GetEvolutor(PersistenceModel.Instance);
+                again.CalculateScript();
+                db.Mapper.ReturnEvolutor(again);
+                Assert.DoesNotContain(again.GenerateDbScript(), statement => statement.StartsWith("CREATE TABLE"));
+            }
+        }
+    }
+}

@@ -9,16 +9,7 @@ using Xunit;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>An in-memory ecospace over the four model packages.</summary>
-    [EcoSpace]
-    [EcoSpacePackage(typeof(CoreClasses))]
-    [EcoSpacePackage(typeof(SnowClasses))]
-    [EcoSpacePackage(typeof(InventoryClasses))]
-    [EcoSpacePackage(typeof(FinanceClasses))]
-    public class ModelEcoSpace : DefaultEcoSpace
-    {
-    }
-
+    // ModelEcoSpace: the one in EcoSpaceTests.cs.
     public class ObjectSpaceTests
     {
         private static ModelEcoSpace Space()

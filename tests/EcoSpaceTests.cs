@@ -16,14 +16,14 @@ namespace JaldeNo.Tests
     [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
     public class ModelEcoSpace : DefaultEcoSpace
     {
-        private static ITypeSystemService typeSystem;
+        public static readonly ITypeSystemService TypeSystemService = MakeTypeService(typeof(ModelEcoSpace));
 
         protected override ITypeSystemService GetTypeSystemProvider()
         {
-            if (typeSystem == null)
-                typeSystem = MakeTypeService(typeof(ModelEcoSpace));
-            return typeSystem;
+            return TypeSystemService;
         }
+
+        public T Service<T>() { return (T)GetEcoService(typeof(T)); }
 
         public IUndoService Undo { get { return (IUndoService)GetEcoService(typeof(IUndoService)); } }
     }
@@ -45,7 +45,7 @@ namespace JaldeNo.Tests
             Assert.Equal("C1", customer.CustomerNumber);
             IObject obj = ((ILoopBack)customer).AsIObject();
             Assert.Equal("Customer", obj.UmlClass.Name);
-            IExtentService extent = (IExtentService)space.GetEcoService(typeof(IExtentService));
+            IExtentService extent = space.Service<IExtentService>();
             Assert.True(extent.AllInstances(typeof(Person)).Contains(obj));
             Assert.Equal(0, extent.AllInstances(typeof(Staff)).Count);
         }

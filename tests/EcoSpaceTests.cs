@@ -77,5 +77,19 @@ namespace JaldeNo.Tests
             space.Undo.RedoBlock("rename");
             Assert.Equal("C2", customer.CustomerNumber);
         }
+
+        [Fact]
+        public void DerivedMemberFollowsItsSources()
+        {
+            ModelEcoSpace space = Space();
+            FinanceClassesUnit.ZkeyTenderSummary summary = new FinanceClassesUnit.ZkeyTenderSummary(space);
+            FinanceClassesUnit.Payment cash = new FinanceClassesUnit.Payment(space) { Amount = 50, PaymentZkey = summary };
+            new FinanceClassesUnit.Payment(space) { Amount = 20, PaymentZkey = summary };
+            Assert.Equal(70, summary.Amount);
+            cash.PaymentZkey = null;
+            Assert.Equal(20, summary.Amount);
+            Assert.Equal(1, summary.Quantity);
+            Assert.Equal(1, space.Service<IOclService>().Evaluate("ZkeyTenderSummary.allInstances->size").AsObject);
+        }
     }
 }

@@ -764,7 +764,7 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 
 	internal sealed class ElementCollectionVariableImpl : ElementCollectionImpl
 	{
-		public ElementCollectionVariableImpl(ICollectionType collectionType) : base(collectionType, null, false)
+		public ElementCollectionVariableImpl(ICollectionType collectionType) : base(collectionType, (object)null, false)
 		{
 		}
 

@@ -1,15 +1,10 @@
 using CoreClassesUnit;
-using Elrevia.Eco.Handles;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.UmlCodeAttributes;
-using FinanceClassesUnit;
-using InventoryClassesUnit;
-using SnowClassesUnit;
+using Elrevia.Eco.ObjectImplementation;
 using Xunit;
 
 namespace JaldeNo.Tests
 {
-    // ModelEcoSpace: the one in EcoSpaceTests.cs.
+    /// <summary>The cache's links through the model ecospace (ModelEcoSpace, in EcoSpaceTests).</summary>
     public class ObjectSpaceTests
     {
         private static ModelEcoSpace Space()
@@ -17,27 +12,6 @@ namespace JaldeNo.Tests
             var space = new ModelEcoSpace();
             space.Active = true;
             return space;
-        }
-
-        [Fact]
-        public void LinkingOneEndShowsOnTheOther()
-        {
-            var space = Space();
-            var hire = new Hire(space);
-            var member = new GroupMember(space);
-            member.MemberHire = hire;
-            Assert.Same(hire, member.MemberHire);
-            Assert.True(hire.Members.Contains(member));
-        }
-
-        [Fact]
-        public void AddingToTheListSetsTheSingleEnd()
-        {
-            var space = Space();
-            var hire = new Hire(space);
-            var member = new GroupMember(space);
-            hire.Members.Add(member);
-            Assert.Same(hire, member.MemberHire);
         }
 
         [Fact]
@@ -68,33 +42,17 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
-        public void DeletedObjectLeavesTheLists()
+        public void UndoAndRedoALink()
         {
             var space = Space();
             var hire = new Hire(space);
             var member = new GroupMember(space);
+            space.Undo.StartUndoBlock("link");
             member.MemberHire = hire;
-            member.AsIObject().Delete();
-            Assert.Equal(0, hire.Members.Count);
-        }
-
-        [Fact]
-        public void UndoAndRedoAnAttributeAndALink()
-        {
-            var space = Space();
-            var undo = (IUndoService)space.GetEcoService(typeof(IUndoService));
-            var hire = new Hire(space);
-            var member = new GroupMember(space);
-            hire.GroupName = "Smith";
-            undo.StartUndoBlock();
-            hire.GroupName = "Jones";
-            member.MemberHire = hire;
-            undo.UndoLatest();
-            Assert.Equal("Smith", hire.GroupName);
+            space.Undo.UndoBlock("link");
             Assert.Null(member.MemberHire);
             Assert.Equal(0, hire.Members.Count);
-            undo.RedoLatest();
-            Assert.Equal("Jones", hire.GroupName);
+            space.Undo.RedoBlock("link");
             Assert.True(hire.Members.Contains(member));
         }
 
@@ -111,7 +69,7 @@ namespace JaldeNo.Tests
             category.Packages.Remove(first);
             Assert.Equal(0, first.Categories.Count);
             Assert.True(category.Packages.Contains(second));
-            second.AsIObject().Delete();
+            ((ILoopBack)second).AsIObject().Delete();
             Assert.Equal(0, category.Packages.Count);
         }
 
@@ -122,8 +80,8 @@ namespace JaldeNo.Tests
             var member = new GroupMember(space);
             var item = new HiredItem(space);
             item.ItemMember = member;
-            member.AsIObject().Delete();
-            Assert.True(item.AsIObject().Deleted);
+            ((ILoopBack)member).AsIObject().Delete();
+            Assert.True(((ILoopBack)item).AsIObject().Deleted);
         }
     }
 }

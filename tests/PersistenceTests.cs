@@ -6,6 +6,7 @@ using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
+using CoreClassesUnit;
 using Xunit;
 
 namespace JaldeNo.Tests
@@ -95,6 +96,14 @@ namespace JaldeNo.Tests
             config.SupportsConstraintsInCreateTable = true;
             config.SystemTablePrefix = "ECO";
             config.UseSQL92Joins = true;
+            return mapper;
+        }
+
+        /// <summary>Another mapper on the same database.</summary>
+        public static PersistenceMapperBdp Connect(PersistenceDatabase db)
+        {
+            PersistenceMapperBdp mapper = NewMapper();
+            mapper.Connection = db.Mapper.Connection;
             return mapper;
         }
 

@@ -371,13 +371,13 @@ namespace Elrevia.Eco.Internal
             // table must be deleted last.
             if (Alias.HasIdKey)
             {
-                CommaList.Add(Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Alias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias)));
+                CommaList.Add(Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Alias.IdKey.KeyColumns.CreateStringCollection(AliasMode.SkipAlias)));
                 Key = Alias.IdKey;
             }
             else
             {
                 JoinKey = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Instance, Self.MainAlias, Alias);
-                string WhereClause = Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Self.MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias));
+                string WhereClause = Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Self.MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.SkipAlias));
                 CommaList.Add(BoldUtils.Format("(%s IN (SELECT %s FROM %s WHERE %s))", new object[] { JoinKey.Key2.KeyColumns[0].Column.SqlName, JoinKey.Key1.KeyColumns[0].Column.SqlName, Self.MainAlias.Table.SqlName, WhereClause }));
                 Key = JoinKey.Key2;
             }
@@ -825,7 +825,7 @@ namespace Elrevia.Eco.Internal
             IExecQuery aQuery = aDB.GetExecQuery();
             try
             {
-                string WhereClause = IdMapper.IdListToWhereFragment(IdList, aQuery, StopTimeAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias));
+                string WhereClause = IdMapper.IdListToWhereFragment(IdList, aQuery, StopTimeAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.SkipAlias));
                 // The old version ends one tick before the current timestamp, so the new row
                 // starting at the current time does not overlap it. Only the open row (stop time
                 // MaxValue) is changed.
@@ -2025,13 +2025,13 @@ namespace Elrevia.Eco.Internal
                                     CommaList = new StringCollection();
                                     if (Alias.HasIdKey)
                                     {
-                                        CommaList.Add(IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(Id), aQuery, Alias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias)));
+                                        CommaList.Add(IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(Id), aQuery, Alias.IdKey.KeyColumns.CreateStringCollection(AliasMode.SkipAlias)));
                                         Key = Alias.IdKey;
                                     }
                                     else
                                     {
                                         TKeyJoinPair JoinKey = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Instance, MainAlias, Alias);
-                                        string WhereClause = IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(Id), aQuery, MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.UseAlias));
+                                        string WhereClause = IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(Id), aQuery, MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.SkipAlias));
                                         CommaList.Add(BoldUtils.Format("(%s IN (SELECT %s FROM %s WHERE %s))", new object[] { JoinKey.Key2.KeyColumns[0].Column.SqlName, JoinKey.Key1.KeyColumns[0].Column.SqlName, MainAlias.Table.SqlName, WhereClause }));
                                         Key = JoinKey.Key2;
                                     }

@@ -272,7 +272,8 @@ namespace Elrevia.Eco.Internal
 					}
 					else
 					{
-						contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.Existing;
+						// An object with no database key yet (an id of the cache) is new.
+						contents.ExistenceState = ObjectId.IsStorable ? Elrevia.Eco.DataRepresentation.ExistenceState.Existing : Elrevia.Eco.DataRepresentation.ExistenceState.New;
 					}
 				}
 				else

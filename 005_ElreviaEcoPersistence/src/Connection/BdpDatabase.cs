@@ -211,7 +211,6 @@ namespace Elrevia.Eco.Persistence.Connection.Bdp
       {
         Close();
         m_SqlText = sql;
-        m_Params.Clear();
       }
 
       public string SqlText

@@ -16,14 +16,14 @@ namespace JaldeNo.Tests
     [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
     public class ModelEcoSpace : DefaultEcoSpace
     {
-        private static ITypeSystemService typeSystem;
+        public static readonly ITypeSystemService TypeSystemService = MakeTypeService(typeof(ModelEcoSpace));
 
         protected override ITypeSystemService GetTypeSystemProvider()
         {
-            if (typeSystem == null)
-                typeSystem = MakeTypeService(typeof(ModelEcoSpace));
-            return typeSystem;
+            return TypeSystemService;
         }
+
+        public T Service<T>() { return (T)GetEcoService(typeof(T)); }
 
         public IUndoService Undo { get { return (IUndoService)GetEcoService(typeof(IUndoService)); } }
     }
@@ -45,7 +45,7 @@ namespace JaldeNo.Tests
             Assert.Equal("C1", customer.CustomerNumber);
             IObject obj = ((ILoopBack)customer).AsIObject();
             Assert.Equal("Customer", obj.UmlClass.Name);
-            IExtentService extent = (IExtentService)space.GetEcoService(typeof(IExtentService));
+            IExtentService extent = space.Service<IExtentService>();
             Assert.True(extent.AllInstances(typeof(Person)).Contains(obj));
             Assert.Equal(0, extent.AllInstances(typeof(Staff)).Count);
         }
@@ -76,6 +76,20 @@ namespace JaldeNo.Tests
             Assert.Equal("C1", customer.CustomerNumber);
             space.Undo.RedoBlock("rename");
             Assert.Equal("C2", customer.CustomerNumber);
+        }
+
+        [Fact]
+        public void DerivedMemberFollowsItsSources()
+        {
+            ModelEcoSpace space = Space();
+            FinanceClassesUnit.ZkeyTenderSummary summary = new FinanceClassesUnit.ZkeyTenderSummary(space);
+            FinanceClassesUnit.Payment cash = new FinanceClassesUnit.Payment(space) { Amount = 50, PaymentZkey = summary };
+            new FinanceClassesUnit.Payment(space) { Amount = 20, PaymentZkey = summary };
+            Assert.Equal(70, summary.Amount);
+            cash.PaymentZkey = null;
+            Assert.Equal(20, summary.Amount);
+            Assert.Equal(1, summary.Quantity);
+            Assert.Equal(1, space.Service<IOclService>().Evaluate("ZkeyTenderSummary.allInstances->size").AsObject);
         }
     }
 }

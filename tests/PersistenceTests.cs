@@ -6,6 +6,7 @@ using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
+using CoreClassesUnit;
 using Xunit;
 
 namespace JaldeNo.Tests
@@ -98,6 +99,14 @@ namespace JaldeNo.Tests
             return mapper;
         }
 
+        /// <summary>Another mapper on the same database.</summary>
+        public static PersistenceMapperBdp Connect(PersistenceDatabase db)
+        {
+            PersistenceMapperBdp mapper = NewMapper();
+            mapper.Connection = db.Mapper.Connection;
+            return mapper;
+        }
+
         public void Dispose()
         {
             Mapper.CloseConnections(true);
@@ -133,6 +142,43 @@ namespace JaldeNo.Tests
             Assert.True(db.Mapper.DatabaseHasTable("Customer"));
             Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM ECO_TABLES WHERE TABLENAME = 'CategoryPackages'")));
             Assert.Equal(0L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Customer")));
+        }
+    }
+}
+namespace JaldeNo.Tests
+{
+    [EcoSpace]
+    [EcoSpacePackage(typeof(CoreClassesUnit.CoreClasses))]
+    [EcoSpacePackage(typeof(SnowClassesUnit.SnowClasses))]
+    [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
+    public sealed class PersistenceOldModel : ITypeSystemService
+    {
+        public static readonly PersistenceOldModel Instance = new PersistenceOldModel();
+        private readonly IEcoTypeSystem typeSystem = new Elrevia.Eco.Internal.ReflectionReader().Convert(typeof(PersistenceOldModel));
+        public IEcoTypeSystem TypeSystem { get { return typeSystem; } }
+        public IEcoServiceProvider StaticEcoServices { get { return null; } }
+    }
+
+    public class PersistenceEvolveTests
+    {
+        /// <summary>As the client does at start: a database made for the model without its inventory package is evolved to the whole model.</summary>
+        [Fact]
+        public void DatabaseOfAnOlderModelIsEvolved()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceOldModel.Instance);
+                Assert.False(db.Mapper.DatabaseHasTable("BarcodePrint"));
+
+                DBEvolutionForm.EvolveDB(db.Mapper, PersistenceModel.Instance, true);
+
+                Assert.True(db.Mapper.DatabaseHasTable("BarcodePrint"));
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM ECO_TABLES WHERE TABLENAME = 'PickingListLabel'")));
+                Elrevia.Eco.Internal.DefaultImpl.IDBEvolutor again = db.Mapper.GetEvolutor(PersistenceModel.Instance);
+                again.CalculateScript();
+                db.Mapper.ReturnEvolutor(again);
+                Assert.DoesNotContain(again.GenerateDbScript(), statement => statement.StartsWith("CREATE TABLE"));
+            }
         }
     }
 }

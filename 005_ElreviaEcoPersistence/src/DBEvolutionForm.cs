@@ -2,78 +2,89 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
+using Elrevia.Eco.Exceptions;
 using Elrevia.Eco.Internal.DefaultImpl;
 using Elrevia.Eco.Services;
 
 namespace Elrevia.Eco.Persistence
 {
   /// <summary>
-  /// Moves a database's schema forward to the model: computes the evolutor's script, shows it with
-  /// its warnings, and runs it. The evolutor's errors stop the evolution and are thrown.
+  /// Evolves a database made for an older model to the current one: the mapper's evolutor
+  /// works out the script from the mapping saved in the database, and the script runs either at
+  /// once or when the user accepts it in this form, which lists it with the evolutor's warnings.
   /// </summary>
   public class DBEvolutionForm : Form
   {
-    private readonly TextBox m_Log;
+    private readonly TextBox m_Script = new TextBox();
+    private readonly Button m_Execute = new Button();
+    private readonly Button m_Cancel = new Button();
 
-    public DBEvolutionForm()
+    public DBEvolutionForm(IDBEvolutor evolutor)
     {
       Text = "DBEvolutionForm";
-      ClientSize = new Size(560, 360);
-      StartPosition = FormStartPosition.CenterScreen;
-      m_Log = new TextBox();
-      m_Log.Multiline = true;
-      m_Log.ReadOnly = true;
-      m_Log.ScrollBars = ScrollBars.Both;
-      m_Log.WordWrap = false;
-      m_Log.Dock = DockStyle.Fill;
-      Controls.Add(m_Log);
+      ClientSize = new Size(640, 440);
+      m_Script.Multiline = true;
+      m_Script.ReadOnly = true;
+      m_Script.ScrollBars = ScrollBars.Both;
+      m_Script.WordWrap = false;
+      m_Script.Bounds = new Rectangle(8, 8, 624, 388);
+      m_Script.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+      m_Script.Lines = Concat(evolutor.GenerateWarnings(), evolutor.GenerateDbScript());
+      m_Execute.Text = "OK";
+      m_Execute.DialogResult = DialogResult.OK;
+      m_Execute.Bounds = new Rectangle(476, 404, 75, 25);
+      m_Execute.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+      m_Cancel.Text = "Cancel";
+      m_Cancel.DialogResult = DialogResult.Cancel;
+      m_Cancel.Bounds = new Rectangle(557, 404, 75, 25);
+      m_Cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+      AcceptButton = m_Execute;
+      CancelButton = m_Cancel;
+      Controls.AddRange(new Control[] { m_Script, m_Execute, m_Cancel });
     }
 
-    private void Log(string[] lines)
+    private static string[] Concat(string[] first, string[] second)
     {
-      if (lines.Length > 0)
-      {
-        m_Log.AppendText(string.Join(Environment.NewLine, lines) + Environment.NewLine);
-        Application.DoEvents();
-      }
+      string[] result = new string[first.Length + second.Length];
+      first.CopyTo(result, 0);
+      second.CopyTo(result, first.Length);
+      return result;
     }
 
     /// <summary>
-    /// Evolves the database of persistenceMapper to the model of typeSystemService. The form shows
-    /// the work while it runs; with closeWhenDone it closes at the end, else it stays until the
-    /// user closes it.
+    /// Runs the evolution. An evolution the evolutor finds errors in is not started: the errors
+    /// are thrown. With ExecuteAtOnce the script runs without the form; otherwise it runs when
+    /// the form is accepted. The evolutor always goes back to the mapper.
     /// </summary>
-    public static void EvolveDB(IPersistenceMapperDb persistenceMapper, ITypeSystemService typeSystemService, bool closeWhenDone)
+    public static void EvolveDB(IPersistenceMapperDb persistenceMapper, ITypeSystemService typeSystemService, bool ExecuteAtOnce)
     {
       IDBEvolutor evolutor = persistenceMapper.GetEvolutor(typeSystemService);
-      DBEvolutionForm form = new DBEvolutionForm();
       try
       {
-        form.Show();
         evolutor.CalculateScript();
-        form.Log(evolutor.GenerateWarnings());
         string[] errors = evolutor.GenerateErrors();
-        if (errors.Length > 0)
+        if (errors.Length != 0)
         {
-          form.Log(errors);
-          throw new InvalidOperationException(string.Join(Environment.NewLine, errors));
+          throw new EcoException(string.Join(Environment.NewLine, errors));
         }
-        form.Log(evolutor.GenerateDbScript());
-        evolutor.ExecuteScript();
-        form.Log(evolutor.GenerateExecutedStatements());
+        if (ExecuteAtOnce)
+        {
+          evolutor.ExecuteScript();
+        }
+        else
+        {
+          using (DBEvolutionForm form = new DBEvolutionForm(evolutor))
+          {
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+              evolutor.ExecuteScript();
+            }
+          }
+        }
       }
       finally
       {
         persistenceMapper.ReturnEvolutor(evolutor);
-        if (closeWhenDone)
-        {
-          form.Close();
-        }
-        else
-        {
-          form.Hide();
-          form.ShowDialog();
-        }
       }
     }
   }

@@ -5,7 +5,7 @@ namespace Elrevia.Eco.UmlRt.Impl
 
 	/// <summary>
 	/// A multiplicity read from the model's text form: "1", "*", "0..1", "0..*", "1..*". An upper
-	/// bound of "*" is unbounded, with Upper int.MaxValue.
+	/// bound of "*" is unbounded: Upper is then Int32.MaxValue, as the callers take it.
 	/// </summary>
 	public sealed class MultiplicityImpl : IMultiplicity
 	{

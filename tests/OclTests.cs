@@ -3,25 +3,14 @@ using CoreClassesUnit;
 using Elrevia.Eco.Framework.DefaultImpl;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
 using Xunit;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>An ecospace in memory on the model's four packages, as the programs' ecospaces name them.</summary>
-    [EcoSpace]
-    [EcoSpacePackage(typeof(CoreClassesUnit.CoreClasses))]
-    [EcoSpacePackage(typeof(SnowClassesUnit.SnowClasses))]
-    [EcoSpacePackage(typeof(InventoryClassesUnit.InventoryClasses))]
-    [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
-    public class OclTestSpace : Elrevia.Eco.Handles.DefaultEcoSpace
-    {
-    }
-
     public class OclTests
     {
-        private static readonly IEcoTypeSystem typeSystem = new Elrevia.Eco.Internal.ReflectionReader().Convert(typeof(OclTestSpace));
+        private static readonly IEcoTypeSystem typeSystem = ModelEcoSpace.TypeSystemService.TypeSystem;
         private static readonly IOclService ocl = Services();
 
         private static IOclService Services()
@@ -100,7 +89,7 @@ namespace JaldeNo.Tests
         /// <summary>Two hires: G1 picked up 10 July 2006 by Ann Smith and Bob Jones (items 30 less 5, and 20; the first returned), G2 on 1 June by Ann.</summary>
         private static IOclService HiresInSpace(out Hire g1, out HiredItem returned)
         {
-            var space = new OclTestSpace();
+            var space = new ModelEcoSpace();
             space.Active = true;
             new SystemSettings(space) { SettingName = "Barcode", SettingValue = "EAN" };
             new SystemSettings(space) { SettingName = "Country", SettingValue = "Australia" };
@@ -163,7 +152,7 @@ namespace JaldeNo.Tests
         [Fact]
         public void TimerBasedDateOperationsInstalledInAnEcoSpace()
         {
-            var space = new OclTestSpace();
+            var space = new ModelEcoSpace();
             space.Active = true;
             new Hire(space) { GroupNumber = "G1", PickupDate = new DateTime(2006, 7, 10) };
             Elrevia.Eco.Ocl.Support.TimerbasedDateTimeOclOperations.InstallOperations(space);

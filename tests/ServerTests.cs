@@ -58,7 +58,7 @@ namespace JaldeNo.Tests
 
         // The server publishes its persistence mapper at HireServer.Url as TServerMain does; one
         // client saves through it, another client sees the object.
-        [Fact(Skip = "waits on the SQL persistence of the core: Elrevia.Eco.Persistence.Internal.AbstractPersistenceHandleDB (002) is not built yet")]
+        [Fact(Skip = "waits on the core's SQL update (002): TBoldObjectPersistenceMapper.PMUpdate sends UPDATE ... WHERE SystemSettings_ALIAS.ECO_ID = :ID0, an undeclared alias and an unbound parameter")]
         public void ClientSavesThroughTheServerAndAnotherClientSeesIt()
         {
             using (Part001Database db = new Part001Database())
@@ -73,7 +73,7 @@ namespace JaldeNo.Tests
 
         private static void SaveThroughServer()
         {
-            TEcoPersistenceMapperProvider.Instance.HirePersistenceMapper.CreateDataBaseSchema(TJaldeNoClientEcoSpace.GetTypeSystemService());
+            TEcoPersistenceMapperProvider.GenerateDb();
             TEcoPersistenceMapperProvider.RegisterTcpServer(new Uri(ConfigurationManager.AppSettings["HireServer.Url"]).Port);
 
             TJaldeNoClientEcoSpace first = new TJaldeNoClientEcoSpace();

@@ -222,6 +222,7 @@ namespace EcoPersistenceMapperProvider {
         // Delphi documentation:
         // procedure DoGenerateDb;
         private void DoGenerateDb() {
+            this.PersistenceMapperBdpHire.CreateDataBaseSchema(JaldeNoClientEcoSpace.TJaldeNoClientEcoSpace.GetTypeSystemService());
         }
         
         // Delphi documentation:

@@ -187,6 +187,9 @@ namespace Elrevia.Eco.Handles
 		public override object GetEcoService(Type serviceType)
 		{
 			object result = base.GetEcoService(serviceType);
+			// The type system is there before activation: the programs evolve the database with it first.
+			if (result == null && serviceType == typeof(ITypeSystemService))
+				result = GetTypeSystemProvider();
 			if (result == null && m_TypeSystemService != null && m_TypeSystemService.StaticEcoServices != null)
 				result = m_TypeSystemService.StaticEcoServices.GetEcoService(serviceType);
 			return result;

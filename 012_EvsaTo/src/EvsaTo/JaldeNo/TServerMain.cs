@@ -226,6 +226,9 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		private void TServerMain_Load(object sender, System.EventArgs e)
 		{
+			// Mono raises Load again when the window is made anew (hiding to the tray changes its
+			// border); the startup runs once.
+			this.Load -= new System.EventHandler(this.TServerMain_Load);
 			Application.DoEvents();
 			this.Timer1.Enabled = true;
 		}

@@ -58,7 +58,7 @@ namespace JaldeNo.Tests
 
         // The server publishes its persistence mapper at HireServer.Url as TServerMain does; one
         // client saves through it, another client sees the object.
-        [Fact(Skip = "waits on the core's SQL update (002): TBoldObjectPersistenceMapper.PMUpdate sends UPDATE ... WHERE SystemSettings_ALIAS.ECO_ID = :ID0, an undeclared alias and an unbound parameter")]
+        [Fact]
         public void ClientSavesThroughTheServerAndAnotherClientSeesIt()
         {
             using (Part001Database db = new Part001Database())

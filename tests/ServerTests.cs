@@ -57,17 +57,18 @@ namespace JaldeNo.Tests
         }
 
         // The server publishes its persistence mapper at HireServer.Url as TServerMain does; one
-        // client saves through it, another client sees the object.
+        // client saves through it, another client sees the object, and after its sync timer has
+        // run, the first client's change to it.
         [Fact]
-        public void ClientSavesThroughTheServerAndAnotherClientSeesIt()
+        public void ClientSavesThroughTheServerAndAnotherClientSeesItAfterSync()
         {
             using (Part001Database db = new Part001Database())
             {
                 object seen = WithSettings.Run(SaveThroughServer,
                     "BdpJaldeNoConnection.ConnectionString", db.ConnectionString(db.Name),
                     "HireServer.Url", Url(FreePort()),
-                    "DataSynchronisation.Interval", "60000");
-                Assert.Equal("1.2.3.4", seen);
+                    "DataSynchronisation.Interval", "100");
+                Assert.Equal("1.2.3.4 then 1.2.3.5", seen);
             }
         }
 
@@ -85,8 +86,18 @@ namespace JaldeNo.Tests
 
             TJaldeNoClientEcoSpace second = new TJaldeNoClientEcoSpace();
             second.Active = true;
-            IElement found = second.OclService.Evaluate("SystemSettings.allInstances->select(SettingName = 'CurrentAppVersion')->first");
-            AppDomain.CurrentDomain.SetData("result", ((SystemSettings)found.AsObject).SettingValue);
+            SystemSettings seen = (SystemSettings)second.OclService.Evaluate("SystemSettings.allInstances->select(SettingName = 'CurrentAppVersion')->first").AsObject;
+            string before = seen.SettingValue;
+
+            setting.SettingValue = "1.2.3.5";
+            first.UpdateDatabase();
+            // The clients' sync timers run while the messages are pumped.
+            for (int i = 0; i < 60 && seen.SettingValue == before; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            AppDomain.CurrentDomain.SetData("result", before + " then " + seen.SettingValue);
         }
 
         // A client in client mode whose server is not running: activating its ecospace fails with

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Eco.DataRepresentation;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Services;
@@ -178,6 +179,117 @@ namespace JaldeNo.Tests
                 again.CalculateScript();
                 db.Mapper.ReturnEvolutor(again);
                 Assert.DoesNotContain(again.GenerateDbScript(), statement => statement.StartsWith("CREATE TABLE"));
+            }
+        }
+    }
+
+    /// <summary>Saves, fetches, updates and deletes through the persistence mapper the ecospaces are lent.</summary>
+    public class PersistenceMapperTests
+    {
+        private static readonly IEcoTypeSystem Model = PersistenceModel.Instance.TypeSystem;
+
+        private static IClass Class(string name) { return (IClass)Model.GetClassifierByName(name); }
+
+        private static int Member(string className, string member)
+        {
+            return Class(className).EcoClass.AllStructuralFeatures.GetItemByName(member).EcoStructuralFeature.IndexInAllStructuralFeatures;
+        }
+
+        /// <summary>A new object's contents as the persistence handler sends them: each persistent attribute holds its type's empty value, each link kept in the row no object.</summary>
+        private static ObjectContents New(Datablock block, string className)
+        {
+            IClass c = Class(className);
+            ObjectContents contents = block.GetEnsuredObjectContents(new Elrevia.Eco.Internal.InternalId(c.EcoClass.InternalIndex));
+            contents.ExistenceState = ExistenceState.New;
+            foreach (IStructuralFeature f in c.EcoClass.AllStructuralFeatures)
+            {
+                IAttribute a = f as IAttribute;
+                int index = f.EcoStructuralFeature.IndexInAllStructuralFeatures;
+                if (a != null && f.EcoStructuralFeature.Persistent)
+                    contents.SetMember(index, a.Type_.ObjectType == typeof(string) ? "" : a.Type_.ObjectType.IsValueType ? Activator.CreateInstance(a.Type_.ObjectType) : null);
+                else if (a == null && f.EcoStructuralFeature.Persistent && f.EcoStructuralFeature.IsStoredInObject)
+                    contents.SetMember(index, new SingleAssociationEnd(null, -1));
+            }
+            return contents;
+        }
+
+        private static IdTranslationList Save(IPersistenceMapper mapper, Datablock block)
+        {
+            IdTranslationList translation;
+            int version;
+            SyncVersion syncVersion;
+            UpdateResult result;
+            mapper.Update(block, null, out translation, out version, out syncVersion, out result);
+            Assert.False(result != null && result.Failed);
+            return translation;
+        }
+
+        private static ObjectContents FetchAll(IPersistenceMapper mapper, string className, out int count)
+        {
+            ObjectIdList ids;
+            mapper.FetchIDListWithCondition(new AllInstancesCondition(Class(className).EcoClass.InternalIndex), out ids, -1, 0);
+            count = ids.Count;
+            if (count == 0)
+                return null;
+            Datablock fetched;
+            mapper.Fetch(ids, out fetched, new int[0]);
+            return fetched.GetObjectContents(ids[0]);
+        }
+
+        [Fact]
+        public void ObjectsWithTheirLinkAreSavedFetchedFreshUpdatedAndDeleted()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                ObjectContents customer = New(block, "Customer");
+                customer.SetMember(Member("Customer", "CustomerNumber"), "C1");
+                ObjectContents number = New(block, "AdditionalNumber");
+                number.SetMember(Member("AdditionalNumber", "ParentCustomer"), new SingleAssociationEnd(customer.ObjectId, -1));
+                IdTranslationList translation = Save(mapper, block);
+                ObjectId customerId = translation.TranslateToNewId(customer.ObjectId);
+                Assert.True(customerId.IsStorable);
+
+                IPersistenceMapper fresh = PersistenceDatabase.Connect(db).GetPersistenceMapper(PersistenceModel.Instance);
+                int count;
+                ObjectContents fetched = FetchAll(fresh, "Customer", out count);
+                Assert.Equal(1, count);
+                Assert.Equal("C1", fetched.GetMember(Member("Customer", "CustomerNumber")));
+                ObjectContents fetchedNumber = FetchAll(fresh, "AdditionalNumber", out count);
+                Assert.Equal(customerId, ((SingleAssociationEnd)fetchedNumber.GetMember(Member("AdditionalNumber", "ParentCustomer"))).Id);
+
+                Datablock change = new Datablock();
+                ObjectContents changed = change.GetEnsuredObjectContents(customerId);
+                changed.ExistenceState = ExistenceState.Existing;
+                changed.Timestamp = fetched.Timestamp;
+                changed.SetMember(Member("Customer", "CustomerNumber"), "C2");
+                Save(fresh, change);
+                Assert.Equal("C2", FetchAll(fresh, "Customer", out count).GetMember(Member("Customer", "CustomerNumber")));
+
+                Datablock removal = new Datablock();
+                removal.GetEnsuredObjectContents(translation.TranslateToNewId(number.ObjectId)).ExistenceState = ExistenceState.Deleted;
+                Save(fresh, removal);
+                FetchAll(fresh, "AdditionalNumber", out count);
+                Assert.Equal(0, count);
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Customer")));
+            }
+        }
+
+        [Fact]
+        public void SaveThatBreaksADatabaseRuleIsRolledBackWhole()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C1");
+                New(block, "AdditionalNumber").SetMember(Member("AdditionalNumber", "AdditionalCustomerNumber"), null);
+                Assert.ThrowsAny<Exception>(() => Save(mapper, block));
+                Assert.Equal(0L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Customer")));
+                Assert.Equal(0L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Root")));
             }
         }
     }

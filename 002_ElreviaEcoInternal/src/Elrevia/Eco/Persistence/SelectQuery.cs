@@ -313,11 +313,11 @@ namespace Elrevia.Eco.Persistence
 				{
 					// Explicit id list columns override the primary key columns for matching the
 					// ids.
-					FieldList.Add(IdMapper.IdListToWhereFragment(IdList, Parameters, ColumnsForIdList.CreateStringCollection(AliasMode.SkipAlias)));
+					FieldList.Add(IdMapper.IdListToWhereFragment(IdList, Parameters, ColumnsForIdList.CreateStringCollection(AliasMode.UseAlias)));
 				}
 				else
 				{
-					FieldList.Add(IdMapper.IdListToWhereFragment(IdList, Parameters, PrimaryKeyImplementation.KeyColumns.CreateStringCollection(AliasMode.SkipAlias)));
+					FieldList.Add(IdMapper.IdListToWhereFragment(IdList, Parameters, PrimaryKeyImplementation.KeyColumns.CreateStringCollection(AliasMode.UseAlias)));
 				}
 			}
 			// Int32.MaxValue selects rows by an exact match on the stop column. Any other time t

@@ -1,11 +1,12 @@
+extern alias Backup;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BackupMain;
-using JalbeRel;
+using Backup::BackupMain;
+using Backup::JalbeRel;
 using Xunit;
 
 namespace JaldeNo.Tests

@@ -50,8 +50,6 @@ namespace EvsaTo.JaldeNo
                     // Build Log Text
                     String LogText = CurrentLine;
                     CurrentLine = LogFile.ReadLine();
-                    // ReadLine returns null at end of file, so a header line that is the last line
-                    // of the log throws here; Execute then reports failure.
                     if (CurrentLine.IndexOf("Product version") > -1)
                     {
                         // Joins the header line with the product version line, e.g. "<header>
@@ -104,14 +102,14 @@ namespace EvsaTo.JaldeNo
                             FoundEntry.InstanceCount++;
                             FoundEntry.InstanceDateTimes.Add(LogText);
                         }
+                    }
 
-                        // Skip Junk at End of Log Entry
-                        while (((CurrentLine == "--------------------------------------------------------------------------") || (CurrentLine.Length == 0)))
-                        {
-                            CurrentLine = LogFile.ReadLine();
-                            if (LogFile.Peek() == -1)
-                                break;
-                        }
+                    // Skip Junk at End of Log Entry (a start entry's separator too)
+                    while (((CurrentLine == "--------------------------------------------------------------------------") || (CurrentLine.Length == 0)))
+                    {
+                        CurrentLine = LogFile.ReadLine();
+                        if (CurrentLine == null)
+                            break;
                     }
                 }
             }

@@ -182,11 +182,14 @@ namespace Elrevia.Eco.Handles
 		}
 
 		/// <summary>
-		/// The service registered with the ecospace, else the type system's static one.
+		/// The service registered with the ecospace, else the type system's static one. The type
+		/// system service is there before activation too (the programs evolve the database with it).
 		/// </summary>
 		public override object GetEcoService(Type serviceType)
 		{
 			object result = base.GetEcoService(serviceType);
+			if (result == null && serviceType == typeof(ITypeSystemService))
+				result = m_TypeSystemService ?? GetTypeSystemProvider();
 			if (result == null && m_TypeSystemService != null && m_TypeSystemService.StaticEcoServices != null)
 				result = m_TypeSystemService.StaticEcoServices.GetEcoService(serviceType);
 			return result;

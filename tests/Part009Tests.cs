@@ -1,11 +1,12 @@
+extern alias backup;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BackupMain;
-using JalbeRel;
+using backup::BackupMain;
+using backup::JalbeRel;
 using Xunit;
 
 namespace JaldeNo.Tests

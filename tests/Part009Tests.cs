@@ -1,12 +1,12 @@
-extern alias backup;
+extern alias Backup;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using backup::BackupMain;
-using backup::JalbeRel;
+using Backup::BackupMain;
+using Backup::JalbeRel;
 using Xunit;
 
 namespace JaldeNo.Tests

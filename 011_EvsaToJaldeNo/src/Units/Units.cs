@@ -169,5 +169,15 @@ namespace EvsaTo.JaldeNo.Units {
 			private static THireLocation THireLocation;
 		}
 	}
+
+	/// <summary>
+	/// Same private, static, null-until-assigned rules apply to this report's slot.
+	/// </summary>
+	public sealed class HiresDueBackReport {
+
+		private static class Globals {
+			private static THiresDueBackReport THiresDueBackReport;
+		}
+	}
 }
 #pragma warning restore 1591

@@ -158,7 +158,7 @@ namespace EvsaTo.JaldeNo
     internal void SetDisplayOrder( int value )
     {
       // The order goes in as text, and the control parses it into Value.
-      upDownDisplayOrder.Text = value.ToString();
+      upDownDisplayOrder.Value = value;
     }
     #endregion
     #region Properties
@@ -189,7 +189,7 @@ namespace EvsaTo.JaldeNo
       rhRoot.SetElement(aTender.AsIObject());
       txtTenderName.Text = aTender.TenderName;
       cbAddToBanking.Checked = aTender.AddToBanking;
-      upDownDisplayOrder.Text = aTender.DisplayOrder.ToString();
+      upDownDisplayOrder.Value = aTender.DisplayOrder;
     }
     static TfrmNewTender()
     {

@@ -1,0 +1,78 @@
+using System.Windows.Forms;
+using CoreClassesUnit;
+using EvsaTo.JaldeNo;
+using Xunit;
+using static JaldeNo.Tests.FormDriver;
+
+namespace JaldeNo.Tests
+{
+    /// <summary>The client's stock jobs, through the forms' own handlers on the model in memory.</summary>
+    public class StockFormsTests
+    {
+        [Fact]
+        public void NewTenderIsAdded()
+        {
+            var space = new MemoryHireSpace();
+            var form = new TfrmNewTender(space) { DisplayOrder = 3 };
+            Field<TextBox>(form, "txtTenderName").Text = "Cash";
+            Field<CheckBox>(form, "cbAddToBanking").Checked = true;
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            var tender = (FinanceClassesUnit.Tender)space.OclService.Evaluate("Tender.allInstances->first").AsObject;
+            Assert.Equal("Cash", tender.TenderName);
+            Assert.True(tender.AddToBanking);
+            Assert.Equal(3, tender.DisplayOrder);
+        }
+
+        [Fact]
+        public void NewCategoryIsAddedAndAnEmptyNameRefused()
+        {
+            var space = new MemoryHireSpace();
+            var form = new TfrmNewCategory(space) { DisplayOrder = 2 };
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Equal(0, space.Count("Category.allInstances"));
+            Field<TextBox>(form, "txtCategoryName").Text = "Skis";
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            var category = (Category)space.OclService.Evaluate("Category.allInstances->first").AsObject;
+            Assert.Equal("Skis", category.CategoryName);
+            Assert.Equal(2, category.DisplayOrder);
+        }
+
+        [Fact]
+        public void ItemQuantityChangeIsAMovementByTheStaffMember()
+        {
+            var space = new MemoryHireSpace();
+            var stock = new Stock(space) { StockCode = "SK1", StockDescription = "Race Skis" };
+            var staff = new Staff(space) { StaffCode = "7" };
+            var form = new TfrmNewItem(space, stock) { ItemDetail = "160", AdjustmentStaff = staff };
+            Field<NumericUpDown>(form, "upDownQuantity").Value = 2;
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            StockItem item = form.CurrentItem;
+            Assert.Equal(2, item.QuantityOwned);
+            StockMovement movement = item.Movements[0];
+            Assert.Equal(2, movement.Quantity);
+            Assert.Same(staff, movement.Manager);
+
+            var edit = new TfrmNewItem(space, item);
+            Field<NumericUpDown>(edit, "upDownQuantity").Value = 1;
+            Assert.Equal(1, Click(edit, "btnOK_Click"));
+            Assert.Equal(2, item.QuantityOwned);
+            edit.AdjustmentStaff = staff;
+            Assert.Equal(0, Click(edit, "btnOK_Click"));
+            Assert.Equal(1, item.QuantityOwned);
+            Assert.Equal(-1, item.Movements[1].Quantity);
+        }
+
+        [Fact]
+        public void ChangedPriceTakesATypedPriceAndRefusesADiscountOverTheMaximum()
+        {
+            var form = new TfrmChangePrice(50.0) { MaximumDiscount = 10 };
+            Field<TextBox>(form, "txtPercentage").Text = "15";
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Equal(0, form.PercentageDiscount);
+            Field<TextBox>(form, "txtPercentage").Text = "";
+            Field<TextBox>(form, "txtNewPrice").Text = "42.50";
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            Assert.Equal(42.5, form.NewPrice);
+        }
+    }
+}

@@ -63,6 +63,35 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void CategoryPricesGoInPerPeriodAndASecondAdultPriceForAPeriodIsRefused()
+        {
+            var space = new MemoryHireSpace();
+            EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = new TSystemDefaults(space);
+            new PricingPeriod(space) { PeriodName = "1 Day", MinimumDays = 1, MaximumDays = 1, DisplayOrder = 1 };
+            new PricingPeriod(space) { PeriodName = "2 Days", MinimumDays = 2, MaximumDays = 2, DisplayOrder = 2 };
+            var category = new Category(space) { CategoryName = "Skis" };
+            var form = new TfrmNewPrice(space, category) { BindingContext = new BindingContext() };
+            var periods = Field<ComboBox>(form, "cbPeriods");
+            var price = Field<TextBox>(form, "txtPrice");
+            periods.SelectedIndex = 0;
+            price.Text = "30";
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            Assert.Equal(1, periods.SelectedIndex);
+            price.Text = "45";
+            Click(form, "btnOK_Click");
+            Assert.Equal(2, category.CategoryPrices.Count);
+            Assert.Equal(45, category.CategoryPrices[1].Price);
+            Assert.Equal("2 Days", category.CategoryPrices[1].Period.PeriodName);
+
+            foreach (Pricing stored in category.CategoryPrices)
+                stored.InAdditionToPackage = false; // as a stored price reads back (the form leaves it unset)
+            periods.SelectedIndex = 0;
+            price.Text = "50";
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Equal(2, category.CategoryPrices.Count);
+        }
+
+        [Fact]
         public void ChangedPriceTakesATypedPriceAndRefusesADiscountOverTheMaximum()
         {
             var form = new TfrmChangePrice(50.0) { MaximumDiscount = 10 };

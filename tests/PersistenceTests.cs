@@ -292,5 +292,38 @@ namespace JaldeNo.Tests
                 Assert.Equal(0L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Root")));
             }
         }
+
+        [Fact]
+        public void OclQueryWithAParameterIsEvaluatedInTheDatabase()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C1");
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C2");
+                Save(mapper, block);
+
+                PersistenceSpace space = new PersistenceSpace(PersistenceDatabase.Connect(db));
+                IModifiableVariableList variables = space.Service<IVariableFactoryService>().CreateVariableList();
+                variables.AddConstant("wanted", "C2");
+                IObjectList found = space.Service<IOclPsService>().Execute(null, variables, "Customer.allInstances->select(CustomerNumber = wanted)", -1, 0);
+                Assert.Equal(1, found.Count);
+                Assert.Equal("C2", ((Customer)found[0].AsObject).CustomerNumber);
+            }
+        }
+    }
+
+    /// <summary>The model's ecospace over the database.</summary>
+    public class PersistenceSpace : ModelEcoSpace
+    {
+        public PersistenceSpace(PersistenceMapperBdp mapper)
+        {
+            PersistenceMapper = mapper;
+            Active = true;
+        }
+
+        public T Service<T>() { return (T)GetEcoService(typeof(T)); }
     }
 }

@@ -17,25 +17,52 @@ namespace Elrevia.Eco.Internal
         private static Hashtable fSymbols;
 
         /// <summary>
-        /// A class that inherits its name from a symbol class above it is left out, so each name
-        /// stays with the class that gives it.
+        /// The OCL operations the SQL symbol classes stand for, where the class's own name does
+        /// not give it (its Name drops the prefix of a type name these classes do not have):
+        /// the operation whose meaning the class's SQL carries out.
+        /// </summary>
+        private static readonly object[] OclOperations = {
+            "allInstances", typeof(QueryCreationSymbol),
+            "select", typeof(IterationSelectSymbol),
+            "reject", typeof(IterationRejectSymbol),
+            "exists", typeof(ExistsIterationSymbol),
+            "forAll", typeof(NotExistsIterationSymbol),
+            "notEmpty", typeof(ExistsSymbol),
+            "isEmpty", typeof(NotExistsSymbol),
+            "includes", typeof(IncludesSymbol),
+            "size", typeof(SizeSymbol),
+            "isNull", typeof(IsNullSymbol),
+            "implies", typeof(OrNotSymbol),
+            "orderBy", typeof(OrderByAscendingSymbol),
+            "orderDescending", typeof(OrderByDescendingSymbol),
+            "orderGeneric", typeof(OrderByDirectionLiteralSymbol),
+            "sqlLike", typeof(LikeSymbol),
+            "sqlLikeCaseInsensitive", typeof(UpperLikeSymbol),
+            "toUpper", typeof(UpperCaseSymbol),
+            "toLower", typeof(LowerCaseSymbol),
+            "length", typeof(LengthSymbol),
+            "average", typeof(AvgSymbol),
+            "minValue", typeof(MinSymbol),
+            "maxValue", typeof(MaxSymbol) };
+
+        /// <summary>
+        /// The operator symbols are filed under the Name they give ("=", "&lt;", "unary-", ...),
+        /// the others under their OCL operation.
         /// </summary>
         private static Hashtable AllSymbols()
         {
             Hashtable result = new Hashtable();
             foreach (Type type in typeof(TBSS_Symbol).Assembly.GetTypes())
             {
-                if (type.IsAbstract || !type.IsSubclassOf(typeof(TBSS_Symbol)) || type.GetConstructor(Type.EmptyTypes) == null)
+                if (!type.IsAbstract && type.IsSubclassOf(typeof(TBSS_Symbol)) && type.GetProperty("Name", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)
                 {
-                    continue;
+                    TBoldSqlSymbol symbol = (TBoldSqlSymbol)Activator.CreateInstance(type);
+                    result[symbol.Name] = symbol;
                 }
-                Type declaring = type.GetProperty("Name", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null ? type : null;
-                if (declaring == null && type.BaseType != typeof(TBSS_Symbol))
-                {
-                    continue;
-                }
-                TBoldSqlSymbol symbol = (TBoldSqlSymbol)Activator.CreateInstance(type);
-                result[symbol.Name] = symbol;
+            }
+            for (int i = 0; i < OclOperations.Length; i += 2)
+            {
+                result[OclOperations[i]] = Activator.CreateInstance((Type)OclOperations[i + 1]);
             }
             return result;
         }

@@ -160,5 +160,39 @@ namespace JaldeNo.Tests
             Assert.Equal(DateTime.Today, ocl.Evaluate("DateTime.date(#00:01:00)").AsObject);
             Assert.Equal(1, ocl.Evaluate("Hire.allInstances->select(PickupDate < DateTime.date(#00:01:00))->size").AsObject);
         }
+    
+        // The stock selector's size filter: external variables, oclIsKindOf and string comparison, from a category.
+        [Fact]
+        public void SizeFilterWithExternalVariables()
+        {
+            var space = new ModelEcoSpace();
+            space.Active = true;
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var stock = new Stock(space) { StockCode = "SKI", StockCategory = skis };
+            new StockItem(space) { ParentStock = stock, ItemSize = "150" };
+            new StockItem(space) { ParentStock = stock, ItemSize = "160" };
+            new StockItem(space) { ParentStock = stock, ItemSize = "170", NotActive = true };
+            var vars = space.Service<IVariableFactoryService>().CreateVariableList("vQASizeMin", "155");
+            vars.AddConstant("vQASizeMax", "170");
+            IOclService ocl = space.Service<IOclService>();
+            Assert.Equal(1, ocl.Evaluate(skis.AsIObject(), vars, "self.CategoryStock->reject(OclIsKindOf(Package))->reject(NotActive).Items->select((ItemSize >= vQASizeMin) and (ItemSize <= vQASizeMax))->reject(NotActive)->orderby(ItemSize + ParentStock.StockDescription)->size").AsObject);
+            Assert.Equal("150", ocl.Evaluate(skis.AsIObject(), vars, "self.CategoryStock->reject(OclIsKindOf(Package))->reject(NotActive).Items->reject(NotActive)->orderby(ItemSize + ParentStock.StockDescription)->first.ItemSize").AsObject);
+        }
+
+        // A form's expression handles: a list from the ecospace and a handle rooted on it, which follows a change.
+        [Fact]
+        public void ExpressionHandlesFollowTheirRoot()
+        {
+            var space = new ModelEcoSpace();
+            space.Active = true;
+            var ann = new Customer(space) { FirstName = "Ann", LastName = "Smith" };
+            new Customer(space) { FirstName = "Bob", LastName = "Jones" };
+            var root = new Elrevia.Eco.Handles.ReferenceHandle { EcoSpaceType = typeof(ModelEcoSpace), EcoSpace = space };
+            var customers = new Elrevia.Eco.Handles.ExpressionHandle { RootHandle = root, Expression = "Customer.allInstances->orderby(LastName)" };
+            var firstName = new Elrevia.Eco.Handles.ExpressionHandle { RootHandle = customers, Expression = "self->first.FullName" };
+            Assert.Equal("Bob Jones", firstName.Element.AsObject);
+            ann.LastName = "Adams";
+            Assert.Equal("Ann Adams", firstName.Element.AsObject);
+        }
     }
 }

@@ -294,6 +294,32 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void ManyToManyLinkIsKeptInItsLinkClassAndFetchedFromAnEnd()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                ObjectContents category = New(block, "Category");
+                ObjectContents package = New(block, "Package");
+                ObjectContents link = New(block, "CategoryPackages");
+                link.SetMember(Member("CategoryPackages", "Categories"), new SingleAssociationEnd(category.ObjectId, -1));
+                link.SetMember(Member("CategoryPackages", "Packages"), new SingleAssociationEnd(package.ObjectId, -1));
+                IdTranslationList translation = Save(mapper, block);
+
+                ObjectIdList ids = new ObjectIdList();
+                ids.Add(translation.TranslateToNewId(category.ObjectId));
+                Datablock fetched;
+                PersistenceDatabase.Connect(db).GetPersistenceMapper(PersistenceModel.Instance).Fetch(ids, out fetched, new int[] { Member("Category", "Packages") });
+                IndirectMultiAssociationEnd packages = (IndirectMultiAssociationEnd)fetched.GetObjectContents(ids[0]).GetMember(Member("Category", "Packages"));
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM CategoryPackages WHERE Categories IS NOT NULL AND Packages IS NOT NULL")));
+                Assert.Equal(new ObjectId[] { translation.TranslateToNewId(link.ObjectId) }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<ObjectId>(packages.List1)));
+                Assert.Equal(new ObjectId[] { translation.TranslateToNewId(package.ObjectId) }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<ObjectId>(packages.List2)));
+            }
+        }
+
+        [Fact]
         public void OclQueryWithAParameterIsEvaluatedInTheDatabase()
         {
             using (PersistenceDatabase db = new PersistenceDatabase())

@@ -186,6 +186,17 @@ namespace Elrevia.Eco.DataRepresentation
 				result.Add(translationList.TranslateToNewId(id));
 			return result;
 		}
+
+		/// <summary>The end keeps its own copy: the mappers reuse the lists they fill it from.</summary>
+		internal static ObjectIdList Copy(ObjectIdList list)
+		{
+			if (list == null)
+				return null;
+			ObjectIdList result = new ObjectIdList();
+			foreach (ObjectId id in list)
+				result.Add(id);
+			return result;
+		}
 	}
 
 	/// <summary>
@@ -269,7 +280,7 @@ namespace Elrevia.Eco.DataRepresentation
 
 		public MultiAssociationEnd(ObjectIdList list)
 		{
-			m_List = list;
+			m_List = Copy(list);
 		}
 
 		public ObjectIdList List
@@ -295,8 +306,8 @@ namespace Elrevia.Eco.DataRepresentation
 
 		public IndirectMultiAssociationEnd(ObjectIdList list1, ObjectIdList list2)
 		{
-			m_List1 = list1;
-			m_List2 = list2;
+			m_List1 = Copy(list1);
+			m_List2 = Copy(list2);
 		}
 
 		public ObjectIdList List1

@@ -341,6 +341,39 @@ namespace JaldeNo.Tests
         }
     }
 
+    public class PersistenceSpaceTests
+    {
+        /// <summary>A new customer with its own values for the attributes the database requires.</summary>
+        private static Customer NewCustomer(PersistenceSpace space, string number)
+        {
+            return new Customer(space) { CustomerNumber = number, FirstName = "Ann", LastName = "Lee", Address1 = "1 Main St", Suburb = "Jindabyne", Postcode = "2627", DefaultDiscount = 0 };
+        }
+
+        [Fact]
+        public void NewObjectsWithTheirLinkAreSavedFromAnEcoSpaceAndFetchedInAFreshOne()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                PersistenceSpace space = new PersistenceSpace(db.Mapper);
+                Customer customer = NewCustomer(space, "C1");
+                new AdditionalNumber(space) { AdditionalCustomerNumber = "A1", ParentCustomer = customer };
+                space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+                Assert.False(space.Service<IDirtyListService>().HasDirtyObjects());
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM AdditionalNumber a JOIN Customer c ON a.ParentCustomer = c.ECO_ID")));
+
+                PersistenceSpace fresh = new PersistenceSpace(PersistenceDatabase.Connect(db));
+                IObjectList customers = fresh.Service<IExtentService>().AllInstances(typeof(Customer));
+                Assert.Equal(1, customers.Count);
+                Customer fetched = (Customer)customers[0].AsObject;
+                Assert.Equal("C1", fetched.CustomerNumber);
+                AdditionalNumber number = (AdditionalNumber)fresh.Service<IExtentService>().AllInstances(typeof(AdditionalNumber))[0].AsObject;
+                Assert.Equal("A1", number.AdditionalCustomerNumber);
+                Assert.Same(fetched, number.ParentCustomer);
+            }
+        }
+    }
+
     /// <summary>The model's ecospace over the database.</summary>
     public class PersistenceSpace : ModelEcoSpace
     {

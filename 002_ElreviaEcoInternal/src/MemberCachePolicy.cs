@@ -165,7 +165,8 @@ namespace Elrevia.Eco.Internal
 			object[] old = (object[])ObjectContents[Owner.OldValueIndex];
 			if (old == null)
 			{
-				old = new object[Owner.ContentSize];
+				// Sized by the object's own contents: an inherited member's policy belongs to a superclass with fewer slots.
+				old = new object[ObjectContents.Length];
 				for (int i = 0; i < old.Length; i++)
 					old[i] = NoOldValue;
 				ObjectContents[Owner.OldValueIndex] = old;

@@ -44,6 +44,18 @@ namespace Elrevia.Eco.Internal
 		{
 			fAttribute = (IAttribute)Attribute;
 		}
+		/// <summary>
+		/// The attribute starts at the model's initial value, else at its type's default where that
+		/// is a value type; a fetched object's values then come from the persistence device.
+		/// </summary>
+		public override void Initialize(object[] ObjectContents)
+		{
+			object value = fAttribute.EcoAttribute.InitialValueAsObject;
+			Type type = ((IStructuralFeature)fAttribute).Type_.ObjectType;
+			if (value == null && type.IsValueType)
+				value = Activator.CreateInstance(type);
+			SetContents(ObjectContents, value);
+		}
 		public override void SetCurrentValue_cache(IDefaultCacheLocatorInternal OwningObject, object value)
 		{
 			// The value is type-checked before PreChange, so a mismatched value throws before any

@@ -200,24 +200,23 @@ namespace Elrevia.Eco.Internal
 		}
 
 		/// <summary>
-		/// Called before the current value changes: the first change of a clean member keeps the
-		/// fetched value.
+		/// Called before a change that is to be stored (the _fcache changes and a value set through
+		/// the cache): the first change of a clean member keeps the fetched value, and a persistent
+		/// member of a loaded object turns dirty. A change read from the persistence device (the
+		/// _cache changes, SetCurrentAndFetchedValue) comes without it.
 		/// </summary>
 		protected void PreChange(IDefaultCacheLocatorInternal OwningObject)
 		{
 			object[] contents = OwningCache.GetObjectContents(OwningObject);
 			if (GetPersistenceState(contents) == PersistenceState.Current && !HasOldMemberContent(contents))
 				SaveOldValue(contents);
+			if (Owner.GetMemberPersistent(contents, this) && GetPersistenceState(contents) == PersistenceState.Current)
+				SetPersistenceState(OwningObject, PersistenceState.Modified);
 		}
-		/// <summary>
-		/// Called after the current value changed: a persistent member of a loaded object turns
-		/// dirty, and the cache announces the change.
-		/// </summary>
+		/// <summary>Called after the current value changed: the cache announces the change.</summary>
 		protected void ValueChanged(IDefaultCacheLocatorInternal OwningObject)
 		{
 			object[] contents = OwningCache.GetObjectContents(OwningObject);
-			if (Owner.GetMemberPersistent(contents, this) && GetPersistenceState(contents) == PersistenceState.Current)
-				SetPersistenceState(OwningObject, PersistenceState.Modified);
 			SetTouched(contents, true);
 			Owner.SetTouched(contents, true);
 			Changed(OwningObject);

@@ -11,8 +11,8 @@ namespace Elrevia.Eco.Internal
 	/// The single end of a plain association: its slot holds the linked object's locator. Setting it
 	/// unlinks the object from the old target's opposite end and links it to the new one's; the
 	/// IOtherEndController side is what the opposite end calls when the link is changed there.
-	/// The _cache variants keep the old target's opposite end in step, the _fcache variants change
-	/// this end only, the _fetched variants change the fetched value only.
+	/// The _cache variants take a link read from the persistence device (nothing to store), the
+	/// _fcache variants a change to be stored, the _fetched variants change the fetched value only.
 	/// </summary>
 	[TUnitName("Elrevia.Eco.Internal.BoldLinks")]
 	public class TBoldDirectSingleLinkController : TBoldAbstractObjectReferenceController, IOtherEndController
@@ -56,13 +56,34 @@ namespace Elrevia.Eco.Internal
 			RemoveOldMemberContent(ObjectContents);
 		}
 
-		/// <summary>The opposite end took OwningObject over from its old target.</summary>
+		/// <summary>
+		/// A value read from the persistence device: the opposite end of the old and the new target
+		/// is told too (without storing), so a list that is read later already holds the objects
+		/// read before it.
+		/// </summary>
+		public override void SetCurrentAndFetchedValue(object Value, IDefaultCacheLocatorInternal OwningObject)
+		{
+			IDefaultCacheLocatorInternal old = GetContentsAsLocator(OwningObject);
+			IDefaultCacheLocatorInternal value = (IDefaultCacheLocatorInternal)Value;
+			base.SetCurrentAndFetchedValue(Value, OwningObject);
+			if (object.ReferenceEquals(old, value) || MainOppositeEndController == null)
+				return;
+			if (old != null)
+				MainOppositeEndController.Unlink_cache(OwningObject, old);
+			if (value != null)
+				MainOppositeEndController.LinkTo_cache(OwningObject, value);
+		}
+
+		/// <summary>The opposite end took OwningObject over from its old target (not to be stored).</summary>
 		public void LinkTo_cache(IDefaultCacheLocatorInternal NewLocator, IDefaultCacheLocatorInternal OwningObject)
 		{
 			IDefaultCacheLocatorInternal old = GetContentsAsLocator(OwningObject);
-			if (old != null && !object.ReferenceEquals(old, NewLocator) && MainOppositeEndController != null)
-				MainOppositeEndController.Unlink_fcache(OwningObject, old);
-			LinkTo_fcache(NewLocator, OwningObject);
+			if (object.ReferenceEquals(old, NewLocator))
+				return;
+			if (old != null && MainOppositeEndController != null)
+				MainOppositeEndController.Unlink_cache(OwningObject, old);
+			SetContents(OwningObject, NewLocator);
+			ValueChanged(OwningObject);
 		}
 
 		public void LinkTo_fcache(IDefaultCacheLocatorInternal NewLocator, IDefaultCacheLocatorInternal OwningObject)
@@ -81,7 +102,10 @@ namespace Elrevia.Eco.Internal
 
 		public void Unlink_cache(IDefaultCacheLocatorInternal OldLocator, IDefaultCacheLocatorInternal OwningObject)
 		{
-			Unlink_fcache(OldLocator, OwningObject);
+			if (!object.ReferenceEquals(GetContentsAsLocator(OwningObject), OldLocator))
+				return;
+			SetContents(OwningObject, null);
+			ValueChanged(OwningObject);
 		}
 
 		/// <summary>Only a link to OldLocator is cleared.</summary>

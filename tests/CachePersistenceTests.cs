@@ -1,0 +1,52 @@
+using CoreClassesUnit;
+using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Services;
+using Xunit;
+
+namespace JaldeNo.Tests
+{
+    /// <summary>The model ecospace stored in the database of a PersistenceDatabase.</summary>
+    public class StoredModelEcoSpace : ModelEcoSpace
+    {
+        public StoredModelEcoSpace(PersistenceMapper mapper)
+        {
+            PersistenceMapper = mapper;
+            Active = true;
+        }
+    }
+
+    public class CachePersistenceTests : IClassFixture<PersistenceDatabase>
+    {
+        private readonly PersistenceDatabase db;
+
+        public CachePersistenceTests(PersistenceDatabase db)
+        {
+            this.db = db;
+            if (!db.Mapper.DatabaseHasTable("Customer"))
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+        }
+
+        /// <summary>A pricing read back links to its period, and the period's list holds it.</summary>
+        [Fact]
+        public void SavedObjectsAndLinksAreReadBackInAnotherEcospace()
+        {
+            var space = new StoredModelEcoSpace(db.Mapper);
+            var week = new PricingPeriod(space) { PeriodName = "Week", MinimumDays = 4, MaximumDays = 7 };
+            new Pricing(space) { Period = week, Price = 50 };
+            space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+            Assert.False(space.Service<IDirtyListService>().HasDirtyObjects());
+
+            var other = new StoredModelEcoSpace(PersistenceDatabase.Connect(db));
+            var pricing = (Pricing)other.Service<IOclService>().Evaluate("Pricing.allInstances->first").AsObject;
+            Assert.Equal(50, pricing.Price);
+            PricingPeriod read = pricing.Period;
+            Assert.Equal("Week", read.PeriodName);
+            Assert.Equal(7, read.MaximumDays);
+            Assert.True(read.PeriodPrice.Contains(pricing));
+            Assert.False(other.Service<IDirtyListService>().HasDirtyObjects());
+            read.MaximumDays = 8;
+            Assert.True(other.Service<IDirtyListService>().HasDirtyObjects());
+        }
+    }
+}

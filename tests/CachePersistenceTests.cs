@@ -48,5 +48,21 @@ namespace JaldeNo.Tests
             read.MaximumDays = 8;
             Assert.True(other.Service<IDirtyListService>().HasDirtyObjects());
         }
+
+        /// <summary>A list read before its objects holds what was saved in it.</summary>
+        [Fact]
+        public void ListReadFirstHoldsTheSavedObjects()
+        {
+            var space = new StoredModelEcoSpace(db.Mapper);
+            var season = new PricingPeriod(space) { PeriodName = "Season", MinimumDays = 8, MaximumDays = 99 };
+            new Pricing(space) { Period = season, Price = 200 };
+            new Pricing(space) { Period = season, Price = 150 };
+            space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+
+            var other = new StoredModelEcoSpace(PersistenceDatabase.Connect(db));
+            var read = (PricingPeriod)other.Service<IOclService>().Evaluate("PricingPeriod.allInstances->select(p | p.PeriodName = 'Season')->first").AsObject;
+            Assert.Equal(2, read.PeriodPrice.Count);
+            Assert.Same(read, read.PeriodPrice[0].Period);
+        }
     }
 }

@@ -179,6 +179,15 @@ namespace Elrevia.Eco.DataRepresentation
 	{
 		internal abstract AssociationEnd Translate(IdTranslationList translationList);
 
+		/// <summary>A list of its own: a mapper fills and clears one list for owner after owner.</summary>
+		internal static ObjectIdList CopyList(ObjectIdList list)
+		{
+			ObjectIdList result = new ObjectIdList();
+			foreach (ObjectId id in list)
+				result.Add(id);
+			return result;
+		}
+
 		internal static ObjectIdList TranslateList(ObjectIdList list, IdTranslationList translationList)
 		{
 			ObjectIdList result = new ObjectIdList();
@@ -269,7 +278,7 @@ namespace Elrevia.Eco.DataRepresentation
 
 		public MultiAssociationEnd(ObjectIdList list)
 		{
-			m_List = list;
+			m_List = CopyList(list);
 		}
 
 		public ObjectIdList List
@@ -295,8 +304,8 @@ namespace Elrevia.Eco.DataRepresentation
 
 		public IndirectMultiAssociationEnd(ObjectIdList list1, ObjectIdList list2)
 		{
-			m_List1 = list1;
-			m_List2 = list2;
+			m_List1 = CopyList(list1);
+			m_List2 = CopyList(list2);
 		}
 
 		public ObjectIdList List1

@@ -83,5 +83,19 @@ namespace JaldeNo.Tests
             ((ILoopBack)member).AsIObject().Delete();
             Assert.True(((ILoopBack)item).AsIObject().Deleted);
         }
+
+        [Fact]
+        public void UndoneDeleteBringsTheObjectAndItsLinkBack()
+        {
+            var space = Space();
+            var hire = new Hire(space);
+            var member = new GroupMember(space) { MemberHire = hire };
+            space.Undo.StartUndoBlock("delete");
+            ((ILoopBack)member).AsIObject().Delete();
+            Assert.Equal(0, hire.Members.Count);
+            space.Undo.UndoBlock("delete");
+            Assert.False(((ILoopBack)member).AsIObject().Deleted);
+            Assert.True(hire.Members.Contains(member));
+        }
     }
 }

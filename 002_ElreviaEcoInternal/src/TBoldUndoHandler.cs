@@ -37,6 +37,31 @@ namespace Elrevia.Eco.Internal
       set { fCache = value; }
     }
 
+    protected override void DoActivate()
+    {
+      fCache.CanDestroy += new CanDestroyDelegate(CacheCanDestroy);
+    }
+
+    protected override void DoDeactivate()
+    {
+      fCache.CanDestroy -= new CanDestroyDelegate(CacheCanDestroy);
+    }
+
+    /// <summary>An object an undo or redo block holds stays in the cache, so the block can bring it back.</summary>
+    private void CacheCanDestroy(Locator locator, CanDestroyResult result)
+    {
+      if (BlocksHold(fUndoList, locator) || BlocksHold(fRedoList, locator))
+        result.Result = false;
+    }
+
+    private static bool BlocksHold(TBoldUndoBlockList list, Locator locator)
+    {
+      foreach (TBoldUndoBlock block in list)
+        if (block.ValueSpace.GetFSObjectContentsByObjectId(locator) != null)
+          return true;
+      return false;
+    }
+
     public IObjectRepresentationProvider ObjectRepresentationProvider
     {
       get { return fObjectRepresentationProvider; }

@@ -179,20 +179,22 @@ namespace Elrevia.Eco.DataRepresentation
 	{
 		internal abstract AssociationEnd Translate(IdTranslationList translationList);
 
-		/// <summary>A list of its own: a mapper fills and clears one list for owner after owner.</summary>
-		internal static ObjectIdList CopyList(ObjectIdList list)
-		{
-			ObjectIdList result = new ObjectIdList();
-			foreach (ObjectId id in list)
-				result.Add(id);
-			return result;
-		}
-
 		internal static ObjectIdList TranslateList(ObjectIdList list, IdTranslationList translationList)
 		{
 			ObjectIdList result = new ObjectIdList();
 			foreach (ObjectId id in list)
 				result.Add(translationList.TranslateToNewId(id));
+			return result;
+		}
+
+		/// <summary>The end keeps its own copy: the mappers reuse the lists they fill it from.</summary>
+		internal static ObjectIdList Copy(ObjectIdList list)
+		{
+			if (list == null)
+				return null;
+			ObjectIdList result = new ObjectIdList();
+			foreach (ObjectId id in list)
+				result.Add(id);
 			return result;
 		}
 	}
@@ -278,7 +280,7 @@ namespace Elrevia.Eco.DataRepresentation
 
 		public MultiAssociationEnd(ObjectIdList list)
 		{
-			m_List = CopyList(list);
+			m_List = Copy(list);
 		}
 
 		public ObjectIdList List
@@ -304,8 +306,8 @@ namespace Elrevia.Eco.DataRepresentation
 
 		public IndirectMultiAssociationEnd(ObjectIdList list1, ObjectIdList list2)
 		{
-			m_List1 = CopyList(list1);
-			m_List2 = CopyList(list2);
+			m_List1 = Copy(list1);
+			m_List2 = Copy(list2);
 		}
 
 		public ObjectIdList List1

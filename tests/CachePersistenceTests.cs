@@ -64,5 +64,24 @@ namespace JaldeNo.Tests
             Assert.Equal(2, read.PeriodPrice.Count);
             Assert.Same(read, read.PeriodPrice[0].Period);
         }
+
+        /// <summary>A saved object deleted and saved again is gone from the database and from its list.</summary>
+        [Fact]
+        public void DeletedObjectIsRemovedFromTheDatabase()
+        {
+            var space = new StoredModelEcoSpace(db.Mapper);
+            var period = new PricingPeriod(space) { PeriodName = "Day", MinimumDays = 1, MaximumDays = 1 };
+            var pricing = new Pricing(space) { Period = period, Price = 10 };
+            IPersistenceService persistence = space.Service<IPersistenceService>();
+            persistence.UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+            ((Elrevia.Eco.ObjectImplementation.ILoopBack)pricing).AsIObject().Delete();
+            Assert.Equal(0, period.PeriodPrice.Count);
+            persistence.UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+            Assert.False(space.Service<IDirtyListService>().HasDirtyObjects());
+
+            var other = new StoredModelEcoSpace(PersistenceDatabase.Connect(db));
+            var read = (PricingPeriod)other.Service<IOclService>().Evaluate("PricingPeriod.allInstances->select(p | p.PeriodName = 'Day')->first").AsObject;
+            Assert.Equal(0, read.PeriodPrice.Count);
+        }
     }
 }

@@ -217,7 +217,9 @@ namespace Elrevia.Eco.Internal
 			if (loc.ObjectId != null)
 				fLocatorsById.Remove(loc.ObjectId);
 			loc.ObjectId = newId;
-			fLocatorsById[newId] = loc;
+			// A deleted object's id translates to none.
+			if (newId != null)
+				fLocatorsById[newId] = loc;
 		}
 
 		public Locator GetEnsuredLocatorById(ObjectId objectId)

@@ -92,4 +92,50 @@ namespace JaldeNo.Tests
             Assert.Equal(1, space.Service<IOclService>().Evaluate("ZkeyTenderSummary.allInstances->size").AsObject);
         }
     }
+
+    /// <summary>Two ecospaces on one PostgreSQL database.</summary>
+    public class PersistentEcoSpaceTests
+    {
+        private static ModelEcoSpace Space(Elrevia.Eco.Persistence.PersistenceMapper mapper)
+        {
+            ModelEcoSpace space = new ModelEcoSpace { PersistenceMapper = mapper };
+            space.Active = true;
+            return space;
+        }
+
+        private static void Save(ModelEcoSpace space)
+        {
+            space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+            Assert.False(space.Service<IDirtyListService>().HasDirtyObjects());
+        }
+
+        [Fact]
+        public void UnloadRereadsAnotherEcoSpacesSavedChangeButKeepsAnUnsavedOne()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(ModelEcoSpace.TypeSystemService);
+                ModelEcoSpace first = Space(db.Mapper);
+                SystemSettings setting = new SystemSettings(first) { SettingName = "Version", SettingValue = "1" };
+                Save(first);
+                ModelEcoSpace second = Space(PersistenceDatabase.Connect(db));
+                SystemSettings seen = (SystemSettings)second.Service<IExtentService>().AllInstances(typeof(SystemSettings))[0].AsObject;
+                Assert.Equal("1", seen.SettingValue);
+
+                setting.SettingValue = "2";
+                Save(first);
+                IPersistenceService persistence = second.Service<IPersistenceService>();
+                Assert.Equal("1", seen.SettingValue);
+                persistence.Unload(((ILoopBack)seen).AsIObject());
+                Assert.Equal("2", seen.SettingValue);
+
+                setting.SettingName = "AppVersion";
+                Save(first);
+                seen.SettingValue = "3";
+                persistence.Unload(((ILoopBack)seen).AsIObject());
+                Assert.Equal("3", seen.SettingValue);
+                Assert.Equal("Version", seen.SettingName);
+            }
+        }
+    }
 }

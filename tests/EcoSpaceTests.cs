@@ -137,5 +137,44 @@ namespace JaldeNo.Tests
                 Assert.Equal("Version", seen.SettingName);
             }
         }
+
+        [Fact]
+        public void ChangeSavedElsewhereToAMemberChangedHereIsAConflictAppliedOnlyOnceDecided()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(ModelEcoSpace.TypeSystemService);
+                db.Mapper.SyncHandler = new Elrevia.Eco.Persistence.SyncHandler();
+                ModelEcoSpace first = Space(db.Mapper);
+                SystemSettings setting = new SystemSettings(first) { SettingName = "Version", SettingValue = "1" };
+                Save(first);
+                ModelEcoSpace second = Space(db.Mapper);
+                SystemSettings seen = (SystemSettings)second.Service<IExtentService>().AllInstances(typeof(SystemSettings))[0].AsObject;
+                IPersistenceService persistence = second.Service<IPersistenceService>();
+                Assert.Equal("Version", seen.SettingName);
+                persistence.RetrieveChanges();
+                Assert.Empty(persistence.GetChanges());
+
+                setting.SettingName = "AppVersion";
+                setting.SettingValue = "2";
+                Save(first);
+                seen.SettingValue = "mine";
+                persistence.RetrieveChanges();
+                IChange[] changes = persistence.GetChanges();
+                IChange conflict = Assert.Single(changes, c => c.IsDirectConflict);
+                Assert.Equal(ChangeKind.MemberChanged, conflict.Kind);
+                persistence.ApplyAllChanges();
+                Assert.Equal(changes.Length, persistence.GetChanges().Length);
+                Assert.Equal("Version", seen.SettingName);
+
+                // As the client's sync timer decides: what it changed too is kept, the rest reread.
+                foreach (IChange change in changes)
+                    change.Action = change.IsDirectConflict ? ChangeActionKind.Ignore : ChangeActionKind.Discard;
+                persistence.ApplyAllChanges();
+                Assert.Empty(persistence.GetChanges());
+                Assert.Equal("AppVersion", seen.SettingName);
+                Assert.Equal("mine", seen.SettingValue);
+            }
+        }
     }
 }

@@ -370,6 +370,7 @@ namespace JaldeNo.Tests
                 AdditionalNumber number = (AdditionalNumber)fresh.Service<IExtentService>().AllInstances(typeof(AdditionalNumber))[0].AsObject;
                 Assert.Equal("A1", number.AdditionalCustomerNumber);
                 Assert.Same(fetched, number.ParentCustomer);
+                Assert.Same(number, fetched.CustomerAdditionalNumber[0]);
             }
         }
     }

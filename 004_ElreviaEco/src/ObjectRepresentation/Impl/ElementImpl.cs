@@ -309,8 +309,9 @@ namespace Elrevia.Eco.ObjectRepresentation.Impl
 
 		public override IElement CloneValue(bool readOnly)
 		{
+			// Read-only, an empty reference is the null object (an element whose AsObject is null).
 			if (readOnly)
-				return m_Instance;
+				return m_Instance ?? new ObjectNullImpl(m_UmlClass.EcoClassifier.TypeSystem);
 			ObjectRefVariableImpl result = new ObjectRefVariableImpl(m_UmlClass);
 			result.m_Instance = m_Instance;
 			return result;

@@ -92,6 +92,40 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void PricingPeriodIsAddedAndFewerMostDaysThanLeastRefused()
+        {
+            var space = new MemoryHireSpace();
+            var form = new TfrmNewPeriod(space) { DisplayOrder = 1 };
+            Field<TextBox>(form, "txtPeriodName").Text = "Weekend";
+            Field<NumericUpDown>(form, "upDownMinimumDays").Value = 3;
+            Field<NumericUpDown>(form, "upDownMaximumDays").Value = 2;
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Equal(0, space.Count("PricingPeriod.allInstances"));
+            Field<NumericUpDown>(form, "upDownMaximumDays").Value = 4;
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            var period = (PricingPeriod)space.OclService.Evaluate("PricingPeriod.allInstances->first").AsObject;
+            Assert.Equal("Weekend", period.PeriodName);
+            Assert.Equal(4, period.MaximumDays);
+        }
+
+        [Fact]
+        public void BondTypeNeedsAKindAndIsEditedToOneKind()
+        {
+            var space = new MemoryHireSpace();
+            var form = new TBondTypeAddEdit(space);
+            Field<TextBox>(form, "txtBondName").Text = "Licence";
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Field<RadioButton>(form, "rbLicence").Checked = true;
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            var bondType = (FinanceClassesUnit.BondType)space.OclService.Evaluate("BondType.allInstances->select(IsLicenceNumber)->first").AsObject;
+            var edit = new TBondTypeAddEdit(space, bondType);
+            Field<RadioButton>(edit, "rbCash").Checked = true;
+            Assert.Equal(0, Click(edit, "btnOK_Click"));
+            Assert.True(bondType.IsCash);
+            Assert.False(bondType.IsLicenceNumber);
+        }
+
+        [Fact]
         public void ChangedPriceTakesATypedPriceAndRefusesADiscountOverTheMaximum()
         {
             var form = new TfrmChangePrice(50.0) { MaximumDiscount = 10 };

@@ -14,13 +14,6 @@ namespace EvsaTo.JaldeNo
 	[TUnitNameAttribute("EvsaTo.JaldeNo.EndOfSeasonReport")]
 	public partial class THireQtySummary
 	{
-		public int Qty;
-		public int DaysHired;
-		public void Free()
-		{
-			TObjectHelper.Free(this);
-		}
-
 		#region Instance Class
 		/// <summary>
 		/// Metaclass for THireQtySummary. No FClassParent is set because the class declares no base

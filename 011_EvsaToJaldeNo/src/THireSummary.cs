@@ -14,18 +14,6 @@ namespace EvsaTo.JaldeNo
 	[TUnitNameAttribute("EvsaTo.JaldeNo.EndOfSeasonReport")]
 	public partial class THireSummary
 	{
-		public int TotalDaysHired;
-		public int TimesHired;
-		public double ValueHired;
-		public string DailyHireSummary;
-		/// <summary>
-		/// Free hands the object to TObjectHelper, which disposes it if it implements IDisposable.
-		/// </summary>
-		public void Free()
-		{
-			TObjectHelper.Free(this);
-		}
-
 		#region Instance Class
 		/// <summary>
 		/// Metaclass for THireSummary. It sets no FClassParent because THireSummary declares no

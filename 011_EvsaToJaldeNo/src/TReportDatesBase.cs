@@ -14,26 +14,6 @@ namespace EvsaTo.JaldeNo
 	[TUnitNameAttribute("EvsaTo.JaldeNo.ReportDatesBase")]
 	public partial class TReportDatesBase : TReportBase
 	{
-		public DateTime FStartDate;
-		public DateTime FEndDate;
-		public bool OKToPrint;
-		public TReportDatesBase() : base()
-		{
-		}
-		public TReportDatesBase(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
-		{
-			// Only this constructor sets OKToPrint to true; the parameterless one leaves it false,
-			// so a report built that way will not print unless the flag is set later.
-			OKToPrint = true;
-		}
-		/// <summary>
-		/// Empty by default; derived reports override this to run their query over FStartDate to
-		/// FEndDate.
-		/// </summary>
-		public virtual void ExecuteExpression()
-		{
-		}
-
 		#region Instance Class
 
 		/// <summary>

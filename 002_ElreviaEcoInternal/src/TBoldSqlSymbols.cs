@@ -47,11 +47,12 @@ namespace Elrevia.Eco.Internal
 
         /// <summary>
         /// The operator symbols are filed under the Name they give ("=", "&lt;", "unary-", ...),
-        /// the others under their OCL operation.
+        /// the others under their OCL operation, found whatever its case, as OCL finds it
+        /// ("AllInstances", "Select", "orderby").
         /// </summary>
         private static Hashtable AllSymbols()
         {
-            Hashtable result = new Hashtable();
+            Hashtable result = new Hashtable(StringComparer.OrdinalIgnoreCase);
             foreach (Type type in typeof(TBSS_Symbol).Assembly.GetTypes())
             {
                 if (!type.IsAbstract && type.IsSubclassOf(typeof(TBSS_Symbol)) && type.GetProperty("Name", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)

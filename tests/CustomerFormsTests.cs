@@ -53,5 +53,44 @@ namespace JaldeNo.Tests
             Assert.Equal(170, ((SnowClassesUnit.SnowCustomer)boarder).Height);
             Assert.Same(member, boarder.BoarderMember);
         }
+        /// <summary>Asks AccessOK for the area, answering its password dialog with the staff code and password (not looked up: the staff are in the database); counts the message boxes.</summary>
+        private static bool AccessWith(TSystemAccess access, string area, string code, string password, out int boxes)
+        {
+            int shown = 0;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                    if (f is TPasswordDialog && f.Visible)
+                    {
+                        Field<TextBox>(f, "txtStaffCode").Text = code;
+                        Field<TextBox>(f, "txtPassword").Text = password;
+                        Field<Button>(f, "btnOK").PerformClick();
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        shown++;
+                        f.Close();
+                    }
+            };
+            timer.Start();
+            try { using (var owner = new Form()) return access.AccessOK(area, owner); }
+            finally { timer.Stop(); boxes = shown; }
+        }
+
+        [Fact]
+        public void AnAreaWithALevelAsksForAPasswordAndRefusesAnUnknownStaffMember()
+        {
+            var space = Space();
+            new CoreClassesUnit.SystemAccess(space) { Area = "REPORTS", AccessLevel = 5 };
+            var access = new TSystemAccess(space);
+            int boxes;
+
+            Assert.True(AccessWith(access, "SYSTEMDATA", "7", "pw", out boxes));
+            Assert.Equal(0, boxes);
+            Assert.False(AccessWith(access, "REPORTS", "7", "pw", out boxes));
+            Assert.Equal(1, boxes);
+            Assert.Null(access.StaffMember);
+        }
     }
 }

@@ -48,6 +48,15 @@ namespace JaldeNo.Tests
         /// <summary>Calls the handler; returns how many message boxes it showed.</summary>
         public static int Click(object form, string handler)
         {
+            MethodInfo m = null;
+            for (Type t = form.GetType(); m == null && t != null; t = t.BaseType)
+                m = t.GetMethod(handler, Members | BindingFlags.DeclaredOnly);
+            return Boxes(() => m.Invoke(form, new object[] { form, EventArgs.Empty }));
+        }
+
+        /// <summary>Runs the step, closing the message boxes it shows; returns how many.</summary>
+        public static int Boxes(Action step)
+        {
             int boxes = 0;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -59,13 +68,7 @@ namespace JaldeNo.Tests
                 }
             };
             timer.Start();
-            try
-            {
-                MethodInfo m = null;
-                for (Type t = form.GetType(); m == null && t != null; t = t.BaseType)
-                    m = t.GetMethod(handler, Members | BindingFlags.DeclaredOnly);
-                m.Invoke(form, new object[] { form, EventArgs.Empty });
-            }
+            try { step(); }
             finally { timer.Stop(); }
             return boxes;
         }

@@ -48,5 +48,23 @@ namespace JaldeNo.Tests
             string shown = Field<TreeView>(allocations, "tvBondMembers").Nodes[0].Text;
             Assert.Contains("Card: Visa; Number: 4111111111111111; Name: JO SMITH; Expiry: 12/26; Card ID: D123", shown);
         }
+
+        [Fact]
+        public void ItemIsNotReturnedBeforeThePickupDate()
+        {
+            var space = new MemoryHireSpace();
+            frmMain.SystemDefaults = new TSystemDefaults(space);
+            var hire = new Hire(space) { GroupName = "Smith", PickupDate = System.DateTime.Today.AddDays(1), ReturnDate = System.DateTime.Today.AddDays(3) };
+            var member = new GroupMember(space) { MemberCustomer = new Customer(space) { FirstName = "Jo", LastName = "Smith" } };
+            member.MemberHire = hire;
+            var stock = new Stock(space) { StockDescription = "Race Skis", NonStockItem = false };
+            var item = new StockItem(space) { ItemSize = "160" };
+            item.ParentStock = stock;
+            new HiredItem(space) { HiredStockItem = item, ItemMember = member };
+            var form = new TfrmStatusChange(space, hire, "RETURN");
+            TreeNode itemNode = Field<TreeView>(form, "tvHireMembersItems").Nodes[0].Nodes[0].Nodes[0];
+            Assert.Equal(1, Boxes(() => itemNode.Checked = true));
+            Assert.False(itemNode.Checked);
+        }
     }
 }

@@ -292,5 +292,64 @@ namespace JaldeNo.Tests
                 Assert.Equal(0L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Root")));
             }
         }
+
+        [Fact]
+        public void ManyToManyLinkIsKeptInItsLinkClassAndFetchedFromAnEnd()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                ObjectContents category = New(block, "Category");
+                ObjectContents package = New(block, "Package");
+                ObjectContents link = New(block, "CategoryPackages");
+                link.SetMember(Member("CategoryPackages", "Categories"), new SingleAssociationEnd(category.ObjectId, -1));
+                link.SetMember(Member("CategoryPackages", "Packages"), new SingleAssociationEnd(package.ObjectId, -1));
+                IdTranslationList translation = Save(mapper, block);
+
+                ObjectIdList ids = new ObjectIdList();
+                ids.Add(translation.TranslateToNewId(category.ObjectId));
+                Datablock fetched;
+                PersistenceDatabase.Connect(db).GetPersistenceMapper(PersistenceModel.Instance).Fetch(ids, out fetched, new int[] { Member("Category", "Packages") });
+                IndirectMultiAssociationEnd packages = (IndirectMultiAssociationEnd)fetched.GetObjectContents(ids[0]).GetMember(Member("Category", "Packages"));
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM CategoryPackages WHERE Categories IS NOT NULL AND Packages IS NOT NULL")));
+                Assert.Equal(new ObjectId[] { translation.TranslateToNewId(link.ObjectId) }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<ObjectId>(packages.List1)));
+                Assert.Equal(new ObjectId[] { translation.TranslateToNewId(package.ObjectId) }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<ObjectId>(packages.List2)));
+            }
+        }
+
+        [Fact]
+        public void OclQueryWithAParameterIsEvaluatedInTheDatabase()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C1");
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C2");
+                Save(mapper, block);
+
+                PersistenceSpace space = new PersistenceSpace(PersistenceDatabase.Connect(db));
+                IModifiableVariableList variables = space.Service<IVariableFactoryService>().CreateVariableList();
+                variables.AddConstant("wanted", "C2");
+                IObjectList found = space.Service<IOclPsService>().Execute(null, variables, "Customer.allInstances->select(CustomerNumber = wanted)", -1, 0);
+                Assert.Equal(1, found.Count);
+                Assert.Equal("C2", ((Customer)found[0].AsObject).CustomerNumber);
+            }
+        }
+    }
+
+    /// <summary>The model's ecospace over the database.</summary>
+    public class PersistenceSpace : ModelEcoSpace
+    {
+        public PersistenceSpace(PersistenceMapperBdp mapper)
+        {
+            PersistenceMapper = mapper;
+            Active = true;
+        }
+
+        public T Service<T>() { return (T)GetEcoService(typeof(T)); }
     }
 }

@@ -1,17 +1,170 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using CoreClassesUnit;
+using Elrevia.Eco.Handles;
+using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Eco.Ocl.Support;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Services;
+using Elrevia.Eco.UmlCodeAttributes;
+using Elrevia.Eco.UmlRt;
 using EvsaTo.JaldeNo;
 using Xunit;
 
 namespace JaldeNo.Tests
 {
     /// <summary>
+    /// The reports' database queries (persistent-storage OCL) evaluated on the objects in memory, as the database
+    /// would answer them: the SQL side of the core cannot run them yet. Types come from the ecospace's own service.
+    /// </summary>
+    public sealed class InMemoryOclPsService : IOclPsService
+    {
+        private readonly IOclPsService types;
+        private readonly IOclService ocl;
+        private readonly IVariableFactoryService variables;
+
+        public InMemoryOclPsService(IOclPsService types, IOclService ocl, IVariableFactoryService variables)
+        {
+            this.types = types;
+            this.ocl = ocl;
+            this.variables = variables;
+        }
+
+        public IObjectList Execute(IElement root, IExternalVariableList variableList, string expression, int maxAnswers, int offset)
+        {
+            IObjectList result = variables.CreateUntypedObjectList(false);
+            IEnumerable<IElement> found = ocl.Evaluate(root, variableList, expression).GetAsCollection().Cast<IElement>().Skip(offset);
+            foreach (IElement element in maxAnswers < 0 ? found : found.Take(maxAnswers))
+                result.Add((IObject)element);
+            return result;
+        }
+
+        public IObjectList Execute(string expression) { return Execute(null, null, expression, -1, 0); }
+        public IObjectList Execute(string expression, int maxAnswers, int offset) { return Execute(null, null, expression, maxAnswers, offset); }
+        public IObjectList Execute(IElement root, string expression) { return Execute(root, null, expression, -1, 0); }
+        public AbstractCondition CreateRetrieveCondition(IElement root, IExternalVariableList variableList, string expression) { return types.CreateRetrieveCondition(root, variableList, expression); }
+        public IClassifier ExpressionType(string expression, IClassifier context, bool reRaise) { return types.ExpressionType(expression, context, reRaise); }
+        public IClassifier ExpressionType(string expression, IClassifier context, bool reRaise, IExternalVariableList variableList) { return types.ExpressionType(expression, context, reRaise, variableList); }
+        public IStructuralFeature ExpressionModelInfo(string expression, IClassifier context, bool reRaise) { return types.ExpressionModelInfo(expression, context, reRaise); }
+        public IStructuralFeature ExpressionModelInfo(string expression, IClassifier context, bool reRaise, IExternalVariableList variableList) { return types.ExpressionModelInfo(expression, context, reRaise, variableList); }
+        public bool ExpressionIsReadOnly(string expression, IClassifier context, bool reRaise) { return types.ExpressionIsReadOnly(expression, context, reRaise); }
+        public bool ExpressionIsReadOnly(string expression, IClassifier context, bool reRaise, IExternalVariableList variableList) { return types.ExpressionIsReadOnly(expression, context, reRaise, variableList); }
+        public IOclOperation[] InstalledOclOperations { get { return types.InstalledOclOperations; } }
+        public void InstallOperation(IOclOperation operation) { types.InstallOperation(operation); }
+    }
+
+    /// <summary>An ecospace over the model, in memory, that the reports take.</summary>
+    [EcoSpace]
+    [EcoSpacePackage(typeof(CoreClasses))]
+    [EcoSpacePackage(typeof(SnowClassesUnit.SnowClasses))]
+    [EcoSpacePackage(typeof(InventoryClassesUnit.InventoryClasses))]
+    [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
+    public class ReportEcoSpace : DefaultEcoSpace, IHireEcoSpace
+    {
+        private static readonly ITypeSystemService Types = MakeTypeService(typeof(ReportEcoSpace));
+        protected override ITypeSystemService GetTypeSystemProvider() { return Types; }
+
+        public ReportEcoSpace()
+        {
+            Active = true;
+            RegisterEcoService(typeof(IOclPsService), new InMemoryOclPsService(OclPsService, OclService, VariableFactoryService));
+        }
+
+        private T Service<T>() { return (T)GetEcoService(typeof(T)); }
+        public IPersistenceService PersistenceService { get { return Service<IPersistenceService>(); } }
+        public IDirtyListService DirtyListService { get { return Service<IDirtyListService>(); } }
+        public IUndoService UndoService { get { return Service<IUndoService>(); } }
+        public ITypeSystemService TypeSystemService { get { return Service<ITypeSystemService>(); } }
+        public IOclService OclService { get { return Service<IOclService>(); } }
+        public IOclPsService OclPsService { get { return Service<IOclPsService>(); } }
+        public IObjectFactoryService ObjectFactoryService { get { return Service<IObjectFactoryService>(); } }
+        public IVariableFactoryService VariableFactoryService { get { return Service<IVariableFactoryService>(); } }
+        public void UpdateDatabase() { }
+    }
+
+    /// <summary>
     /// The client's reports: the rules they order and total their rows by, and the progress they report to the main
     /// window. The reports' queries run in the database (persistent-storage OCL), which waits on the SQL side of the core.
     /// </summary>
     public class ReportTests
     {
+        static ReportTests()
+        {
+            // The main window's settings, as the reports read them; the date format is the Australian one.
+            var defaults = (TSystemDefaults)FormatterServices.GetUninitializedObject(typeof(TSystemDefaults));
+            defaults.Country = new TCountry("Australia");
+            EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = defaults;
+        }
+
+        /// <summary>Previews the report and gives the text the report stand-in wrote for it (its path is on the console).</summary>
+        private static string Preview(DevExpress.XtraReports.UI.XtraReport report)
+        {
+            var console = new StringWriter();
+            TextWriter was = Console.Out;
+            Console.SetOut(console);
+            try { report.ShowPreview(); }
+            finally { Console.SetOut(was); }
+            return File.ReadAllText(console.ToString().Trim().Split(new[] { " written to " }, StringSplitOptions.None).Last());
+        }
+
+        /// <summary>Runs what builds a report, answering the layout question it asks with the option named.</summary>
+        private static T Answering<T>(string option, Func<T> run)
+        {
+            EventHandler answer = (sender, e) =>
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                    if (form is TOptionBox)
+                        form.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == option).PerformClick();
+            };
+            System.Windows.Forms.Application.Idle += answer;
+            try { return run(); }
+            finally { System.Windows.Forms.Application.Idle -= answer; }
+        }
+
+        private static void Owned(ReportEcoSpace space, Stock stock, string size, int quantity, double averageCost)
+        {
+            new StockItem(space) { ParentStock = stock, ItemSize = size, QuantityOwned = quantity, AverageCost = averageCost };
+        }
+
+        [Fact]
+        public void StockValuationTotalsOwnedStockByCodeCategoryAndReport()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var boots = new Category(space) { CategoryName = "Boots" };
+            var raceSki = new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis };
+            Owned(space, raceSki, "150", 2, 100);
+            Owned(space, raceSki, "170", 1, 150);
+            Owned(space, new Stock(space) { StockCode = "S2", StockDescription = "Sold out ski", StockCategory = skis }, "160", 0, 90);
+            Owned(space, new Stock(space) { StockCode = "B1", StockDescription = "Ski boot", StockCategory = boots }, "27", 3, 50);
+            string text = Preview(Answering("Sizes", () => new TStockValuationReport(space)));
+            Assert.Contains("Rows: 3", text);
+            Assert.DoesNotContain("S2", text);
+            Assert.Contains("$350.00", text);
+            Assert.Contains("$500.00", text);
+        }
+
+        [Fact]
+        public void StockCodeListingListsStockByCategoryAndCodeLeavingNonStockOut()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var boots = new Category(space) { CategoryName = "Boots" };
+            new Stock(space) { StockCode = "S2", StockDescription = "Touring ski", StockCategory = skis };
+            new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis };
+            new Stock(space) { StockCode = "B1", StockDescription = "Ski boot", StockCategory = boots };
+            new Stock(space) { StockCode = "W1", StockDescription = "Wax", StockCategory = skis, NonStockItem = true };
+            string text = Preview(new TStockCodeListing(space));
+            Assert.Contains("Rows: 3", text);
+            Assert.DoesNotContain("W1", text);
+            int b1 = text.IndexOf("B1"), s1 = text.IndexOf("S1"), s2 = text.IndexOf("S2");
+            Assert.True(b1 > 0 && b1 < s1 && s1 < s2, text);
+        }
+
         private static TStockItemSummary Item(string category, string code, string size) =>
             new TStockItemSummary { CategoryName = category, StockCode = code, ItemSize = size };
 

@@ -130,6 +130,46 @@ namespace JaldeNo.Tests
             new StockItem(space) { ParentStock = stock, ItemSize = size, QuantityOwned = quantity, AverageCost = averageCost };
         }
 
+        private static void Hire(ReportEcoSpace space, StockItem item, DateTime pickup, DateTime returned, double price)
+        {
+            var hire = new Hire(space) { GroupNumber = "G" + price, PickupDate = pickup, ReturnDate = returned };
+            var member = new GroupMember(space) { MemberHire = hire, MemberCustomer = new Customer(space) { FirstName = "Ann", LastName = "Jones" } };
+            new HiredItem(space) { ItemMember = member, HiredStockItem = item, ItemPrice = price };
+        }
+
+        private static TEndOfSeasonReport EndOfSeason(ReportEcoSpace space, DateTime start, DateTime end)
+        {
+            var report = new TEndOfSeasonReport(space) { FStartDate = start, FEndDate = end };
+            report.ExecuteExpression();
+            return report;
+        }
+
+        [Fact]
+        public void EndOfSeasonCountsHiresItemDaysAndDailyQuantitiesInTheRange()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var raceSki = new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis };
+            var long170 = new StockItem(space) { ParentStock = raceSki, ItemSize = "170", QuantityOwned = 2, AverageCost = 100 };
+            Hire(space, long170, new DateTime(2026, 7, 1), new DateTime(2026, 7, 3), 40);
+            Hire(space, long170, new DateTime(2026, 7, 2), new DateTime(2026, 7, 2), 30);
+            new StockItem(space) { ParentStock = raceSki, ItemSize = "150", QuantityOwned = 0, AverageCost = 0 };
+            var borrowed = new StockItem(space) { ParentStock = new Stock(space) { StockCode = "X1", StockCategory = skis }, ItemSize = "160", QuantityOwned = 0, AverageCost = 0 };
+            Hire(space, borrowed, new DateTime(2026, 7, 4), new DateTime(2026, 7, 4), 25);
+
+            string season = Preview(EndOfSeason(space, new DateTime(2026, 7, 1), new DateTime(2026, 7, 5)));
+            Assert.Contains("Rows: 2", season);
+            Assert.Contains("$70", season);
+            Assert.Contains("2/1,1/2", season);
+            Assert.DoesNotContain(": 150", season);
+
+            // No hires in August: the owned item stays, hired nothing; the item only hired in July goes.
+            string august = Preview(EndOfSeason(space, new DateTime(2026, 8, 1), new DateTime(2026, 8, 3)));
+            Assert.Contains("Rows: 1", august);
+            Assert.DoesNotContain("X1", august);
+            Assert.Contains("XRLabel5: 0", august);
+        }
+
         [Fact]
         public void StockValuationTotalsOwnedStockByCodeCategoryAndReport()
         {

@@ -171,6 +171,27 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void PackageContentsListsEachActivePackagesCategories()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var boots = new Category(space) { CategoryName = "Boots" };
+            var deluxe = new Package(space) { StockCode = "P2", StockDescription = "Deluxe package", NotActive = false };
+            deluxe.Categories.Add(skis);
+            deluxe.Categories.Add(boots);
+            var basic = new Package(space) { StockCode = "P1", StockDescription = "Basic package", NotActive = false };
+            basic.Categories.Add(skis);
+            var retired = new Package(space) { StockCode = "P9", StockDescription = "Old package", NotActive = true };
+            retired.Categories.Add(skis);
+            string text = Preview(new TPackageContentsReport(space));
+            Assert.Contains("Rows: 3", text);
+            Assert.DoesNotContain("P9", text);
+            int p1 = text.IndexOf("Basic package"), p2 = text.IndexOf("Deluxe package");
+            Assert.True(p1 > 0 && p1 < p2, text);
+            Assert.True(text.IndexOf("Boots", p2) < text.IndexOf("Skis", p2), text);
+        }
+
+        [Fact]
         public void StockValuationTotalsOwnedStockByCodeCategoryAndReport()
         {
             var space = new ReportEcoSpace();

@@ -192,6 +192,23 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void StockTakeSheetsListOwnedStockItemsBySizeLeavingNonStockAndUnownedOut()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var raceSki = new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis, NonStockItem = false };
+            Owned(space, raceSki, "170", 2, 100);
+            Owned(space, raceSki, "150", 1, 100);
+            Owned(space, raceSki, "160", 0, 100);
+            Owned(space, new Stock(space) { StockCode = "W1", StockDescription = "Wax", StockCategory = skis, NonStockItem = true }, "-", 5, 3);
+            string text = Preview(new TStockTakeSheets(space));
+            Assert.Contains("Rows: 2", text);
+            Assert.DoesNotContain("W1", text);
+            Assert.DoesNotContain("160", text);
+            Assert.True(text.IndexOf(": 150") < text.IndexOf(": 170"), text);
+        }
+
+        [Fact]
         public void StockValuationTotalsOwnedStockByCodeCategoryAndReport()
         {
             var space = new ReportEcoSpace();

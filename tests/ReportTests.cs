@@ -101,12 +101,12 @@ namespace JaldeNo.Tests
         }
 
         /// <summary>Previews the report and gives the text the report stand-in wrote for it (its path is on the console).</summary>
-        private static string Preview(DevExpress.XtraReports.UI.XtraReport report)
+        private static string Preview(DevExpress.XtraReports.UI.XtraReport report, Action show = null)
         {
             var console = new StringWriter();
             TextWriter was = Console.Out;
             Console.SetOut(console);
-            try { report.ShowPreview(); }
+            try { (show ?? report.ShowPreview)(); }
             finally { Console.SetOut(was); }
             return File.ReadAllText(console.ToString().Trim().Split(new[] { " written to " }, StringSplitOptions.None).Last());
         }
@@ -206,6 +206,20 @@ namespace JaldeNo.Tests
             Assert.DoesNotContain("W1", text);
             Assert.DoesNotContain("160", text);
             Assert.True(text.IndexOf(": 150") < text.IndexOf(": 170"), text);
+        }
+
+        [Fact]
+        public void BarcodeReportPrintsEachQueuedBarcodeByCategoryCodeAndSize()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var raceSki = new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis };
+            new InventoryClassesUnit.BarcodePrint(space) { BarcodeNumber = "1001", ParentStockItem = new StockItem(space) { ParentStock = raceSki, ItemSize = "170" } };
+            new InventoryClassesUnit.BarcodePrint(space) { BarcodeNumber = "1002", ParentStockItem = new StockItem(space) { ParentStock = raceSki, ItemSize = "150" } };
+            var report = new TBarcodeReport(space);
+            string text = Preview(report, report.ShowPreview);
+            Assert.Contains("Rows: 2", text);
+            Assert.True(text.IndexOf("[barcode] 1002") < text.IndexOf("[barcode] 1001"), text);
         }
 
         [Fact]

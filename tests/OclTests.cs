@@ -3,25 +3,14 @@ using CoreClassesUnit;
 using Elrevia.Eco.Framework.DefaultImpl;
 using Elrevia.Eco.ObjectRepresentation;
 using Elrevia.Eco.Services;
-using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
 using Xunit;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>An ecospace in memory on the model's four packages, as the programs' ecospaces name them.</summary>
-    [EcoSpace]
-    [EcoSpacePackage(typeof(CoreClassesUnit.CoreClasses))]
-    [EcoSpacePackage(typeof(SnowClassesUnit.SnowClasses))]
-    [EcoSpacePackage(typeof(InventoryClassesUnit.InventoryClasses))]
-    [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
-    public class OclTestSpace : Elrevia.Eco.Handles.DefaultEcoSpace
-    {
-    }
-
     public class OclTests
     {
-        private static readonly IEcoTypeSystem typeSystem = new Elrevia.Eco.Internal.ReflectionReader().Convert(typeof(OclTestSpace));
+        private static readonly IEcoTypeSystem typeSystem = ModelEcoSpace.TypeSystemService.TypeSystem;
         private static readonly IOclService ocl = Services();
 
         private static IOclService Services()
@@ -100,7 +89,7 @@ namespace JaldeNo.Tests
         /// <summary>Two hires: G1 picked up 10 July 2006 by Ann Smith and Bob Jones (items 30 less 5, and 20; the first returned), G2 on 1 June by Ann.</summary>
         private static IOclService HiresInSpace(out Hire g1, out HiredItem returned)
         {
-            var space = new OclTestSpace();
+            var space = new ModelEcoSpace();
             space.Active = true;
             new SystemSettings(space) { SettingName = "Barcode", SettingValue = "EAN" };
             new SystemSettings(space) { SettingName = "Country", SettingValue = "Australia" };
@@ -163,13 +152,47 @@ namespace JaldeNo.Tests
         [Fact]
         public void TimerBasedDateOperationsInstalledInAnEcoSpace()
         {
-            var space = new OclTestSpace();
+            var space = new ModelEcoSpace();
             space.Active = true;
             new Hire(space) { GroupNumber = "G1", PickupDate = new DateTime(2006, 7, 10) };
             Elrevia.Eco.Ocl.Support.TimerbasedDateTimeOclOperations.InstallOperations(space);
             var ocl = (IOclService)space.GetEcoService(typeof(IOclService));
             Assert.Equal(DateTime.Today, ocl.Evaluate("DateTime.date(#00:01:00)").AsObject);
             Assert.Equal(1, ocl.Evaluate("Hire.allInstances->select(PickupDate < DateTime.date(#00:01:00))->size").AsObject);
+        }
+    
+        // The stock selector's size filter: external variables, oclIsKindOf and string comparison, from a category.
+        [Fact]
+        public void SizeFilterWithExternalVariables()
+        {
+            var space = new ModelEcoSpace();
+            space.Active = true;
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var stock = new Stock(space) { StockCode = "SKI", StockCategory = skis };
+            new StockItem(space) { ParentStock = stock, ItemSize = "150" };
+            new StockItem(space) { ParentStock = stock, ItemSize = "160" };
+            new StockItem(space) { ParentStock = stock, ItemSize = "170", NotActive = true };
+            var vars = space.Service<IVariableFactoryService>().CreateVariableList("vQASizeMin", "155");
+            vars.AddConstant("vQASizeMax", "170");
+            IOclService ocl = space.Service<IOclService>();
+            Assert.Equal(1, ocl.Evaluate(skis.AsIObject(), vars, "self.CategoryStock->reject(OclIsKindOf(Package))->reject(NotActive).Items->select((ItemSize >= vQASizeMin) and (ItemSize <= vQASizeMax))->reject(NotActive)->orderby(ItemSize + ParentStock.StockDescription)->size").AsObject);
+            Assert.Equal("150", ocl.Evaluate(skis.AsIObject(), vars, "self.CategoryStock->reject(OclIsKindOf(Package))->reject(NotActive).Items->reject(NotActive)->orderby(ItemSize + ParentStock.StockDescription)->first.ItemSize").AsObject);
+        }
+
+        // A form's expression handles: a list from the ecospace and a handle rooted on it, which follows a change.
+        [Fact]
+        public void ExpressionHandlesFollowTheirRoot()
+        {
+            var space = new ModelEcoSpace();
+            space.Active = true;
+            var ann = new Customer(space) { FirstName = "Ann", LastName = "Smith" };
+            new Customer(space) { FirstName = "Bob", LastName = "Jones" };
+            var root = new Elrevia.Eco.Handles.ReferenceHandle { EcoSpaceType = typeof(ModelEcoSpace), EcoSpace = space };
+            var customers = new Elrevia.Eco.Handles.ExpressionHandle { RootHandle = root, Expression = "Customer.allInstances->orderby(LastName)" };
+            var firstName = new Elrevia.Eco.Handles.ExpressionHandle { RootHandle = customers, Expression = "self->first.FullName" };
+            Assert.Equal("Bob Jones", firstName.Element.AsObject);
+            ann.LastName = "Adams";
+            Assert.Equal("Ann Adams", firstName.Element.AsObject);
         }
     }
 }

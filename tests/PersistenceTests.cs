@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Specialized;
 using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Eco.DataRepresentation;
 using Elrevia.Eco.Persistence;
 using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Services;
 using Elrevia.Eco.UmlCodeAttributes;
 using Elrevia.Eco.UmlRt;
+using CoreClassesUnit;
 using Xunit;
 
 namespace JaldeNo.Tests
@@ -98,6 +100,14 @@ namespace JaldeNo.Tests
             return mapper;
         }
 
+        /// <summary>Another mapper on the same database.</summary>
+        public static PersistenceMapperBdp Connect(PersistenceDatabase db)
+        {
+            PersistenceMapperBdp mapper = NewMapper();
+            mapper.Connection = db.Mapper.Connection;
+            return mapper;
+        }
+
         public void Dispose()
         {
             Mapper.CloseConnections(true);
@@ -171,5 +181,175 @@ namespace JaldeNo.Tests
                 Assert.DoesNotContain(again.GenerateDbScript(), statement => statement.StartsWith("CREATE TABLE"));
             }
         }
+    }
+
+    /// <summary>Saves, fetches, updates and deletes through the persistence mapper the ecospaces are lent.</summary>
+    public class PersistenceMapperTests
+    {
+        private static readonly IEcoTypeSystem Model = PersistenceModel.Instance.TypeSystem;
+
+        private static IClass Class(string name) { return (IClass)Model.GetClassifierByName(name); }
+
+        private static int Member(string className, string member)
+        {
+            return Class(className).EcoClass.AllStructuralFeatures.GetItemByName(member).EcoStructuralFeature.IndexInAllStructuralFeatures;
+        }
+
+        /// <summary>A new object's contents as the persistence handler sends them: each persistent attribute holds its type's empty value, each link kept in the row no object.</summary>
+        private static ObjectContents New(Datablock block, string className)
+        {
+            IClass c = Class(className);
+            ObjectContents contents = block.GetEnsuredObjectContents(new Elrevia.Eco.Internal.InternalId(c.EcoClass.InternalIndex));
+            contents.ExistenceState = ExistenceState.New;
+            foreach (IStructuralFeature f in c.EcoClass.AllStructuralFeatures)
+            {
+                IAttribute a = f as IAttribute;
+                int index = f.EcoStructuralFeature.IndexInAllStructuralFeatures;
+                if (a != null && f.EcoStructuralFeature.Persistent)
+                    contents.SetMember(index, a.Type_.ObjectType == typeof(string) ? "" : a.Type_.ObjectType.IsValueType ? Activator.CreateInstance(a.Type_.ObjectType) : null);
+                else if (a == null && f.EcoStructuralFeature.Persistent && f.EcoStructuralFeature.IsStoredInObject)
+                    contents.SetMember(index, new SingleAssociationEnd(null, -1));
+            }
+            return contents;
+        }
+
+        private static IdTranslationList Save(IPersistenceMapper mapper, Datablock block)
+        {
+            IdTranslationList translation;
+            int version;
+            SyncVersion syncVersion;
+            UpdateResult result;
+            mapper.Update(block, null, out translation, out version, out syncVersion, out result);
+            Assert.False(result != null && result.Failed);
+            return translation;
+        }
+
+        private static ObjectContents FetchAll(IPersistenceMapper mapper, string className, out int count)
+        {
+            ObjectIdList ids;
+            mapper.FetchIDListWithCondition(new AllInstancesCondition(Class(className).EcoClass.InternalIndex), out ids, -1, 0);
+            count = ids.Count;
+            if (count == 0)
+                return null;
+            Datablock fetched;
+            mapper.Fetch(ids, out fetched, new int[0]);
+            return fetched.GetObjectContents(ids[0]);
+        }
+
+        [Fact]
+        public void ObjectsWithTheirLinkAreSavedFetchedFreshUpdatedAndDeleted()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                ObjectContents customer = New(block, "Customer");
+                customer.SetMember(Member("Customer", "CustomerNumber"), "C1");
+                ObjectContents number = New(block, "AdditionalNumber");
+                number.SetMember(Member("AdditionalNumber", "ParentCustomer"), new SingleAssociationEnd(customer.ObjectId, -1));
+                IdTranslationList translation = Save(mapper, block);
+                ObjectId customerId = translation.TranslateToNewId(customer.ObjectId);
+                Assert.True(customerId.IsStorable);
+
+                IPersistenceMapper fresh = PersistenceDatabase.Connect(db).GetPersistenceMapper(PersistenceModel.Instance);
+                int count;
+                ObjectContents fetched = FetchAll(fresh, "Customer", out count);
+                Assert.Equal(1, count);
+                Assert.Equal("C1", fetched.GetMember(Member("Customer", "CustomerNumber")));
+                ObjectContents fetchedNumber = FetchAll(fresh, "AdditionalNumber", out count);
+                Assert.Equal(customerId, ((SingleAssociationEnd)fetchedNumber.GetMember(Member("AdditionalNumber", "ParentCustomer"))).Id);
+
+                Datablock change = new Datablock();
+                ObjectContents changed = change.GetEnsuredObjectContents(customerId);
+                changed.ExistenceState = ExistenceState.Existing;
+                changed.Timestamp = fetched.Timestamp;
+                changed.SetMember(Member("Customer", "CustomerNumber"), "C2");
+                Save(fresh, change);
+                Assert.Equal("C2", FetchAll(fresh, "Customer", out count).GetMember(Member("Customer", "CustomerNumber")));
+
+                Datablock removal = new Datablock();
+                removal.GetEnsuredObjectContents(translation.TranslateToNewId(number.ObjectId)).ExistenceState = ExistenceState.Deleted;
+                Save(fresh, removal);
+                FetchAll(fresh, "AdditionalNumber", out count);
+                Assert.Equal(0, count);
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Customer")));
+            }
+        }
+
+        [Fact]
+        public void SaveThatBreaksADatabaseRuleIsRolledBackWhole()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C1");
+                New(block, "AdditionalNumber").SetMember(Member("AdditionalNumber", "AdditionalCustomerNumber"), null);
+                Assert.ThrowsAny<Exception>(() => Save(mapper, block));
+                Assert.Equal(0L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Customer")));
+                Assert.Equal(0L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Root")));
+            }
+        }
+
+        [Fact]
+        public void ManyToManyLinkIsKeptInItsLinkClassAndFetchedFromAnEnd()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                ObjectContents category = New(block, "Category");
+                ObjectContents package = New(block, "Package");
+                ObjectContents link = New(block, "CategoryPackages");
+                link.SetMember(Member("CategoryPackages", "Categories"), new SingleAssociationEnd(category.ObjectId, -1));
+                link.SetMember(Member("CategoryPackages", "Packages"), new SingleAssociationEnd(package.ObjectId, -1));
+                IdTranslationList translation = Save(mapper, block);
+
+                ObjectIdList ids = new ObjectIdList();
+                ids.Add(translation.TranslateToNewId(category.ObjectId));
+                Datablock fetched;
+                PersistenceDatabase.Connect(db).GetPersistenceMapper(PersistenceModel.Instance).Fetch(ids, out fetched, new int[] { Member("Category", "Packages") });
+                IndirectMultiAssociationEnd packages = (IndirectMultiAssociationEnd)fetched.GetObjectContents(ids[0]).GetMember(Member("Category", "Packages"));
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM CategoryPackages WHERE Categories IS NOT NULL AND Packages IS NOT NULL")));
+                Assert.Equal(new ObjectId[] { translation.TranslateToNewId(link.ObjectId) }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<ObjectId>(packages.List1)));
+                Assert.Equal(new ObjectId[] { translation.TranslateToNewId(package.ObjectId) }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<ObjectId>(packages.List2)));
+            }
+        }
+
+        [Fact]
+        public void OclQueryWithAParameterIsEvaluatedInTheDatabase()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C1");
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C2");
+                Save(mapper, block);
+
+                PersistenceSpace space = new PersistenceSpace(PersistenceDatabase.Connect(db));
+                IModifiableVariableList variables = space.Service<IVariableFactoryService>().CreateVariableList();
+                variables.AddConstant("wanted", "C2");
+                IObjectList found = space.Service<IOclPsService>().Execute(null, variables, "Customer.allInstances->select(CustomerNumber = wanted)", -1, 0);
+                Assert.Equal(1, found.Count);
+                Assert.Equal("C2", ((Customer)found[0].AsObject).CustomerNumber);
+            }
+        }
+    }
+
+    /// <summary>The model's ecospace over the database.</summary>
+    public class PersistenceSpace : ModelEcoSpace
+    {
+        public PersistenceSpace(PersistenceMapperBdp mapper)
+        {
+            PersistenceMapper = mapper;
+            Active = true;
+        }
+
+        public T Service<T>() { return (T)GetEcoService(typeof(T)); }
     }
 }

@@ -63,6 +63,69 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void CategoryPricesGoInPerPeriodAndASecondAdultPriceForAPeriodIsRefused()
+        {
+            var space = new MemoryHireSpace();
+            EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = new TSystemDefaults(space);
+            new PricingPeriod(space) { PeriodName = "1 Day", MinimumDays = 1, MaximumDays = 1, DisplayOrder = 1 };
+            new PricingPeriod(space) { PeriodName = "2 Days", MinimumDays = 2, MaximumDays = 2, DisplayOrder = 2 };
+            var category = new Category(space) { CategoryName = "Skis" };
+            var form = new TfrmNewPrice(space, category) { BindingContext = new BindingContext() };
+            var periods = Field<ComboBox>(form, "cbPeriods");
+            var price = Field<TextBox>(form, "txtPrice");
+            periods.SelectedIndex = 0;
+            price.Text = "30";
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            Assert.Equal(1, periods.SelectedIndex);
+            price.Text = "45";
+            Click(form, "btnOK_Click");
+            Assert.Equal(2, category.CategoryPrices.Count);
+            Assert.Equal(45, category.CategoryPrices[1].Price);
+            Assert.Equal("2 Days", category.CategoryPrices[1].Period.PeriodName);
+
+            foreach (Pricing stored in category.CategoryPrices)
+                stored.InAdditionToPackage = false; // as a stored price reads back (the form leaves it unset)
+            periods.SelectedIndex = 0;
+            price.Text = "50";
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Equal(2, category.CategoryPrices.Count);
+        }
+
+        [Fact]
+        public void PricingPeriodIsAddedAndFewerMostDaysThanLeastRefused()
+        {
+            var space = new MemoryHireSpace();
+            var form = new TfrmNewPeriod(space) { DisplayOrder = 1 };
+            Field<TextBox>(form, "txtPeriodName").Text = "Weekend";
+            Field<NumericUpDown>(form, "upDownMinimumDays").Value = 3;
+            Field<NumericUpDown>(form, "upDownMaximumDays").Value = 2;
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Equal(0, space.Count("PricingPeriod.allInstances"));
+            Field<NumericUpDown>(form, "upDownMaximumDays").Value = 4;
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            var period = (PricingPeriod)space.OclService.Evaluate("PricingPeriod.allInstances->first").AsObject;
+            Assert.Equal("Weekend", period.PeriodName);
+            Assert.Equal(4, period.MaximumDays);
+        }
+
+        [Fact]
+        public void BondTypeNeedsAKindAndIsEditedToOneKind()
+        {
+            var space = new MemoryHireSpace();
+            var form = new TBondTypeAddEdit(space);
+            Field<TextBox>(form, "txtBondName").Text = "Licence";
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Field<RadioButton>(form, "rbLicence").Checked = true;
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            var bondType = (FinanceClassesUnit.BondType)space.OclService.Evaluate("BondType.allInstances->select(IsLicenceNumber)->first").AsObject;
+            var edit = new TBondTypeAddEdit(space, bondType);
+            Field<RadioButton>(edit, "rbCash").Checked = true;
+            Assert.Equal(0, Click(edit, "btnOK_Click"));
+            Assert.True(bondType.IsCash);
+            Assert.False(bondType.IsLicenceNumber);
+        }
+
+        [Fact]
         public void ChangedPriceTakesATypedPriceAndRefusesADiscountOverTheMaximum()
         {
             var form = new TfrmChangePrice(50.0) { MaximumDiscount = 10 };

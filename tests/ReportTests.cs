@@ -19,7 +19,8 @@ namespace JaldeNo.Tests
 {
     /// <summary>
     /// The reports' database queries (persistent-storage OCL) evaluated on the objects in memory, as the database
-    /// would answer them: the SQL side of the core cannot run them yet. Types come from the ecospace's own service.
+    /// would answer them: a database holding the hire data cannot be filled through the ecospace yet. Types come from the
+    /// ecospace's own service. Queries that compare dates with date strings are for the database alone.
     /// </summary>
     public sealed class InMemoryOclPsService : IOclPsService
     {
@@ -87,14 +88,14 @@ namespace JaldeNo.Tests
     }
 
     /// <summary>
-    /// The client's reports: the rules they order and total their rows by, and the progress they report to the main
-    /// window. The reports' queries run in the database (persistent-storage OCL), which waits on the SQL side of the core.
+    /// The client's reports, run on data the test made, and the rules they order and total their rows by; each test
+    /// reads the text the report stand-in wrote.
     /// </summary>
     public class ReportTests
     {
         static ReportTests()
         {
-            // The main window's settings, as the reports read them; the date format is the Australian one.
+            // The main window's settings as the reports read them: the country, whose date format is this machine's.
             var defaults = (TSystemDefaults)FormatterServices.GetUninitializedObject(typeof(TSystemDefaults));
             defaults.Country = new TCountry("Australia");
             EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = defaults;

@@ -105,5 +105,29 @@ namespace JaldeNo.Tests
             Assert.Equal("C2", Cell(0, 0));
             Assert.Equal("Anna Ames", Cell(1, 1));
         }
-    }
+        [Fact]
+        public void OclPSHandleExecuteFillsItsListFromTheDatabase()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(ModelEcoSpace.TypeSystemService);
+                var first = new PersistenceSpace(db.Mapper);
+                new SystemSettings(first) { SettingName = "Till", SettingValue = "1" };
+                new SystemSettings(first) { SettingName = "Printer", SettingValue = "Docket" };
+                first.Service<Elrevia.Eco.Services.IPersistenceService>().UpdateDatabaseWithList(
+                    first.Service<Elrevia.Eco.Services.IDirtyListService>().AllDirtyObjects());
+
+                var root = new ReferenceHandle { EcoSpace = new PersistenceSpace(PersistenceDatabase.Connect(db)) };
+                var found = new OclPSHandle { RootHandle = root, Expression = "SystemSettings.allInstances->select(SettingName = 'Printer')" };
+                var psForm = new Form { Width = 600, Height = 400 };
+                psForm.Controls.Add(new DataGrid { ReadOnly = true, Dock = DockStyle.Fill, DataSource = found });
+                psForm.Show();
+                Assert.Equal(0, ((CurrencyManager)psForm.BindingContext[found]).Count);
+                found.Execute();
+                Idle();
+                Assert.Equal(1, ((CurrencyManager)psForm.BindingContext[found]).Count);
+                Assert.Equal("Docket", ((System.ComponentModel.ITypedList)found).GetItemProperties(null)["SettingValue"].GetValue(found[0]));
+            }
+        }
+}
 }

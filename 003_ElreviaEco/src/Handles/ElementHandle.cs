@@ -63,6 +63,7 @@ namespace Elrevia.Eco.Handles
 		private ArrayList m_BindingList;
 		private bool m_BindingListQueued;
 		private bool m_ResetPending;
+		private bool m_ResetFromEmpty;
 		private bool m_Enabled = true;
 
 		/// <summary>
@@ -392,10 +393,18 @@ namespace Elrevia.Eco.Handles
 		/// </summary>
 		public void EnsureBindingList()
 		{
+			bool wasEmpty = m_ResetFromEmpty || m_BindingList == null || m_BindingList.Count == 0;
+			m_ResetFromEmpty = false;
 			RenderBindingList();
 			m_ResetPending = false;
-			if (ListChanged != null)
-				ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
+			if (ListChanged == null)
+				return;
+			// Mono's DataGrid makes the first row of a reset list current before it has the rows,
+			// and its CurrencyManager refreshes them, without moving, only on a deletion past the
+			// current row: a list that was empty first reports one, then the reset.
+			if (wasEmpty && m_BindingList.Count > 0)
+				ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, m_BindingList.Count));
+			ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
 		}
 
 		/// <summary>
@@ -410,6 +419,7 @@ namespace Elrevia.Eco.Handles
 					RenderBindingList();
 				else if (m_BindingListQueued)
 				{
+					m_ResetFromEmpty |= m_BindingList.Count == 0;
 					RenderBindingList();
 					m_ResetPending = true;
 				}

@@ -105,6 +105,7 @@ namespace JaldeNo.Tests
             Assert.Equal("C2", Cell(0, 0));
             Assert.Equal("Anna Ames", Cell(1, 1));
         }
+
         [Fact]
         public void OclPSHandleExecuteFillsItsListFromTheDatabase()
         {
@@ -119,6 +120,7 @@ namespace JaldeNo.Tests
 
                 var root = new ReferenceHandle { EcoSpace = new PersistenceSpace(PersistenceDatabase.Connect(db)) };
                 var found = new OclPSHandle { RootHandle = root, Expression = "SystemSettings.allInstances->select(SettingName = 'Printer')" };
+                // As the customer search binds it: a read-only grid, shown empty until Execute.
                 var psForm = new Form { Width = 600, Height = 400 };
                 psForm.Controls.Add(new DataGrid { ReadOnly = true, Dock = DockStyle.Fill, DataSource = found });
                 psForm.Show();
@@ -129,5 +131,5 @@ namespace JaldeNo.Tests
                 Assert.Equal("Docket", ((System.ComponentModel.ITypedList)found).GetItemProperties(null)["SettingValue"].GetValue(found[0]));
             }
         }
-}
+    }
 }

@@ -122,13 +122,23 @@ namespace Elrevia.Eco.Services.Impl
 			EnsureActive();
 			ArrayList loaded = LoadedLocators(c);
 			if (!PersistenceHandler.IsPersistent || !c.EcoClass.Persistent)
-				return ObjectRepresentationProvider.LocatorCollectionToIObjectList(loaded, c);
+				return Follow(ObjectRepresentationProvider.LocatorCollectionToIObjectList(loaded, c), c);
 			ArrayList result = PersistenceHandler.GetAllWithCondition(
 				new AllInstancesCondition(c.EcoClass.InternalIndex), -1, 0);
 			foreach (Locator l in loaded)
 				if (!Cache.IsPersistent(l) && !result.Contains(l))
 					result.Add(l);
-			return ObjectRepresentationProvider.LocatorCollectionToIObjectList(result, c);
+			return Follow(ObjectRepresentationProvider.LocatorCollectionToIObjectList(result, c), c);
+		}
+
+		/// <summary>
+		/// The list follows the objects of the class that come into existence or leave it.
+		/// </summary>
+		private IObjectList Follow(IObjectList list, IClass c)
+		{
+			m_Added.AddSubscription(c, new ExtentFollower(list, true));
+			m_Removed.AddSubscription(c, new ExtentFollower(list, false));
+			return list;
 		}
 
 		public IObjectList AllInstances(Type t)

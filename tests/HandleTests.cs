@@ -107,6 +107,19 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void AGridColumnTakesItsMaxLengthFromTheModel()
+        {
+            var all = new ExpressionHandle { RootHandle = rhRoot, Expression = "Customer.allInstances" };
+            var licence = new Elrevia.Eco.WinForm.EcoDataGridTextBoxColumn { MappingName = "LicenceNumber" };
+            var style = new DataGridTableStyle { MappingName = "" };
+            style.GridColumnStyles.Add(licence);
+            var licences = new DataGrid { DataSource = all };
+            licences.TableStyles.Add(style);
+            form.Controls.Add(licences);
+            Assert.Equal(25, licence.TextBox.MaxLength);
+        }
+
+        [Fact]
         public void OclPSHandleExecuteFillsItsListFromTheDatabase()
         {
             using (PersistenceDatabase db = new PersistenceDatabase())

@@ -292,5 +292,97 @@ namespace JaldeNo.Tests
                 Assert.Equal(0L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Root")));
             }
         }
+
+        [Fact]
+        public void ManyToManyLinkIsKeptInItsLinkClassAndFetchedFromAnEnd()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                ObjectContents category = New(block, "Category");
+                ObjectContents package = New(block, "Package");
+                ObjectContents link = New(block, "CategoryPackages");
+                link.SetMember(Member("CategoryPackages", "Categories"), new SingleAssociationEnd(category.ObjectId, -1));
+                link.SetMember(Member("CategoryPackages", "Packages"), new SingleAssociationEnd(package.ObjectId, -1));
+                IdTranslationList translation = Save(mapper, block);
+
+                ObjectIdList ids = new ObjectIdList();
+                ids.Add(translation.TranslateToNewId(category.ObjectId));
+                Datablock fetched;
+                PersistenceDatabase.Connect(db).GetPersistenceMapper(PersistenceModel.Instance).Fetch(ids, out fetched, new int[] { Member("Category", "Packages") });
+                IndirectMultiAssociationEnd packages = (IndirectMultiAssociationEnd)fetched.GetObjectContents(ids[0]).GetMember(Member("Category", "Packages"));
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM CategoryPackages WHERE Categories IS NOT NULL AND Packages IS NOT NULL")));
+                Assert.Equal(new ObjectId[] { translation.TranslateToNewId(link.ObjectId) }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<ObjectId>(packages.List1)));
+                Assert.Equal(new ObjectId[] { translation.TranslateToNewId(package.ObjectId) }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<ObjectId>(packages.List2)));
+            }
+        }
+
+        [Fact]
+        public void OclQueryWithAParameterIsEvaluatedInTheDatabase()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C1");
+                New(block, "Customer").SetMember(Member("Customer", "CustomerNumber"), "C2");
+                Save(mapper, block);
+
+                PersistenceSpace space = new PersistenceSpace(PersistenceDatabase.Connect(db));
+                IModifiableVariableList variables = space.Service<IVariableFactoryService>().CreateVariableList();
+                variables.AddConstant("wanted", "C2");
+                IObjectList found = space.Service<IOclPsService>().Execute(null, variables, "Customer.allInstances->select(CustomerNumber = wanted)", -1, 0);
+                Assert.Equal(1, found.Count);
+                Assert.Equal("C2", ((Customer)found[0].AsObject).CustomerNumber);
+            }
+        }
+    }
+
+    public class PersistenceSpaceTests
+    {
+        /// <summary>A new customer with its own values for the attributes the database requires.</summary>
+        private static Customer NewCustomer(PersistenceSpace space, string number)
+        {
+            return new Customer(space) { CustomerNumber = number, FirstName = "Ann", LastName = "Lee", Address1 = "1 Main St", Suburb = "Jindabyne", Postcode = "2627", DefaultDiscount = 0 };
+        }
+
+        [Fact]
+        public void NewObjectsWithTheirLinkAreSavedFromAnEcoSpaceAndFetchedInAFreshOne()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                PersistenceSpace space = new PersistenceSpace(db.Mapper);
+                Customer customer = NewCustomer(space, "C1");
+                new AdditionalNumber(space) { AdditionalCustomerNumber = "A1", ParentCustomer = customer };
+                space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+                Assert.False(space.Service<IDirtyListService>().HasDirtyObjects());
+                Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM AdditionalNumber a JOIN Customer c ON a.ParentCustomer = c.ECO_ID")));
+
+                PersistenceSpace fresh = new PersistenceSpace(PersistenceDatabase.Connect(db));
+                IObjectList customers = fresh.Service<IExtentService>().AllInstances(typeof(Customer));
+                Assert.Equal(1, customers.Count);
+                Customer fetched = (Customer)customers[0].AsObject;
+                Assert.Equal("C1", fetched.CustomerNumber);
+                AdditionalNumber number = (AdditionalNumber)fresh.Service<IExtentService>().AllInstances(typeof(AdditionalNumber))[0].AsObject;
+                Assert.Equal("A1", number.AdditionalCustomerNumber);
+                Assert.Same(fetched, number.ParentCustomer);
+            }
+        }
+    }
+
+    /// <summary>The model's ecospace over the database.</summary>
+    public class PersistenceSpace : ModelEcoSpace
+    {
+        public PersistenceSpace(PersistenceMapperBdp mapper)
+        {
+            PersistenceMapper = mapper;
+            Active = true;
+        }
+
+        public T Service<T>() { return (T)GetEcoService(typeof(T)); }
     }
 }

@@ -35,16 +35,12 @@ namespace EvsaTo.JaldeNo
 			return ret_val;
 		}
 
-		internal string GetCurrentAppVersionViaSQL()
+		internal string GetCurrentAppVersionViaSQL(string ConStr)
 		{
 			string ret_val;
 			BdpCommand BdpQ;
 			BdpConnection BdpC;
-			ConfigSettings appSettings;
 
-			appSettings = new ConfigSettings(System.Windows.Forms.Application.ProductName + ".exe.config");
-			appSettings.SectionName = "appSettings";
-			string ConStr = appSettings.GetValue("BdpJaldeNoConnection.ConnectionString") as string;
 			ret_val = "1.0.0.0";
 			BdpC = new BdpConnection(ConStr);
 			BdpQ = null;
@@ -77,7 +73,10 @@ namespace EvsaTo.JaldeNo
 			bool ret_val = false;
 			string[] CurrentVersionString;
 			string[] NewVersionString;
-			string AppVersion = GetCurrentAppVersionViaSQL();
+			// The version is read from the database the mapper works on (the practice one in PRACTICE);
+			// a database without the schema has no version stored, and its schema is created.
+			bool HasSchema = aHirePersistenceMapper.DatabaseHasTable("SystemSettings");
+			string AppVersion = HasSchema ? GetCurrentAppVersionViaSQL(aHirePersistenceMapper.Connection.ConnectionString) : "1.0.0.0";
 
 			if (IsEvolveRequired(AppVersion, out CurrentVersionString, out NewVersionString))
 			{
@@ -91,7 +90,10 @@ namespace EvsaTo.JaldeNo
 				}
 				try
 				{
-					DBEvolutionForm.EvolveDB((IPersistenceMapperDb)aHirePersistenceMapper, EcoSpace.TypeSystemService, true);
+					if (HasSchema)
+						DBEvolutionForm.EvolveDB((IPersistenceMapperDb)aHirePersistenceMapper, EcoSpace.TypeSystemService, true);
+					else
+						aHirePersistenceMapper.CreateDataBaseSchema(EcoSpace.TypeSystemService);
 				}
 				catch (Exception)
 				{

@@ -77,6 +77,30 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void AFreshDatabaseGetsTheSchemaAndTheVersionOnce()
+        {
+            // As TfrmMain starts: a database without the model's schema gets it and the program's version, asked once; the next start is not asked.
+            using (Part001Database db = new Part001Database())
+                Assert.Equal("True 1 False 2.0.3070.0",
+                    WithSettings.Run(StartTwice, "BdpJaldeNoConnection.ConnectionString", db.ConnectionString(db.Name)));
+        }
+
+        private static void StartTwice()
+        {
+            var space = new JaldeNoEcoSpace.TJaldeNoEcoSpace(false);
+            var first = new TVersionInfo();
+            bool evolved = false;
+            int boxes = FormDriver.Boxes(() => evolved = first.CheckVersion(null, false, space.HirePersistenceMapper, space));
+            space.Active = true;
+            var utility = new TUtility(space);
+            new TPostEvolveActions(space, utility).PostEvolveChanges(first.PreviousBuildNumber);
+
+            var again = new JaldeNoEcoSpace.TJaldeNoEcoSpace(false);
+            bool evolvedAgain = new TVersionInfo().CheckVersion(null, false, again.HirePersistenceMapper, again);
+            AppDomain.CurrentDomain.SetData("result", evolved + " " + boxes + " " + evolvedAgain + " " + utility.GetCurrentAppVersion(""));
+        }
+
+        [Fact]
         public void ASettingNotYetStoredIsFoundAsNoObject()
         {
             // TUtility.GetSetting's query on a new database: no setting yet, so it makes one.

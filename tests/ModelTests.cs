@@ -1,17 +1,40 @@
 using System;
+using System.IO;
+using System.Windows.Forms;
+using Elrevia.Eco.Services;
 using CoreClassesUnit;
 using EvsaTo.JaldeNo;
 using EvsaTo.JaldeNo.Units;
 using FinanceClassesUnit;
 using SnowClassesUnit;
 using Xunit;
+using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
     /// <summary>The model's own rules, run as written in an ecospace over its four packages.</summary>
-    public class ModelTests
+    public class ModelTests : IClassFixture<PersistenceDatabase>
     {
-        private readonly MemoryHireSpace space = new MemoryHireSpace();
+        private readonly PersistenceDatabase db;
+        private ModelEcoSpace space = new MemoryHireSpace();
+
+        public ModelTests(PersistenceDatabase db)
+        {
+            this.db = db;
+            if (!db.Mapper.DatabaseHasTable("Customer"))
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+        }
+
+        /// <summary>The model stored in PostgreSQL, for the rules that query the database (OCL-PS).</summary>
+        private void Stored()
+        {
+            space = new StoredModelEcoSpace(db.Mapper);
+        }
+
+        private void Save()
+        {
+            space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+        }
 
         private Stock NewStock(string category, double price, PricingPeriod period)
         {
@@ -37,7 +60,7 @@ namespace JaldeNo.Tests
             PricingPeriod week = new PricingPeriod(space) { MinimumDays = 4, MaximumDays = 7 };
             Stock skis = NewStock("Skis", 60, weekend), boots = NewStock("Boots", 40, weekend);
             skis.StockPrice.Add(new Pricing(space) { Period = week, Price = 100, AdultPrice = true });
-            var package = new Package(space) { StockCode = "PK" };
+            var package = new Package(space) { StockCode = "PK", StockCategory = new Category(space) { CategoryName = "Packages" } };
             package.Categories.Add(skis.StockCategory);
             package.Categories.Add(boots.StockCategory);
             package.StockPrice.Add(new Pricing(space) { Period = weekend, Price = 80, AdultPrice = true });
@@ -53,15 +76,24 @@ namespace JaldeNo.Tests
             Assert.Equal(3, member.MemberItems.Count);
         }
 
+        /// <summary>Weight gives row K, height row J: the lighter row and the boot's column give the setting.</summary>
         [Fact]
         public void SkierDinSettingIsReadFromTheDinChart()
         {
-            frmMain.SystemDefaults = new TSystemDefaults(space);
-            var member = Member(new Hire(space));
-            var skier = new Skier(space) { SkierMember = member, SkierType = "Type I", Age = 30, Weight = 60, Height = 170, BootSize = 300 };
-            new TfrmNewSkier(space, member).CalculateDIN(skier);
-            Assert.Equal(16, space.Count("DINChartRow.allInstances"));
-            Assert.Equal(5.5, skier.DIN);
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(ModelTests).Assembly.Location);
+            var hireSpace = (MemoryHireSpace)space;
+            frmMain.SystemDefaults = new TSystemDefaults(hireSpace);
+            GroupMember member = Member(new Hire(space));
+            var form = new TfrmNewSkier(hireSpace, member);
+            Field<TextBox>(form, "txtHeight").Text = "160";
+            Field<TextBox>(form, "txtWeight").Text = "70";
+            Field<TextBox>(form, "txtAge").Text = "30";
+            Field<TextBox>(form, "txtSoleLength").Text = "300";
+            Field<ComboBox>(form, "cbSkierType").SelectedIndex = 0;
+            Field<DomainUpDown>(form, "udSex").SelectedIndex = 0;
+            Assert.Equal(1, Click(form, "btnOK_Click"));
+            Assert.Equal(16, hireSpace.Count("DINChartRow.allInstances"));
+            Assert.Equal(4.5, ((Skier)member.MemberSkier).DIN);
         }
 
         [Fact]
@@ -96,14 +128,15 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
-        public void HireOnADayTakesTheStockOutForThatPeriod()
+        public void StockMovedInIsAvailableOutsideTheHiresPeriod()
         {
+            Stored();
             PricingPeriod day = new PricingPeriod(space) { MinimumDays = 1, MaximumDays = 1 };
             var hire = new Hire(space) { PickupDate = new DateTime(2026, 7, 10), ReturnDate = new DateTime(2026, 7, 11) };
-            HiredItem item = Hire(Member(hire), NewStock("Skis", 50, day));
-            StockItem stock = item.HiredStockItem;
+            StockItem stock = Hire(Member(hire), NewStock("Skis", 50, day)).HiredStockItem;
             new StockMovement(space) { Quantity = 1, DateChanged = DateTime.Now, AdjustedStockItem = stock };
             stock.QuantityOwned = 2;
+            Save();
             Assert.Equal(1, stock.Movements.Count);
             Assert.Equal(1, stock.QuantityAvailableForPeriod(new DateTime(2026, 7, 11), new DateTime(2026, 7, 12)));
             Assert.Equal(2, stock.QuantityAvailableForPeriod(new DateTime(2026, 7, 12), new DateTime(2026, 7, 13)));
@@ -112,13 +145,14 @@ namespace JaldeNo.Tests
         [Fact]
         public void OverbookedItemIsRefusedAndTakenOffTheHire()
         {
+            Stored();
             PricingPeriod day = new PricingPeriod(space) { MinimumDays = 1, MaximumDays = 1 };
-            Stock skis = NewStock("Skis", 50, day);
-            var first = new Hire(space) { PickupDate = new DateTime(2026, 7, 10), ReturnDate = new DateTime(2026, 7, 12) };
-            HiredItem booked = Hire(Member(first), skis);
-            var second = new Hire(space) { PickupDate = new DateTime(2026, 7, 11), ReturnDate = new DateTime(2026, 7, 11) };
+            var first = new Hire(space) { PickupDate = new DateTime(2026, 8, 10), ReturnDate = new DateTime(2026, 8, 12) };
+            HiredItem booked = Hire(Member(first), NewStock("Skis", 50, day));
+            var second = new Hire(space) { PickupDate = new DateTime(2026, 8, 11), ReturnDate = new DateTime(2026, 8, 11) };
             GroupMember member = Member(second);
             new HiredItem(space) { ItemMember = member, HiredStockItem = booked.HiredStockItem };
+            Save();
             Exception refused = Assert.Throws<Exception>(() => second.CheckItemAvailability());
             Assert.Contains("Jo Smith", refused.Message);
             Assert.Equal(0, member.MemberItems.Count);

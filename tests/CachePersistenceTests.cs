@@ -83,5 +83,47 @@ namespace JaldeNo.Tests
             var read = (PricingPeriod)other.Service<IOclService>().Evaluate("PricingPeriod.allInstances->select(p | p.PeriodName = 'Day')->first").AsObject;
             Assert.Equal(0, read.PeriodPrice.Count);
         }
+
+        /// <summary>A hire with two members, their items and statuses is saved through the ecospace and read back in a fresh one.</summary>
+        [Fact]
+        public void HireWithMembersItemsAndStatusesIsSavedAndReadBack()
+        {
+            var space = new StoredModelEcoSpace(db.Mapper);
+            var hire = new Hire(space) { GroupName = "Saved Group", PickupDate = new System.DateTime(2026, 7, 10), ReturnDate = new System.DateTime(2026, 7, 12) };
+            var stock = new Stock(space) { StockDescription = "Race Skis", StockCategory = new Category(space) { CategoryName = "Skis" } };
+            foreach (string name in new[] { "Ann", "Bob" })
+            {
+                var member = new GroupMember(space) { MemberHire = hire, MemberCustomer = new Customer(space) { CustomerNumber = name, FirstName = name, LastName = "Hirer", Address1 = "1 Hill Rd" } };
+                var item = new HiredItem(space) { ItemMember = member, HiredStockItem = new StockItem(space) { ParentStock = stock, ItemSize = "160", QuantityOwned = 1 } };
+                new HiredItemStatus(space) { StatusName = "PICKUP", StatusDateTime = new System.DateTime(2026, 7, 10), ParentItem = item };
+            }
+            space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+            Assert.False(space.Service<IDirtyListService>().HasDirtyObjects());
+
+            var other = new StoredModelEcoSpace(PersistenceDatabase.Connect(db));
+            var read = (Hire)other.Service<IOclService>().Evaluate("Hire.allInstances->select(h | h.GroupName = 'Saved Group')->first").AsObject;
+            Assert.Equal(2, read.Members.Count);
+            foreach (GroupMember member in read.Members)
+            {
+                Assert.Equal("Hirer", member.MemberCustomer.LastName);
+                Assert.Equal("160", member.MemberItems[0].HiredStockItem.ItemSize);
+                Assert.Equal("PICKUP", member.MemberItems[0].HiredItemStatuses[0].StatusName);
+            }
+        }
+
+        /// <summary>A new customer holding only what the new-customer form fills is saved; its other attributes start as the model declares.</summary>
+        [Fact]
+        public void NewCustomerWithTheFormsFieldsIsSaved()
+        {
+            var space = new StoredModelEcoSpace(db.Mapper);
+            var customer = new Customer(space) { LastName = "Newman" };
+            Assert.Equal(0, new StockItem(space).QuantityOwned);
+            space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
+            Assert.False(space.Service<IDirtyListService>().HasDirtyObjects());
+
+            var other = new StoredModelEcoSpace(PersistenceDatabase.Connect(db));
+            var read = (Customer)other.Service<IOclService>().Evaluate("Customer.allInstances->select(c | c.LastName = 'Newman')->first").AsObject;
+            Assert.Equal("", read.FirstName);
+        }
     }
 }

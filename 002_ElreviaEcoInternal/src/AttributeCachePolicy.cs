@@ -46,7 +46,8 @@ namespace Elrevia.Eco.Internal
 		}
 		/// <summary>
 		/// The attribute starts at the model's initial value, else at its type's default where that
-		/// is a value type; a fetched object's values then come from the persistence device.
+		/// is a value type, or at the empty string where a string attribute allows no null; a
+		/// fetched object's values then come from the persistence device.
 		/// </summary>
 		public override void Initialize(object[] ObjectContents)
 		{
@@ -54,6 +55,8 @@ namespace Elrevia.Eco.Internal
 			Type type = ((IStructuralFeature)fAttribute).Type_.ObjectType;
 			if (value == null && type.IsValueType)
 				value = Activator.CreateInstance(type);
+			else if (value == null && type == typeof(string) && !fAttribute.EcoAttribute.AllowNull)
+				value = string.Empty;
 			SetContents(ObjectContents, value);
 		}
 		public override void SetCurrentValue_cache(IDefaultCacheLocatorInternal OwningObject, object value)

@@ -1,17 +1,262 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using CoreClassesUnit;
+using Elrevia.Eco.Handles;
+using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Eco.Ocl.Support;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Services;
+using Elrevia.Eco.UmlCodeAttributes;
+using Elrevia.Eco.UmlRt;
 using EvsaTo.JaldeNo;
 using Xunit;
 
 namespace JaldeNo.Tests
 {
     /// <summary>
+    /// The reports' database queries (persistent-storage OCL) evaluated on the objects in memory, as the database
+    /// would answer them: the SQL side of the core cannot run them yet. Types come from the ecospace's own service.
+    /// </summary>
+    public sealed class InMemoryOclPsService : IOclPsService
+    {
+        private readonly IOclPsService types;
+        private readonly IOclService ocl;
+        private readonly IVariableFactoryService variables;
+
+        public InMemoryOclPsService(IOclPsService types, IOclService ocl, IVariableFactoryService variables)
+        {
+            this.types = types;
+            this.ocl = ocl;
+            this.variables = variables;
+        }
+
+        public IObjectList Execute(IElement root, IExternalVariableList variableList, string expression, int maxAnswers, int offset)
+        {
+            IObjectList result = variables.CreateUntypedObjectList(false);
+            IEnumerable<IElement> found = ocl.Evaluate(root, variableList, expression).GetAsCollection().Cast<IElement>().Skip(offset);
+            foreach (IElement element in maxAnswers < 0 ? found : found.Take(maxAnswers))
+                result.Add((IObject)element);
+            return result;
+        }
+
+        public IObjectList Execute(string expression) { return Execute(null, null, expression, -1, 0); }
+        public IObjectList Execute(string expression, int maxAnswers, int offset) { return Execute(null, null, expression, maxAnswers, offset); }
+        public IObjectList Execute(IElement root, string expression) { return Execute(root, null, expression, -1, 0); }
+        public AbstractCondition CreateRetrieveCondition(IElement root, IExternalVariableList variableList, string expression) { return types.CreateRetrieveCondition(root, variableList, expression); }
+        public IClassifier ExpressionType(string expression, IClassifier context, bool reRaise) { return types.ExpressionType(expression, context, reRaise); }
+        public IClassifier ExpressionType(string expression, IClassifier context, bool reRaise, IExternalVariableList variableList) { return types.ExpressionType(expression, context, reRaise, variableList); }
+        public IStructuralFeature ExpressionModelInfo(string expression, IClassifier context, bool reRaise) { return types.ExpressionModelInfo(expression, context, reRaise); }
+        public IStructuralFeature ExpressionModelInfo(string expression, IClassifier context, bool reRaise, IExternalVariableList variableList) { return types.ExpressionModelInfo(expression, context, reRaise, variableList); }
+        public bool ExpressionIsReadOnly(string expression, IClassifier context, bool reRaise) { return types.ExpressionIsReadOnly(expression, context, reRaise); }
+        public bool ExpressionIsReadOnly(string expression, IClassifier context, bool reRaise, IExternalVariableList variableList) { return types.ExpressionIsReadOnly(expression, context, reRaise, variableList); }
+        public IOclOperation[] InstalledOclOperations { get { return types.InstalledOclOperations; } }
+        public void InstallOperation(IOclOperation operation) { types.InstallOperation(operation); }
+    }
+
+    /// <summary>An ecospace over the model, in memory, that the reports take.</summary>
+    [EcoSpace]
+    [EcoSpacePackage(typeof(CoreClasses))]
+    [EcoSpacePackage(typeof(SnowClassesUnit.SnowClasses))]
+    [EcoSpacePackage(typeof(InventoryClassesUnit.InventoryClasses))]
+    [EcoSpacePackage(typeof(FinanceClassesUnit.FinanceClasses))]
+    public class ReportEcoSpace : DefaultEcoSpace, IHireEcoSpace
+    {
+        private static readonly ITypeSystemService Types = MakeTypeService(typeof(ReportEcoSpace));
+        protected override ITypeSystemService GetTypeSystemProvider() { return Types; }
+
+        public ReportEcoSpace()
+        {
+            Active = true;
+            RegisterEcoService(typeof(IOclPsService), new InMemoryOclPsService(OclPsService, OclService, VariableFactoryService));
+        }
+
+        private T Service<T>() { return (T)GetEcoService(typeof(T)); }
+        public IPersistenceService PersistenceService { get { return Service<IPersistenceService>(); } }
+        public IDirtyListService DirtyListService { get { return Service<IDirtyListService>(); } }
+        public IUndoService UndoService { get { return Service<IUndoService>(); } }
+        public ITypeSystemService TypeSystemService { get { return Service<ITypeSystemService>(); } }
+        public IOclService OclService { get { return Service<IOclService>(); } }
+        public IOclPsService OclPsService { get { return Service<IOclPsService>(); } }
+        public IObjectFactoryService ObjectFactoryService { get { return Service<IObjectFactoryService>(); } }
+        public IVariableFactoryService VariableFactoryService { get { return Service<IVariableFactoryService>(); } }
+        public void UpdateDatabase() { }
+    }
+
+    /// <summary>
     /// The client's reports: the rules they order and total their rows by, and the progress they report to the main
     /// window. The reports' queries run in the database (persistent-storage OCL), which waits on the SQL side of the core.
     /// </summary>
     public class ReportTests
     {
+        static ReportTests()
+        {
+            // The main window's settings, as the reports read them; the date format is the Australian one.
+            var defaults = (TSystemDefaults)FormatterServices.GetUninitializedObject(typeof(TSystemDefaults));
+            defaults.Country = new TCountry("Australia");
+            EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = defaults;
+        }
+
+        /// <summary>Previews the report and gives the text the report stand-in wrote for it (its path is on the console).</summary>
+        private static string Preview(DevExpress.XtraReports.UI.XtraReport report, Action show = null)
+        {
+            var console = new StringWriter();
+            TextWriter was = Console.Out;
+            Console.SetOut(console);
+            try { (show ?? report.ShowPreview)(); }
+            finally { Console.SetOut(was); }
+            return File.ReadAllText(console.ToString().Trim().Split(new[] { " written to " }, StringSplitOptions.None).Last());
+        }
+
+        /// <summary>Runs what builds a report, answering the layout question it asks with the option named.</summary>
+        private static T Answering<T>(string option, Func<T> run)
+        {
+            EventHandler answer = (sender, e) =>
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                    if (form is TOptionBox)
+                        form.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == option).PerformClick();
+            };
+            System.Windows.Forms.Application.Idle += answer;
+            try { return run(); }
+            finally { System.Windows.Forms.Application.Idle -= answer; }
+        }
+
+        private static void Owned(ReportEcoSpace space, Stock stock, string size, int quantity, double averageCost)
+        {
+            new StockItem(space) { ParentStock = stock, ItemSize = size, QuantityOwned = quantity, AverageCost = averageCost };
+        }
+
+        private static void Hire(ReportEcoSpace space, StockItem item, DateTime pickup, DateTime returned, double price)
+        {
+            var hire = new Hire(space) { GroupNumber = "G" + price, PickupDate = pickup, ReturnDate = returned };
+            var member = new GroupMember(space) { MemberHire = hire, MemberCustomer = new Customer(space) { FirstName = "Ann", LastName = "Jones" } };
+            new HiredItem(space) { ItemMember = member, HiredStockItem = item, ItemPrice = price };
+        }
+
+        private static TEndOfSeasonReport EndOfSeason(ReportEcoSpace space, DateTime start, DateTime end)
+        {
+            var report = new TEndOfSeasonReport(space) { FStartDate = start, FEndDate = end };
+            report.ExecuteExpression();
+            return report;
+        }
+
+        [Fact]
+        public void EndOfSeasonCountsHiresItemDaysAndDailyQuantitiesInTheRange()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var raceSki = new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis };
+            var long170 = new StockItem(space) { ParentStock = raceSki, ItemSize = "170", QuantityOwned = 2, AverageCost = 100 };
+            Hire(space, long170, new DateTime(2026, 7, 1), new DateTime(2026, 7, 3), 40);
+            Hire(space, long170, new DateTime(2026, 7, 2), new DateTime(2026, 7, 2), 30);
+            new StockItem(space) { ParentStock = raceSki, ItemSize = "150", QuantityOwned = 0, AverageCost = 0 };
+            var borrowed = new StockItem(space) { ParentStock = new Stock(space) { StockCode = "X1", StockCategory = skis }, ItemSize = "160", QuantityOwned = 0, AverageCost = 0 };
+            Hire(space, borrowed, new DateTime(2026, 7, 4), new DateTime(2026, 7, 4), 25);
+
+            string season = Preview(EndOfSeason(space, new DateTime(2026, 7, 1), new DateTime(2026, 7, 5)));
+            Assert.Contains("Rows: 2", season);
+            Assert.Contains("$70", season);
+            Assert.Contains("2/1,1/2", season);
+            Assert.DoesNotContain(": 150", season);
+
+            // No hires in August: the owned item stays, hired nothing; the item only hired in July goes.
+            string august = Preview(EndOfSeason(space, new DateTime(2026, 8, 1), new DateTime(2026, 8, 3)));
+            Assert.Contains("Rows: 1", august);
+            Assert.DoesNotContain("X1", august);
+            Assert.Contains("XRLabel5: 0", august);
+        }
+
+        [Fact]
+        public void PackageContentsListsEachActivePackagesCategories()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var boots = new Category(space) { CategoryName = "Boots" };
+            var deluxe = new Package(space) { StockCode = "P2", StockDescription = "Deluxe package", NotActive = false };
+            deluxe.Categories.Add(skis);
+            deluxe.Categories.Add(boots);
+            var basic = new Package(space) { StockCode = "P1", StockDescription = "Basic package", NotActive = false };
+            basic.Categories.Add(skis);
+            var retired = new Package(space) { StockCode = "P9", StockDescription = "Old package", NotActive = true };
+            retired.Categories.Add(skis);
+            string text = Preview(new TPackageContentsReport(space));
+            Assert.Contains("Rows: 3", text);
+            Assert.DoesNotContain("P9", text);
+            int p1 = text.IndexOf("Basic package"), p2 = text.IndexOf("Deluxe package");
+            Assert.True(p1 > 0 && p1 < p2, text);
+            Assert.True(text.IndexOf("Boots", p2) < text.IndexOf("Skis", p2), text);
+        }
+
+        [Fact]
+        public void StockTakeSheetsListOwnedStockItemsBySizeLeavingNonStockAndUnownedOut()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var raceSki = new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis, NonStockItem = false };
+            Owned(space, raceSki, "170", 2, 100);
+            Owned(space, raceSki, "150", 1, 100);
+            Owned(space, raceSki, "160", 0, 100);
+            Owned(space, new Stock(space) { StockCode = "W1", StockDescription = "Wax", StockCategory = skis, NonStockItem = true }, "-", 5, 3);
+            string text = Preview(new TStockTakeSheets(space));
+            Assert.Contains("Rows: 2", text);
+            Assert.DoesNotContain("W1", text);
+            Assert.DoesNotContain("160", text);
+            Assert.True(text.IndexOf(": 150") < text.IndexOf(": 170"), text);
+        }
+
+        [Fact]
+        public void BarcodeReportPrintsEachQueuedBarcodeByCategoryCodeAndSize()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var raceSki = new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis };
+            new InventoryClassesUnit.BarcodePrint(space) { BarcodeNumber = "1001", ParentStockItem = new StockItem(space) { ParentStock = raceSki, ItemSize = "170" } };
+            new InventoryClassesUnit.BarcodePrint(space) { BarcodeNumber = "1002", ParentStockItem = new StockItem(space) { ParentStock = raceSki, ItemSize = "150" } };
+            var report = new TBarcodeReport(space);
+            string text = Preview(report, report.ShowPreview);
+            Assert.Contains("Rows: 2", text);
+            Assert.True(text.IndexOf("[barcode] 1002") < text.IndexOf("[barcode] 1001"), text);
+        }
+
+        [Fact]
+        public void StockValuationTotalsOwnedStockByCodeCategoryAndReport()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var boots = new Category(space) { CategoryName = "Boots" };
+            var raceSki = new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis };
+            Owned(space, raceSki, "150", 2, 100);
+            Owned(space, raceSki, "170", 1, 150);
+            Owned(space, new Stock(space) { StockCode = "S2", StockDescription = "Sold out ski", StockCategory = skis }, "160", 0, 90);
+            Owned(space, new Stock(space) { StockCode = "B1", StockDescription = "Ski boot", StockCategory = boots }, "27", 3, 50);
+            string text = Preview(Answering("Sizes", () => new TStockValuationReport(space)));
+            Assert.Contains("Rows: 3", text);
+            Assert.DoesNotContain("S2", text);
+            Assert.Contains("$350.00", text);
+            Assert.Contains("$500.00", text);
+        }
+
+        [Fact]
+        public void StockCodeListingListsStockByCategoryAndCodeLeavingNonStockOut()
+        {
+            var space = new ReportEcoSpace();
+            var skis = new Category(space) { CategoryName = "Skis" };
+            var boots = new Category(space) { CategoryName = "Boots" };
+            new Stock(space) { StockCode = "S2", StockDescription = "Touring ski", StockCategory = skis };
+            new Stock(space) { StockCode = "S1", StockDescription = "Race ski", StockCategory = skis };
+            new Stock(space) { StockCode = "B1", StockDescription = "Ski boot", StockCategory = boots };
+            new Stock(space) { StockCode = "W1", StockDescription = "Wax", StockCategory = skis, NonStockItem = true };
+            string text = Preview(new TStockCodeListing(space));
+            Assert.Contains("Rows: 3", text);
+            Assert.DoesNotContain("W1", text);
+            int b1 = text.IndexOf("B1"), s1 = text.IndexOf("S1"), s2 = text.IndexOf("S2");
+            Assert.True(b1 > 0 && b1 < s1 && s1 < s2, text);
+        }
+
         private static TStockItemSummary Item(string category, string code, string size) =>
             new TStockItemSummary { CategoryName = category, StockCode = code, ItemSize = size };
 

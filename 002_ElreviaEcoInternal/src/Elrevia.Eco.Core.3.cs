@@ -290,6 +290,24 @@ namespace Elrevia.Eco.Internal
 
     internal partial class InfixBinarySymbolOne : BinaryOperatorSymbol
     {
+        public override string Name
+        {
+            get
+            {
+                string name = "and";
+                return name;
+            }
+        }
+
+        public override string SQLName
+        {
+            get
+            {
+                string sqlName = "AND";
+                return sqlName;
+            }
+        }
+
         static InfixBinarySymbolOne()
         {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSqlSymbols).TypeHandle);
@@ -323,6 +341,24 @@ namespace Elrevia.Eco.Internal
 
     internal partial class InfixBinarySymbolTwo : BinaryOperatorSymbol
     {
+        public override string Name
+        {
+            get
+            {
+                string name = "or";
+                return name;
+            }
+        }
+
+        public override string SQLName
+        {
+            get
+            {
+                string sqlName = "OR";
+                return sqlName;
+            }
+        }
+
         static InfixBinarySymbolTwo()
         {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSqlSymbols).TypeHandle);

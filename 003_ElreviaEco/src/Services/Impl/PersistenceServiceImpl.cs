@@ -120,7 +120,8 @@ namespace Elrevia.Eco.Services.Impl
 		{
 			EnsureActive();
 			ArrayList locators = PersistenceHandler.GetAllWithCondition(condition, maxAnswers, offset);
-			IClass umlClass = condition is AllInstancesCondition ? TypeSystem.AllClasses[condition.ClassId] : null;
+			// The list is of the class the condition names (an OCL condition names its result's element class).
+			IClass umlClass = condition.ClassId >= 0 ? TypeSystem.AllClasses[condition.ClassId] : null;
 			return ObjectRepresentationProvider.LocatorCollectionToIObjectList(locators, umlClass);
 		}
 

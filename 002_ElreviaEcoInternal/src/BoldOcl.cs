@@ -696,8 +696,9 @@ namespace Elrevia.Eco.Internal
 				else if (RootElement != null)
 				{
 					// An empty list has no element to take a type from, so the type comes from the
-					// structural feature the list property belongs to.
-					if ((RootElement.ContentType == ContentType.ObjectList) && (((IObjectContainer)RootElement).Count == 0))
+					// structural feature the list property belongs to; a list of no member (an
+					// OCL-PS result) gives its own type.
+					if ((RootElement.ContentType == ContentType.ObjectList) && (((IObjectContainer)RootElement).Count == 0) && ((RootElement as IProperty)?.StructuralFeature != null))
 					{
 						TypeContext = ((IProperty)RootElement).StructuralFeature.Type_;
 					}

@@ -196,7 +196,9 @@ namespace Elrevia.Eco.Internal
             typeService.InstallOperation(new IncludesOperation());
             typeService.InstallOperation(new IntersectionOperation());
             typeService.InstallOperation(new IsEmptyOperation());
+            typeService.InstallOperation(new IsKindOfOperation());
             typeService.InstallOperation(new IsNullOperation());
+            typeService.InstallOperation(new IsTypeOfOperation());
             typeService.InstallOperation(new LengthOperation());
             typeService.InstallOperation(new LessThanOperation());
             typeService.InstallOperation(new BasicOclOperation());

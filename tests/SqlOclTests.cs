@@ -21,9 +21,12 @@ namespace JaldeNo.Tests
             Row(block, "Staff", "StaffCode", "S1", "NotActive", false);
             Row(block, "Staff", "StaffCode", "S2", "NotActive", true);
             Row(block, "Staff", "StaffCode", "S3", "NotActive", false);
-            Row(block, "Stock", "StockDescription", "Skis", "NonStockItem", false);
-            Row(block, "Package", "StockDescription", "Ski pack", "NonStockItem", false);
-            Row(block, "RetailStock", "StockDescription", "Wax", "NonStockItem", true);
+            ObjectId skis = Row(block, "Stock", "StockDescription", "Skis", "NonStockItem", false);
+            ObjectId pack = Row(block, "Package", "StockDescription", "Ski pack", "NonStockItem", false);
+            ObjectId wax = Row(block, "RetailStock", "StockDescription", "Wax", "NonStockItem", true);
+            Row(block, "StockItem", "ItemSize", "150", "ParentStock", new SingleAssociationEnd(skis, -1));
+            Row(block, "StockItem", "ItemSize", "P1", "ParentStock", new SingleAssociationEnd(pack, -1));
+            Row(block, "StockItem", "ItemSize", "W1", "ParentStock", new SingleAssociationEnd(wax, -1));
             Row(block, "Hire", "GroupNumber", "H1", "PickupDate", new DateTime(2026, 7, 8, 16, 0, 0));
             Row(block, "Hire", "GroupNumber", "H2", "PickupDate", new DateTime(2026, 7, 9, 10, 30, 0));
             Row(block, "Hire", "GroupNumber", "H3", "PickupDate", new DateTime(2026, 7, 10, 9, 0, 0));
@@ -36,10 +39,11 @@ namespace JaldeNo.Tests
         }
 
         /// <summary>A new row of the class: each persistent attribute its type's empty value, but the two given.</summary>
-        private static void Row(Datablock block, string className, params object[] values)
+        private static ObjectId Row(Datablock block, string className, params object[] values)
         {
             IClass c = (IClass)PersistenceModel.Instance.TypeSystem.GetClassifierByName(className);
-            ObjectContents contents = block.GetEnsuredObjectContents(new Elrevia.Eco.Internal.InternalId(c.EcoClass.InternalIndex));
+            ObjectId id = new Elrevia.Eco.Internal.InternalId(c.EcoClass.InternalIndex);
+            ObjectContents contents = block.GetEnsuredObjectContents(id);
             contents.ExistenceState = ExistenceState.New;
             foreach (IStructuralFeature f in c.EcoClass.AllStructuralFeatures)
             {
@@ -52,6 +56,7 @@ namespace JaldeNo.Tests
             }
             for (int i = 0; i < values.Length; i += 2)
                 contents.SetMember(c.EcoClass.AllStructuralFeatures.GetItemByName((string)values[i]).EcoStructuralFeature.IndexInAllStructuralFeatures, values[i + 1]);
+            return id;
         }
 
         /// <summary>The names the query finds in the database, in order.</summary>
@@ -83,6 +88,7 @@ namespace JaldeNo.Tests
         [Fact]
         public void AndOrNotBecomeSql()
         {
+            Assert.Equal("150,P1", db.Find("StockItem.allInstances->select(not ParentStock.NonStockItem)", "ItemSize"));
             Assert.Equal("S1", db.Find("Staff.AllInstances->select((StaffCode = 'S1') and (not NotActive))", "StaffCode"));
             Assert.Equal("", db.Find("Staff.AllInstances->select((StaffCode = 'S2') and (not NotActive))", "StaffCode"));
             Assert.Equal("S2,S3", db.Find("Staff.AllInstances->select((StaffCode = 'S2') or (StaffCode = 'S3'))", "StaffCode"));
@@ -97,6 +103,7 @@ namespace JaldeNo.Tests
             Assert.Equal("Skis,Wax", db.Find("Stock.allInstances->reject(OclIsKindOf(Package))", "StockDescription"));
             Assert.Equal("Skis", db.Find("Stock.allInstances->select(oclIsTypeOf(Stock))", "StockDescription"));
             Assert.Equal("Ski pack,Skis,Wax", db.Find("Stock.allInstances->select(oclIsKindOf(Stock))", "StockDescription"));
+            Assert.Equal("W1", db.Find("StockItem.allInstances->select(ParentStock->oclIsTypeOf(RetailStock))", "ItemSize"));
         }
 
         [Fact]

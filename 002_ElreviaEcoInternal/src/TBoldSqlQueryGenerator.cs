@@ -58,9 +58,9 @@ namespace Elrevia.Eco.Internal
         AliasRef = N.MainAliasRef(null);
         EmbeddingColumns = Embedding.ColumnReferences;
         OwnerKey = AliasRef.AliasDefinition.Keys[Embedding.Key.Name];
-        // Relies on the embedding columns and the owner key having the same count and order; a
-        // mismatch would pair the wrong columns or index past the end.
-        for (i = 0; i < EmbeddingColumns.Count; i++)
+        // The embedding columns start with the key's columns, in the owner key's order; an
+        // ordered end keeps its order number in a column after them.
+        for (i = 0; i < Embedding.Key.KeyColumnCount; i++)
         {
           N.Query.AddJoin(EmbeddingRef.GetColumnReference(EmbeddingColumns[i].Column.SqlName), AliasRef.GetColumnReference(OwnerKey.KeyColumns[i].Column.SqlName));
         }

@@ -58,8 +58,8 @@ namespace Elrevia.Eco.Internal
         AliasRef = N.MainAliasRef(null);
         EmbeddingColumns = Embedding.ColumnReferences;
         OwnerKey = AliasRef.AliasDefinition.Keys[Embedding.Key.Name];
-        // The embedding columns start with the key's columns, in its order; a column past them
-        // (the link's "_o" column) joins nothing, as in the indirect joins below.
+        // The embedding columns start with the key's columns, in the owner key's order; an
+        // ordered end keeps its order number in a column after them.
         for (i = 0; i < Embedding.Key.KeyColumnCount; i++)
         {
           N.Query.AddJoin(EmbeddingRef.GetColumnReference(EmbeddingColumns[i].Column.SqlName), AliasRef.GetColumnReference(OwnerKey.KeyColumns[i].Column.SqlName));

@@ -84,7 +84,7 @@ namespace JaldeNo.Tests
             var hireSpace = (MemoryHireSpace)space;
             frmMain.SystemDefaults = new TSystemDefaults(hireSpace);
             GroupMember member = Member(new Hire(space));
-            var form = new TfrmNewSkier(hireSpace, member);
+            using var form = new TfrmNewSkier(hireSpace, member);
             Field<TextBox>(form, "txtHeight").Text = "160";
             Field<TextBox>(form, "txtWeight").Text = "70";
             Field<TextBox>(form, "txtAge").Text = "30";
@@ -94,6 +94,7 @@ namespace JaldeNo.Tests
             Assert.Equal(1, Click(form, "btnOK_Click"));
             Assert.Equal(16, hireSpace.Count("DINChartRow.allInstances"));
             Assert.Equal(4.5, ((Skier)member.MemberSkier).DIN);
+            Elrevia.Eco.Handles.ElementHandle.EnsureAllBindingLists();
         }
 
         [Fact]

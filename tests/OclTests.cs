@@ -194,5 +194,42 @@ namespace JaldeNo.Tests
             ann.LastName = "Adams";
             Assert.Equal("Ann Adams", firstName.Element.AsObject);
         }
+
+        // if-then-else: the forms' and reports' columns (TfrmStock, the price list's PeriodName, the X key's Banking).
+        [Fact]
+        public void IfThenElseTypesAndEvaluatesTheBranchTaken()
+        {
+            Assert.Equal("a", Eval("if 1 < 2 then 'a' else 'b' endif"));
+            Assert.Equal(2.5, Eval("if (1 > 2) then 1 else 2.5 endif"));
+            Assert.Equal("System.String", ocl.ExpressionType("if (self.ExtraDaysRate) then 'Extra Day Rate' else self.Period.PeriodName endif", typeSystem.GetClassifierByName("Pricing"), true).Name);
+            Assert.Equal("Collection(Category)", ocl.ExpressionType("if self.oclIsKindOf(Package) then self.oclAsType(Package).Categories else nil endif", typeSystem.GetClassifierByName("Stock"), true).Name);
+            var space = new ModelEcoSpace();
+            space.Active = true;
+            var week = new PricingPeriod(space) { PeriodName = "Week" };
+            var weekly = new Pricing(space) { Period = week, Price = 10 };
+            var extra = new Pricing(space) { Period = week, ExtraDaysRate = true };
+            IOclService spaceOcl = space.Service<IOclService>();
+            const string periodName = "if (self.ExtraDaysRate) then 'Extra Day Rate' else self.Period.PeriodName endif";
+            Assert.Equal("Week", spaceOcl.Evaluate(weekly.AsIObject(), periodName).AsObject);
+            Assert.Equal("Extra Day Rate", spaceOcl.Evaluate(extra.AsIObject(), periodName).AsObject);
+            Assert.Equal(10.0, spaceOcl.Evaluate("Pricing.allInstances->collect(if ExtraDaysRate then 0 else Price endif)->sum").AsObject);
+        }
+
+        // The barcode report drops package barcodes: oclIsTypeOf on a single object reached through ->.
+        [Fact]
+        public void OclIsTypeOfThroughArrowOnASingleObject()
+        {
+            var space = new ModelEcoSpace();
+            space.Active = true;
+            new SystemSettings(space) { SettingName = "Barcode", SettingValue = "EAN" };
+            var ski = new StockItem(space) { ParentStock = new Stock(space) { StockCode = "SKI" }, ItemSize = "160" };
+            var pack = new StockItem(space) { ParentStock = new Package(space) { StockCode = "PACK" }, ItemSize = "1" };
+            new Barcode(space) { ParentStockItem = ski, BarcodeNumber = "1" };
+            new Barcode(space) { ParentStockItem = pack, BarcodeNumber = "2" };
+            IOclService spaceOcl = space.Service<IOclService>();
+            Assert.Equal(1, spaceOcl.Evaluate("Barcode.allInstances->reject(ParentStockItem.ParentStock->OclIsTypeOf(Package))->size").AsObject);
+            Assert.Equal("SKI", spaceOcl.Evaluate("Barcode.allInstances->reject(ParentStockItem.ParentStock->OclIsTypeOf(Package))->first.ParentStockItem.ParentStock.StockCode").AsObject);
+            Assert.Equal(1, spaceOcl.Evaluate("StockItem.allInstances->select(ParentStock->oclIsKindOf(Package))->size").AsObject);
+        }
     }
 }

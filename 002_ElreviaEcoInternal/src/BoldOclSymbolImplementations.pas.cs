@@ -59,6 +59,7 @@ namespace Elrevia.Eco.Internal
             typeService.InstallOperation(new IncludingOperation());
             typeService.InstallOperation(new LastOperation());
             typeService.InstallOperation(new LetOperation());
+            typeService.InstallOperation(new IfOperation());
             typeService.InstallOperation(new MaxOperation());
             typeService.InstallOperation(new MaxLengthOperation());
             typeService.InstallOperation(new MinOperation());

@@ -22,9 +22,12 @@ namespace Elrevia.Eco.Internal {
                             "->oclIsKindOf"}, EBoldOCLError.ErrorFlags.aftError);
             }
             // A null element gives false instead of raising an error. IsA also accepts subtypes of
-            // the given type, unlike oclIsTypeOf.
-            this.Support.MakeNewBoolean(Params.Result, ((Params.Values[0].Element != null) 
-                            && Params.Values[0].Element.UmlType.EcoClassifier.IsA(this.Support.GetAsType(Params.Values[1]))));
+            // the given type, unlike oclIsTypeOf. A navigated single link is judged by the object
+            // it holds, not by the link end's declared type.
+            Elrevia.Eco.ObjectRepresentation.IElement element = Params.Values[0].Element;
+            if (element is Elrevia.Eco.ObjectRepresentation.IObject) element = ((Elrevia.Eco.ObjectRepresentation.IObject)element).ObjectInstance;
+            this.Support.MakeNewBoolean(Params.Result, ((element != null) 
+                            && element.UmlType.EcoClassifier.IsA(this.Support.GetAsType(Params.Values[1]))));
         }
 
         static IsKindOfOperation() {
@@ -51,9 +54,11 @@ namespace Elrevia.Eco.Internal {
                             "->oclIsTypeOf"}, EBoldOCLError.ErrorFlags.aftError);
             }
             // This is an exact classifier comparison, so an instance of a subtype gives false. A
-            // null element gives false.
-            this.Support.MakeNewBoolean(Params.Result, ((Params.Values[0].Element != null) 
-                            && (Params.Values[0].Element.UmlType == this.Support.GetAsType(Params.Values[1]))));
+            // null element gives false. A navigated single link is judged by the object it holds.
+            Elrevia.Eco.ObjectRepresentation.IElement element = Params.Values[0].Element;
+            if (element is Elrevia.Eco.ObjectRepresentation.IObject) element = ((Elrevia.Eco.ObjectRepresentation.IObject)element).ObjectInstance;
+            this.Support.MakeNewBoolean(Params.Result, ((element != null) 
+                            && (element.UmlType == this.Support.GetAsType(Params.Values[1]))));
         }
 
         static IsTypeOfOperation() {

@@ -88,6 +88,8 @@ namespace Elrevia.Eco.Internal
   {
     public NullTypeImpl(EcoTypeSystemImpl SystemTypeInfo) : base("NullType", SystemTypeInfo)
     {
+      // Its EcoClassifier answers type checks (nil in "if ... else nil endif") through IsA below.
+      Ecoify(-1);
     }
 
     public override bool IsA(IClassifier Classifier)

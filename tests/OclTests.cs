@@ -201,6 +201,7 @@ namespace JaldeNo.Tests
         {
             Assert.Equal("a", Eval("if 1 < 2 then 'a' else 'b' endif"));
             Assert.Equal(2.5, Eval("if (1 > 2) then 1 else 2.5 endif"));
+            Assert.Equal(1.0, Eval("if (1 < 2) then 1 else 2.5 endif"));
             Assert.Equal("System.String", ocl.ExpressionType("if (self.ExtraDaysRate) then 'Extra Day Rate' else self.Period.PeriodName endif", typeSystem.GetClassifierByName("Pricing"), true).Name);
             Assert.Equal("Collection(Category)", ocl.ExpressionType("if self.oclIsKindOf(Package) then self.oclAsType(Package).Categories else nil endif", typeSystem.GetClassifierByName("Stock"), true).Name);
             var space = new ModelEcoSpace();

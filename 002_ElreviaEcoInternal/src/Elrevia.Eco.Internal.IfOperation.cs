@@ -18,7 +18,13 @@ namespace Elrevia.Eco.Internal
 		{
 			// A null condition counts as false, as the evaluator reads it.
 			bool condition = (Params.Values[0].Element != null) && Support.GetAsBoolean(Params.Values[0]);
-			Support.TransferOrClone(Params.Values[condition ? 1 : 2], Params.Result);
+			IOclValue chosen = Params.Values[condition ? 1 : 2];
+			// A simple value of another type than the common one (0 where the other branch is Real)
+			// is converted to it, so the column reads one type whichever branch is taken.
+			if ((chosen.Element != null) && Params.Result.OclType.IsSimpleType() && !chosen.OclType.IsSameType(Params.Result.OclType))
+				Params.Result.SetOwnedElement(Support.CreateNewConstant(Params.Result.OclType, Support.ConvertElement(Params.Result.OclType, chosen.Element)));
+			else
+				Support.TransferOrClone(chosen, Params.Result);
 		}
 	}
 }

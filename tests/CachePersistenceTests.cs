@@ -90,6 +90,9 @@ namespace JaldeNo.Tests
         {
             var space = new StoredModelEcoSpace(db.Mapper);
             var hire = new Hire(space) { GroupName = "Saved Group", PickupDate = new System.DateTime(2026, 7, 10), ReturnDate = new System.DateTime(2026, 7, 12) };
+            var image = new ImageDetails(space) { ParentHire = hire };
+            Assert.Null(image.ScannedImage);
+            image.ScannedImage = new byte[] { 1, 2, 3 };
             var stock = new Stock(space) { StockDescription = "Race Skis", StockCategory = new Category(space) { CategoryName = "Skis" } };
             foreach (string name in new[] { "Ann", "Bob" })
             {
@@ -103,6 +106,7 @@ namespace JaldeNo.Tests
             var other = new StoredModelEcoSpace(PersistenceDatabase.Connect(db));
             var read = (Hire)other.Service<IOclService>().Evaluate("Hire.allInstances->select(h | h.GroupName = 'Saved Group')->first").AsObject;
             Assert.Equal(2, read.Members.Count);
+            Assert.Equal(new byte[] { 1, 2, 3 }, read.HireImage.ScannedImage);
             foreach (GroupMember member in read.Members)
             {
                 Assert.Equal("Hirer", member.MemberCustomer.LastName);
@@ -111,19 +115,31 @@ namespace JaldeNo.Tests
             }
         }
 
-        /// <summary>A new customer holding only what the new-customer form fills is saved; its other attributes start as the model declares.</summary>
+        /// <summary>
+        /// A new customer holding only what the new-customer form fills, and a group member's customer
+        /// holding only names, are saved: never-null strings start empty, an AllowNULL one stays null.
+        /// </summary>
         [Fact]
-        public void NewCustomerWithTheFormsFieldsIsSaved()
+        public void NewCustomersWithOnlyTheFormsFieldsAreSaved()
         {
             var space = new StoredModelEcoSpace(db.Mapper);
-            var customer = new Customer(space) { LastName = "Newman" };
+            new Customer(space)
+            {
+                CustomerNumber = "N100", FirstName = "Nina", LastName = "Newman", Address1 = "2 Snow St", Address2 = "", Suburb = "Jindabyne",
+                Postcode = "2627", State = "NSW", HomePhone = "", MobilePhone = "", WorkPhone = "", Email = "", LicenceNumber = "", LicenceState = ""
+            };
+            new Customer(space) { FirstName = "Ned", LastName = "Newman" };
             Assert.Equal(0, new StockItem(space).QuantityOwned);
             space.Service<IPersistenceService>().UpdateDatabaseWithList(space.Service<IDirtyListService>().AllDirtyObjects());
             Assert.False(space.Service<IDirtyListService>().HasDirtyObjects());
 
             var other = new StoredModelEcoSpace(PersistenceDatabase.Connect(db));
-            var read = (Customer)other.Service<IOclService>().Evaluate("Customer.allInstances->select(c | c.LastName = 'Newman')->first").AsObject;
-            Assert.Equal("", read.FirstName);
+            var formCustomer = (Customer)other.Service<IOclService>().Evaluate("Customer.allInstances->select(c | c.FirstName = 'Nina')->first").AsObject;
+            Assert.Equal("2 Snow St", formCustomer.Address1);
+            Assert.Null(formCustomer.Country);
+            var memberCustomer = (Customer)other.Service<IOclService>().Evaluate("Customer.allInstances->select(c | c.FirstName = 'Ned')->first").AsObject;
+            Assert.Equal("", memberCustomer.CustomerNumber);
+            Assert.Equal("", memberCustomer.Address1);
         }
     }
 }

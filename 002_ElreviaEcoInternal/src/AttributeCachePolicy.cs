@@ -69,7 +69,7 @@ namespace Elrevia.Eco.Internal
 			{
 				// Array values are cloned on the way in, so the caller's array cannot later alter
 				// the cached contents.
-				SetContents(OwningObject, ((Array)value).Clone());
+				SetContents(OwningObject, ((Array)value)?.Clone());
 			}
 			else
 			{
@@ -84,7 +84,7 @@ namespace Elrevia.Eco.Internal
 			{
 				// Array values are also cloned on the way out, so the caller cannot change the
 				// cache through the returned array.
-				a = ((Array)GetContents(OwningObject)).Clone();
+				a = ((Array)GetContents(OwningObject))?.Clone();
 			}
 			else
 			{
@@ -111,7 +111,7 @@ namespace Elrevia.Eco.Internal
 			{
 				// The fetched (old) value keeps its own array copy, separate from the current
 				// value.
-				Value = ((Array)Value).Clone();
+				Value = ((Array)Value)?.Clone();
 			}
 			SetOldMemberContent(OwningCache.GetObjectContents(OwningObject), Value);
 		}

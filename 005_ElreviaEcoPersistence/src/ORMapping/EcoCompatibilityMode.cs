@@ -6,9 +6,9 @@ namespace Elrevia.Eco.Persistence.ORMapping {
     EcoI,
     EcoII,
     EcoIII,
-    // The names the ecospaces set: for the first two modes, which share their defaults, and for
-    // the third (whose defaults later versions keep).
-    Version12 = EcoII,
+    // The names the ecospaces set. The client's (Version12) and the server's (Eco35) share one
+    // database, so they map to the same mode: the third, whose defaults later versions keep.
+    Version12 = EcoIII,
     V3 = EcoIII,
     Eco35 = EcoIII
   }

@@ -2,8 +2,8 @@
 // PostgreSQL. A connection string names it with "assembly=BdpNpgsql, Version=2.5.0.0, ...".
 // On connect it creates the database if missing and gives it what SQL Server has and the
 // project's SQL uses: the dbo schema (first on the search path), the types DATETIME, TINYINT,
-// IMAGE and NTEXT as domains, and the LEN function. PgCommand turns "?" markers, IDENTITY(seed,step)
-// and "DROP INDEX table.index" into PostgreSQL's forms.
+// IMAGE and NTEXT as domains, and the LEN function. PgCommand turns "?" markers, IDENTITY(seed,step),
+// "DROP INDEX table.index" and the batch dropping a column with its default into PostgreSQL's forms.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -660,8 +660,9 @@ namespace Elrevia.Eco.Persistence.Default {
 			if (value == null) {
 				parameter.Value = System.DBNull.Value;
 			} else {
-			  // The char is written as a one-character string to fill the fixed-length column.
-			  parameter.Value = new string(((char)value), 1);
+			  // The char is written as a one-character string to fill the fixed-length column; a null
+			  // terminator as an empty string, which is read back as a space.
+			  parameter.Value = (char)value == '\0' ? "" : new string(((char)value), 1);
 			}
 		}
 

@@ -75,6 +75,13 @@ namespace JaldeNo.Tests
             RegisterEcoService(typeof(IOclPsService), new InMemoryOclPsService(OclPsService, OclService, VariableFactoryService));
         }
 
+        /// <summary>The same ecospace stored in a database, whose own queries the reports run.</summary>
+        public ReportEcoSpace(PersistenceMapper mapper)
+        {
+            PersistenceMapper = mapper;
+            Active = true;
+        }
+
         private T Service<T>() { return (T)GetEcoService(typeof(T)); }
         public IPersistenceService PersistenceService { get { return Service<IPersistenceService>(); } }
         public IDirtyListService DirtyListService { get { return Service<IDirtyListService>(); } }
@@ -102,7 +109,7 @@ namespace JaldeNo.Tests
         }
 
         /// <summary>Previews the report and gives the text the report stand-in wrote for it (its path is on the console).</summary>
-        private static string Preview(DevExpress.XtraReports.UI.XtraReport report, Action show = null)
+        internal static string Preview(DevExpress.XtraReports.UI.XtraReport report, Action show = null)
         {
             var console = new StringWriter();
             TextWriter was = Console.Out;
@@ -113,7 +120,7 @@ namespace JaldeNo.Tests
         }
 
         /// <summary>Runs what builds a report, answering the layout question it asks with the option named.</summary>
-        private static T Answering<T>(string option, Func<T> run)
+        internal static T Answering<T>(string option, Func<T> run)
         {
             EventHandler answer = (sender, e) =>
             {
@@ -326,6 +333,89 @@ namespace JaldeNo.Tests
             TReportProgressEventArgs last = Assert.Single(seen);
             Assert.True(last.Complete);
             Assert.Equal(100, last.ProgressValue);
+        }
+    }
+
+    /// <summary>Date-range reports run by the database's own queries, on hires and payments each test saves.</summary>
+    public class ReportDatabaseTests : IClassFixture<PersistenceDatabase>
+    {
+        private readonly PersistenceDatabase db;
+
+        public ReportDatabaseTests(PersistenceDatabase db)
+        {
+            this.db = db;
+            if (!db.Mapper.DatabaseHasTable("Customer"))
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ReportTests).TypeHandle);
+        }
+
+        private static void Save(ReportEcoSpace space)
+        {
+            space.PersistenceService.UpdateDatabaseWithList(space.DirtyListService.AllDirtyObjects());
+        }
+
+        /// <summary>A hire of one member and item, picked up (and returned where a date is given).</summary>
+        private static Hire Hire(ReportEcoSpace space, string number, DateTime pickup, DateTime due, DateTime? returned)
+        {
+            var hire = new Hire(space) { GroupNumber = number, GroupName = "Group " + number, PickupDate = pickup, ReturnDate = due };
+            var member = new GroupMember(space) { MemberHire = hire, MemberCustomer = new Customer(space) { FirstName = "Ann", LastName = number } };
+            var stock = new Stock(space) { StockCode = "S" + number, StockDescription = "Ski " + number, StockCategory = new Category(space) { CategoryName = "Skis" } };
+            var item = new HiredItem(space) { ItemMember = member, HiredStockItem = new StockItem(space) { ParentStock = stock, ItemSize = "170", QuantityOwned = 1 }, ItemPrice = 40 };
+            new HiredItemStatus(space) { StatusName = "PICKUP", StatusDateTime = pickup, ParentItem = item };
+            if (returned.HasValue)
+                new HiredItemStatus(space) { StatusName = "RETURN", StatusDateTime = returned.Value, ParentItem = item };
+            return hire;
+        }
+
+        private string DueBack(DateTime start, DateTime end)
+        {
+            var report = new THiresDueBackReport(new ReportEcoSpace(PersistenceDatabase.Connect(db))) { FStartDate = start, FEndDate = end };
+            ReportTests.Answering("Detail", () => { report.ExecuteExpression(); return 0; });
+            return ReportTests.Preview(report);
+        }
+
+        [Fact]
+        public void HiresDueBackListsPickedUpItemsDueInTheRangeAndNothingForAnEmptyRange()
+        {
+            var space = new ReportEcoSpace(db.Mapper);
+            Hire(space, "D1", new DateTime(2026, 8, 1), new DateTime(2026, 8, 5), null);
+            Hire(space, "D2", new DateTime(2026, 8, 1), new DateTime(2026, 8, 6), new DateTime(2026, 8, 6));
+            Hire(space, "D3", new DateTime(2026, 8, 1), new DateTime(2026, 8, 20), null);
+            Save(space);
+
+            string text = DueBack(new DateTime(2026, 8, 4), new DateTime(2026, 8, 7));
+            Assert.Contains("Rows: 1", text);
+            Assert.Contains("D1", text);
+            Assert.DoesNotContain("D2", text);
+            Assert.DoesNotContain("D3", text);
+            Assert.Contains("Rows: 0", DueBack(new DateTime(2026, 9, 1), new DateTime(2026, 9, 30)));
+        }
+
+        private string Payments(DateTime start, DateTime end)
+        {
+            var report = new TPaymentsReport(new ReportEcoSpace(PersistenceDatabase.Connect(db))) { FStartDate = start, FEndDate = end };
+            ReportTests.Answering("Detail", () => { report.ExecuteExpression(); return 0; });
+            return ReportTests.Preview(report);
+        }
+
+        [Fact]
+        public void PaymentsListThePaymentsMadeInTheRangeWithTheirTenderAndAmount()
+        {
+            var space = new ReportEcoSpace(db.Mapper);
+            var cash = new FinanceClassesUnit.Tender(space) { TenderName = "Cash" };
+            Hire hire = Hire(space, "P1", new DateTime(2026, 10, 1), new DateTime(2026, 10, 3), null);
+            new FinanceClassesUnit.Payment(space) { PaymentDate = new DateTime(2026, 10, 1, 9, 30, 0), Amount = 55, PaymentTender = cash, PaymentHire = hire };
+            new FinanceClassesUnit.Payment(space) { PaymentDate = new DateTime(2026, 10, 2, 16, 0, 0), Amount = 20.5, PaymentTender = cash, PaymentHire = hire };
+            new FinanceClassesUnit.Payment(space) { PaymentDate = new DateTime(2026, 10, 9), Amount = 99, PaymentTender = cash, PaymentHire = hire };
+            Save(space);
+
+            string text = Payments(new DateTime(2026, 10, 1), new DateTime(2026, 10, 2));
+            Assert.Contains("Rows: 2", text);
+            Assert.Contains("$55.00", text);
+            Assert.Contains("$20.50", text);
+            Assert.DoesNotContain("99", text);
+            Assert.Contains("Cash", text);
+            Assert.Contains("Rows: 0", Payments(new DateTime(2026, 11, 1), new DateTime(2026, 11, 30)));
         }
     }
 }

@@ -415,7 +415,54 @@ namespace JaldeNo.Tests
             Assert.Contains("$20.50", text);
             Assert.DoesNotContain("99", text);
             Assert.Contains("Cash", text);
-            Assert.Contains("Rows: 0", Payments(new DateTime(2026, 11, 1), new DateTime(2026, 11, 30)));
+            Assert.Contains("$75.50", text);
+            Assert.Contains("Rows: 0", Payments(new DateTime(2027, 3, 1), new DateTime(2027, 3, 31)));
+        }
+
+        private T Run<T>(T report, DateTime start, DateTime end, string answer = "Detail") where T : TReportDatesBase
+        {
+            report.FStartDate = start;
+            report.FEndDate = end;
+            ReportTests.Answering(answer, () => { report.ExecuteExpression(); return 0; });
+            return report;
+        }
+
+        [Fact]
+        public void HiresDuringPeriodListHiresPickedUpOrReturnedInTheRange()
+        {
+            var space = new ReportEcoSpace(db.Mapper);
+            Hire(space, "H1", new DateTime(2026, 6, 1), new DateTime(2026, 6, 3), null);
+            Hire(space, "H2", new DateTime(2026, 5, 28), new DateTime(2026, 6, 2), null);
+            Hire(space, "H3", new DateTime(2026, 5, 20), new DateTime(2026, 6, 20), null);
+            Save(space);
+
+            var read = new ReportEcoSpace(PersistenceDatabase.Connect(db));
+            string text = ReportTests.Preview(Run(new THiresDuringPeriodReport(read), new DateTime(2026, 6, 1), new DateTime(2026, 6, 5)));
+            Assert.Contains("Rows: 2", text);
+            Assert.True(text.IndexOf("H1") > 0 && text.IndexOf("H1") < text.IndexOf("H2"), text);
+            Assert.DoesNotContain("H3", text);
+            Assert.Contains("Rows: 0", ReportTests.Preview(Run(new THiresDuringPeriodReport(read), new DateTime(2026, 7, 1), new DateTime(2026, 7, 5))));
+        }
+
+        [Fact]
+        public void ZkeysListThePaymentsOfZkeysTakenInTheRange()
+        {
+            var space = new ReportEcoSpace(db.Mapper);
+            var eftpos = new FinanceClassesUnit.Tender(space) { TenderName = "Eftpos" };
+            foreach (var (day, amount) in new[] { (3, 30.0), (3, 12.25), (15, 77.0) })
+            {
+                var key = new FinanceClassesUnit.Zkey(space) { ZkeyDateTime = new DateTime(2026, 11, day, 18, 0, 0) };
+                var summary = new FinanceClassesUnit.ZkeyTenderSummary(space) { Zkey = key };
+                new FinanceClassesUnit.Payment(space) { PaymentDate = new DateTime(2026, 11, day), Amount = amount, PaymentTender = eftpos, PaymentZkey = summary };
+            }
+            Save(space);
+
+            var read = new ReportEcoSpace(PersistenceDatabase.Connect(db));
+            string text = ReportTests.Preview(Run(new TZkeysReport(read), new DateTime(2026, 11, 1), new DateTime(2026, 11, 5)));
+            Assert.Contains("Rows: 2", text);
+            Assert.Contains("Eftpos", text);
+            Assert.DoesNotContain("77", text);
+            Assert.Contains("Rows: 0", ReportTests.Preview(Run(new TZkeysReport(read), new DateTime(2026, 12, 1), new DateTime(2026, 12, 5))));
         }
     }
 }

@@ -461,6 +461,7 @@ namespace JaldeNo.Tests
             string text = ReportTests.Preview(Run(new TZkeysReport(read), new DateTime(2026, 11, 1), new DateTime(2026, 11, 5)));
             Assert.Contains("Rows: 2", text);
             Assert.Contains("Eftpos", text);
+            Assert.Contains("$42.25", text);
             Assert.DoesNotContain("77", text);
             Assert.Contains("Rows: 0", ReportTests.Preview(Run(new TZkeysReport(read), new DateTime(2026, 12, 1), new DateTime(2026, 12, 5))));
         }

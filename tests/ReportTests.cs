@@ -75,6 +75,13 @@ namespace JaldeNo.Tests
             RegisterEcoService(typeof(IOclPsService), new InMemoryOclPsService(OclPsService, OclService, VariableFactoryService));
         }
 
+        /// <summary>The same ecospace stored in a database, whose own queries the reports run.</summary>
+        public ReportEcoSpace(PersistenceMapper mapper)
+        {
+            PersistenceMapper = mapper;
+            Active = true;
+        }
+
         private T Service<T>() { return (T)GetEcoService(typeof(T)); }
         public IPersistenceService PersistenceService { get { return Service<IPersistenceService>(); } }
         public IDirtyListService DirtyListService { get { return Service<IDirtyListService>(); } }
@@ -102,7 +109,7 @@ namespace JaldeNo.Tests
         }
 
         /// <summary>Previews the report and gives the text the report stand-in wrote for it (its path is on the console).</summary>
-        private static string Preview(DevExpress.XtraReports.UI.XtraReport report, Action show = null)
+        internal static string Preview(DevExpress.XtraReports.UI.XtraReport report, Action show = null)
         {
             var console = new StringWriter();
             TextWriter was = Console.Out;
@@ -113,7 +120,7 @@ namespace JaldeNo.Tests
         }
 
         /// <summary>Runs what builds a report, answering the layout question it asks with the option named.</summary>
-        private static T Answering<T>(string option, Func<T> run)
+        internal static T Answering<T>(string option, Func<T> run)
         {
             EventHandler answer = (sender, e) =>
             {
@@ -326,6 +333,137 @@ namespace JaldeNo.Tests
             TReportProgressEventArgs last = Assert.Single(seen);
             Assert.True(last.Complete);
             Assert.Equal(100, last.ProgressValue);
+        }
+    }
+
+    /// <summary>Date-range reports run by the database's own queries, on hires and payments each test saves.</summary>
+    public class ReportDatabaseTests : IClassFixture<PersistenceDatabase>
+    {
+        private readonly PersistenceDatabase db;
+
+        public ReportDatabaseTests(PersistenceDatabase db)
+        {
+            this.db = db;
+            if (!db.Mapper.DatabaseHasTable("Customer"))
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ReportTests).TypeHandle);
+        }
+
+        private static void Save(ReportEcoSpace space)
+        {
+            space.PersistenceService.UpdateDatabaseWithList(space.DirtyListService.AllDirtyObjects());
+        }
+
+        /// <summary>A hire of one member and item, picked up (and returned where a date is given).</summary>
+        private static Hire Hire(ReportEcoSpace space, string number, DateTime pickup, DateTime due, DateTime? returned)
+        {
+            var hire = new Hire(space) { GroupNumber = number, GroupName = "Group " + number, PickupDate = pickup, ReturnDate = due };
+            var member = new GroupMember(space) { MemberHire = hire, MemberCustomer = new Customer(space) { FirstName = "Ann", LastName = number } };
+            var stock = new Stock(space) { StockCode = "S" + number, StockDescription = "Ski " + number, StockCategory = new Category(space) { CategoryName = "Skis" } };
+            var item = new HiredItem(space) { ItemMember = member, HiredStockItem = new StockItem(space) { ParentStock = stock, ItemSize = "170", QuantityOwned = 1 }, ItemPrice = 40 };
+            new HiredItemStatus(space) { StatusName = "PICKUP", StatusDateTime = pickup, ParentItem = item };
+            if (returned.HasValue)
+                new HiredItemStatus(space) { StatusName = "RETURN", StatusDateTime = returned.Value, ParentItem = item };
+            return hire;
+        }
+
+        private string DueBack(DateTime start, DateTime end)
+        {
+            var report = new THiresDueBackReport(new ReportEcoSpace(PersistenceDatabase.Connect(db))) { FStartDate = start, FEndDate = end };
+            ReportTests.Answering("Detail", () => { report.ExecuteExpression(); return 0; });
+            return ReportTests.Preview(report);
+        }
+
+        [Fact]
+        public void HiresDueBackListsPickedUpItemsDueInTheRangeAndNothingForAnEmptyRange()
+        {
+            var space = new ReportEcoSpace(db.Mapper);
+            Hire(space, "D1", new DateTime(2026, 8, 1), new DateTime(2026, 8, 5), null);
+            Hire(space, "D2", new DateTime(2026, 8, 1), new DateTime(2026, 8, 6), new DateTime(2026, 8, 6));
+            Hire(space, "D3", new DateTime(2026, 8, 1), new DateTime(2026, 8, 20), null);
+            Save(space);
+
+            string text = DueBack(new DateTime(2026, 8, 4), new DateTime(2026, 8, 7));
+            Assert.Contains("Rows: 1", text);
+            Assert.Contains("D1", text);
+            Assert.DoesNotContain("D2", text);
+            Assert.DoesNotContain("D3", text);
+            Assert.Contains("Rows: 0", DueBack(new DateTime(2026, 9, 1), new DateTime(2026, 9, 30)));
+        }
+
+        private string Payments(DateTime start, DateTime end)
+        {
+            var report = new TPaymentsReport(new ReportEcoSpace(PersistenceDatabase.Connect(db))) { FStartDate = start, FEndDate = end };
+            ReportTests.Answering("Detail", () => { report.ExecuteExpression(); return 0; });
+            return ReportTests.Preview(report);
+        }
+
+        [Fact]
+        public void PaymentsListThePaymentsMadeInTheRangeWithTheirTenderAndAmount()
+        {
+            var space = new ReportEcoSpace(db.Mapper);
+            var cash = new FinanceClassesUnit.Tender(space) { TenderName = "Cash" };
+            Hire hire = Hire(space, "P1", new DateTime(2026, 10, 1), new DateTime(2026, 10, 3), null);
+            new FinanceClassesUnit.Payment(space) { PaymentDate = new DateTime(2026, 10, 1, 9, 30, 0), Amount = 55, PaymentTender = cash, PaymentHire = hire };
+            new FinanceClassesUnit.Payment(space) { PaymentDate = new DateTime(2026, 10, 2, 16, 0, 0), Amount = 20.5, PaymentTender = cash, PaymentHire = hire };
+            new FinanceClassesUnit.Payment(space) { PaymentDate = new DateTime(2026, 10, 9), Amount = 99, PaymentTender = cash, PaymentHire = hire };
+            Save(space);
+
+            string text = Payments(new DateTime(2026, 10, 1), new DateTime(2026, 10, 2));
+            Assert.Contains("Rows: 2", text);
+            Assert.Contains("$55.00", text);
+            Assert.Contains("$20.50", text);
+            Assert.DoesNotContain("99", text);
+            Assert.Contains("Cash", text);
+            Assert.Contains("$75.50", text);
+            Assert.Contains("Rows: 0", Payments(new DateTime(2027, 3, 1), new DateTime(2027, 3, 31)));
+        }
+
+        private T Run<T>(T report, DateTime start, DateTime end, string answer = "Detail") where T : TReportDatesBase
+        {
+            report.FStartDate = start;
+            report.FEndDate = end;
+            ReportTests.Answering(answer, () => { report.ExecuteExpression(); return 0; });
+            return report;
+        }
+
+        [Fact]
+        public void HiresDuringPeriodListHiresPickedUpOrReturnedInTheRange()
+        {
+            var space = new ReportEcoSpace(db.Mapper);
+            Hire(space, "H1", new DateTime(2026, 6, 1), new DateTime(2026, 6, 3), null);
+            Hire(space, "H2", new DateTime(2026, 5, 28), new DateTime(2026, 6, 2), null);
+            Hire(space, "H3", new DateTime(2026, 5, 20), new DateTime(2026, 6, 20), null);
+            Save(space);
+
+            var read = new ReportEcoSpace(PersistenceDatabase.Connect(db));
+            string text = ReportTests.Preview(Run(new THiresDuringPeriodReport(read), new DateTime(2026, 6, 1), new DateTime(2026, 6, 5)));
+            Assert.Contains("Rows: 2", text);
+            Assert.True(text.IndexOf("H1") > 0 && text.IndexOf("H1") < text.IndexOf("H2"), text);
+            Assert.DoesNotContain("H3", text);
+            Assert.Contains("Rows: 0", ReportTests.Preview(Run(new THiresDuringPeriodReport(read), new DateTime(2026, 7, 1), new DateTime(2026, 7, 5))));
+        }
+
+        [Fact]
+        public void ZkeysListThePaymentsOfZkeysTakenInTheRange()
+        {
+            var space = new ReportEcoSpace(db.Mapper);
+            var eftpos = new FinanceClassesUnit.Tender(space) { TenderName = "Eftpos" };
+            foreach (var (day, amount) in new[] { (3, 30.0), (3, 12.25), (15, 77.0) })
+            {
+                var key = new FinanceClassesUnit.Zkey(space) { ZkeyDateTime = new DateTime(2026, 11, day, 18, 0, 0) };
+                var summary = new FinanceClassesUnit.ZkeyTenderSummary(space) { Zkey = key };
+                new FinanceClassesUnit.Payment(space) { PaymentDate = new DateTime(2026, 11, day), Amount = amount, PaymentTender = eftpos, PaymentZkey = summary };
+            }
+            Save(space);
+
+            var read = new ReportEcoSpace(PersistenceDatabase.Connect(db));
+            string text = ReportTests.Preview(Run(new TZkeysReport(read), new DateTime(2026, 11, 1), new DateTime(2026, 11, 5)));
+            Assert.Contains("Rows: 2", text);
+            Assert.Contains("Eftpos", text);
+            Assert.Contains("$42.25", text);
+            Assert.DoesNotContain("77", text);
+            Assert.Contains("Rows: 0", ReportTests.Preview(Run(new TZkeysReport(read), new DateTime(2026, 12, 1), new DateTime(2026, 12, 5))));
         }
     }
 }

@@ -69,9 +69,12 @@ namespace Elrevia.Eco.Handles
 	/// The value of an OCL expression on the root handle's value, kept up to date.
 	/// </summary>
 	[ToolboxItem(true)]
-	public class ExpressionHandle : RootedHandle
+	public class ExpressionHandle : RootedHandle, ISupportInitialize
 	{
 		private string m_Expression = "";
+
+		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.EndInit() { }
 
 		[DefaultValue("")]
 		public string Expression

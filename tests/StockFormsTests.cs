@@ -137,5 +137,17 @@ namespace JaldeNo.Tests
             Assert.Equal(0, Click(form, "btnOK_Click"));
             Assert.Equal(42.5, form.NewPrice);
         }
+
+        [Fact]
+        public void DINChartRowsOpensAndListsTheRowsBySkierCode()
+        {
+            var space = new MemoryHireSpace();
+            new SnowClassesUnit.DINChartRow(space).SkierCode = 'B';
+            new SnowClassesUnit.DINChartRow(space).SkierCode = 'A';
+            var frame = new EvsaTo.JaldeNo.TDINChartRows(space);
+            var rows = frame.ehRoot.Element.GetAsCollection();
+            Assert.Equal(2, rows.Count);
+            Assert.Equal('A', ((SnowClassesUnit.DINChartRow)rows[0].AsObject).SkierCode);
+        }
     }
 }

@@ -90,7 +90,6 @@ namespace EvsaTo.JaldeNo
 			psCustomers.Expression = "Customer.allInstances";
 			ehCustomers.RootHandle = psCustomers;
 			ehCustomers.Expression = "self->OrderBy(LastName)";
-			ehCustomers.Enabled = false;
 			cmhCustomer.RootHandle = ehCustomers;
 			cmhCustomer.BindingContext = dgCustomers;
 			txtCustomerNumber = AddSearchBox("Customer Number", 8);

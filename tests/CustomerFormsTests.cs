@@ -92,5 +92,14 @@ namespace JaldeNo.Tests
             Assert.Equal(1, boxes);
             Assert.Null(access.StaffMember);
         }
+
+        [Fact]
+        public void FindCustomerGridShowsTheCustomersColumnsFromTheStart()
+        {
+            var space = Space();
+            var form = new TFindCustomer(space);
+            var grid = Field<DataGrid>(form, "dgCustomers");
+            Assert.NotNull(((System.ComponentModel.ITypedList)grid.DataSource).GetItemProperties(null).Find("LastName", false));
+        }
     }
 }

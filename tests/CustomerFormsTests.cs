@@ -54,7 +54,7 @@ namespace JaldeNo.Tests
             Assert.Same(member, boarder.BoarderMember);
         }
         /// <summary>Asks AccessOK for the area, answering its password dialog with the staff code and password (not looked up: the staff are in the database); counts the message boxes.</summary>
-        private static bool AccessWith(TSystemAccess access, string area, string code, string password, out int boxes)
+        internal static bool AccessWith(TSystemAccess access, string area, string code, string password, out int boxes)
         {
             int shown = 0;
             var timer = new Timer { Interval = 50 };

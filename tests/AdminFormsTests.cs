@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using EvsaTo.JaldeNo;
+using EvsaTo.JaldeNo.Units;
+using Xunit;
+using static JaldeNo.Tests.FormDriver;
+
+namespace JaldeNo.Tests
+{
+    /// <summary>Issue 18: the options, registration and system access jobs through their forms.</summary>
+    public class AdminFormsTests
+    {
+        /// <summary>The client's ecospace on the test's own database, started as TfrmMain starts it (schema evolved on first use).</summary>
+        private static JaldeNoEcoSpace.TJaldeNoEcoSpace Start()
+        {
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(AdminFormsTests).Assembly.Location);
+            var space = new JaldeNoEcoSpace.TJaldeNoEcoSpace(false);
+            Boxes(() => new TVersionInfo().CheckVersion(null, false, space.HirePersistenceMapper, space));
+            space.Active = true;
+            frmMain.Utility = new TUtility(space);
+            frmMain.SystemDefaults = new TSystemDefaults(space);
+            return space;
+        }
+
+        private static string OnOwnDatabase(CrossAppDomainDelegate step)
+        {
+            using (Part001Database db = new Part001Database())
+                return (string)WithSettings.Run(step, "BdpJaldeNoConnection.ConnectionString", db.ConnectionString(db.Name));
+        }
+
+        [Fact]
+        public void AnOptionChangedInTheOptionsFormIsReadBackAfterARestart()
+        {
+            Assert.Equal("14 11 11", OnOwnDatabase(ChangeChildAgeAndRestart));
+        }
+
+        private static void ChangeChildAgeAndRestart()
+        {
+            var space = Start();
+            string before = frmMain.SystemDefaults.MaximumAgeForChild.ToString();
+            using (var form = new TSystemDefaultsForm(space))
+            {
+                Click(form, "TSystemSettings_Load");
+                Field<NumericUpDown>(form, "udChildAge").Value = 11;
+                Click(form, "btnOK_Click");
+            }
+            space.Active = false;
+
+            var again = Start();
+            using (var form = new TSystemDefaultsForm(again))
+            {
+                Click(form, "TSystemSettings_Load");
+                AppDomain.CurrentDomain.SetData("result", before + " " + frmMain.SystemDefaults.MaximumAgeForChild + " " + Field<NumericUpDown>(form, "udChildAge").Value);
+            }
+        }
+
+        [Fact]
+        public void AMalformedKeyInTheRegistrationFormIsRefusedAndTheFormStaysOpen()
+        {
+            var registration = new TRegistration("1A2B3C4D");
+            registration.RegistrationCode = "not a key, no...";
+            using (var form = new TRegistrationForm(registration))
+            {
+                Field<TextBox>(form, "RegKey1").Text = "ZZZZ";
+                Field<TextBox>(form, "RegKey2").Text = "!!!!";
+                Assert.Equal(1, Click(form, "btnOK_Click"));
+                Assert.Equal(DialogResult.None, Field<Button>(form, "btnOK").DialogResult);
+                Assert.StartsWith("ZZZZ!!!!", registration.RegistrationCode);
+                Assert.Equal(0, registration.RegistrationDaysRemaining());
+            }
+        }
+
+        [Fact]
+        public void AccessOKRefusesAReportToAStaffMemberBelowItsLevel()
+        {
+            Assert.Equal("False 1 True", OnOwnDatabase(AskForReports));
+        }
+
+        private static void AskForReports()
+        {
+            var space = Start();
+            new CoreClassesUnit.SystemAccess(space) { Area = "REPORTS", AccessLevel = 5 };
+            new CoreClassesUnit.Staff(space) { StaffCode = "7", StaffPassword = "pw", AccessLevel = 2, FirstName = "Ann", LastName = "Low" };
+            space.UpdateDatabase();
+            var access = new TSystemAccess(space);
+            int boxes;
+            bool refused = CustomerFormsTests.AccessWith(access, "REPORTS", "7", "pw", out boxes);
+            AppDomain.CurrentDomain.SetData("result", refused + " " + boxes + " " + (access.StaffMember == null));
+        }
+    }
+}

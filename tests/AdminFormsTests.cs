@@ -74,7 +74,8 @@ namespace JaldeNo.Tests
         [Fact]
         public void AccessOKRefusesAReportToAStaffMemberBelowItsLevel()
         {
-            Assert.Equal("False 1 True", OnOwnDatabase(AskForReports));
+            // The same staff lookup lets a member at the level through, so the refusal is the level's.
+            Assert.Equal("False 1 True; True 0 8", OnOwnDatabase(AskForReports));
         }
 
         private static void AskForReports()
@@ -82,11 +83,14 @@ namespace JaldeNo.Tests
             var space = Start();
             new CoreClassesUnit.SystemAccess(space) { Area = "REPORTS", AccessLevel = 5 };
             new CoreClassesUnit.Staff(space) { StaffCode = "7", StaffPassword = "pw", AccessLevel = 2, FirstName = "Ann", LastName = "Low" };
+            new CoreClassesUnit.Staff(space) { StaffCode = "8", StaffPassword = "pw", AccessLevel = 5, FirstName = "Bob", LastName = "High" };
             space.UpdateDatabase();
             var access = new TSystemAccess(space);
             int boxes;
-            bool refused = CustomerFormsTests.AccessWith(access, "REPORTS", "7", "pw", out boxes);
-            AppDomain.CurrentDomain.SetData("result", refused + " " + boxes + " " + (access.StaffMember == null));
+            bool refused = CustomerFormsTests.AccessWith(access, "REPORTS", "7", "pw", out boxes, true);
+            string result = refused + " " + boxes + " " + (access.StaffMember == null);
+            bool allowed = CustomerFormsTests.AccessWith(access, "REPORTS", "8", "pw", out boxes, true);
+            AppDomain.CurrentDomain.SetData("result", result + "; " + allowed + " " + boxes + " " + access.StaffMember.StaffCode);
         }
     }
 }

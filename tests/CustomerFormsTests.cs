@@ -54,7 +54,7 @@ namespace JaldeNo.Tests
             Assert.Same(member, boarder.BoarderMember);
         }
         /// <summary>Asks AccessOK for the area, answering its password dialog with the staff code and password (not looked up: the staff are in the database); counts the message boxes.</summary>
-        internal static bool AccessWith(TSystemAccess access, string area, string code, string password, out int boxes)
+        internal static bool AccessWith(TSystemAccess access, string area, string code, string password, out int boxes, bool enterCode = false)
         {
             int shown = 0;
             var timer = new Timer { Interval = 50 };
@@ -64,6 +64,8 @@ namespace JaldeNo.Tests
                     if (f is TPasswordDialog && f.Visible)
                     {
                         Field<TextBox>(f, "txtStaffCode").Text = code;
+                        if (enterCode) // Enter in the code box looks the staff member up
+                            typeof(TEcoDialogWithStaff).GetMethod("txtStaffCode_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, new object[] { f, new KeyEventArgs(Keys.Enter) });
                         Field<TextBox>(f, "txtPassword").Text = password;
                         Field<Button>(f, "btnOK").PerformClick();
                     }

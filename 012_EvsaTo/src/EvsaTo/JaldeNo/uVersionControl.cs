@@ -197,6 +197,7 @@ namespace EvsaTo.JaldeNo
 			this.InitializeComponent();
 			this.fEcoSpace = aEcoSpace;
 			((RootHandle)(this.rhRoot)).EcoSpaceType = this.EcoSpace.GetType();
+			((RootHandle)(this.rhRoot)).EcoSpace = aEcoSpace as EcoSpace;
 			string appname = System.Windows.Forms.Application.ProductName.ToUpper();
 			if ((appname.IndexOf("SERVER") == -1) && (appname.Length > 0))
 			{

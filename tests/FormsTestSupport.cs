@@ -12,10 +12,15 @@ namespace JaldeNo.Tests
     /// <summary>The model's ecospace in memory as the client's forms take it, with the client's utility on it.</summary>
     public class MemoryHireSpace : ModelEcoSpace, IHireEcoSpace
     {
-        public MemoryHireSpace()
+        public MemoryHireSpace() : this(null) { }
+
+        /// <summary>The same ecospace stored in a database when a mapper is given.</summary>
+        public MemoryHireSpace(Elrevia.Eco.Persistence.PersistenceMapper mapper)
         {
+            if (mapper != null) PersistenceMapper = mapper;
             Active = true;
             EvsaTo.JaldeNo.Units.frmMain.Utility = new TUtility(this);
+            EvsaTo.JaldeNo.Units.frmMain.Utility.rhRoot.EcoSpace = this;
         }
         public IPersistenceService PersistenceService => (IPersistenceService)GetEcoService(typeof(IPersistenceService));
         public IDirtyListService DirtyListService => (IDirtyListService)GetEcoService(typeof(IDirtyListService));

@@ -55,12 +55,14 @@ namespace JaldeNo.Tests
             Field<TextBox>(payment, "txtStaffCode").Text = "JB";
             Assert.Equal(0, Click(payment, "btnOK_Click"));
             Assert.Equal(1, Click(payment, "btnFinish_Click")); // "Print the docket?", answered no
+            payment.Close();
             Assert.Equal(60, hire.TotalIncTax);
             Assert.Equal(40, hire.TotalBalance);
             Assert.Empty(space.DirtyListService.AllDirtyObjects());
             var other = new MemoryHireSpace(db.Mapper);
             var read = (Hire)other.OclService.Evaluate("Hire.allInstances->select(GroupName = 'Smith')->first").AsObject;
             Assert.Equal(40, read.TotalBalance);
+
         }
     }
 }

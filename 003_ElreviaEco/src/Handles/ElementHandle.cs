@@ -393,6 +393,19 @@ namespace Elrevia.Eco.Handles
 		/// </summary>
 		public void EnsureBindingList()
 		{
+			// A grid whose position handler calls this again (Mono's CurrencyManager reports a
+			// position change on every reset) is not told again while it is being told.
+			if (m_Ensuring)
+				return;
+			m_Ensuring = true;
+			try { RaiseBindingListReset(); }
+			finally { m_Ensuring = false; }
+		}
+
+		private bool m_Ensuring;
+
+		private void RaiseBindingListReset()
+		{
 			bool wasEmpty = m_ResetFromEmpty || m_BindingList == null || m_BindingList.Count == 0;
 			m_ResetFromEmpty = false;
 			RenderBindingList();

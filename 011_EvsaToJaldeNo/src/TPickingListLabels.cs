@@ -19,10 +19,11 @@ namespace EvsaTo.JaldeNo
 		internal ArrayList Labels = new ArrayList();
 		public System.Windows.Forms.Form Owner;
 
-		/// <summary>A label of the detail band bound to a member of the row (a TTempPickingLabel).</summary>
+		/// <summary>A label of the detail band bound to a member of the row (a TTempPickingLabel), named after it so a saved layout holds it.</summary>
 		internal static void AddLabel(DetailBand Band, string Member, int Left, int Top, int Width)
 		{
 			XRLabel Label = new XRLabel();
+			Label.Name = Member;
 			Label.Location = new System.Drawing.Point(Left, Top);
 			Label.Size = new System.Drawing.Size(Width, 50);
 			Label.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, Member, "") });

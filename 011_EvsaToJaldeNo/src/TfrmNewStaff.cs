@@ -408,6 +408,8 @@ namespace EvsaTo.JaldeNo
 
             this.EcoSpace.UpdateDatabase();
 
+            // Mono validates every child when the form closes: the code just saved is not checked again.
+            this.txtStaffCode.CausesValidation = false;
             this.Close();
         }
 
@@ -453,6 +455,7 @@ namespace EvsaTo.JaldeNo
 
         protected override void btnCancel_Click(object sender, System.EventArgs e)
         {
+            this.txtStaffCode.CausesValidation = false;
             this.Close();
         }
 

@@ -153,6 +153,13 @@ namespace JaldeNo.Tests
                 Assert.Equal(0, Click(form, "btnOK_Click"));
                 Assert.True(form.IsDisposed);
                 Assert.Equal("Ann Smith", frmMain.Utility.GetStaffFromCode("11").FullName);
+
+                // The same code again is refused once, and the focus stays in it.
+                var again = new TfrmNewStaff(space);
+                Field<TextBox>(again, "txtStaffCode").Text = "11";
+                var check = new System.ComponentModel.CancelEventArgs();
+                Assert.Equal(1, Boxes(() => typeof(TfrmNewStaff).GetMethod("txtStaffCode_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(again, new object[] { again, check })));
+                Assert.True(check.Cancel);
                 owner.Close();
             }
         }

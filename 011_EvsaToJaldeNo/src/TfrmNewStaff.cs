@@ -421,7 +421,8 @@ namespace EvsaTo.JaldeNo
                 {
                     bool result = this.StaffCodeAlreadyExists(this.txtStaffCode.Text);
 
-                    if (result) this.ActiveControl = this.txtStaffCode;
+                    // Cancelling keeps the focus in the code: under Mono, moving it back by hand after the message box validates again, box after box.
+                    e.Cancel = result;
                 }
             }
             else
@@ -438,7 +439,7 @@ namespace EvsaTo.JaldeNo
                     {
                         uUtilities.GraniteErrorBox("This Staff Code is Already Used By " + st.FullName);
 
-                        this.ActiveControl = this.txtStaffCode;
+                        e.Cancel = true;
                     }
                 }
             }

@@ -163,5 +163,21 @@ namespace JaldeNo.Tests
                 owner.Close();
             }
         }
+
+        [Fact]
+        public void TheHireScreensHintShowsItsTextAndClosesItself()
+        {
+            using (var owner = new Form { Width = 800, Height = 600 })
+            using (var hint = new THintBox { HintText = "This Customer is Already a Member of the Hire" })
+            {
+                owner.Show();
+                string shown = null;
+                hint.Shown += (s, e) => shown = Field<Label>(hint, "lblHint").Text;
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                hint.ShowDialog(owner);
+                Assert.Equal("This Customer is Already a Member of the Hire", shown);
+                Assert.InRange(watch.ElapsedMilliseconds, 1000, 10000);
+            }
+        }
     }
 }

@@ -408,6 +408,8 @@ namespace EvsaTo.JaldeNo
 
             this.EcoSpace.UpdateDatabase();
 
+            // Mono validates every child when the form closes: the code just saved is not checked again.
+            this.txtStaffCode.CausesValidation = false;
             this.Close();
         }
 
@@ -419,7 +421,8 @@ namespace EvsaTo.JaldeNo
                 {
                     bool result = this.StaffCodeAlreadyExists(this.txtStaffCode.Text);
 
-                    if (result) this.ActiveControl = this.txtStaffCode;
+                    // Cancelling keeps the focus in the code: under Mono, moving it back by hand after the message box validates again, box after box.
+                    e.Cancel = result;
                 }
             }
             else
@@ -436,7 +439,7 @@ namespace EvsaTo.JaldeNo
                     {
                         uUtilities.GraniteErrorBox("This Staff Code is Already Used By " + st.FullName);
 
-                        this.ActiveControl = this.txtStaffCode;
+                        e.Cancel = true;
                     }
                 }
             }
@@ -453,6 +456,7 @@ namespace EvsaTo.JaldeNo
 
         protected override void btnCancel_Click(object sender, System.EventArgs e)
         {
+            this.txtStaffCode.CausesValidation = false;
             this.Close();
         }
 

@@ -219,7 +219,7 @@ namespace Elrevia.Eco.Handles
 				{
 					if (memberVisibility == MemberVisibility.PublicOnly && feature.Visibility != VisibilityKind.Public_)
 						continue;
-					properties.Add(new RenderedTuplePropertyDescriptor(this, feature.Name, feature.Name, false, ""));
+					properties.Add(new RenderedTuplePropertyDescriptor(this, feature.Name, "self." + feature.Name, false, "")); // a member named as a class (MemberBond) is still the member
 				}
 			}
 			if (columns != null)

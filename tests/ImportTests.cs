@@ -171,6 +171,15 @@ namespace JaldeNo.Tests
             GroupMember member = read.Members.Cast<GroupMember>().Single();
             Assert.Equal("Hale", member.MemberCustomer.CustomerNumber);
             Assert.Equal("Hale Skis", member.MemberItems.Cast<HiredItem>().Single().HiredStockItem.ParentStock.StockDescription);
+
+            // The hire screen's Group Members grid shows the imported member, its bond column too.
+            var screen = new TfrmHireMain(space);
+            Field<Elrevia.Eco.Handles.ReferenceHandle>(screen, "rhRoot").SetElement(hire.AsIObject());
+            var members = Field<Elrevia.Eco.Handles.ExpressionHandle>(screen, "ehMembers");
+            var row = ((System.Collections.IList)members)[0];
+            var columns = ((System.ComponentModel.ITypedList)members).GetItemProperties(null);
+            Assert.Equal("Hale", columns["CustomerLastName"].GetValue(row));
+            Assert.Equal(0.0, columns["MemberBond"].GetValue(row));
         }
 
         [Fact]

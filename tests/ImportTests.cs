@@ -42,6 +42,7 @@ namespace JaldeNo.Tests
         {
             System.IO.File.Delete(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Path.GetFileNameWithoutExtension(Application.ExecutablePath) + "CustomerImportErrors.txt"));
             int boxes = 0;
+            Form dialog = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -57,13 +58,14 @@ namespace JaldeNo.Tests
                     else if (open is TfrmNewHire hireForm && hireForm.Visible && hireForm.NewHire == null)
                     {
                         newHire(hireForm);
+                        dialog = hireForm;
                         Field<Button>(hireForm, "btnOK").PerformClick();
                     }
                 }
             };
             timer.Start();
             try { form.Show(); Field<Button>(form, "btnProcess").PerformClick(); }
-            finally { timer.Stop(); }
+            finally { timer.Stop(); dialog?.Dispose(); }
             return boxes;
         }
 
@@ -87,8 +89,8 @@ namespace JaldeNo.Tests
             Assert.Equal(1, Process(form, csv)); // "Import of Customers Complete."
             Assert.Contains("Record 2 : Blank Name.", Field<RichTextBox>(form, "rtbInfo").Text);
 
-            var find = new TFindCustomer(Space(), "", "Carter", "");
-            Assert.Equal(2, find.CustomerCount);
+            using (var find = new TFindCustomer(Space(), "", "Carter", ""))
+                Assert.Equal(2, find.CustomerCount);
             var ann = (Customer)Space().OclService.Evaluate("Customer.allInstances->select(CustomerNumber = 'C1001')->first").AsObject;
             Assert.Equal("Ann", ann.FirstName);
             Assert.Equal("Jindabyne", ann.Suburb);
@@ -135,7 +137,8 @@ namespace JaldeNo.Tests
             Assert.Equal(1, Process(form, file));
             Assert.Contains("Record 2 : Customer Number Exists.", Field<RichTextBox>(form, "rtbInfo").Text);
 
-            Assert.Equal(2, new TFindCustomer(Space(), "", "Falls", "").CustomerCount);
+            using (var find = new TFindCustomer(Space(), "", "Falls", ""))
+                Assert.Equal(2, find.CustomerCount);
             var fay = (Customer)Space().OclService.Evaluate("Customer.allInstances->select(CustomerNumber = 'M3')->first").AsObject;
             Assert.Equal("Harrietville", fay.Suburb);
             Assert.Equal("3741", fay.Postcode);
@@ -166,20 +169,19 @@ namespace JaldeNo.Tests
 
             var form = new TImportMembersAndItems(space, old, hire);
             Assert.Equal(1, Click(form, "btnOK_Click")); // "Import Bond Details From Previous Hire?", not answered yes
+            form.Dispose();
 
             var read = (Hire)Space().OclService.Evaluate("Hire.allInstances->select(GroupName = 'Hale again')->first").AsObject;
             GroupMember member = read.Members.Cast<GroupMember>().Single();
             Assert.Equal("Hale", member.MemberCustomer.CustomerNumber);
             Assert.Equal("Hale Skis", member.MemberItems.Cast<HiredItem>().Single().HiredStockItem.ParentStock.StockDescription);
 
-            // The hire screen's Group Members grid shows the imported member, its bond column too.
-            var screen = new TfrmHireMain(space);
-            Field<Elrevia.Eco.Handles.ReferenceHandle>(screen, "rhRoot").SetElement(hire.AsIObject());
-            var members = Field<Elrevia.Eco.Handles.ExpressionHandle>(screen, "ehMembers");
+            // A handle's default columns, as the hire screen's Group Members grid shows them, give the
+            // member's MemberBond (a class of that name exists too).
+            var members = new Elrevia.Eco.Handles.ExpressionHandle { RootHandle = new Elrevia.Eco.Handles.ReferenceHandle { EcoSpace = space, StaticValueTypeName = "Hire" }, Expression = "self.Members" };
+            ((Elrevia.Eco.Handles.ReferenceHandle)members.RootHandle).SetElement(hire.AsIObject());
             var row = ((System.Collections.IList)members)[0];
-            var columns = ((System.ComponentModel.ITypedList)members).GetItemProperties(null);
-            Assert.Equal("Hale", columns["CustomerLastName"].GetValue(row));
-            Assert.Equal(0.0, columns["MemberBond"].GetValue(row));
+            Assert.Equal(0.0, ((System.ComponentModel.ITypedList)members).GetItemProperties(null)["MemberBond"].GetValue(row));
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace EvsaTo.JaldeNo
 			Controls.AddRange(new Control[] { lbItems, btnUp, btnDown });
 			btnOK.Location = new Point(160, 316);
 			btnCancel.Location = new Point(252, 316);
+			ClientSize = new Size(344, 370);
 			Text = "Display Order";
 		}
 

@@ -122,9 +122,9 @@ namespace EvsaTo.JaldeNo
 			}
 			EcoSpace.UpdateDatabase();
 			DialogResult = DialogResult.OK;
-			Close();
 			if (Movement != null && Owner != null)
 				new TStockMovementBarcodes(EcoSpace, Movement, Change > 0 ? "ADD" : "REMOVE").Show(Owner);
+			Close();
 		}
 
 		public int DisplayOrder

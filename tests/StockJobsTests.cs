@@ -200,6 +200,31 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void SizedStockCodeAsksTheSizeAndHiresThatItem()
+        {
+            var space = Space();
+            StockItem small = NewItem(space, "SZ1", "150", 1);
+            var large = new StockItem(space) { ParentStock = small.ParentStock, ItemSize = "160", QuantityOwned = 1 };
+            var hire = new Hire(space) { GroupName = "Size", PickupDate = DateTime.Today.AddDays(1), ReturnDate = DateTime.Today.AddDays(2) };
+            var member = new GroupMember(space) { MemberHire = hire, MemberCustomer = new Customer(space) { FirstName = "Al", LastName = "Size" } };
+            space.UpdateDatabase();
+            var answer = new Timer { Interval = 50 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (TAskSize ask in Application.OpenForms.OfType<TAskSize>().ToList())
+                {
+                    ask.NewSize = " 160 ";
+                    Field<Button>(ask, "btnOK").PerformClick();
+                }
+            };
+            answer.Start();
+            var form = new TfrmAddHireItem(space, member, "SZ1");
+            answer.Stop();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Same(large, member.MemberItems[0].HiredStockItem);
+        }
+
+        [Fact]
         public void RetailStockNeedsADescriptionAndIsSavedWithItsPrice()
         {
             var space = Space();

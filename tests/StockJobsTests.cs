@@ -116,15 +116,18 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
-        public void ExtraDayAndWithAPackageRatesAreSavedOnTheStock()
+        public void ExtraDayRateTellsOfABadPriceAndWithAPackageRateIsSavedOnTheStock()
         {
             var space = Space();
             var period = new PricingPeriod(space) { PeriodName = "Day", MinimumDays = 1, MaximumDays = 1, DisplayOrder = 1 };
             Stock stock = NewItem(space, "RATE1", "", 1).ParentStock;
             space.UpdateDatabase();
             var extra = new TExtraDayRateForm(space, stock);
-            Field<TextBox>(extra, "txtPrice").Text = "15.00";
-            Assert.Equal(0, Click(extra, "btnOK_Click"));
+            Field<TextBox>(extra, "txtPrice").Text = "abc";
+            Assert.Equal(1, Click(extra, "btnOK_Click")); // "Amount is Not a Valid Value"
+            var edit = new TExtraDayRateForm(space, stock.StockPrice.Cast<Pricing>().Single(p => p.ExtraDaysRate));
+            Field<TextBox>(edit, "txtPrice").Text = "15.00";
+            Assert.Equal(0, Click(edit, "btnOK_Click"));
             var rate = new TInAdditionToPackageRateForm(space, stock) { BindingContext = new BindingContext() };
             Boxes(() => rate.Show());
             Field<ComboBox>(rate, "cbPeriods").SelectedIndex = 0;

@@ -11,8 +11,10 @@ using static JaldeNo.Tests.FormDriver;
 namespace JaldeNo.Tests
 {
     /// <summary>The stock jobs the main window opens, through the forms' own code, stored in PostgreSQL.</summary>
-    public class StockJobsTests : IClassFixture<PersistenceDatabase>
+    public class StockJobsTests : IClassFixture<PersistenceDatabase>, IDisposable
     {
+        public void Dispose() => Elrevia.Eco.Handles.ElementHandle.EnsureAllBindingLists();
+
         private readonly PersistenceDatabase db;
 
         public StockJobsTests(PersistenceDatabase db)
@@ -76,18 +78,18 @@ namespace JaldeNo.Tests
             StockItem item = NewItem(space, "MOV1", "150", 1);
             var staff = new Staff(space) { StaffCode = "M1" };
             space.UpdateDatabase();
-            var edit = new TfrmNewItem(space, item) { AdjustmentStaff = staff };
+            using var edit = new TfrmNewItem(space, item) { AdjustmentStaff = staff };
             Field<NumericUpDown>(edit, "upDownQuantity").Value = 3;
             Assert.Equal(0, Click(edit, "btnOK_Click"));
 
-            var movements = new TStockMovements(space, item);
+            using var movements = new TStockMovements(space, item);
             var rows = movements.ehRoot.Element.GetAsCollection();
             Assert.Equal(1, rows.Count);
             var movement = (StockMovement)rows[0].AsObject;
             Assert.Equal(2, movement.Quantity);
             Assert.Same(staff, movement.Manager);
 
-            var barcodes = new TStockMovementBarcodes(space, movement, "ADD");
+            using var barcodes = new TStockMovementBarcodes(space, movement, "ADD");
             Field<TextBox>(barcodes, "txtBarcodeNumber").Text = "MB100";
             Assert.Equal(0, Click(barcodes, "btnOK_Click"));
             Field<TextBox>(barcodes, "txtBarcodeNumber").Text = "MB100";
@@ -102,7 +104,7 @@ namespace JaldeNo.Tests
             var space = Space();
             var category = new Category(space) { CategoryName = "Packages" };
             space.UpdateDatabase();
-            var form = new TfrmNewPackage(space) { CurrentCategory = category, BindingContext = new BindingContext() };
+            using var form = new TfrmNewPackage(space) { CurrentCategory = category, BindingContext = new BindingContext() };
             Boxes(() => form.Show());
             Assert.Equal(1, Click(form, "btnOK_Click"));
             Field<TextBox>(form, "txtStockCode").Text = "pk1";
@@ -122,13 +124,13 @@ namespace JaldeNo.Tests
             var period = new PricingPeriod(space) { PeriodName = "Day", MinimumDays = 1, MaximumDays = 1, DisplayOrder = 1 };
             Stock stock = NewItem(space, "RATE1", "", 1).ParentStock;
             space.UpdateDatabase();
-            var extra = new TExtraDayRateForm(space, stock);
+            using var extra = new TExtraDayRateForm(space, stock);
             Field<TextBox>(extra, "txtPrice").Text = "abc";
             Assert.Equal(1, Click(extra, "btnOK_Click")); // "Amount is Not a Valid Value"
-            var edit = new TExtraDayRateForm(space, stock.StockPrice.Cast<Pricing>().Single(p => p.ExtraDaysRate));
+            using var edit = new TExtraDayRateForm(space, stock.StockPrice.Cast<Pricing>().Single(p => p.ExtraDaysRate));
             Field<TextBox>(edit, "txtPrice").Text = "15.00";
             Assert.Equal(0, Click(edit, "btnOK_Click"));
-            var rate = new TInAdditionToPackageRateForm(space, stock) { BindingContext = new BindingContext() };
+            using var rate = new TInAdditionToPackageRateForm(space, stock) { BindingContext = new BindingContext() };
             Boxes(() => rate.Show());
             Field<ComboBox>(rate, "cbPeriods").SelectedIndex = 0;
             Field<TextBox>(rate, "txtPrice").Text = "8";
@@ -147,7 +149,7 @@ namespace JaldeNo.Tests
         public void LocationDetailsAreSavedOnTheHireLocation()
         {
             var space = Space();
-            var form = new THireLocation(space);
+            using var form = new THireLocation(space);
             Field<TextBox>(form, "txtSuburb").Text = "Thredbo";
             Field<TextBox>(form, "txtHomePhone").Text = "02 6457 6000";
             Assert.Equal(1, Boxes(() => { Field<TextBox>(form, "txtAgreement1").Text = new string('x', 256); Click(form, "btnOK_Click"); }));
@@ -168,7 +170,7 @@ namespace JaldeNo.Tests
             var second = new StockItem(space) { ParentStock = stock, ItemSize = "160", DisplayOrder = 5 };
             space.UpdateDatabase();
 
-            var categories = new TCategoryDisplayOrder(space);
+            using var categories = new TCategoryDisplayOrder(space);
             Boxes(() => categories.Show());
             ListBox list = Field<ListBox>(categories, "lbItems");
             list.SelectedIndex = list.Items.IndexOf("Boots");
@@ -177,7 +179,7 @@ namespace JaldeNo.Tests
             Assert.Equal(before - 1, boots.DisplayOrder);
             categories.Close();
 
-            var items = new TStockItemDisplayOrder(space, stock);
+            using var items = new TStockItemDisplayOrder(space, stock);
             Boxes(() => items.Show());
             Field<ListBox>(items, "lbItems").SelectedIndex = 1;
             Click(items, "btnUp_Click");
@@ -189,7 +191,7 @@ namespace JaldeNo.Tests
         [Fact]
         public void AskRetailPriceRefusesAnEmptyOrBadPrice()
         {
-            var ask = new TAskRetailPrice { NewPrice = 20 };
+            using var ask = new TAskRetailPrice { NewPrice = 20 };
             var price = Field<TextBox>(ask, "txtPrice");
             price.Text = "";
             Assert.False(ask.Accept());
@@ -221,7 +223,7 @@ namespace JaldeNo.Tests
                 }
             };
             answer.Start();
-            var form = new TfrmAddHireItem(space, member, "SZ1");
+            using var form = new TfrmAddHireItem(space, member, "SZ1");
             answer.Stop();
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.Same(large, member.MemberItems[0].HiredStockItem);
@@ -233,7 +235,7 @@ namespace JaldeNo.Tests
             var space = Space();
             var category = new Category(space) { CategoryName = "Retail" };
             space.UpdateDatabase();
-            var form = new TRetailStockAddEdit(space) { CurrentCategory = category, BindingContext = new BindingContext() };
+            using var form = new TRetailStockAddEdit(space) { CurrentCategory = category, BindingContext = new BindingContext() };
             Boxes(() => form.Show());
             Field<TextBox>(form, "txtPrice").Text = "12.50";
             Assert.Equal(1, Click(form, "btnOK_Click"));
@@ -249,7 +251,7 @@ namespace JaldeNo.Tests
         [Fact]
         public void StockTypeSelectorNeedsATypeAndGivesTheOneChosen()
         {
-            var selector = new TStockTypeSelector();
+            using var selector = new TStockTypeSelector();
             var list = Field<ListBox>(selector, "StockTypeList");
             list.SelectedIndex = 0;
             Assert.Equal(1, Click(selector, "btnOK_Click"));
@@ -265,7 +267,7 @@ namespace JaldeNo.Tests
             var space = Space();
             StockItem item = NewItem(space, "SEL1", "182", 2);
             space.UpdateDatabase();
-            var form = new TfrmAddHireItem(space);
+            using var form = new TfrmAddHireItem(space);
             Boxes(() => form.Show());
             var selector = Field<TStockItemSelector>(form, "StockSelector");
             SelectLastCategory(selector);
@@ -273,6 +275,7 @@ namespace JaldeNo.Tests
             Field<TextBox>(selector, "txtSize1").Text = "182";
             Click(selector, "btnFind_Click");
             Assert.Same(item, selector.CurrentStockItem);
+            Elrevia.Eco.Handles.ElementHandle.EnsureAllBindingLists();
             form.Close();
         }
     }

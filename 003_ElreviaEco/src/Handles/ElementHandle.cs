@@ -547,9 +547,13 @@ namespace Elrevia.Eco.Handles
 			return newTuple;
 		}
 
+		/// <summary>
+		/// Bound controls add no rows: the forms make new objects themselves. (Mono's read-only
+		/// DataGrid edits the new row of an empty list that allows one, a row it does not draw.)
+		/// </summary>
 		public bool AllowNew
 		{
-			get { IElementCollection c = Element as IElementCollection; return c != null && c.SupportsAddNew; }
+			get { return false; }
 		}
 
 		public bool AllowEdit

@@ -219,7 +219,8 @@ namespace Elrevia.Eco.Handles
 				{
 					if (memberVisibility == MemberVisibility.PublicOnly && feature.Visibility != VisibilityKind.Public_)
 						continue;
-					properties.Add(new RenderedTuplePropertyDescriptor(this, feature.Name, feature.Name, false, ""));
+					// Read as a member of the row's object: a bare name that is also a class's (MemberBond) is the class.
+					properties.Add(new RenderedTuplePropertyDescriptor(this, feature.Name, "self." + feature.Name, false, ""));
 				}
 			}
 			if (columns != null)

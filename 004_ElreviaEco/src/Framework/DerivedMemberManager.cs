@@ -55,7 +55,9 @@ namespace Elrevia.Eco.Framework
 				{
 					m_Subscriber = new InvalidatingSubscriber(this, m_Generation);
 					DoDeriveAndSubscribe(true);
-					m_Valid = true;
+					// A value fetched while deriving (a link loaded on first read) invalidates it at
+					// once: it is derived again on the next read, under live subscribers.
+					m_Valid = m_Subscriber.IsAlive();
 				}
 				return val;
 			}

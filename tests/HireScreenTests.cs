@@ -40,7 +40,8 @@ namespace JaldeNo.Tests
                 new GroupMember(space) { MemberHire = hire, UseAdultPrice = true, MemberCustomer = new Customer(space) { FirstName = name, LastName = "Smith" } };
             space.UpdateDatabase();
             frmMain.SystemDefaults = new TSystemDefaults(space);
-            new TfrmAddHireItem(space, Member(hire, "Al"), "B0003"); // picked up at once: the hire starts today
+            foreach (var scan in new[] { ("Al", "B0003"), ("Jo", "B0001") })
+                new TfrmAddHireItem(space, Member(hire, scan.Item1), scan.Item2); // picked up at once: the hire starts today
         }
 
         private static void Stock(MemoryHireSpace space, PricingPeriod week, string code, Category category, double price, string barcode)
@@ -73,18 +74,20 @@ namespace JaldeNo.Tests
             window.Show();
             var hire = new Hire(space) { GroupName = "Empty", PickupDate = DateTime.Today, ReturnDate = DateTime.Today.AddDays(1) };
             typeof(TfrmHireMain).GetMethod("SetCurrentHire", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { hire });
-            Assert.Same(Field<DataGrid>(screen, "dgGroupMembers"), screen.ActiveControl);
+            var members = Field<DataGrid>(screen, "dgGroupMembers");
+            Assert.Same(members, screen.ActiveControl);
+            typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(members, new object[] { EventArgs.Empty }); // as it gets the focus
+            Assert.Equal(0, members.CurrentRowIndex);
             window.Close();
         }
 
         [Fact]
-        public void AMemberOfTheTwoHiringSkisAndBootsByBarcodeTakesThePackagePrice()
+        public void AMemberOfTheTwoWithSkisAddingBootsByBarcodeTakesThePackagePrice()
         {
             var space = new MemoryHireSpace(db.Mapper);
             Hire hire = Load(space);
-            Assert.Equal(0, Member(hire, "Jo").MemberPrice); // read first, as the members grid reads it
-            foreach (string barcode in new[] { "B0001", "B0002" })
-                Assert.Equal(DialogResult.OK, new TfrmAddHireItem(space, Member(hire, "Jo"), barcode).DialogResult);
+            Assert.Equal(60, Member(hire, "Jo").MemberPrice); // read first, as the members grid reads it
+            Assert.Equal(DialogResult.OK, new TfrmAddHireItem(space, Member(hire, "Jo"), "B0002").DialogResult);
             Assert.Equal(70, Member(hire, "Jo").MemberPrice);
             Assert.Equal(80, Load(new MemoryHireSpace(db.Mapper)).TotalPrice);
         }

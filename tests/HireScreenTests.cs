@@ -13,7 +13,7 @@ using static JaldeNo.Tests.FormDriver;
 namespace JaldeNo.Tests
 {
     /// <summary>Issue 16: the hire screen's jobs, through its forms' own code on a hire stored in PostgreSQL.</summary>
-    public class HireScreenTests : IClassFixture<PersistenceDatabase>
+    public class HireScreenTests : IClassFixture<PersistenceDatabase>, IDisposable
     {
         private readonly PersistenceDatabase db;
 
@@ -42,6 +42,12 @@ namespace JaldeNo.Tests
             frmMain.SystemDefaults = new TSystemDefaults(space);
             foreach (var scan in new[] { ("Al", "B0003"), ("Jo", "B0001") })
                 new TfrmAddHireItem(space, Member(hire, scan.Item1), scan.Item2); // picked up at once: the hire starts today
+        }
+
+        /// <summary>The forms' grids are told of their lists now, not by a later test.</summary>
+        public void Dispose()
+        {
+            ElementHandle.EnsureAllBindingLists();
         }
 
         private static void Stock(MemoryHireSpace space, PricingPeriod week, string code, Category category, double price, string barcode)
@@ -78,6 +84,7 @@ namespace JaldeNo.Tests
             Assert.Same(members, screen.ActiveControl);
             typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(members, new object[] { EventArgs.Empty }); // as it gets the focus
             Assert.Equal(0, members.CurrentRowIndex);
+            ElementHandle.EnsureAllBindingLists(); // while the grids have their windows
             window.Close();
         }
 

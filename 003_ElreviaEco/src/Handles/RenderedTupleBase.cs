@@ -142,13 +142,6 @@ namespace Elrevia.Eco.Handles
 					m_Generation++;
 					m_ValueValid = !m_Descriptor.IsEventDerived;
 					m_Value = m_Descriptor.DeriveAndSubscribe(m_Owner, new PropertySubscriber(this, m_Generation));
-					// A link loaded while deriving changes the value at once: it is derived once more,
-					// under a subscriber that stays to tell the controls of later changes.
-					if (!m_ValueValid && !m_Descriptor.IsEventDerived)
-					{
-						m_ValueValid = true;
-						m_Value = m_Descriptor.DeriveAndSubscribe(m_Owner, new PropertySubscriber(this, ++m_Generation));
-					}
 				}
 				return m_Value;
 			}

@@ -36,6 +36,7 @@ namespace Elrevia.Eco.Internal {
             // Operates on the saved old values, not the current lists, so both old lists must stay
             // index-parallel in the same way as the current ones.
             int i = ((ArrayList)fControllerPointingToAssociationClass.GetOldMemberContent(OwningCache.GetObjectContents(OwningObject))).IndexOf(OldLocator);
+            if (i < 0) return; // a link object saved new is not yet in the fetched lists
             ((ArrayList)GetOldMemberContent(OwningCache.GetObjectContents(OwningObject))).RemoveAt(i);
             ((ArrayList)fControllerPointingToAssociationClass.GetOldMemberContent(OwningCache.GetObjectContents(OwningObject))).RemoveAt(i);
         }

@@ -1,6 +1,7 @@
 // TBarcodeLabelReport: the barcode labels of the stock items queued for printing (BarcodePrint,
-// filled by Generate Barcodes and View Barcode List), one label per queued barcode, packages left
-// out, in category, stock code and size order as the A4 barcode report has them. Each label is a
+// filled by Generate Barcodes and View Barcode List), packages left
+// out, in category, stock code and size order as the A4 barcode report has them, each as many times as its
+// quantity to print, after the blank labels before the start position chosen (TBarcodeStartDialog). Each label is a
 // TTempBarcodeLabel copied from its BarcodePrint. The layout may be replaced from a saved .repx.
 using System.Collections;
 using DevExpress.XtraReports.UI;
@@ -22,6 +23,7 @@ namespace EvsaTo.JaldeNo
 		private XRLabel AddLabel(string Member, int Top, int Width)
 		{
 			XRLabel Label = new XRLabel();
+			Label.Name = "xrl" + Member;
 			Label.Location = new System.Drawing.Point(20, Top);
 			Label.Size = new System.Drawing.Size(Width, 50);
 			Label.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, Member, "") });
@@ -41,6 +43,7 @@ namespace EvsaTo.JaldeNo
 			xrlStockDescription = AddLabel("StockDescription", 60, 640);
 			xrlLocationName = AddLabel("LocationName", 110, 640);
 			xrBarCode = new XRBarCode();
+			xrBarCode.Name = "xrBarCode";
 			xrBarCode.Location = new System.Drawing.Point(20, 170);
 			xrBarCode.Size = new System.Drawing.Size(640, 190);
 			xrBarCode.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "BarcodeNumber", "") });
@@ -64,7 +67,7 @@ namespace EvsaTo.JaldeNo
 			PrepareData();
 		}
 
-		/// <summary>Copies the queued barcodes into the labels the report prints.</summary>
+		/// <summary>Copies the queued barcodes into the labels the report prints, each its quantity to print times.</summary>
 		public void PrepareData()
 		{
 			Labels.Clear();
@@ -73,9 +76,20 @@ namespace EvsaTo.JaldeNo
 			{
 				TTempBarcodeLabel Label = new TTempBarcodeLabel();
 				Label.EcoClone((InventoryClassesUnit.BarcodePrint)Element.AsObject);
-				Labels.Add(Label);
+				for (int Copy = 0; Copy < ((InventoryClassesUnit.BarcodePrint)Element.AsObject).Quantity; Copy++)
+					Labels.Add(Label);
 			}
 			OKToPrint = Labels.Count > 0;
+		}
+
+		/// <summary>Asks where on the sheet to start, leaving the labels before it blank, then shows the labels.</summary>
+		public new void ShowPreview()
+		{
+			TBarcodeStartDialog StartDialog = new TBarcodeStartDialog();
+			if (StartDialog.ShowDialog(Owner) == System.Windows.Forms.DialogResult.OK)
+				for (int Blank = 0; Blank < StartDialog.StartPosition; Blank++)
+					Labels.Insert(0, new TTempBarcodeLabel());
+			base.ShowPreview();
 		}
 	}
 }

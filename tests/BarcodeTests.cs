@@ -27,6 +27,9 @@ namespace JaldeNo.Tests
         public BarcodeTests(PersistenceDatabase db)
         {
             this.db = db;
+            // Commits are told to a sync handler, as the client's ecospace has one.
+            if (db.Mapper.SyncHandler == null)
+                db.Mapper.SyncHandler = new Elrevia.Eco.Persistence.SyncHandler();
             if (!db.Mapper.DatabaseHasTable("Barcode"))
                 db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
         }

@@ -142,7 +142,10 @@ namespace Elrevia.Eco.DataRepresentation
 			m_ById.Clear();
 			foreach (ObjectContents contents in m_Contents)
 			{
-				contents.SetObjectId(translationList.TranslateToNewId(contents.ObjectId));
+				// A deleted object translates to no id: it keeps its own.
+				ObjectId newId = translationList.TranslateToNewId(contents.ObjectId);
+				if (newId != null)
+					contents.SetObjectId(newId);
 				contents.TranslateMembers(translationList);
 				m_ById[contents.ObjectId] = contents;
 			}

@@ -75,10 +75,16 @@ namespace JaldeNo.Tests
             var again = new TfrmNewBarcode(space, Item(space, "BF", "150"));
             Field<TextBox>(again, "txtBarcodeNumber").Text = "BF-777";
             Assert.Equal(1, Click(again, "btnOK_Click")); // "already allocated"
+            form.Show();
+            Application.DoEvents();
+            Click(form, "btnPrint_Click");
+            Click(Application.OpenForms.OfType<TBarcodeAddToPrint>().Single(), "btnOK_Click");
+            form.Close();
 
             var read = new MemoryHireSpace(db.Mapper);
             Assert.Equal(2, read.Count("Barcode.allInstances->select(ParentStockItem.ParentStock.StockCode = 'BF' and ParentStockItem.ItemSize = '170')"));
             Assert.Equal(1, read.Count("Barcode.allInstances->select(BarcodeNumber = 'BF-777')"));
+            Assert.Equal(1, read.Count("BarcodePrint.allInstances->select(ParentStockItem.ParentStock.StockCode = 'BF' and Quantity = 2)"));
         }
 
         [Fact]

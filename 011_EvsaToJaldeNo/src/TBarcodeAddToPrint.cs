@@ -261,7 +261,7 @@ namespace EvsaTo.JaldeNo
             FParentStockItem = value.ParentStockItem;
             // A newly added barcode defaults to printing one label for each unit owned of its
             // stock item.
-            udQuantity.Text = FParentStockItem.QuantityOwned.ToString();
+            udQuantity.Value = FParentStockItem.QuantityOwned;
             SetControls();
         }
 
@@ -272,7 +272,7 @@ namespace EvsaTo.JaldeNo
             FCurrentBarcodePrint = value;
             FParentStockItem = value.ParentStockItem as CoreClassesUnit.StockItem;
             txtBarcodeNumber.Text = value.BarcodeNumber;
-            udQuantity.Text = value.Quantity.ToString();
+            udQuantity.Value = value.Quantity;
             SetControls();
         }
 

@@ -79,11 +79,13 @@ namespace JaldeNo.Tests
             Application.DoEvents();
             Click(form, "btnPrint_Click");
             Click(Application.OpenForms.OfType<TBarcodeAddToPrint>().Single(), "btnOK_Click");
+            Field<DataGrid>(form, "dgBarcodes").CurrentRowIndex = 1;
+            Assert.Equal(0, Click(form, "btnDelete_Click"));
             form.Close();
 
             var read = new MemoryHireSpace(db.Mapper);
-            Assert.Equal(2, read.Count("Barcode.allInstances->select(ParentStockItem.ParentStock.StockCode = 'BF' and ParentStockItem.ItemSize = '170')"));
-            Assert.Equal(1, read.Count("Barcode.allInstances->select(BarcodeNumber = 'BF-777')"));
+            Assert.Equal(1, read.Count("Barcode.allInstances->select(ParentStockItem.ParentStock.StockCode = 'BF' and ParentStockItem.ItemSize = '170')"));
+            Assert.Equal(0, read.Count("Barcode.allInstances->select(BarcodeNumber = 'BF-777')"));
             Assert.Equal(1, read.Count("BarcodePrint.allInstances->select(ParentStockItem.ParentStock.StockCode = 'BF' and Quantity = 2)"));
         }
 

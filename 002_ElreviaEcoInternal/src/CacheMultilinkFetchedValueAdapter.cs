@@ -14,7 +14,8 @@ namespace Elrevia.Eco.Internal {
         private ArrayList GetList() {
             // Re-reads the old (last fetched) contents from the cache on every call, so each
             // member sees the current cache state rather than a snapshot.
-            ArrayList result = ((ArrayList)(fListController.GetOldMemberContent(fListController.OwningCache.GetObjectContents(fOwningObject))));
+            // A list that holds nothing yet (a barcode made and saved here, then deleted) has no partners.
+            ArrayList result = ((ArrayList)(fListController.GetOldMemberContent(fListController.OwningCache.GetObjectContents(fOwningObject)))) ?? new ArrayList();
             return result;
         }
         

@@ -12,7 +12,7 @@ using static JaldeNo.Tests.FormDriver;
 namespace JaldeNo.Tests
 {
     /// <summary>The barcode jobs of the main window, through the client's own forms, on stock stored in PostgreSQL.</summary>
-    public class BarcodeTests : IClassFixture<PersistenceDatabase>
+    public class BarcodeTests : IClassFixture<PersistenceDatabase>, IDisposable
     {
         private readonly PersistenceDatabase db;
 
@@ -32,6 +32,12 @@ namespace JaldeNo.Tests
                 db.Mapper.SyncHandler = new Elrevia.Eco.Persistence.SyncHandler();
             if (!db.Mapper.DatabaseHasTable("Barcode"))
                 db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+        }
+
+        /// <summary>The forms' handles show what they still have to while this class's database is there.</summary>
+        public void Dispose()
+        {
+            Elrevia.Eco.Handles.ElementHandle.EnsureAllBindingLists();
         }
 
         /// <summary>A fresh space over the database holding skis (two of size 170, one of 150) and three boards.</summary>
@@ -81,6 +87,7 @@ namespace JaldeNo.Tests
             Click(Application.OpenForms.OfType<TBarcodeAddToPrint>().Single(), "btnOK_Click");
             Field<DataGrid>(form, "dgBarcodes").CurrentRowIndex = 1;
             Assert.Equal(0, Click(form, "btnDelete_Click"));
+            Field<DataGrid>(form, "dgBarcodes").DataSource = null; // no later test's display of the handles reaches the closed grid
             form.Close();
 
             var read = new MemoryHireSpace(db.Mapper);
@@ -124,6 +131,7 @@ namespace JaldeNo.Tests
             Assert.Equal(1, new MemoryHireSpace(db.Mapper).Count("BarcodePrint.allInstances->select(Quantity = 4)"));
 
             Click(form, "btnClearList_Click");
+            Field<DataGrid>(form, "dgBarcodes").DataSource = null; // no later test's display of the handles reaches the closed grid
             form.Close();
             Assert.Equal(0, new MemoryHireSpace(db.Mapper).Count("BarcodePrint.allInstances"));
         }

@@ -384,7 +384,16 @@ namespace Elrevia.Eco.Internal
             {
                 CSpec = (IClass)Params.Values[0].ClassifierValue;
                 if (Support.ExtentService != null)
+                {
                     Params.Result.SetReferenceElement((IElement)Support.ExtentService.AllInstances(CSpec));
+                    // The list follows the extent only while someone holds it, so the subscriber
+                    // is told of the class's new and removed objects by the extent itself.
+                    if (Params.SubscriberBlock != null && Params.SubscriberBlock.ValueChangeSubscriber != null)
+                    {
+                        Support.ExtentService.SubscribeToObjectAdded(Params.SubscriberBlock.ValueChangeSubscriber, CSpec);
+                        Support.ExtentService.SubscribeToObjectRemoved(Params.SubscriberBlock.ValueChangeSubscriber, CSpec);
+                    }
+                }
                 else
                 {
                     throw new EBoldOclRunTimeError(global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Eco.Internal.Units.BoldOclError), "Elrevia.Eco.Internal.BoldOclError:boertCantGetAllInstances"));

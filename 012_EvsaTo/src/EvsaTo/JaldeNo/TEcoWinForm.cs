@@ -96,6 +96,24 @@ namespace EvsaTo.JaldeNo
 		private void TEcoWinForm_Load(object sender, System.EventArgs e)
 		{
 			StatusText = this.Name;
+			MarkTypedText(this);
+		}
+
+		private static readonly System.Reflection.PropertyInfo UserEdit = typeof(UpDownBase).GetProperty("UserEdit",
+			System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+		/// <summary>
+		/// Mono's up-down boxes drop the first change typed after their text was set, so Value
+		/// would not read what was typed: each change of their text counts as typed.
+		/// </summary>
+		private static void MarkTypedText(Control Parent)
+		{
+			foreach (Control Child in Parent.Controls)
+			{
+				if (Child is UpDownBase)
+					Child.TextChanged += (s, a) => UserEdit.SetValue(s, true, null);
+				MarkTypedText(Child);
+			}
 		}
 
 		private void TEcoWinForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -62,5 +62,21 @@ namespace JaldeNo.Tests
             Assert.Equal(2, period.MinimumDays);
             Assert.Equal(3, period.MaximumDays);
         }
+
+        /// <summary>A wrong key clicked in the shown registration form leaves it open, not closed as accepted (which had the key stored).</summary>
+        [Fact]
+        public void AWrongKeyClickedInTheRegistrationFormDoesNotCloseItAsAccepted()
+        {
+            var registration = new TRegistration("1A2B3C4D");
+            registration.RegistrationCode = "ZZZZEYHJFFLFDUUD";
+            using (var form = new TRegistrationForm(registration))
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(1, Boxes(() => Field<Button>(form, "btnOK").PerformClick()));
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.Equal(0, registration.RegistrationDaysRemaining());
+            }
+        }
     }
 }

@@ -175,9 +175,11 @@ namespace EvsaTo.JaldeNo
                 MessageBox.Show("Invalid Registration Key. Please Try Again..", "Registration Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                 // Clearing DialogResult keeps the dialog open after a failed check, so the user
-                // can correct the key without reopening it. It is only reset here, so once set to
-                // None it stays None until the form is rebuilt.
+                // can correct the key without reopening it: the button has already set the form's
+                // before this handler runs. The button's is only reset here, so once set to None it
+                // stays None until the form is rebuilt.
                 this.btnOK.DialogResult = DialogResult.None; // Stop form from exiting
+                this.DialogResult = DialogResult.None;
 
                 this.ActiveControl = RegKey1;       // Make sure first box is focused.
 

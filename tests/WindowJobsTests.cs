@@ -63,20 +63,49 @@ namespace JaldeNo.Tests
             Assert.Equal(3, period.MaximumDays);
         }
 
-        /// <summary>A wrong key clicked in the shown registration form leaves it open, not closed as accepted (which had the key stored).</summary>
+        /// <summary>A wrong key clicked in the registration dialog leaves it open (it had closed as accepted, or under Mono as cancelled).</summary>
         [Fact]
-        public void AWrongKeyClickedInTheRegistrationFormDoesNotCloseItAsAccepted()
+        public void AWrongKeyClickedInTheRegistrationDialogLeavesItOpen()
         {
             var registration = new TRegistration("1A2B3C4D");
             registration.RegistrationCode = "ZZZZEYHJFFLFDUUD";
             using (var form = new TRegistrationForm(registration))
             {
-                form.Show();
-                Application.DoEvents();
-                Assert.Equal(1, Boxes(() => Field<Button>(form, "btnOK").PerformClick()));
-                Assert.Equal(DialogResult.None, form.DialogResult);
+                bool openAfterWrongKey = false;
+                int boxes = 0, ticks = 0;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    if (++ticks == 1)
+                        boxes = Boxes(() => Field<Button>(form, "btnOK").PerformClick());
+                    else if (ticks == 3)
+                    {
+                        openAfterWrongKey = form.Visible;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+                timer.Stop();
+                Assert.Equal(1, boxes);
+                Assert.True(openAfterWrongKey);
                 Assert.Equal(0, registration.RegistrationDaysRemaining());
             }
+        }
+
+        /// <summary>The main window closed by a refused registration, before its defaults exist, closes without an error (the error had let start-up go on).</summary>
+        [Fact]
+        public void TheMainWindowClosedBeforeItsDefaultsExistClosesWithoutAnError()
+        {
+            var defaults = EvsaTo.JaldeNo.Units.frmMain.SystemDefaults;
+            EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = null;
+            try
+            {
+                using (var main = new TfrmMain())
+                    typeof(TfrmMain).GetMethod("TfrmMain_Closing", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(main, new object[] { main, new System.ComponentModel.CancelEventArgs() });
+            }
+            finally { EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = defaults; }
         }
     }
 }

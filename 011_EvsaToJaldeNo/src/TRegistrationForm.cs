@@ -47,6 +47,9 @@ namespace EvsaTo.JaldeNo
 			this.btnOK.Location = new System.Drawing.Point(83, 216);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.TabIndex = 5;
+			// Not closing by itself: the button would set the form's result (under Mono, close it)
+			// before its handler refuses a wrong key.
+			this.btnOK.DialogResult = DialogResult.None;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			// 
 			// RegKey1
@@ -169,17 +172,15 @@ namespace EvsaTo.JaldeNo
             if (!Registration.DiskSerialNumberMismatch() && Registration.RegistrationDaysRemaining() > 0)
             {
                 MessageBox.Show("Registration Key Accepted.", "Registration Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                this.DialogResult = DialogResult.OK;
             }
             else
             {
                 MessageBox.Show("Invalid Registration Key. Please Try Again..", "Registration Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                // Clearing DialogResult keeps the dialog open after a failed check, so the user
-                // can correct the key without reopening it: the button has already set the form's
-                // before this handler runs. The button's is only reset here, so once set to None it
-                // stays None until the form is rebuilt.
+                // The dialog stays open after a failed check, so the user can correct the key
+                // without reopening it: only an accepted key closes it.
                 this.btnOK.DialogResult = DialogResult.None; // Stop form from exiting
-                this.DialogResult = DialogResult.None;
 
                 this.ActiveControl = RegKey1;       // Make sure first box is focused.
 

@@ -1063,8 +1063,11 @@ namespace EvsaTo.JaldeNo {
         }
 
         private void TfrmMain_Closing(object sender, CancelEventArgs e) {
-            // Lists are stored on every close, including exits during start-up.
-            SystemDefaults.StoreLists();
+            // Lists are stored on every close. An exit during start-up (a refused registration)
+            // comes before the defaults exist: its error had been caught as the registration's,
+            // and start-up went on.
+            if (SystemDefaults != null)
+                SystemDefaults.StoreLists();
         }
 
         private void obiPricingPeriods_Click(object sender, EventArgs e) {

@@ -107,5 +107,24 @@ namespace JaldeNo.Tests
             }
             finally { EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = defaults; }
         }
+
+        /// <summary>The categories' check box columns show the first row's own values (under Mono it showed as being edited, every box unticked).</summary>
+        [Fact]
+        public void TheFirstCategoryRowsBoxesAreNotShownAsBeingEdited()
+        {
+            var space = new MemoryHireSpace();
+            new Category(space) { CategoryName = "Boots", IsBoot = true, DisplayOrder = 1 };
+            EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = new TSystemDefaults(space);
+            var frame = new TfrmCategories(space) { Dock = DockStyle.Fill };
+            var form = new Form { Width = 800, Height = 600 };
+            form.Controls.Add(frame);
+            form.Show();
+            Application.DoEvents();
+            var boxes = Field<DataGrid>(frame, "dgCategories").TableStyles[0].GridColumnStyles.OfType<DataGridBoolColumn>().ToList();
+            Assert.NotEmpty(boxes);
+            FieldInfo editingRow = typeof(DataGridBoolColumn).GetField("editing_row", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.All(boxes, box => Assert.Equal(-1, (int)editingRow.GetValue(box)));
+            form.Close();
+        }
     }
 }

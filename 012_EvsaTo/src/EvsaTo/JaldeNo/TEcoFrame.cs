@@ -23,6 +23,12 @@ namespace EvsaTo.JaldeNo
 			base.Dispose (disposing);
 		}
 
+		protected override void OnLoad(System.EventArgs e)
+		{
+			TEcoWinForm.MendMonoControls(this);
+			base.OnLoad(e);
+		}
+
 		/// <summary>
 		/// This binds rhRoot the same way TEcoWinForm does. The designer default type set in
 		/// InitializeComponent is replaced by the runtime type of aEcoSpace.

@@ -96,7 +96,7 @@ namespace EvsaTo.JaldeNo
 		private void TEcoWinForm_Load(object sender, System.EventArgs e)
 		{
 			StatusText = this.Name;
-			MarkTypedText(this);
+			MendMonoControls(this);
 		}
 
 		private static readonly System.Reflection.PropertyInfo UserEdit = typeof(UpDownBase).GetProperty("UserEdit",
@@ -104,17 +104,27 @@ namespace EvsaTo.JaldeNo
 
 		/// <summary>
 		/// Mono's up-down boxes drop the first change typed after their text was set, so Value
-		/// would not read what was typed: each change of their text counts as typed.
+		/// would not read what was typed: each change of their text counts as typed. Mono's check
+		/// box columns start as if editing row 0, so the first row showed every box unticked
+		/// whatever its value: no row is being edited.
 		/// </summary>
-		private static void MarkTypedText(Control Parent)
+		internal static void MendMonoControls(Control Parent)
 		{
 			foreach (Control Child in Parent.Controls)
 			{
 				if (Child is UpDownBase)
 					Child.TextChanged += (s, a) => UserEdit.SetValue(s, true, null);
-				MarkTypedText(Child);
+				else if (Child is DataGrid)
+					foreach (DataGridTableStyle Style in ((DataGrid)Child).TableStyles)
+						foreach (DataGridColumnStyle Column in Style.GridColumnStyles)
+							if (Column is DataGridBoolColumn && EditingRow != null)
+								EditingRow.SetValue(Column, -1);
+				MendMonoControls(Child);
 			}
 		}
+
+		private static readonly System.Reflection.FieldInfo EditingRow = typeof(DataGridBoolColumn).GetField("editing_row",
+			System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
 		private void TEcoWinForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{

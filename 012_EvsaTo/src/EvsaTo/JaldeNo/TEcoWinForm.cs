@@ -106,7 +106,8 @@ namespace EvsaTo.JaldeNo
 		/// Mono's up-down boxes drop the first change typed after their text was set, so Value
 		/// would not read what was typed: each change of their text counts as typed. Mono's check
 		/// box columns start as if editing row 0, so the first row showed every box unticked
-		/// whatever its value: no row is being edited.
+		/// whatever its value: no row is being edited. Mono's grid without a window (one hidden,
+		/// as the stock file's pricing grid) throws when its list moves to a row: each gets one.
 		/// </summary>
 		internal static void MendMonoControls(Control Parent)
 		{
@@ -115,10 +116,13 @@ namespace EvsaTo.JaldeNo
 				if (Child is UpDownBase)
 					Child.TextChanged += (s, a) => UserEdit.SetValue(s, true, null);
 				else if (Child is DataGrid)
+				{
+					GC.KeepAlive(Child.Handle);
 					foreach (DataGridTableStyle Style in ((DataGrid)Child).TableStyles)
 						foreach (DataGridColumnStyle Column in Style.GridColumnStyles)
 							if (Column is DataGridBoolColumn && EditingRow != null)
 								EditingRow.SetValue(Column, -1);
+				}
 				MendMonoControls(Child);
 			}
 		}

@@ -126,5 +126,16 @@ namespace JaldeNo.Tests
             Assert.All(boxes, box => Assert.Equal(-1, (int)editingRow.GetValue(box)));
             form.Close();
         }
+
+        /// <summary>A timed date evaluated with no one to tell does not fail the timer when it falls due (a minute after, on whatever form ran).</summary>
+        [Fact]
+        public void ATimedDateEvaluatedWithoutSubscribersFallsDueQuietly()
+        {
+            var space = new ModelEcoSpace();
+            space.Active = true;
+            Elrevia.Eco.Ocl.Support.TimerbasedDateTimeOclOperations.InstallOperations(space);
+            var ocl = (Elrevia.Eco.Services.IOclService)space.GetEcoService(typeof(Elrevia.Eco.Services.IOclService));
+            Assert.Equal(DateTime.Today, ocl.Evaluate("DateTime.date(#00:00:00)").AsObject);
+        }
     }
 }

@@ -18,7 +18,10 @@ namespace Elrevia.Eco.Ocl.Support
 			protected void Subscribe(IOclOperationParameters oclParameters)
 			{
 				TimeSpan interval = Support.GetAsTimeSpan(oclParameters.Values[1]);
-				TimerbasedDateTimeOclOperations.TimerSubscriber.GetInstance().Subscribe(oclParameters.SubscriberBlock.ResubscribeSubscriber, interval);
+				// An expression evaluated without subscribers has none to tell (a null one failed the
+				// timer's tick, on whatever form was running).
+				if (oclParameters.SubscriberBlock.ResubscribeSubscriber != null)
+					TimerbasedDateTimeOclOperations.TimerSubscriber.GetInstance().Subscribe(oclParameters.SubscriberBlock.ResubscribeSubscriber, interval);
 			}
 
 			protected void Init(string name, IOclType returnType)

@@ -570,9 +570,9 @@ namespace EvsaTo.JaldeNo
                 FZeroBalanceAndBondAssigned = true;
             }
 
-            // Lets the closed modal dialog finish before the docket prompts appear.
-            Application.DoEvents();
-            PrintDocket();
+            // The docket prompts wait until the closed modal dialog has finished, as this form
+            // cannot close while that dialog still holds it disabled.
+            BeginInvoke(new MethodInvoker(PrintDocket));
         }
 
         private void btnViewBonds_Click(object sender, EventArgs e)

@@ -37,7 +37,7 @@ namespace Elrevia.Eco.Handles
 	/// A row of a handle: an element, with a property per descriptor of the handle; it describes
 	/// itself by those properties, so binding finds them on the row too.
 	/// </summary>
-	public abstract class AbstractRenderedTuple : ITuplePropertyRenderingContext, ICustomTypeDescriptor
+	public abstract class AbstractRenderedTuple : ITuplePropertyRenderingContext, ICustomTypeDescriptor, IElementProvider
 	{
 		private readonly IElement m_Element;
 		private readonly ITupleRenderingContext m_Owner;

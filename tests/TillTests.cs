@@ -63,6 +63,7 @@ namespace JaldeNo.Tests
             Field<TextBox>(payment, "txtStaffCode").Text = "TB";
             Assert.Equal(1, Click(payment, "btnOK_Click")); // fully paid and bonded: "Print the docket?", answered no
             Assert.True(payment.IsDisposed);
+            Assert.Single(Field<TreeView>(new TBondAllocations(space, hire), "tvBondMembers").Nodes[0].Nodes);
 
             space = new MemoryHireSpace(db.Mapper);
             var read = (Hire)space.OclService.Evaluate("Hire.allInstances->select(GroupName = 'Brown')->first").AsObject;

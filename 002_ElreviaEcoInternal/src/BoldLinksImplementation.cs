@@ -463,11 +463,14 @@ namespace Elrevia.Eco.Internal {
         }
 
         /// <summary>
-        /// Adds to fetched, not modified content
+        /// Adds to fetched, not modified content; without a kept old value that is the current list,
+        /// which already holds an object linked and then saved
         /// </summary>
         /// <param name="NewLocator">Locator to add</param>
         public void LinkTo_fetched(IDefaultCacheLocatorInternal NewLocator, IDefaultCacheLocatorInternal OwningObject) {
-            ((ArrayList)GetOldMemberContent(OwningCache.GetObjectContents(OwningObject))).Add(NewLocator);
+            ArrayList fetched = (ArrayList)GetOldMemberContent(OwningCache.GetObjectContents(OwningObject));
+            if (!fetched.Contains(NewLocator))
+                fetched.Add(NewLocator);
         }
 
         /// <summary>

@@ -36,6 +36,8 @@ namespace Elrevia.Eco.Internal {
             // Operates on the saved old values, not the current lists, so both old lists must stay
             // index-parallel in the same way as the current ones.
             int i = ((ArrayList)fControllerPointingToAssociationClass.GetOldMemberContent(OwningCache.GetObjectContents(OwningObject))).IndexOf(OldLocator);
+            // A link object not yet in the saved lists (a new one being saved) has nothing to remove.
+            if (i < 0) return;
             ((ArrayList)GetOldMemberContent(OwningCache.GetObjectContents(OwningObject))).RemoveAt(i);
             ((ArrayList)fControllerPointingToAssociationClass.GetOldMemberContent(OwningCache.GetObjectContents(OwningObject))).RemoveAt(i);
         }

@@ -149,6 +149,8 @@ namespace Elrevia.Eco.Handles
 			IOclPsService psService = (IOclPsService)GetEcoService(typeof(IOclPsService));
 			m_Result = psService.Execute(EffectiveRootValue(), EffectiveVariables(), m_Expression, m_MaxAnswers, m_Offset);
 			MarkSubscriptionOutOfDate();
+			// Bound controls get the new rows now: callers move the grid's position straight after.
+			EnsureBindingList();
 		}
 
 		public override IClassifier StaticUmlType

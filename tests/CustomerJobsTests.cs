@@ -140,5 +140,135 @@ namespace JaldeNo.Tests
             Assert.Equal(1, Click(again, "btnOK_Click")); // already allocated to Ann
             Assert.Equal(1, Space().Count("AdditionalNumber.allInstances->select(AdditionalCustomerNumber = 'A-5501')"));
         }
+
+        [Fact]
+        public void ACustomerInHiresIsMergedIntoAnotherWhoThenHasTheHiresAndNumbers()
+        {
+            var space = Space();
+            var old = NewCustomer(space, "Olly", "Merged");
+            old.CustomerNumber = "500101";
+            var member = NewMember(space, old, "Merge");
+            new AdditionalNumber(space) { AdditionalCustomerNumber = "M-1", ParentCustomer = old };
+            var keep = NewCustomer(space, "Kim", "Kept");
+            var customers = new TfrmCustomers(space);
+            Shown(customers);
+            var find = new TFindCustomer(space) { DialogResult = DialogResult.OK };
+            typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(find, old);
+            Closed(customers, "FindCustomer_Closed", find); // the old customer is the current row
+
+            var merge = new TFindCustomer(space) { DialogResult = DialogResult.OK };
+            typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(merge, keep);
+            Assert.Single(Answer(() => Closed(customers, "FindMergeCustomer_Closed", merge))); // "All Hires for Customer ... Moved to ..."
+
+            var read = Space();
+            Assert.Equal(0, read.Count("Customer.allInstances->select(LastName = 'Merged')"));
+            Assert.Equal("Kim", read.OclService.Evaluate("Hire.allInstances->select(GroupName = 'Merge')->first.Members->first.MemberCustomer.FirstName").AsObject);
+            Assert.Equal("Kim", read.OclService.Evaluate("AdditionalNumber.allInstances->select(AdditionalCustomerNumber = 'M-1')->first.ParentCustomer.FirstName").AsObject);
+        }
+
+        [Fact]
+        public void TheCustomerListMakesAnEmailListOfTheCustomersWithAnAddressAndEmail()
+        {
+            var space = Space();
+            NewCustomer(space, "Liz", "Listed");
+            new Customer(space) { FirstName = "Nobody", LastName = "Unlisted", Email = "x@example.com" };
+            space.UpdateDatabase();
+            var list = new TCustomerList(space);
+            Field<RadioButton>(list, "rbEmailList").Checked = true;
+            var shown = Answer(() => Click(list, "btnPrepare_Click")); // the count, the file's name, the addresses
+            Assert.Equal(3, shown.Count);
+            var file = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Path.GetFileNameWithoutExtension(Application.ExecutablePath) + "EmailAddresses.txt");
+            Assert.Contains("Liz@example.com;", File.ReadAllText(file));
+            Assert.DoesNotContain("x@example.com", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void ThePurchaseInterestListSelectsTheCustomersWhoLikeToBuyAnItem()
+        {
+            var space = Space();
+            var buyer = NewCustomer(space, "Pat", "Buyer");
+            NewCustomer(space, "Ned", "NotBuying");
+            var stock = new Stock(space) { StockCode = "SB1", StockDescription = "Board" };
+            buyer.InterestedInPurchasing.Add(new StockItem(space) { ParentStock = stock, ItemSize = "150" });
+            space.UpdateDatabase(); // a new purchase interest saved
+            var list = new TPurchaseInterestList(space);
+            Answer(() => Click(list, "btnPrepare_Click")); // the count, then the save dialog (cancelled)
+            var found = Field<OclPSHandle>(list, "PSHandle").Element.GetAsCollection();
+            Assert.Equal(1, found.Count);
+            Assert.Same(buyer, found[0].AsObject);
+        }
+
+        [Fact]
+        public void ACustomerClassAddedFromTheListIsShownAndDeleted()
+        {
+            var space = Space();
+            var classes = new TfrmCustomerClasses(space);
+            Shown(classes);
+            Click(classes, "btnAdd_Click");
+            var add = Opened<TfrmNewCustomerClass>();
+            Field<TextBox>(add, "txtCustomerClassName").Text = "Clubs";
+            Field<TextBox>(add, "txtDiscount").Text = "5";
+            Click(add, "btnOK_Click"); // closing it moves the list to the new class
+            var grid = Field<DataGrid>(classes, "dgCustomerClasses");
+            Assert.Equal(1, Space().Count("CustomerClass.allInstances->select(ClassDescription = 'Clubs')"));
+            Assert.Equal("Clubs", ((CustomerClass)((AbstractRenderedTuple)((System.Collections.IList)grid.DataSource)[grid.CurrentRowIndex]).Element.AsObject).ClassDescription);
+
+            Click(classes, "btnDelete_Click");
+            Assert.Equal(0, Space().Count("CustomerClass.allInstances->select(ClassDescription = 'Clubs')"));
+        }
+
+        [Fact]
+        public void AMembersDinIsWorkedOutFromTheSkierFormAndShownInItsSettings()
+        {
+            var space = Space();
+            var member = NewMember(space, NewCustomer(space, "Sam", "Skier"), "Skiers");
+            var skis = new Stock(space) { StockCode = "SK9", StockDescription = "Skis", StockCategory = new Category(space) { CategoryName = "Skis", RequiresDIN = true } };
+            var item = new HiredItem(space) { ItemMember = member, HiredStockItem = new StockItem(space) { ParentStock = skis } };
+            space.UpdateDatabase();
+            bool entered = false;
+            List<Form> shown;
+            using (var owner = new Form())
+                shown = Answer(() => entered = new TMemberDetails(space, owner).GetExtraMemberDetails(item), f =>
+                {
+                    var skier = (TfrmNewSkier)f;
+                    Field<TextBox>(skier, "txtHeight").Text = "175";
+                    Field<TextBox>(skier, "txtWeight").Text = "70";
+                    Field<TextBox>(skier, "txtAge").Text = "30";
+                    Field<TextBox>(skier, "txtSoleLength").Text = "305";
+                    Field<ComboBox>(skier, "cbSkierType").SelectedIndex = 1;
+                    skier.BeginInvoke(new Action(() =>
+                    {
+                        Field<Button>(skier, "btnOK").PerformClick();
+                        if (skier.Visible) skier.Close();
+                    }));
+                });
+            Assert.Equal(2, shown.Count); // the skier form, then the DIN it worked out
+            Assert.True(entered);
+
+            var read = (GroupMember)Space().OclService.Evaluate("Hire.allInstances->select(GroupName = 'Skiers')->first.Members->first").AsObject;
+            var saved = (SnowClassesUnit.Skier)read.MemberSkier;
+            Assert.Equal(175, ((SnowClassesUnit.SnowCustomer)saved).Height);
+            Assert.Equal(6.5, saved.DIN);
+            var settings = new TfrmMemberSettings(Space(), read);
+            var row = ((System.Collections.IList)Field<DataGrid>(settings, "dgSkier").DataSource)[0];
+            Assert.Equal(saved.DIN, ((SnowClassesUnit.Skier)((AbstractRenderedTuple)row).Element.AsObject).DIN);
+        }
+
+        [Fact]
+        public void OnlyMembersWithABalanceCanBeSelected()
+        {
+            var space = Space();
+            var owing = NewMember(space, NewCustomer(space, "Owen", "Owing"), "Select");
+            owing.MemberItems.Add(new HiredItem(space) { ItemPrice = 40, HiredStockItem = new StockItem(space) { ParentStock = new Stock(space) { StockCode = "SEL" } } });
+            var paid = new GroupMember(space) { MemberHire = owing.MemberHire, MemberCustomer = NewCustomer(space, "Paula", "Paid") };
+            var all = new System.Collections.ArrayList { owing, paid };
+            var selected = new System.Collections.ArrayList();
+            var form = new TfrmSelectMembers(space, all, ref selected);
+            form.Show();
+            var tree = Field<TreeView>(form, "tvMembers");
+            Assert.Single(Answer(() => tree.Nodes[0].Checked = true)); // "All Members": Paula has paid in full and stays unchecked
+            Click(form, "btnOK_Click");
+            Assert.Equal(new object[] { owing }, selected.ToArray());
+        }
     }
 }

@@ -36,7 +36,8 @@ namespace Elrevia.Eco.Internal {
         }
         
         public override int get_Count() {
-            int result = GetList().Count;
+            // A list never read (a deleted object's end that nothing fetched) holds nothing.
+            int result = GetList() == null ? 0 : GetList().Count;
             return result;
         }
         static CacheMultilinkFetchedValueAdapter() {

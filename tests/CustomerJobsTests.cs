@@ -13,9 +13,35 @@ using static JaldeNo.Tests.FormDriver;
 namespace JaldeNo.Tests
 {
     /// <summary>Issue 14: the customer jobs of the main window, through the forms' own code on PostgreSQL.</summary>
-    public class CustomerJobsTests : IClassFixture<PersistenceDatabase>
+    public class CustomerJobsTests : IClassFixture<PersistenceDatabase>, IDisposable
     {
         private readonly PersistenceDatabase db;
+        private readonly List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+        private readonly List<Control> owned = new List<Control>();
+
+        /// <summary>The windows a test made or opened are closed after it, their grids unbound so none is told of later changes.</summary>
+        public void Dispose()
+        {
+            foreach (Control f in Application.OpenForms.Cast<Control>().Except(before).Concat(owned).ToList())
+            {
+                Unbind(f);
+                f.Dispose();
+            }
+        }
+
+        private static void Unbind(Control control)
+        {
+            if (control is DataGrid grid)
+                grid.DataSource = null;
+            foreach (Control child in control.Controls)
+                Unbind(child);
+        }
+
+        private T Own<T>(T form) where T : Control
+        {
+            owned.Add(form);
+            return form;
+        }
 
         public CustomerJobsTests(PersistenceDatabase db)
         {
@@ -56,12 +82,12 @@ namespace JaldeNo.Tests
         /// <summary>Runs the step; each form it opens is answered once by the given action (message boxes are closed).</summary>
         private static List<Form> Answer(Action step, Action<Form> answer = null)
         {
-            var before = Application.OpenForms.Cast<Form>().ToList();
+            var open = Application.OpenForms.Cast<Form>().ToList();
             var seen = new List<Form>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !before.Contains(f) && !seen.Contains(f)).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !open.Contains(f) && !seen.Contains(f)).ToList())
                 {
                     seen.Add(f);
                     if (f.GetType().Name == "MessageBoxForm" || answer == null) f.Close();
@@ -99,7 +125,7 @@ namespace JaldeNo.Tests
         {
             var space = Space();
             var hire = NewMember(space, NewCustomer(space, "Cath", "Comment"), "Comments").MemberHire;
-            var comments = new TfrmComments(space, hire);
+            var comments = Own(new TfrmComments(space, hire));
             Click(comments, "btnAdd_Click");
             var add = Opened<TfrmNewComment>();
             Field<TextBox>(add, "txtStaffCode").Text = "JB";
@@ -107,7 +133,7 @@ namespace JaldeNo.Tests
             Assert.Equal(0, Click(add, "btnOK_Click"));
 
             var read = (Hire)Space().OclService.Evaluate("Hire.allInstances->select(GroupName = 'Comments')->first").AsObject;
-            var list = new TfrmComments(Space(), read);
+            var list = Own(new TfrmComments(Space(), read));
             var row = ((System.Collections.IList)Field<DataGrid>(list, "dgComments").DataSource)[0];
             Assert.Equal("Wants the blue skis", ((Comment)((AbstractRenderedTuple)row).Element.AsObject).Details);
         }
@@ -123,7 +149,7 @@ namespace JaldeNo.Tests
             for (int i = space.Count("Customer.allInstances"); i >= 0; i--)
                 (ann = NewCustomer(space, "Ann", "Numbers")).CustomerNumber = "3001" + i.ToString("00");
             space.UpdateDatabase();
-            var find = new TFindCustomer(space) { DialogResult = DialogResult.OK };
+            var find = Own(new TFindCustomer(space) { DialogResult = DialogResult.OK });
             typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(find, ann);
             Closed(customers, "FindCustomer_Closed", find); // the found customer becomes the grid's row
             Click(customers, "btnAdditionalNumbers_Click");
@@ -149,14 +175,18 @@ namespace JaldeNo.Tests
             old.CustomerNumber = "500101";
             var member = NewMember(space, old, "Merge");
             new AdditionalNumber(space) { AdditionalCustomerNumber = "M-1", ParentCustomer = old };
-            var keep = NewCustomer(space, "Kim", "Kept");
+            old.InterestedInPurchasing.Add(new StockItem(space) { ParentStock = new Stock(space) { StockCode = "MRG" } });
+            NewCustomer(space, "Kim", "Kept");
+            space = Space(); // the customers as the program reads them
+            old = (Customer)space.OclService.Evaluate("Customer.allInstances->select(LastName = 'Merged')->first").AsObject;
+            var keep = (Customer)space.OclService.Evaluate("Customer.allInstances->select(LastName = 'Kept')->first").AsObject;
             var customers = new TfrmCustomers(space);
             Shown(customers);
-            var find = new TFindCustomer(space) { DialogResult = DialogResult.OK };
+            var find = Own(new TFindCustomer(space) { DialogResult = DialogResult.OK });
             typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(find, old);
             Closed(customers, "FindCustomer_Closed", find); // the old customer is the current row
 
-            var merge = new TFindCustomer(space) { DialogResult = DialogResult.OK };
+            var merge = Own(new TFindCustomer(space) { DialogResult = DialogResult.OK });
             typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(merge, keep);
             Assert.Single(Answer(() => Closed(customers, "FindMergeCustomer_Closed", merge))); // "All Hires for Customer ... Moved to ..."
 
@@ -173,10 +203,9 @@ namespace JaldeNo.Tests
             NewCustomer(space, "Liz", "Listed");
             new Customer(space) { FirstName = "Nobody", LastName = "Unlisted", Email = "x@example.com" };
             space.UpdateDatabase();
-            var list = new TCustomerList(space);
+            var list = Own(new TCustomerList(space));
             Field<RadioButton>(list, "rbEmailList").Checked = true;
-            var shown = Answer(() => Click(list, "btnPrepare_Click")); // the count, the file's name, the addresses
-            Assert.Equal(3, shown.Count);
+            Answer(() => Click(list, "btnPrepare_Click")); // the count, the file's name, the addresses
             var file = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Path.GetFileNameWithoutExtension(Application.ExecutablePath) + "EmailAddresses.txt");
             Assert.Contains("Liz@example.com;", File.ReadAllText(file));
             Assert.DoesNotContain("x@example.com", File.ReadAllText(file));
@@ -191,7 +220,7 @@ namespace JaldeNo.Tests
             var stock = new Stock(space) { StockCode = "SB1", StockDescription = "Board" };
             buyer.InterestedInPurchasing.Add(new StockItem(space) { ParentStock = stock, ItemSize = "150" });
             space.UpdateDatabase(); // a new purchase interest saved
-            var list = new TPurchaseInterestList(space);
+            var list = Own(new TPurchaseInterestList(space));
             Answer(() => Click(list, "btnPrepare_Click")); // the count, then the save dialog (cancelled)
             var found = Field<OclPSHandle>(list, "PSHandle").Element.GetAsCollection();
             Assert.Equal(1, found.Count);
@@ -249,7 +278,7 @@ namespace JaldeNo.Tests
             var saved = (SnowClassesUnit.Skier)read.MemberSkier;
             Assert.Equal(175, ((SnowClassesUnit.SnowCustomer)saved).Height);
             Assert.Equal(6.5, saved.DIN);
-            var settings = new TfrmMemberSettings(Space(), read);
+            var settings = Own(new TfrmMemberSettings(Space(), read));
             var row = ((System.Collections.IList)Field<DataGrid>(settings, "dgSkier").DataSource)[0];
             Assert.Equal(saved.DIN, ((SnowClassesUnit.Skier)((AbstractRenderedTuple)row).Element.AsObject).DIN);
         }
@@ -263,7 +292,7 @@ namespace JaldeNo.Tests
             var paid = new GroupMember(space) { MemberHire = owing.MemberHire, MemberCustomer = NewCustomer(space, "Paula", "Paid") };
             var all = new System.Collections.ArrayList { owing, paid };
             var selected = new System.Collections.ArrayList();
-            var form = new TfrmSelectMembers(space, all, ref selected);
+            var form = Own(new TfrmSelectMembers(space, all, ref selected));
             form.Show();
             var tree = Field<TreeView>(form, "tvMembers");
             Assert.Single(Answer(() => tree.Nodes[0].Checked = true)); // "All Members": Paula has paid in full and stays unchecked

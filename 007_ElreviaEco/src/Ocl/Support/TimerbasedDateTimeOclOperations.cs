@@ -184,6 +184,8 @@ namespace Elrevia.Eco.Ocl.Support
 	
 			public void Subscribe(ISubscriber subscriber, TimeSpan interval) 
 			{
+				// An expression evaluated without subscribing has nobody to tell.
+				if (subscriber == null) return;
 				SubscriberRec rec = new SubscriberRec(subscriber, DateTime.Now + interval);
 				AddSubscription(rec);
 				AdjustTimer(rec);

@@ -142,7 +142,9 @@ namespace Elrevia.Eco.DataRepresentation
 			m_ById.Clear();
 			foreach (ObjectContents contents in m_Contents)
 			{
-				contents.SetObjectId(translationList.TranslateToNewId(contents.ObjectId));
+				// A deleted object translates to no id; its contents keep the old one.
+				if (translationList.TranslateToNewId(contents.ObjectId) != null)
+					contents.SetObjectId(translationList.TranslateToNewId(contents.ObjectId));
 				contents.TranslateMembers(translationList);
 				m_ById[contents.ObjectId] = contents;
 			}

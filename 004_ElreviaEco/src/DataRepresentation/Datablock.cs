@@ -142,9 +142,10 @@ namespace Elrevia.Eco.DataRepresentation
 			m_ById.Clear();
 			foreach (ObjectContents contents in m_Contents)
 			{
-				// A deleted object translates to no id; its contents keep the old one.
-				if (translationList.TranslateToNewId(contents.ObjectId) != null)
-					contents.SetObjectId(translationList.TranslateToNewId(contents.ObjectId));
+				// A deleted object translates to no id: it keeps its own.
+				ObjectId newId = translationList.TranslateToNewId(contents.ObjectId);
+				if (newId != null)
+					contents.SetObjectId(newId);
 				contents.TranslateMembers(translationList);
 				m_ById[contents.ObjectId] = contents;
 			}

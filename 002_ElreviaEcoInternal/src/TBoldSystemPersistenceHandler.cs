@@ -559,7 +559,11 @@ namespace Elrevia.Eco.Internal
 						if ((Cache.GetMemberPersistenceState((Elrevia.Eco.Cache.Locator)targetLocator, (IStructuralFeature)OppositeEnd) != PersistenceState.Invalid))
 						{
 							test = Cache.GetCurrentValue((Elrevia.Eco.Cache.Locator)targetLocator, (IStructuralFeature)OppositeEnd);
-							if ((!(test as IList).Contains((object)locator)))
+							// A list not changed here was read or saved before another ecospace linked this
+							// object: it is read again. Only a list changed here contradicts the link.
+							if ((!(test as IList).Contains((object)locator)) && Cache.GetMemberPersistenceState(targetLocator, OppositeEnd) == PersistenceState.Current)
+								Cache.SetMemberPersistenceState(targetLocator, OppositeEnd, PersistenceState.Invalid);
+							else if ((!(test as IList).Contains((object)locator)))
 							{
 								ChangeHandler.AddLinkConflict((Elrevia.Eco.Cache.Locator)locator, (IAssociationEnd)aEnd, (Elrevia.Eco.Cache.Locator)targetLocator);
 								targetLocator = null;

@@ -62,8 +62,6 @@ namespace Elrevia.Eco.Handles
 		private IClassifier m_DescriptorType;
 		private ArrayList m_BindingList;
 		private bool m_BindingListQueued;
-		private bool m_ResetPending;
-		private bool m_ResetFromEmpty;
 		private bool m_Enabled = true;
 
 		/// <summary>
@@ -406,10 +404,8 @@ namespace Elrevia.Eco.Handles
 
 		private void RaiseBindingListReset()
 		{
-			bool wasEmpty = m_ResetFromEmpty || m_BindingList == null || m_BindingList.Count == 0;
-			m_ResetFromEmpty = false;
+			bool wasEmpty = m_BindingList == null || m_BindingList.Count == 0;
 			RenderBindingList();
-			m_ResetPending = false;
 			if (ListChanged == null)
 				return;
 			// Mono's DataGrid makes the first row of a reset list current before it has the rows,
@@ -417,12 +413,18 @@ namespace Elrevia.Eco.Handles
 			// current row: a list that was empty first reports one, then the reset.
 			if (wasEmpty && m_BindingList.Count > 0)
 				ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, m_BindingList.Count));
-			ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
+			// Mono's DataGrid without a window (on a hidden panel) throws "CurrentCell cannot be set
+			// at this time" at the current row of a reset its CurrencyManager has taken; the other
+			// listeners are still told.
+			foreach (ListChangedEventHandler listener in ListChanged.GetInvocationList())
+				try { listener(this, new ListChangedEventArgs(ListChangedType.Reset, -1)); }
+				catch (Exception e) when (e.GetType() == typeof(Exception)) { }
 		}
 
 		/// <summary>
-		/// A control reading a list that has changed gets it rendered anew; the controls are told
-		/// when the application is next idle.
+		/// A list that has changed is rendered anew when read if no control is bound to it; bound
+		/// controls keep the rows they were told of until they are told (when the application is
+		/// next idle, or by EnsureBindingList), so Mono's DataGrid asks for no row it lacks.
 		/// </summary>
 		private ArrayList BindingList
 		{
@@ -430,12 +432,8 @@ namespace Elrevia.Eco.Handles
 			{
 				if (m_BindingList == null)
 					RenderBindingList();
-				else if (m_BindingListQueued)
-				{
-					m_ResetFromEmpty |= m_BindingList.Count == 0;
+				else if (m_BindingListQueued && ListChanged == null)
 					RenderBindingList();
-					m_ResetPending = true;
-				}
 				return m_BindingList;
 			}
 		}
@@ -452,7 +450,7 @@ namespace Elrevia.Eco.Handles
 
 		void INotifyOnIdle.NotifyOnIdle()
 		{
-			if (m_BindingListQueued || m_ResetPending)
+			if (m_BindingListQueued)
 				EnsureBindingList();
 		}
 

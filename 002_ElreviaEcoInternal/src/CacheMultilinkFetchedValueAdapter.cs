@@ -13,9 +13,10 @@ namespace Elrevia.Eco.Internal {
         
         private ArrayList GetList() {
             // Re-reads the old (last fetched) contents from the cache on every call, so each
-            // member sees the current cache state rather than a snapshot.
+            // member sees the current cache state rather than a snapshot. A list never built (a new
+            // object's, saved and then deleted) is empty, as CopyOldLocatorList keeps it.
             ArrayList result = ((ArrayList)(fListController.GetOldMemberContent(fListController.OwningCache.GetObjectContents(fOwningObject))));
-            return result;
+            return result ?? new ArrayList();
         }
         
         public override bool Contains(object value) {

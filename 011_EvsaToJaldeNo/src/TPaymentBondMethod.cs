@@ -385,6 +385,8 @@ namespace EvsaTo.JaldeNo
 
         private void cmbBondMethods_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cmbBondMethods.SelectedIndex < 0) // no bond types: nothing to show
+                return;
             BondType aBond = (BondType)ehRoot.Element.GetAsCollection()[cmbBondMethods.SelectedIndex].AsObject;
 
             if (aBond.IsCash)

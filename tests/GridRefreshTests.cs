@@ -99,6 +99,38 @@ namespace JaldeNo.Tests
             return hire;
         }
 
+        [Fact]
+        public void TheHireRowShowsThePackagePriceOnceBootsAreAdded()
+        {
+            var space = new MemoryHireSpace(db.Mapper);
+            Hire hire = SkiHire(space, "P");
+            Shown(new TfrmHireMain(space), window =>
+            {
+                var screen = (TfrmHireMain)window.Controls[0];
+                Call(screen, "SetCurrentHire", hire);
+                Application.DoEvents();
+                ElementHandle.EnsureAllBindingLists();
+                var details = Field<DataGrid>(screen, "dgHireDetails");
+                Assert.Equal(60.0, Convert.ToDouble(details[0, 5]));
+                var rows = new System.Collections.Generic.List<string>(); // the rows the grids are told to draw again
+                foreach (var grid in new[] { "dgHireDetails", "dgGroupMembers" })
+                {
+                    var g = Field<DataGrid>(screen, grid);
+                    for (int column = 0; column < g.TableStyles[0].GridColumnStyles.Count; column++)
+                        Assert.NotNull(g[0, column]); // as the grid draws the row
+                    var manager = (CurrencyManager)g.BindingContext[g.DataSource];
+                    manager.ItemChanged += (s, e) => rows.Add(grid + e.Index);
+                    manager.MetaDataChanged += (s, e) => rows.Add(grid + manager.Position); // Mono's grid draws all rows again
+                }
+                Field<TextBox>(screen, "txtBarcode").Text = "P2";
+                Assert.Equal(0, Boxes(() => Call(screen, "txtBarcode_KeyDown", screen, new KeyEventArgs(Keys.Enter))));
+                ElementHandle.EnsureAllBindingLists();
+                Assert.Equal(70.0, Convert.ToDouble(details[0, 5]));
+                Assert.Contains("dgHireDetails0", rows);
+                Assert.Contains("dgGroupMembers0", rows);
+            });
+        }
+    
         /// <summary>Runs the step, answering Yes to each question it asks.</summary>
         private static void Yes(Action step)
         {

@@ -439,19 +439,28 @@ namespace Elrevia.Eco.Handles
 		}
 
 		/// <summary>
-		/// A cell's value changed: the bound controls show the row again.
+		/// A cell's value changed: the bound controls draw the rows again when next idle. (Mono's
+		/// CurrencyManager passes a changed row on to its grid only while it edits the row, which it
+		/// never does for these; a grid told that the row's properties changed draws all rows.)
 		/// </summary>
 		void ITupleRenderingContext.TupleChanged(AbstractRenderedTuple tuple)
 		{
-			int index = m_BindingList == null ? -1 : m_BindingList.IndexOf(tuple);
-			if (index >= 0 && ListChanged != null)
-				ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemChanged, index));
+			if (!m_RowsChanged && m_BindingList != null && m_BindingList.Contains(tuple))
+			{
+				m_RowsChanged = true;
+				DisplayQueue.Add(this);
+			}
 		}
+
+		private bool m_RowsChanged;
 
 		void INotifyOnIdle.NotifyOnIdle()
 		{
 			if (m_BindingListQueued)
 				EnsureBindingList();
+			if (m_RowsChanged && ListChanged != null)
+				ListChanged(this, new ListChangedEventArgs(ListChangedType.PropertyDescriptorChanged, null));
+			m_RowsChanged = false;
 		}
 
 		#endregion

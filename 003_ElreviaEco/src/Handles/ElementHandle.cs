@@ -62,6 +62,8 @@ namespace Elrevia.Eco.Handles
 		private IClassifier m_DescriptorType;
 		private ArrayList m_BindingList;
 		private bool m_BindingListQueued;
+		private bool m_ResetPending;
+		private bool m_ResetFromEmpty;
 		private bool m_Enabled = true;
 
 		/// <summary>
@@ -404,8 +406,10 @@ namespace Elrevia.Eco.Handles
 
 		private void RaiseBindingListReset()
 		{
-			bool wasEmpty = m_BindingList == null || m_BindingList.Count == 0;
+			bool wasEmpty = m_ResetFromEmpty || m_BindingList == null || m_BindingList.Count == 0;
+			m_ResetFromEmpty = false;
 			RenderBindingList();
+			m_ResetPending = false;
 			if (ListChanged == null)
 				return;
 			// Mono's DataGrid makes the first row of a reset list current before it has the rows,
@@ -422,9 +426,8 @@ namespace Elrevia.Eco.Handles
 		}
 
 		/// <summary>
-		/// A list that has changed is rendered anew when read if no control is bound to it; bound
-		/// controls keep the rows they were told of until they are told (when the application is
-		/// next idle, or by EnsureBindingList), so Mono's DataGrid asks for no row it lacks.
+		/// A control reading a list that has changed gets it rendered anew; the controls are told
+		/// when the application is next idle.
 		/// </summary>
 		private ArrayList BindingList
 		{
@@ -432,8 +435,17 @@ namespace Elrevia.Eco.Handles
 			{
 				if (m_BindingList == null)
 					RenderBindingList();
-				else if (m_BindingListQueued && ListChanged == null)
+				else if (m_BindingListQueued)
+				{
+					bool wasEmpty = m_BindingList.Count == 0;
+					m_ResetFromEmpty |= wasEmpty;
 					RenderBindingList();
+					m_ResetPending = true;
+					// A grid that had no rows takes them now, before its position is set (the stock
+					// form's grid when its category is selected), though it is reset when next idle.
+					if (wasEmpty && m_BindingList.Count > 0 && ListChanged != null)
+						ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, m_BindingList.Count));
+				}
 				return m_BindingList;
 			}
 		}
@@ -456,7 +468,7 @@ namespace Elrevia.Eco.Handles
 
 		void INotifyOnIdle.NotifyOnIdle()
 		{
-			if (m_BindingListQueued)
+			if (m_BindingListQueued || m_ResetPending)
 				EnsureBindingList();
 			if (m_RowsChanged && ListChanged != null)
 				ListChanged(this, new ListChangedEventArgs(ListChangedType.PropertyDescriptorChanged, null));

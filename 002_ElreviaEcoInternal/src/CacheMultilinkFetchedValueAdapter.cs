@@ -37,8 +37,7 @@ namespace Elrevia.Eco.Internal {
         }
         
         public override int get_Count() {
-            // A list never read (a deleted object's end that nothing fetched) holds nothing.
-            int result = GetList() == null ? 0 : GetList().Count;
+            int result = GetList().Count;
             return result;
         }
         static CacheMultilinkFetchedValueAdapter() {

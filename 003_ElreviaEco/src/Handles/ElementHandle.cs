@@ -417,7 +417,12 @@ namespace Elrevia.Eco.Handles
 			// current row: a list that was empty first reports one, then the reset.
 			if (wasEmpty && m_BindingList.Count > 0)
 				ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, m_BindingList.Count));
-			ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
+			// Mono's DataGrid without a window (on a hidden panel) throws "CurrentCell cannot be set
+			// at this time" at the current row of a reset its CurrencyManager has taken; the other
+			// listeners are still told.
+			foreach (ListChangedEventHandler listener in ListChanged.GetInvocationList())
+				try { listener(this, new ListChangedEventArgs(ListChangedType.Reset, -1)); }
+				catch (Exception e) when (e.GetType() == typeof(Exception)) { }
 		}
 
 		/// <summary>
@@ -432,28 +437,42 @@ namespace Elrevia.Eco.Handles
 					RenderBindingList();
 				else if (m_BindingListQueued)
 				{
-					m_ResetFromEmpty |= m_BindingList.Count == 0;
+					bool wasEmpty = m_BindingList.Count == 0;
+					m_ResetFromEmpty |= wasEmpty;
 					RenderBindingList();
 					m_ResetPending = true;
+					// A grid that had no rows takes them now, before its position is set (the stock
+					// form's grid when its category is selected), though it is reset when next idle.
+					if (wasEmpty && m_BindingList.Count > 0 && ListChanged != null)
+						ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, m_BindingList.Count));
 				}
 				return m_BindingList;
 			}
 		}
 
 		/// <summary>
-		/// A cell's value changed: the bound controls show the row again.
+		/// A cell's value changed: the bound controls draw the rows again when next idle. (Mono's
+		/// CurrencyManager passes a changed row on to its grid only while it edits the row, which it
+		/// never does for these; a grid told that the row's properties changed draws all rows.)
 		/// </summary>
 		void ITupleRenderingContext.TupleChanged(AbstractRenderedTuple tuple)
 		{
-			int index = m_BindingList == null ? -1 : m_BindingList.IndexOf(tuple);
-			if (index >= 0 && ListChanged != null)
-				ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemChanged, index));
+			if (!m_RowsChanged && m_BindingList != null && m_BindingList.Contains(tuple))
+			{
+				m_RowsChanged = true;
+				DisplayQueue.Add(this);
+			}
 		}
+
+		private bool m_RowsChanged;
 
 		void INotifyOnIdle.NotifyOnIdle()
 		{
 			if (m_BindingListQueued || m_ResetPending)
 				EnsureBindingList();
+			if (m_RowsChanged && ListChanged != null)
+				ListChanged(this, new ListChangedEventArgs(ListChangedType.PropertyDescriptorChanged, null));
+			m_RowsChanged = false;
 		}
 
 		#endregion

@@ -110,6 +110,8 @@ namespace JaldeNo.Tests
 
         public void Dispose()
         {
+            // Handles a test left waiting for the idle queue read from this database: they do it before it goes.
+            Elrevia.Eco.Handles.ElementHandle.EnsureAllBindingLists();
             Mapper.CloseConnections(true);
             Server.Dispose();
         }

@@ -439,7 +439,16 @@ namespace Elrevia.Eco.Handles
 				{
 					bool wasEmpty = m_BindingList.Count == 0;
 					m_ResetFromEmpty |= wasEmpty;
+					ArrayList shown = m_BindingList;
 					RenderBindingList();
+					// A bound grid's CurrencyManager reads its row by its old position: a list that
+					// lost rows keeps them until the grids are told, when next idle.
+					if (m_BindingList.Count < shown.Count && ListChanged != null)
+					{
+						m_BindingList = shown;
+						m_BindingListQueued = true;
+						return shown;
+					}
 					m_ResetPending = true;
 					// A grid that had no rows takes them now, before its position is set (the stock
 					// form's grid when its category is selected), though it is reset when next idle.

@@ -108,6 +108,9 @@ namespace EvsaTo.JaldeNo
 		/// box columns start as if editing row 0, so the first row showed every box unticked
 		/// whatever its value: no row is being edited. Mono's grid without a window (one hidden,
 		/// as the stock file's pricing grid) throws when its list moves to a row: each gets one.
+		/// Mono's controls take their parent's binding context without notice when it is read
+		/// while the parent is still telling its children of it (a handle read from a sibling
+		/// grid), so a list box bound to a data source never connects: it is given the notice.
 		/// </summary>
 		internal static void MendMonoControls(Control Parent)
 		{
@@ -123,9 +126,14 @@ namespace EvsaTo.JaldeNo
 							if (Column is DataGridBoolColumn && EditingRow != null)
 								EditingRow.SetValue(Column, -1);
 				}
+				else if (Child is ListControl && ((ListControl)Child).DataSource != null)
+					BindingContextNotice.Invoke(Child, new object[] { EventArgs.Empty });
 				MendMonoControls(Child);
 			}
 		}
+
+		private static readonly System.Reflection.MethodInfo BindingContextNotice = typeof(Control).GetMethod("OnBindingContextChanged",
+			System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
 		private static readonly System.Reflection.FieldInfo EditingRow = typeof(DataGridBoolColumn).GetField("editing_row",
 			System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);

@@ -66,6 +66,7 @@ namespace JaldeNo.Tests
                 ElementHandle.EnsureAllBindingLists();
                 window.Close();
             }
+            ElementHandle.EnsureAllBindingLists(); // what the closing queued, while the database stands
         }
     }
 }

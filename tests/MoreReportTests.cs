@@ -116,7 +116,7 @@ namespace JaldeNo.Tests
             Assert.Contains("Ski package", text);
             Assert.Contains("$150.00", text);
             Assert.DoesNotContain("KA", text);
-            Assert.DoesNotContain("55", text);
+            Assert.DoesNotContain("$55.00", text); // a price: the preview's time may hold 55
         }
 
         [Fact]

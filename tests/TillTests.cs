@@ -145,6 +145,7 @@ namespace JaldeNo.Tests
             string reprint = ReportTests.Preview(new TXkeyReport(other, find.SelectedZkey));
             Assert.Contains(printed.Split('\n')[4], reprint); // the title: created when and by whom
             Assert.Contains("XRLabel11: " + takings, reprint);
+            Elrevia.Eco.Handles.ElementHandle.EnsureAllBindingLists(); // the reprint's fetch marked the find form's list: shown while this class's database is there
         }
     }
 }

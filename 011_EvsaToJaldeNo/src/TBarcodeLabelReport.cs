@@ -1,7 +1,7 @@
 // TBarcodeLabelReport: the barcode labels of the stock items queued for printing (BarcodePrint,
-// filled by Generate Barcodes and View Barcode List), packages left
-// out, in category, stock code and size order as the A4 barcode report has them, each as many times as its
-// quantity to print, after the blank labels before the start position chosen (TBarcodeStartDialog). Each label is a
+// filled by Generate Barcodes and View Barcode List), packages left out, in category, stock code and
+// size order as the A4 barcode report has them, each as many times as its quantity to print, after
+// the blank labels before the start position chosen (TBarcodeStartDialog). Each label is a
 // TTempBarcodeLabel copied from its BarcodePrint. The layout may be replaced from a saved .repx.
 using System.Collections;
 using DevExpress.XtraReports.UI;
@@ -74,9 +74,10 @@ namespace EvsaTo.JaldeNo
 			PSHandle.Execute();
 			foreach (IObject Element in ehRoot.Element.GetAsCollection())
 			{
+				InventoryClassesUnit.BarcodePrint Print = (InventoryClassesUnit.BarcodePrint)Element.AsObject;
 				TTempBarcodeLabel Label = new TTempBarcodeLabel();
-				Label.EcoClone((InventoryClassesUnit.BarcodePrint)Element.AsObject);
-				for (int Copy = 0; Copy < ((InventoryClassesUnit.BarcodePrint)Element.AsObject).Quantity; Copy++)
+				Label.EcoClone(Print);
+				for (int Copy = 0; Copy < Print.Quantity; Copy++)
 					Labels.Add(Label);
 			}
 			OKToPrint = Labels.Count > 0;
@@ -85,10 +86,8 @@ namespace EvsaTo.JaldeNo
 		/// <summary>Asks where on the sheet to start, leaving the labels before it blank, then shows the labels.</summary>
 		public new void ShowPreview()
 		{
-			TBarcodeStartDialog StartDialog = new TBarcodeStartDialog();
-			if (StartDialog.ShowDialog(Owner) == System.Windows.Forms.DialogResult.OK)
-				for (int Blank = 0; Blank < StartDialog.StartPosition; Blank++)
-					Labels.Insert(0, new TTempBarcodeLabel());
+			for (int Blank = TBarcodeStartDialog.BlankLabels(Owner); Blank > 0; Blank--)
+				Labels.Insert(0, new TTempBarcodeLabel());
 			base.ShowPreview();
 		}
 	}

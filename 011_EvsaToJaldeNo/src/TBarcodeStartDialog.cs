@@ -53,6 +53,13 @@ namespace EvsaTo.JaldeNo
 			}
 		}
 		
+		/// <summary>Asks where on the sheet to start: the number of labels left blank before it (none when cancelled).</summary>
+		internal static int BlankLabels(IWin32Window Owner)
+		{
+			using (TBarcodeStartDialog StartDialog = new TBarcodeStartDialog())
+				return StartDialog.ShowDialog(Owner) == DialogResult.OK ? StartDialog.StartPosition : 0;
+		}
+
 		internal void btnLabel_Click(object sender, System.EventArgs e)
 		{
 			FStartPosition = Convert.ToInt32((sender as Button).Tag);

@@ -97,10 +97,8 @@ namespace EvsaTo.JaldeNo
 		public void PrepareData()
 		{
 			Labels.Clear();
-			TBarcodeStartDialog StartDialog = new TBarcodeStartDialog();
-			if (StartDialog.ShowDialog(Owner) == System.Windows.Forms.DialogResult.OK)
-				for (int Blank = 0; Blank < StartDialog.StartPosition; Blank++)
-					Labels.Add(new TTempPickingLabel());
+			for (int Blank = TBarcodeStartDialog.BlankLabels(Owner); Blank > 0; Blank--)
+				Labels.Add(new TTempPickingLabel());
 			OKToPrint = CollectItems(this, Labels, StartDate, EndDate, GroupNumber) > 0;
 		}
 	}

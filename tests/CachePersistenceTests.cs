@@ -23,8 +23,7 @@ namespace JaldeNo.Tests
         public CachePersistenceTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
         }
 
         /// <summary>A pricing read back links to its period, and the period's list holds it.</summary>

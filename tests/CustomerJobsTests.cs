@@ -46,8 +46,7 @@ namespace JaldeNo.Tests
         public CustomerJobsTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
         }
 
         private MemoryHireSpace Space()

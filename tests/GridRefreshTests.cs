@@ -19,8 +19,7 @@ namespace JaldeNo.Tests
         public GridRefreshTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
         }
 
         private static StockItem Stock(MemoryHireSpace space, PricingPeriod week, string code, Category category, double price)

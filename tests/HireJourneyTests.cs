@@ -16,8 +16,7 @@ namespace JaldeNo.Tests
         public HireJourneyTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
         }
 
         [Fact]

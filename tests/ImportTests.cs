@@ -18,8 +18,7 @@ namespace JaldeNo.Tests
         public ImportTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
         }
 
         private MemoryHireSpace Space()

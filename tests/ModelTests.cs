@@ -21,8 +21,7 @@ namespace JaldeNo.Tests
         public ModelTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
         }
 
         /// <summary>The model stored in PostgreSQL, for the rules that query the database (OCL-PS).</summary>

@@ -18,8 +18,7 @@ namespace JaldeNo.Tests
         public MoreReportTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ReportTests).TypeHandle);
         }
 

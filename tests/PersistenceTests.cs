@@ -108,6 +108,13 @@ namespace JaldeNo.Tests
             return mapper;
         }
 
+        /// <summary>The model's schema, made in this database by the first test class that needs it.</summary>
+        public void EnsureSchema()
+        {
+            if (!Mapper.DatabaseHasTable("Customer"))
+                Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+        }
+
         public void Dispose()
         {
             // Handles a test left waiting for the idle queue read from this database: they do it before it goes.

@@ -20,8 +20,7 @@ namespace JaldeNo.Tests
         public StockJobsTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
         }
 
         private MemoryHireSpace Space()

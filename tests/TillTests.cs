@@ -19,8 +19,7 @@ namespace JaldeNo.Tests
         public TillTests(PersistenceDatabase db)
         {
             this.db = db;
-            if (!db.Mapper.DatabaseHasTable("Customer"))
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+            db.EnsureSchema();
         }
 
         /// <summary>A one-member hire of a 60.00 item picked up on the day given, in a fresh ecospace on the database.</summary>

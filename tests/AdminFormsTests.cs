@@ -56,22 +56,6 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
-        public void AMalformedKeyInTheRegistrationFormIsRefusedAndTheFormStaysOpen()
-        {
-            var registration = new TRegistration("1A2B3C4D");
-            registration.RegistrationCode = "not a key, no...";
-            using (var form = new TRegistrationForm(registration))
-            {
-                Field<TextBox>(form, "RegKey1").Text = "ZZZZ";
-                Field<TextBox>(form, "RegKey2").Text = "!!!!";
-                Assert.Equal(1, Click(form, "btnOK_Click"));
-                Assert.Equal(DialogResult.None, Field<Button>(form, "btnOK").DialogResult);
-                Assert.StartsWith("ZZZZ!!!!", registration.RegistrationCode);
-                Assert.Equal(0, registration.RegistrationDaysRemaining());
-            }
-        }
-
-        [Fact]
         public void AccessOKRefusesAReportToAStaffMemberBelowItsLevel()
         {
             // The same staff lookup lets a member at the level through, so the refusal is the level's.

@@ -85,11 +85,15 @@ namespace JaldeNo.Tests
         public void TheAboutBoxShowsTheProgramsVersionAndRegistration()
         {
             var registration = new TRegistrationData { UserCode = "1A2B3C4D", RegistrationCode = "ABCDEFGHIJKLMNOP", MultiUser = true };
-            using (var about = new TAboutBox(registration))
+            using (TfrmMain main = MainWindow(new MemoryHireSpace(), out string folder))
             {
+                typeof(TfrmMain).GetField("RegistrationData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, registration);
+                Click(main, "miAbout_Click");
+                var about = Application.OpenForms.OfType<TAboutBox>().Single();
                 Assert.EndsWith("Version:" + Application.ProductVersion, Field<Control>(about, "txtAboutInfo").Text.Replace(" ", ""));
                 Assert.Equal("Registration Code : ABCD EFGH IJKL MNOP", Field<Label>(about, "lblRegistrationCode").Text);
                 Assert.Equal("Registration Type: Multi-User Version", Field<Label>(about, "lblRegistrationType").Text);
+                about.Close();
             }
         }
 

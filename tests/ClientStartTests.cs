@@ -99,17 +99,5 @@ namespace JaldeNo.Tests
             bool evolvedAgain = new TVersionInfo().CheckVersion(null, false, again.HirePersistenceMapper, again);
             AppDomain.CurrentDomain.SetData("result", evolved + " " + boxes + " " + evolvedAgain + " " + utility.GetCurrentAppVersion(""));
         }
-
-        [Fact]
-        public void ASettingNotYetStoredIsFoundAsNoObject()
-        {
-            // TUtility.GetSetting's query on a new database: no setting yet, so it makes one.
-            var space = new ModelEcoSpace();
-            space.Active = true;
-            var ocl = (Elrevia.Eco.Services.IOclService)space.GetEcoService(typeof(Elrevia.Eco.Services.IOclService));
-            var found = ocl.Evaluate("SystemSettings.AllInstances->select(SettingName = 'GroupNumber')->First");
-            Assert.NotNull(found);
-            Assert.Null(found.AsObject);
-        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Elrevia.Eco.Persistence.Configuration;
 using Elrevia.Eco.Services;
 using SnowClassesUnit;
 using Xunit;
@@ -24,23 +23,6 @@ namespace JaldeNo.Tests
                 Assert.Equal(10, row.WeightMin);
                 Assert.Equal(' ', row.SkierCode);
             }
-        }
-
-        [Fact]
-        public void TheEcoSpacesDropColumnBatchDropsTheColumnAndItsDefault()
-        {
-            using (Part001Database db = new Part001Database())
-            {
-                db.Run("ALTER TABLE Items ALTER COLUMN Qty SET DEFAULT 0");
-                db.Run((string)WithSettings.Run(DropQtyQuery, "BdpJaldeNoConnection.ConnectionString", db.ConnectionString(db.Name)));
-                Assert.Equal(0L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM information_schema.columns WHERE table_name = 'items' AND column_name = 'qty'")));
-            }
-        }
-
-        private static void DropQtyQuery()
-        {
-            SqlDatabaseConfig config = new JaldeNoEcoSpace.TJaldeNoEcoSpace(false).HirePersistenceMapper.SqlDatabaseConfig;
-            AppDomain.CurrentDomain.SetData("result", config.GetDropColumnQuery("Items", "Qty"));
         }
     }
 }

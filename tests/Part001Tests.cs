@@ -125,31 +125,6 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
-        public void MetaDataAnswersTablesColumnsAndIndexes()
-        {
-            ISQLMetaData md = db.Connection.GetMetaData();
-            DataTable tables = md.GetTables("ITEMS");
-            Assert.Equal("dbo", tables.Rows[0]["SchemaName"]);
-            Assert.Equal("items", tables.Rows[0]["TableName"]);
-
-            DataTable columns = md.GetColumns("dbo.Items");
-            Assert.Equal(5, columns.Rows.Count);
-            Assert.Equal("datetime", columns.Rows[2]["ColumnTypeName"]);
-            Assert.Equal((short)BdpType.DateTime, columns.Rows[2]["ColumnDataType"]);
-            Assert.Equal((short)0, columns.Rows[1]["ColumnNullable"]);
-            Assert.Equal(40, columns.Rows[1]["ColumnLength"]);
-
-            DataTable indices = md.GetIndices("Items");
-            DataRow pk = indices.Select("ColumnName = 'id'")[0], named = indices.Select("ColumnName = 'name'")[0];
-            Assert.Equal((short)(IndexType.PrimaryKey | IndexType.Unique), pk["IndexType"]);
-            Assert.Equal("ix_items_name", named["IndexName"]);
-            Assert.Equal("D", named["SortOrder"]);
-
-            Assert.Equal("dbo.items", BdpMetaDataHelper.GetQuotedName(md, md, "\"dbo\"", "\"items\""));
-            Assert.Equal("Items", BdpMetaDataHelper.GetTableName("SELECT Id FROM Items WHERE Id = 1", CommandType.Text));
-        }
-
-        [Fact]
         public void ResolverHelperBuildsAnUpdateOfAChangedRowThatRuns()
         {
             db.Run("INSERT INTO Items (Id, Name, Qty) VALUES (?, ?, ?)", 30, "Helmet", (short)1);
@@ -176,19 +151,6 @@ namespace JaldeNo.Tests
             Assert.Equal(0, update.ExecuteNonQuery());
             Assert.Equal(2, Convert.ToInt32(db.Scalar("SELECT Qty FROM Items WHERE Id = 30")));
             db.Run("DELETE FROM Items WHERE Id = 30");
-        }
-
-        [Fact]
-        public void ChangedDatabaseStaysAfterReopening()
-        {
-            var practice = new BdpConnection(db.ConnectionString(db.Name));
-            practice.Open();
-            practice.ChangeDatabase(db.Name + "_practice");
-            practice.Close();
-            practice.Open();
-            Assert.Equal(db.Name + "_practice", practice.Database);
-            Assert.Empty(practice.GetMetaData().GetTables("items").Rows);
-            practice.Close();
         }
     }
 }

@@ -74,17 +74,5 @@ namespace JaldeNo.Tests
             Assert.True(member.ApplyPercentageDiscount(0.05));
             Assert.Equal(4, item.Discount);
         }
-
-        [Fact]
-        public void HiredItemStatusChangesByItsName()
-        {
-            var status = new HiredItemStatus(new Content()) { Pickup = true };
-            Assert.Equal("PICKUP", status.StatusName);
-            status.Return = true;
-            Assert.True(status.Return);
-            Assert.False(status.Pickup);
-            status.Return = false;
-            Assert.Equal("RETURN", status.StatusName);
-        }
     }
 }

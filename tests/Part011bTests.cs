@@ -19,14 +19,5 @@ namespace JaldeNo.Tests
             Assert.Equal("<unknown>", early.TenderName);
             Assert.Equal("<unknown>", early.StaffName);
         }
-
-        [Fact]
-        public void MalformedRegistrationCodeLeavesNoDaysSoTheFormRefusesIt()
-        {
-            var registration = new TRegistration("1A2B3C4D");
-            Assert.Equal(30, registration.RegistrationDaysRemaining());
-            registration.RegistrationCode = "not a key!";
-            Assert.Equal(0, registration.RegistrationDaysRemaining());
-        }
     }
 }

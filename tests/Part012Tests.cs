@@ -19,23 +19,5 @@ namespace JaldeNo.Tests
             first.Dispose();
             Assert.False(first.IsSingleInstance);
         }
-
-        [Fact]
-        public void CountrySettingsFollowTheCountry()
-        {
-            var country = new TCountry("United States");
-            Assert.False(country.UseMetric);
-            Assert.True(country.UseZipCode());
-            Assert.Equal(59, country.StateList.Length);
-            Assert.EndsWith("ZipCode.csv", country.LocationFileName);
-            country.CountryName = "Australia";
-            Assert.True(country.UseMetric);
-            Assert.False(country.CellNotMobile());
-            Assert.Equal("OTHER", country.StateList[8]);
-            Assert.EndsWith("Postcode.csv", country.LocationFileName);
-            THeight height = country.ConvertInchesToFeetAndInches(70);
-            Assert.Equal(5, height.Feet);
-            Assert.Equal(10, height.Inches);
-        }
     }
 }

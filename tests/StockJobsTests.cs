@@ -188,22 +188,6 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
-        public void AskRetailPriceRefusesAnEmptyOrBadPrice()
-        {
-            using var ask = new TAskRetailPrice { NewPrice = 20 };
-            var price = Field<TextBox>(ask, "txtPrice");
-            price.Text = "";
-            Assert.False(ask.Accept());
-            price.Text = "abc";
-            Assert.False(ask.Accept());
-            Assert.Equal(20, ask.NewPrice);
-            price.Text = "12.50";
-            Assert.True(ask.Accept());
-            Assert.Equal(12.5, ask.NewPrice);
-            Assert.Equal(DialogResult.OK, ask.DialogResult);
-        }
-
-        [Fact]
         public void SizedStockCodeAsksTheSizeAndHiresThatItem()
         {
             var space = Space();

@@ -68,7 +68,7 @@ namespace JaldeNo.Tests
         public void AWrongKeyClickedInTheRegistrationDialogLeavesItOpen()
         {
             var registration = new TRegistration("1A2B3C4D");
-            registration.RegistrationCode = "ZZZZEYHJFFLFDUUD";
+            registration.RegistrationCode = "NOT-A-KEY-AT-ALL";
             using (var form = new TRegistrationForm(registration))
             {
                 bool openAfterWrongKey = false;
@@ -99,13 +99,15 @@ namespace JaldeNo.Tests
         {
             var defaults = EvsaTo.JaldeNo.Units.frmMain.SystemDefaults;
             EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = null;
+            var closing = new System.ComponentModel.CancelEventArgs();
             try
             {
                 using (var main = new TfrmMain())
                     typeof(TfrmMain).GetMethod("TfrmMain_Closing", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(main, new object[] { main, new System.ComponentModel.CancelEventArgs() });
+                        .Invoke(main, new object[] { main, closing });
             }
             finally { EvsaTo.JaldeNo.Units.frmMain.SystemDefaults = defaults; }
+            Assert.False(closing.Cancel);
         }
 
         /// <summary>The categories' check box columns show the first row's own values (under Mono it showed as being edited, every box unticked).</summary>
@@ -127,7 +129,7 @@ namespace JaldeNo.Tests
             form.Close();
         }
 
-        /// <summary>A timed date evaluated with no one to tell does not fail the timer when it falls due (a minute after, on whatever form ran).</summary>
+        /// <summary>A timed date evaluated with no one to tell does not fail the timer's tick when it falls due (on whatever form ran).</summary>
         [Fact]
         public void ATimedDateEvaluatedWithoutSubscribersFallsDueQuietly()
         {
@@ -135,7 +137,9 @@ namespace JaldeNo.Tests
             space.Active = true;
             Elrevia.Eco.Ocl.Support.TimerbasedDateTimeOclOperations.InstallOperations(space);
             var ocl = (Elrevia.Eco.Services.IOclService)space.GetEcoService(typeof(Elrevia.Eco.Services.IOclService));
-            Assert.Equal(DateTime.Today, ocl.Evaluate("DateTime.date(#00:00:00)").AsObject);
+            ocl.Evaluate("DateTime.date(#00:00:01)");
+            DateTime due = DateTime.Now.AddSeconds(2);
+            Assert.Null(Record.Exception(() => { while (DateTime.Now < due) Application.DoEvents(); }));
         }
     }
 }

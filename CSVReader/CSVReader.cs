@@ -33,7 +33,8 @@ namespace EvsaTo.Text
 		}
 
 		/// <summary>The fields of the next record; an empty array for a blank line, null at the end of
-		/// the file.</summary>
+		/// the file, where the file is closed (its callers never close it, and the suburb list is
+		/// written back to the file it was read from).</summary>
 		public string[] GetCSVLine()
 		{
 			if (HasHeader && !FHeaderSkipped)
@@ -50,7 +51,10 @@ namespace EvsaTo.Text
 			string line = FReader.ReadLine();
 			FCurrentLine = line;
 			if (line == null)
+			{
+				FReader.Close();
 				return null;
+			}
 			if (line.Length == 0)
 				return new string[0];
 			char delimiter = TabDelimiter ? '\t' : ',';

@@ -47,10 +47,10 @@ namespace EvsaTo.JaldeNo {
             FNonAustralianDateFormat = !(DateFormat == "d/MM/yyyy" || DateFormat == "dd/MM/yyyy" || DateFormat == "d/M/yyyy");
         }
         public bool LocationFileExists() {
-            if (!System.IO.File.Exists(FFileName)) new System.IO.FileInfo(FFileName);
+            if (!System.IO.File.Exists(FLocationFileName)) new System.IO.FileInfo(FLocationFileName);
             return true;
         }
-        public System.IO.StreamWriter GetLocationFile() => System.IO.File.CreateText(FFileName);
+        public System.IO.StreamWriter GetLocationFile() => System.IO.File.CreateText(FLocationFileName);
         public THeight ConvertInchesToFeetAndInches(int aInches) {
             THeight height;
             height.Feet = aInches / 12;

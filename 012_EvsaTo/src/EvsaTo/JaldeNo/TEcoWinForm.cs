@@ -111,11 +111,14 @@ namespace EvsaTo.JaldeNo
 		/// Mono's controls take their parent's binding context without notice when it is read
 		/// while the parent is still telling its children of it (a handle read from a sibling
 		/// grid), so a list box bound to a data source never connects: it is given the notice.
+		/// A spinner's text set before load (Mono's does not parse it into Value) counts as typed.
 		/// </summary>
 		internal static void MendMonoControls(Control Parent)
 		{
 			foreach (Control Child in Parent.Controls)
 			{
+				if (Child is NumericUpDown)
+					UserEdit.SetValue(Child, true, null);
 				if (Child is UpDownBase)
 					Child.TextChanged += (s, a) => UserEdit.SetValue(s, true, null);
 				else if (Child is DataGrid)

@@ -13,7 +13,7 @@ namespace JaldeNo.Tests
     /// <summary>Issue 24: the suburb list's file and the DIN chart row edit.</summary>
     public class LocationAndDinRowTests
     {
-        /// <summary>A suburb typed for a new customer is written to the location file on close and offered by the next starts' defaults.</summary>
+        /// <summary>Each suburb typed for a new customer is written to the location file on close and offered by the next starts' defaults.</summary>
         [Fact]
         public void ASuburbTypedForACustomerIsStoredAndOfferedAfterRestarts()
         {
@@ -24,18 +24,21 @@ namespace JaldeNo.Tests
                 var space = new MemoryHireSpace(db.Mapper);
                 Environment.CurrentDirectory = Path.GetDirectoryName(typeof(LocationAndDinRowTests).Assembly.Location);
                 frmMain.SystemDefaults = new TSystemDefaults(space);
-                var form = new TfrmNewCustomer(space);
-                Field<TextBox>(form, "txtFirstName").Text = "Ann";
-                Field<TextBox>(form, "txtLastName").Text = "Smith";
-                Field<TextBox>(form, "txtSuburb").Text = "Perisher";
-                Field<TextBox>(form, "txtPostcode").Text = "2624";
-                Assert.Equal(0, Click(form, "btnOK_Click"));
+                foreach (string suburb in new[] { "Perisher", "Thredbo" })
+                {
+                    var form = new TfrmNewCustomer(space);
+                    Field<TextBox>(form, "txtFirstName").Text = "Ann";
+                    Field<TextBox>(form, "txtLastName").Text = suburb;
+                    Field<TextBox>(form, "txtSuburb").Text = suburb;
+                    Field<TextBox>(form, "txtPostcode").Text = "2624";
+                    Assert.Equal(0, Click(form, "btnOK_Click"));
+                }
                 frmMain.SystemDefaults.StoreLists(); // the main window's closing
             }
             frmMain.SystemDefaults = new TSystemDefaults(new MemoryHireSpace());
             frmMain.SystemDefaults.StoreLists(); // a start that read the file, closed: it is written again
             frmMain.SystemDefaults = new TSystemDefaults(new MemoryHireSpace());
-            Assert.Contains("PERISHER", frmMain.SystemDefaults.SuburbList.Cast<TLocation>().Select(l => l.Suburb));
+            Assert.Equal(new[] { "PERISHER", "THREDBO" }, frmMain.SystemDefaults.SuburbList.Cast<TLocation>().Select(l => l.Suburb));
         }
 
         /// <summary>A DIN chart row edited in one box keeps the values the form showed in the others.</summary>

@@ -127,6 +127,7 @@ namespace EvsaTo.JaldeNo {
         public TLocation() {
         }
         public int CompareTo(object o) {
+            if (o is string) return string.CompareOrdinal(Suburb, (string)o);
             if (o == null) return 0; else if (!object.Equals((object)o.GetType(), (object)GetType())) return 0; else {
                 TLocation other = o as TLocation;
                 if (string.CompareOrdinal(Suburb, other.Suburb) < 0) return -1; else if (string.CompareOrdinal(Suburb, other.Suburb) > 0) return 1; else if (string.CompareOrdinal(Postcode, other.Postcode) < 0) return -1; else if (string.CompareOrdinal(Postcode, other.Postcode) > 0) return 1; else return 0;

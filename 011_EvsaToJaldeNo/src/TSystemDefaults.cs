@@ -441,8 +441,8 @@ using EvsaTo.Text;
 		{
 			int c;
 			TLocation location;
-			// The upper-cased suburb string is searched for in a list of TLocation objects, so the
-			// comparison depends on how TLocation compares against a string.
+			// The upper-cased suburb string is searched for in a list of TLocation objects, which
+			// compare their suburb against a string.
 			c = list.BinarySearch(aCustomer.Suburb.ToUpper());
 			if (c >= 0)
 			{

@@ -116,8 +116,9 @@ public class TEcoDialogWithStaff : TEcoDialog
 	
 	private void txtStaffCode_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 	{
-		// Does not set e.Cancel, so a bad code shows a message but focus can still move on.
-		CheckStaffCode();
+		// A refused code cancels the move, so the focus stays in the code: under Mono, a click that
+		// moves on after the message box keeps the mouse and validates again on every click.
+		e.Cancel = !CheckStaffCode();
 	}
 	
 	private void TEcoDialogWithStaff_Closing(object sender, System.ComponentModel.CancelEventArgs e)

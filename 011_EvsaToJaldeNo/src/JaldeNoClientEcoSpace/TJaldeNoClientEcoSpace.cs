@@ -56,6 +56,8 @@ using System.Threading;
 
         private void Timer1_Tick(object sender, System.EventArgs e)
         {
+            // Not active (its server not reached): nothing to fetch, and the error dialog's loop runs this timer.
+            if (!this.Active) return;
             this.PersistenceService.RetrieveChanges();
             IChange[] changes = this.PersistenceService.GetChanges();
             foreach (IChange each in changes)

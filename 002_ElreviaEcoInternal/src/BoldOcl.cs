@@ -416,7 +416,7 @@ namespace Elrevia.Eco.Internal
 					// The semantic pass is skipped when the cached entry was checked before
 					// against a context the new one conforms to, or when the tree is constant. A
 					// first pass always runs.
-					if (((!ResultEntry.firstSemanticPass && (Context != null)) && Context.EcoClassifier.ConformsTo(ResultEntry.Context)) || ((ResultEntry.Ocl != null) && ResultEntry.Ocl.IsConstant))
+					if (((!ResultEntry.firstSemanticPass && (Context != null) && (ResultEntry.Context != null)) && Context.EcoClassifier.ConformsTo(ResultEntry.Context)) || ((ResultEntry.Ocl != null) && ResultEntry.Ocl.IsConstant))
 					{
 						result = ResultEntry.Ocl;
 					}

@@ -403,15 +403,41 @@ namespace Elrevia.Eco.Handles
 		}
 
 		private bool m_Ensuring;
+		private bool m_ResetReplaced;
+
+		/// <summary>
+		/// Whether the list has rows and none of them was told to the controls.
+		/// </summary>
+		private static bool Replaced(ArrayList told, ArrayList list)
+		{
+			foreach (AbstractRenderedTuple row in list)
+				foreach (AbstractRenderedTuple old in told)
+					if (row.Element.IsEqual(old.Element))
+						return false;
+			return list.Count > 0;
+		}
 
 		private void RaiseBindingListReset()
 		{
 			bool wasEmpty = m_ResetFromEmpty || m_BindingList == null || m_BindingList.Count == 0;
 			m_ResetFromEmpty = false;
+			ArrayList told = m_BindingList;
 			RenderBindingList();
+			bool replaced = m_ResetReplaced || told != null && Replaced(told, m_BindingList);
+			m_ResetReplaced = false;
 			m_ResetPending = false;
 			if (ListChanged == null)
 				return;
+			// Mono's DataGrid told of a list as long as the one it has keeps its rows and the old
+			// value in its current cell: a list whose rows are all new is first told as emptied.
+			if (replaced && !wasEmpty)
+			{
+				ArrayList rows = m_BindingList;
+				m_BindingList = new ArrayList();
+				ListChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, 0));
+				m_BindingList = rows;
+				wasEmpty = true;
+			}
 			// Mono's DataGrid makes the first row of a reset list current before it has the rows,
 			// and its CurrencyManager refreshes them, without moving, only on a deletion past the
 			// current row: a list that was empty first reports one, then the reset.
@@ -450,6 +476,7 @@ namespace Elrevia.Eco.Handles
 						return shown;
 					}
 					m_ResetPending = true;
+					m_ResetReplaced |= Replaced(shown, m_BindingList);
 					// A grid that had no rows takes them now, before its position is set (the stock
 					// form's grid when its category is selected), though it is reset when next idle.
 					if (wasEmpty && m_BindingList.Count > 0 && ListChanged != null)

@@ -75,6 +75,7 @@ namespace EvsaTo.JaldeNo {
       // 
       this.cbCategories.Location = new System.Drawing.Point(144, 136);
       this.cbCategories.Name = "cbCategories";
+      this.cbCategories.SelectedIndexChanged += new System.EventHandler(this.cbCategories_SelectedIndexChanged);
       // 
       // txtBarcode
       // 

@@ -205,6 +205,7 @@ namespace EvsaTo.JaldeNo
 			StockSelector.dgSizeStock.DoubleClick += new EventHandler (dgStockItems_DoubleClick);
 			StockSelector.dgStock.DoubleClick += new EventHandler (dgStock_DoubleClick);
 			StockSelector.txtBarcode.KeyDown += new KeyEventHandler (txtBarcode_KeyDown);
+			StockSelector.cbCategories.SelectedIndexChanged += new EventHandler (cbCategories_SelectedIndexChanged);
 			if (frmMain.SystemDefaults.LiteVersion)
 				ToolTip1.SetToolTip (StockSelector.txtBarcode, "Barcodes Are Not Available in the Lite Version");
 		}

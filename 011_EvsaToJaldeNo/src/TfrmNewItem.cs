@@ -99,7 +99,7 @@ namespace EvsaTo.JaldeNo
 			double Cost = uUtilities.CurrencyToDouble(txtAverageCost.Text);
 			if (FItem == null)
 			{
-				FItem = new StockItem(EcoSpace);
+				FItem = FStock.StockCategory?.IsBoot == true ? new Boot(EcoSpace) : new StockItem(EcoSpace);
 				FItem.ParentStock = FStock;
 			}
 			FItem.ItemSize = txtItemSize.Text;
@@ -164,7 +164,7 @@ namespace EvsaTo.JaldeNo
 		{
 			InitializeComponent();
 			FStock = aStock;
-			upDownSoleLength.Enabled = false;
+			upDownSoleLength.Enabled = aStock.StockCategory?.IsBoot == true;
 			Text = "New Item for " + aStock.StockDescription;
 		}
 

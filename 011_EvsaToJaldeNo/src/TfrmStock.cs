@@ -1587,8 +1587,9 @@ namespace EvsaTo.JaldeNo
                     cbItemsPricing.Visible = false;
                     // Table styles are swapped only when the wanted one is missing. This avoids
                     // clearing and re-adding the style on every row change, which would reset the
-                    // grid layout.
-                    if (!this.dgStockItems.TableStyles.Contains(this.tsRetailStock))
+                    // grid layout. The style in place is compared: Mono's Contains matches by the
+                    // mapping name, which all these styles share.
+                    if (this.dgStockItems.TableStyles[0] != this.tsRetailStock)
                     {
                         this.dgStockItems.TableStyles.Clear();
                         this.dgStockItems.TableStyles.Add(this.tsRetailStock);
@@ -1634,7 +1635,7 @@ namespace EvsaTo.JaldeNo
                             // length.
                             if (((CoreClassesUnit.Stock)this.cmhStock.Element.AsObject).StockCategory.IsBoot)
                             {
-                                if (!this.dgStockItems.TableStyles.Contains(this.tsItemsWithSole))
+                                if (this.dgStockItems.TableStyles[0] != this.tsItemsWithSole)
                                 {
                                     this.dgStockItems.TableStyles.Clear();
                                     this.dgStockItems.TableStyles.Add(this.tsItemsWithSole);
@@ -1642,7 +1643,7 @@ namespace EvsaTo.JaldeNo
                             }
                             else if (((CoreClassesUnit.Stock)this.cmhStock.Element.AsObject).Sized)
                             {
-                                if (!this.dgStockItems.TableStyles.Contains(this.tsItemsNoSole))
+                                if (this.dgStockItems.TableStyles[0] != this.tsItemsNoSole)
                                 {
                                     this.dgStockItems.TableStyles.Clear();
                                     this.dgStockItems.TableStyles.Add(this.tsItemsNoSole);
@@ -1650,14 +1651,14 @@ namespace EvsaTo.JaldeNo
                             }
                             else if (((CoreClassesUnit.Stock)this.cmhStock.Element.AsObject).NonStockItem)
                             {
-                                if (!this.dgStockItems.TableStyles.Contains(this.tsNonStockItem))
+                                if (this.dgStockItems.TableStyles[0] != this.tsNonStockItem)
                                 {
                                     this.dgStockItems.TableStyles.Clear();
                                     this.dgStockItems.TableStyles.Add(this.tsNonStockItem);
                                 }
                             }
                             else if (!((CoreClassesUnit.Stock)this.cmhStock.Element.AsObject).Sized)
-                                if (!this.dgStockItems.TableStyles.Contains(this.tsItemNonSized))
+                                if (this.dgStockItems.TableStyles[0] != this.tsItemNonSized)
                                 {
                                     this.dgStockItems.TableStyles.Clear();
                                     this.dgStockItems.TableStyles.Add(this.tsItemNonSized);

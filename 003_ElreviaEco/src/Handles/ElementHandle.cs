@@ -100,7 +100,8 @@ namespace Elrevia.Eco.Handles
 		{
 			get
 			{
-				if (!m_SubscriptionValid && !DesignMode)
+				// A change received while deriving (the links it fetched) derives it again, so it keeps a subscription.
+				while (!m_SubscriptionValid && !DesignMode)
 				{
 					m_SubscriptionValid = true;
 					if (m_Subscriber != null)

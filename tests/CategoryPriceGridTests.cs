@@ -10,11 +10,11 @@ using static JaldeNo.Tests.FormDriver;
 namespace JaldeNo.Tests
 {
     /// <summary>The categories screen of a started program, its objects read from the database.</summary>
-    public class IntegratedStockChecksTests : IClassFixture<PersistenceDatabase>
+    public class CategoryPriceGridTests : IClassFixture<PersistenceDatabase>
     {
         private readonly PersistenceDatabase db;
 
-        public IntegratedStockChecksTests(PersistenceDatabase db)
+        public CategoryPriceGridTests(PersistenceDatabase db)
         {
             this.db = db;
             db.EnsureSchema();

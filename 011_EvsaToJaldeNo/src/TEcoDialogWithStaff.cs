@@ -159,8 +159,6 @@ public class TEcoDialogWithStaff : TEcoDialog
 			{
 				Units.uUtilities.GraniteErrorBox("Invalid Staff Code");
 				this.lblStaffName.Text = "";
-				// Puts focus back in the code box so it can be re-entered.
-				this.ActiveControl = this.txtStaffCode;
 			}
 		}
 		return Result;

@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using CoreClassesUnit;
 using EvsaTo.JaldeNo;
+using EvsaTo.JaldeNo.Units;
 using JaldeNoClientEcoSpace;
 using Xunit;
 using static JaldeNo.Tests.FormDriver;
@@ -62,6 +63,26 @@ namespace JaldeNo.Tests
                 }
                 Assert.True(dialog.IsDisposed);
             }
+            owner.Close();
+        }
+
+        [Fact]
+        public void AWrongStaffCodeInThePaymentFormIsRefusedWhenThePaymentsGridIsClicked()
+        {
+            var space = new MemoryHireSpace(db.Mapper);
+            frmMain.SystemDefaults = new TSystemDefaults(space);
+            var owner = new Form();
+            owner.Show();
+            var form = new TfrmPayment(space, new Hire(space));
+            form.Show(owner);
+            var code = Field<TextBox>(form, "txtStaffCode");
+            code.Select();
+            code.Text = "99";
+
+            // The refusal once and the focus kept in the code; the grid's Leave, run inside the validation, threw.
+            Assert.Equal(1, Boxes(() => Press(Field<DataGrid>(form, "dgPayments"), 0x201)));
+            Assert.Same(code, form.ActiveControl);
+            Assert.Equal(0, Click(form, "btnCancel_Click"));
             owner.Close();
         }
 

@@ -261,5 +261,78 @@ namespace JaldeNo.Tests
             Elrevia.Eco.Handles.ElementHandle.EnsureAllBindingLists();
             form.Close();
         }
+
+        private static void SelectCategory(TStockItemSelector selector, Category category)
+        {
+            selector.cbCategories.SelectedIndex = uUtilities.GetComboIndex(category, selector.ehCategories);
+        }
+
+        [Fact]
+        public void StockInquiryReturnDateTakesTheChosenCategorysExtraDays()
+        {
+            var space = Space();
+            NewItem(space, "HK0", "160", 1);
+            Category category = NewItem(space, "HK1", "160", 1).ParentStock.StockCategory;
+            category.ExtraDays = 3;
+            space.UpdateDatabase();
+            var inquiry = new TStockInquiry(space);
+            var host = new Form { BindingContext = new BindingContext() };
+            host.Controls.Add(inquiry);
+            Boxes(() => host.Show());
+            Assert.Equal(0, Click(inquiry, "btnDisplay_Click"));
+            Assert.Equal(0, Boxes(() => SelectCategory(inquiry, category)));
+            Assert.Equal(Field<DateTimePicker>(inquiry, "dtpReturn").Value.AddDays(3), inquiry.ReturnDate);
+            host.Close();
+        }
+
+        [Fact]
+        public void AddItemReturnDateTakesTheChosenCategorysExtraDays()
+        {
+            var space = Space();
+            NewItem(space, "HK3", "160", 1);
+            Category category = NewItem(space, "HK2", "160", 1).ParentStock.StockCategory;
+            category.ExtraDays = 2;
+            var hire = new Hire(space) { GroupName = "Hook", PickupDate = DateTime.Today, ReturnDate = DateTime.Today.AddDays(4) };
+            var member = new GroupMember(space) { MemberHire = hire, MemberCustomer = new Customer(space) { FirstName = "Al", LastName = "Hook" } };
+            space.UpdateDatabase();
+            using var form = new TfrmAddHireItem(space, member);
+            Boxes(() => form.Show());
+            var selector = Field<TStockItemSelector>(form, "StockSelector");
+            Assert.Equal(0, Boxes(() => SelectCategory(selector, category)));
+            Assert.Equal(hire.ReturnDate.AddDays(2), selector.ReturnDate);
+            form.Close();
+        }
+
+        [Fact]
+        public void ItemAddedToABootStockIsABootWithItsSoleLength()
+        {
+            var space = Space();
+            var category = new Category(space) { CategoryName = "Boots", IsBoot = true };
+            var stock = new Stock(space) { StockCode = "BT1", StockDescription = "Alpine Boots", Sized = true, StockCategory = category };
+            space.UpdateDatabase();
+            using var form = new TfrmNewItem(space, stock) { ItemDetail = "27.5" };
+            Field<NumericUpDown>(form, "upDownSoleLength").Value = 315;
+            Assert.Equal(0, Click(form, "btnOK_Click"));
+            Assert.Equal(315, Assert.IsType<Boot>(form.CurrentItem).SoleLength);
+        }
+
+        [Fact]
+        public void TheStockFileShowsABootsSoleLength()
+        {
+            var space = Space();
+            var category = new Category(space) { CategoryName = "Race Boots", IsBoot = true, DisplayOrder = -1 };
+            var stock = new Stock(space) { StockCode = "BT2", StockDescription = "Race Boots", Sized = true, StockCategory = category };
+            new Stock(space) { StockCode = "BT3", StockDescription = "Kids Boots", Sized = true, StockCategory = category };
+            new Boot(space) { ParentStock = stock, ItemSize = "26", QuantityOwned = 1, SoleLength = 305 };
+            space.UpdateDatabase();
+            using var window = new Form();
+            var page = new TfrmStock(space) { Dock = DockStyle.Fill };
+            window.Controls.Add(page);
+            Boxes(() => window.Show());
+            Application.DoEvents();
+            Elrevia.Eco.Handles.ElementHandle.EnsureAllBindingLists();
+            Assert.Equal("305", Field<DataGrid>(page, "dgStockItems")[0, 1]);
+            window.Close();
+        }
     }
 }

@@ -170,9 +170,8 @@ namespace Elrevia.Data.Common {
       else
       {
         // Generated names come from the count, e.g. two items already present gives "Parameter3".
-        // After removals, that name can match an existing one, and the duplicate check does not
-        // run on this path.
-        string paramName = prefix + (Count+1).ToString();
+        // After removals, the number is raised until the name is not already in use.
+        string paramName = NextParamName();
         ((BdpParameter)value).ParameterName = paramName;
         return items.Add(value);
       }
@@ -190,7 +189,7 @@ namespace Elrevia.Data.Common {
       }
       else
       {
-        string paramName = prefix + (Count+1).ToString();
+        string paramName = NextParamName();
         value.ParameterName = paramName;
         items.Add(value);
         return value;
@@ -208,10 +207,8 @@ namespace Elrevia.Data.Common {
           items.Add(param);
         else
         {
-          // This uses the literal "Parameter" instead of the prefix field, so the two naming paths
-          // can drift apart. Count grows as items are added, so unnamed items get consecutive
-          // numbers.
-          paramName = "Parameter" + (Count+1).ToString();
+          // As in Add, the number is raised until the name is not already in use.
+          paramName = NextParamName();
           param.ParameterName = paramName;
           items.Add(param);
         }
@@ -282,6 +279,14 @@ namespace Elrevia.Data.Common {
       return Add(new BdpParameter(parameterName, bdpType, bdpSubType, size, direction, isNullable, precision, scale, maxPrecision, sourceColumn, sourceVersion, value));
     }
     
+    private string NextParamName()
+    {
+      int n = Count + 1;
+      while (Contains(prefix + n.ToString()))
+        n++;
+      return prefix + n.ToString();
+    }
+
     private int Compare(String strA, String strB)
     {
       // Case, kana type and width are ignored, so "PARAM1" and "param1" name the same parameter.

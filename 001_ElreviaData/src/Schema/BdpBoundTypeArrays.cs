@@ -100,7 +100,7 @@ namespace Elrevia.Data.Schema
 
 		public Object Clone()
 		{
-			BdpColumn bc = (BdpColumn) Activator.CreateInstance(this.GetType());
+			BdpColumn bc = (BdpColumn) this.MemberwiseClone();
 			if (bc != null)
 				return bc;
 			else
@@ -235,6 +235,14 @@ namespace Elrevia.Data.Schema
 			return System.Globalization.CultureInfo.CurrentCulture.CompareInfo.Compare(value1 , value2, System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreSymbols | System.Globalization.CompareOptions.IgnoreWidth);
 		}
 
+		private string UniqueColumnName()
+		{
+			int n = this.Count + 1;
+			while (this.Contains(m_COLUMNSTR + n.ToString()))
+				n++;
+			return m_COLUMNSTR + n.ToString();
+		}
+
 		public bool Contains(string columnName) 
 		{								// true if value is found
 			return !(-1 == IndexOf(columnName));
@@ -304,7 +312,7 @@ namespace Elrevia.Data.Schema
 				return m_ItemArray.Add(value);
 			}
 			//assign a new unique name.
-			string name = m_COLUMNSTR + (this.Count + 1).ToString();
+			string name = UniqueColumnName();
 			((BdpColumn)value).ColumnName = name;
 			// Example: with two columns present, an unnamed column becomes COLUMN3.
 			return m_ItemArray.Add(value);
@@ -325,7 +333,7 @@ namespace Elrevia.Data.Schema
 				return value;
 			}
 			//assign a new unique name.
-			string name = m_COLUMNSTR + (this.Count + 1).ToString();
+			string name = UniqueColumnName();
 			value.ColumnName = name;
 			m_ItemArray.Add(value);
 
@@ -345,7 +353,7 @@ namespace Elrevia.Data.Schema
 				{
 					// Count grows with each append, so successive unnamed columns get increasing
 					// numbers.
-					name = "COLUMN" + (this.Count + 1).ToString();
+					name = UniqueColumnName();
 					bc.ColumnName = name;
 					m_ItemArray.Add(bc);
 				}

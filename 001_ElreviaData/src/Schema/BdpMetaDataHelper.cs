@@ -657,6 +657,7 @@ namespace Elrevia.Data.Schema
 				num = command.SetParameter(num1, 0, item1.Direction, item1.BdpType, item1.BdpSubType, item1.MaxPrecision, item1.Scale, item1.Size, item1.Value, value);
 				num1 = (short)(num1 + 1);
 			}
+			BdpErrorCode.BdpCheck(command, num);
 			ISQLCursor sQLCursor = null;
 			short num2 = 0;
 			// The result-column count is filled in by Execute but is not returned; only the cursor

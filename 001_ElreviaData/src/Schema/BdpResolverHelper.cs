@@ -162,6 +162,11 @@ namespace Elrevia.Data.Schema
             {
                 return true;
             }
+            // A deleted row has no current values, so none of its columns counts as changed.
+            if (row != null && row.RowState == DataRowState.Deleted)
+            {
+                return false;
+            }
             // Equals is used instead of ==, because the boxed values would otherwise be compared
             // by reference. A DBNull current value is not null, so DBNull against DBNull counts as
             // unchanged.
@@ -1011,9 +1016,9 @@ namespace Elrevia.Data.Schema
             {
                 parameter.Scale = Convert.ToByte(schemaRow["NumericScale"]);
             }
-            // SourceColumn uses the base column name rather than the alias, so values are bound
-            // from the matching DataTable column.
-            parameter.SourceColumn = Convert.ToString(schemaRow["BaseColumnName"]);
+            // SourceColumn uses the column name as returned by the query, including any alias, so
+            // values are bound from the matching DataTable column.
+            parameter.SourceColumn = Convert.ToString(schemaRow["ColumnName"]);
             if(isWhereParameter)
             {
                 parameter.SourceVersion = DataRowVersion.Original;

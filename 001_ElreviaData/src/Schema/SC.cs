@@ -222,7 +222,7 @@ namespace Elrevia.Data.Schema
             bool found = false;
             foreach (DataRow dr in table.Rows)
             {
-                if (Convert.ToBoolean(dr["PRIMARYKEY",DataRowVersion.Original]))
+                if (dr.RowState != DataRowState.Deleted && Convert.ToBoolean(dr["PRIMARYKEY"]))
                 {
                     found = true;
                     break;
@@ -241,7 +241,7 @@ namespace Elrevia.Data.Schema
                 bool first = true;
                 foreach (DataRow dr in table.Rows)
                 {
-                    if (Convert.ToBoolean(dr["PRIMARYKEY",DataRowVersion.Original]))
+                    if (dr.RowState != DataRowState.Deleted && Convert.ToBoolean(dr["PRIMARYKEY"]))
                     {
                         if (!first)
                         {
@@ -306,7 +306,7 @@ namespace Elrevia.Data.Schema
             bool found = false;
             foreach (DataRow dr in table.Rows)
             {
-                if (Convert.ToBoolean(dr["PRIMARYKEY",DataRowVersion.Original]))
+                if (dr.RowState != DataRowState.Deleted && Convert.ToBoolean(dr["PRIMARYKEY"]))
                 {
                     found = true;
                     break;
@@ -325,7 +325,7 @@ namespace Elrevia.Data.Schema
                 bool first = true;
                 foreach (DataRow dr in table.Rows)
                 {
-                    if (Convert.ToBoolean(dr["PRIMARYKEY",DataRowVersion.Original]))
+                    if (dr.RowState != DataRowState.Deleted && Convert.ToBoolean(dr["PRIMARYKEY"]))
                     {
                         if (!first)
                         {

@@ -89,6 +89,7 @@ namespace Elrevia.Eco.Internal {
             int TempOrderNo;
           // PreChange precedes the additions so the pre-link state is captured.
           PreChange(OwningObject);
+          EnsureOrder(OwningObject);
           fControllerPointingToAssociationClass.InternalAddLocator(OwningObject, NewLocator);
           IDefaultCacheLocatorInternal Locator = GetLinkObjectOtherLinkLocator(NewLocator);
           if (Locator != null) {
@@ -208,8 +209,8 @@ namespace Elrevia.Eco.Internal {
             if ((count >= 2) && (AssociationEnd.Ordering == OrderingKind.Ordered)) {
                 // Starting at int.MinValue means the first compared entry always passes.
                 tempO = int.MinValue;
-                // The loop begins at index 1, so the order number of entry 0 is never compared.
-                for (i = 1, n = count - 1; i <= n; i++) {
+                // The loop begins at index 0, so the order number of every entry is compared.
+                for (i = 0, n = count - 1; i <= n; i++) {
                     O2 = GetLinkObjectOwnLinkOrderNo(i, OwningObject);
                     // Link objects whose contents are not loaded are skipped, so the check covers
                     // only loaded entries.

@@ -43,6 +43,7 @@ namespace Elrevia.Eco.Internal
                 LetOperation.variableBinding.SetReferenceElement(LetOperation.variableValue.Element);
             }
             string name = N.OperationName.ToLower(CultureInfo.InvariantCulture);
+            SubscriberPair outerSubscribers = fSubscribers;
 
             if( name == "if" )
             {
@@ -64,8 +65,8 @@ namespace Elrevia.Eco.Internal
             }
             else if( name == "or" ) 
             { 
-                // Unlike "if", the outer subscribers are not restored after this, so both operands
-                // and the operation's own result subscribe with the resubscribe pair.
+                // Unlike "if", the outer subscribers are restored only at the end of this method, so
+                // both operands and the operation's own result subscribe with the resubscribe pair.
                 fSubscribers = new SubscriberPair(fSubscribers.ResubscribeSubscriber, fSubscribers.ResubscribeSubscriber);
                 N.Args[0].AcceptVisitor(this); 
                 // Short-circuit: the right operand runs only when the left is null or false, so a
@@ -140,6 +141,7 @@ namespace Elrevia.Eco.Internal
             // Called after evaluation because the result element exists only once the symbol has
             // run.
             SubScribeToElem((TBoldOclNode)N);
+            fSubscribers = outerSubscribers;
         }
         public override void VisitTBoldOclIteration(TBoldOclIteration N)
         {

@@ -81,7 +81,7 @@ namespace Elrevia.Eco.Internal
                         // collection that is 0..-1, and the loop below adds nothing.
                         Collection.EnsureRange(0, Collection.Count - 1);
                         for (int i = 0; i < Collection.Count; i++)
-                            Context.Add(ResolveObjectId((IObjectInstance)Collection[i]));
+                            Context.Add(ResolveObjectId(((IObject)Collection[i]).ObjectInstance));
                     }
                     else
                         if ((Element != null))

@@ -699,9 +699,9 @@ namespace Elrevia.Eco.Internal
          
          public override void Evaluate(IOclOperationParameters Params)
          {
-             // The result is the object's Deleted flag, so existing returns true for a deleted
-             // object; a non-object argument fails at the cast.
-             Support.MakeNewBoolean(Params.Result, ((IObject)Params.Values[0].Element).Deleted);
+             // The result is the negation of the object's Deleted flag, so existing returns false
+             // for a deleted object; a non-object argument fails at the cast.
+             Support.MakeNewBoolean(Params.Result, !((IObject)Params.Values[0].Element).Deleted);
          }
      }
      

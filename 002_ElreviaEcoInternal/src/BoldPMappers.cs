@@ -72,8 +72,8 @@ namespace Elrevia.Eco.Internal
 			// columns.
 			if (AttributeDef?.Columns.Count >0) 
 				fAllowNull = AttributeDef.Columns[0].AllowNull;
-			// This line reads Columns.Count without the null check used above.
-			fColumnCount = AttributeDef.Columns.Count;
+			// This line reads Columns.Count with the same null check used above.
+			fColumnCount = AttributeDef?.Columns.Count ?? 0;
 		}
 		
 		private IAttributemapping fMapping;

@@ -410,11 +410,11 @@ namespace Elrevia.Eco.Internal {
     public void MergeAll() {
       int i = 0;
       TBoldUndoBlock currentBlock = default(TBoldUndoBlock);
-      // Folds every block downward into index 0, always overwriting, so values from higher blocks
+      // Folds every block downward into index 0, never overwriting, so values from lower blocks
       // win; at most one block is left.
       for (i = Count - 1; i >= 1; i--) {
         currentBlock = get_BlocksbyIndex(i);
-        get_BlocksbyIndex(i - 1).Merge(currentBlock, true);
+        get_BlocksbyIndex(i - 1).Merge(currentBlock, false);
         InternalRemoveBlock(currentBlock.Name);
       }
     }

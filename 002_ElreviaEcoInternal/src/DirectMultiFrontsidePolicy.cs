@@ -214,7 +214,7 @@ namespace Elrevia.Eco.Internal
 				 // The new value is then moved into the replaced item's position.
 				 System.Collections.IList ListValue = new System.Collections.ArrayList((System.Collections.IList)Cache.GetCurrentValue(locator, Feature));
 				ListValue.Remove(ValueLocator);
-				ListValue.Insert(index, ValueLocator);
+				ListValue.Insert(Math.Min(index, ListValue.Count), ValueLocator);
 				Reorder(ListValue, OppositeEndPolicy);
 			}
 		}

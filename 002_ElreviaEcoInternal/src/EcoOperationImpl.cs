@@ -54,12 +54,12 @@ namespace Elrevia.Eco.Internal
 		}
 
 		/// <summary>
-		/// True only after get_Implementation has built the activity, so reading this first can
-		/// give false for a method that does have a body.
+		/// True when the method has an activity body; the activity is built through
+		/// get_Implementation if it was not built yet.
 		/// </summary>
 		bool Elrevia.Eco.UmlRt.IEcoMethod.IsImplementedAsActivity {
 			get {
-				bool result = this.fImplementation != null;
+				bool result = this.get_Implementation () != null;
 				return result;
 			}
 		}

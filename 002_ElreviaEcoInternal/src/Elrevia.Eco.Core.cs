@@ -536,11 +536,11 @@ namespace Elrevia.Eco.Internal
           .Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sArgumentNotICollection"), 
           "Value");
       }
-      // The array's element type is the target's ObjectType, and its length is the source Count.
-      // For example, three items converted to a collection whose ObjectType is Foo[] give a
-      // Foo[][] of length 3, because CreateInstance wraps ObjectType one more level.
+      // The array's element type is the element type of the target's ObjectType, and its length is
+      // the source Count. For example, three items converted to a collection whose ObjectType is
+      // Foo[] give a Foo[] of length 3.
       global::System.Array SetterValue = System.Array.CreateInstance(toType
-        .ObjectType, champ.Count);
+        .ObjectType.GetElementType(), champ.Count);
       global::Elrevia.Eco.UmlRt.IEcoClassifier fromTypeInfo = this.get_ElementType()
         .EcoClassifier;
       global::Elrevia.Eco.UmlRt.IClassifier toElementType = ((global::Elrevia

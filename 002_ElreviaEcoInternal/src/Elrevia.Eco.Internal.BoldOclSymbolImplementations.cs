@@ -444,7 +444,7 @@ namespace Elrevia.Eco.Internal
 
 	public override void Evaluate(IOclOperationParameters Params)
 	{
-		this.Support.MakeNewBoolean(Params.Result,((bool)(((Params.Values[0].Element.AsObject==null)==true))));
+		this.Support.MakeNewBoolean(Params.Result,((bool)(((Params.Values[0].Element==null||Params.Values[0].Element.AsObject==null)==true))));
 	}
 	}
 

@@ -139,14 +139,14 @@ namespace Elrevia.Eco.Internal {
                         args[0] = this.ObjectPersistenceMapper.ExpressionName;
                         args[1] = this.ExpressionName;
                         args[2] = SingleLinkDef.OtherEnd.Name;
-                        args[3] = SingleLinkDef.Key.Name;
+                        args[3] = SingleLinkDef.KeyName;
                         args[4] = SingleLinkDef.OtherEnd.Name;
                         throw new InvalidMappingException(BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInvalidMapping_InvalidSingleLinkKeyDefClass"), args));
                     }
                     args = new object[4];
                     args[0] = this.ObjectPersistenceMapper.ExpressionName;
                     args[1] = this.ExpressionName;
-                    args[2] = SingleLinkDef.Key.Name;
+                    args[2] = SingleLinkDef.KeyName;
                     args[3] = SingleLinkDef.OtherEnd.Name;
                     throw new InvalidMappingException(BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInvalidMapping_InvalidSingleLinkKeyDef"), args));
                 }

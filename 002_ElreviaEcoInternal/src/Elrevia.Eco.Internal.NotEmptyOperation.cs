@@ -16,11 +16,11 @@ namespace Elrevia.Eco.Internal
         public override void Evaluate(IOclOperationParameters Params)
         {
             IElementCollection list = base.Support.GetAsList(Params.Values[0]);
-            // A list value that cannot be read as a list counts as non-empty here, unlike size,
+            // A list value that cannot be read as a list counts as empty here, like size,
             // which reports zero.
             if (list == null)
             {
-                base.Support.MakeNewBoolean(Params.Result, true);
+                base.Support.MakeNewBoolean(Params.Result, false);
             }
             else
             {

@@ -40,10 +40,10 @@ namespace Elrevia.Eco.Internal
                 }
             }
             // Integer results are rounded, e.g. 2.5 becomes 2 with banker's rounding; sums beyond
-            // the long range throw.
+            // the int range throw.
             if (resultType.ConformsTo(base.Support.IntegerType))
             {
-                base.Support.MakeNewInteger(Params.Result, (int) checked((long) Math.Round(sum)));
+                base.Support.MakeNewInteger(Params.Result, checked((int) (long) Math.Round(sum)));
             }
             else
             {

@@ -370,7 +370,7 @@ namespace Elrevia.Eco.Persistence
 
 			if ((this.OrderBy.Count != 0))
 			{
-				Query.Append("ORDER BY");
+				Query.Append(" ORDER BY ");
 				Query.Append(EcoSupport.SeparateStringCollection(OrderBy, ", ", "", ""));
 			}
 

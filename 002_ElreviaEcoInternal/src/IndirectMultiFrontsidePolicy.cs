@@ -306,13 +306,17 @@ namespace Elrevia.Eco.Internal
 			MemberFrontsidePolicy OppositeEndPolicy = GetOppositeEndPolicy();
 			 System.Collections.IList  ListValue ,  LinkObjectListValue ;
 			Elrevia.Eco.Cache.ICache Cache =  GetCache();
-			 // Unlike the other members, this does not call EnsureContentsCurrent first.
+			 EnsureContentsCurrent(locator);
 			 ListValue = (System.Collections.IList)Cache.GetCurrentValue(locator, Feature);
 			 LinkObjectListValue = (System.Collections.IList)Cache.GetCurrentValue(locator, EndPointingToAssociationClass);
 			CurrentLocator = (Locator)ListValue[index];
 			LinkObjectLocator = (Locator)LinkObjectListValue[index];
 			if ( !Object.Equals(ValueLocator, CurrentLocator) )
 			{
+				if ( GetIsReadOnly(locator) )
+				{
+					ThrowException("SetItem");
+				}
 				if ( OppositeEndPolicy is SingleLinkFrontsidePolicy )
 				{
 					OppositeEndPolicy.ApplyMemberValue(ValueLocator, null, false);
@@ -334,7 +338,7 @@ namespace Elrevia.Eco.Internal
 				MemberFrontsidePolicy EndPointingHerePolicy = GetEndPointingHerePolicy();
 				ListValue= new System.Collections.ArrayList(LinkObjectListValue);
 				ListValue.Remove(AssociationClassLocator);
-				ListValue.Insert(index, AssociationClassLocator);
+				ListValue.Insert(Math.Min(index, ListValue.Count), AssociationClassLocator);
 				Reorder(ListValue, EndPointingHerePolicy);
 			}
 		}

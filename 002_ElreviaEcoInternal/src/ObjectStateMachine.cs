@@ -690,6 +690,17 @@ namespace Elrevia.Eco.Internal
                 {
                     EnterContainer(StartState, StartState);
                 }
+                else
+                {
+                    foreach (IState s in region.EcoRegion.States)
+                    {
+                        if (((IEcoRegionContainer) s.EcoState).Contains(StartState))
+                        {
+                            EnterContainer(s, StartState);
+                            break;
+                        }
+                    }
+                }
             }
         }
 

@@ -18,12 +18,12 @@ namespace Elrevia.Eco.Internal
 
     public void CopyTo(Array arr, int index)
     {
-      // The loop begins at index, so elements before it are skipped, and item i is written to
-      // arr[i - index].
+      // The loop begins at 0, so every element is copied, and item i is written to
+      // arr[i + index].
       int last = this.Count - 1;
-      for (int i = index; last >= i; i++)
+      for (int i = 0; last >= i; i++)
       {
-        ((IList) arr)[i - index] = (object) this[i];
+        ((IList) arr)[i + index] = (object) this[i];
       }
     }
 

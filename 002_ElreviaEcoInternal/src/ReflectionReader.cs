@@ -594,7 +594,8 @@ namespace Elrevia.Eco.Internal
 			// Every association must end with exactly two ends. A missing end is made
 			// non-navigable, many-valued and private to the model, named from the opposite end's
 			// owner and role. For example, a Person end "Cars" yields "Person__Cars". An
-			// association with neither end set is an error.
+			// association with neither end set is an error. The end is owned by the class at the
+			// other side, or by the opposite end's owner where that class is not in the model.
 			foreach (Object AnAssociation in fEcoTypeSystemImpl.AllAssociations)
 			{
 				UmlAssociationImpl Association_ = AnAssociation as UmlAssociationImpl;
@@ -606,7 +607,7 @@ namespace Elrevia.Eco.Internal
 					{
 						if (opposite == null)
 							throw new InvalidOperationException(System.String.Format(CultureInfo.CurrentCulture, BoldHandlesConst.sAssociationHasNoEnds, ((TModelElementImpl)(Association_)).Name));
-						assoicationEnd = new AssociationEndNormalImpl(opposite.OwningClass, ((TModelElementImpl)opposite.OwningClass).Name + "__" + ((TModelElementImpl)(opposite)).Name);
+						assoicationEnd = new AssociationEndNormalImpl(opposite.ClassImplOfOppositeEnd ?? opposite.OwningClass, ((TModelElementImpl)opposite.OwningClass).Name + "__" + ((TModelElementImpl)(opposite)).Name);
 						assoicationEnd.set_Visibility(opposite.get_Visibility());
 						assoicationEnd.set_Multiplicity(MultiplicityImpl.Multi);
 						assoicationEnd.OrderingKind = OrderingKind.Unordered;

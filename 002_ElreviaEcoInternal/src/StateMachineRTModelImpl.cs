@@ -184,13 +184,13 @@ namespace Elrevia.Eco.Internal
           triggerKey = noTriggerKey;
         }
         // The map records how often each trigger occurs. The first time a key is seen it gets
-        // noTriggerKey, the second time unguardedTriggerKey, the third time noTriggerKey again. So
-        // "repeated" is tracked by odd or even count, not by count greater than one.
+        // noTriggerKey, the second and any later time unguardedTriggerKey. So
+        // "repeated" is tracked by count greater than one.
         if (object.ReferenceEquals(noTriggerKey,TriggerMap[triggerKey]))
         {
           TriggerMap[triggerKey] = unguardedTriggerKey;
         }
-        else
+        else if (TriggerMap[triggerKey] == null)
         {
           TriggerMap[triggerKey] = noTriggerKey;
         }
@@ -215,8 +215,7 @@ namespace Elrevia.Eco.Internal
             triggerKey = noTriggerKey;
             S = "<None>";
           }
-          // Only keys that end on the "seen an even number of times" marker are reported. A
-          // trigger used three times ends on noTriggerKey and is not reported here. An error is
+          // Only keys that end on the "seen more than once" marker are reported. An error is
           // raised once for each unguarded transition carrying the key, so the same trigger can be
           // reported more than once.
           if (object.ReferenceEquals(TriggerMap[triggerKey],unguardedTriggerKey) &&

@@ -81,9 +81,9 @@ namespace Elrevia.Eco.Internal
         public override IElementCollection GetAsCollection()
         {
             IElementCollection Result;
-            // The array holds two slots but only the first is filled, so the ordered-set constant
-            // receives the value followed by a null.
-            object[] TempSetElement = new object[2];
+            // The array holds a single slot, so the ordered-set constant
+            // receives just the value.
+            object[] TempSetElement = new object[1];
             TempSetElement[0] = get_AsObject();
             Result = (IElementCollection)base.FrontsidePolicy.VariableFactory.CreateConstant((IClassifier)get_UMLType().CollectionType.CollectionKinds.OrderedSetType, TempSetElement);
             return Result;

@@ -512,7 +512,7 @@ namespace Elrevia.Eco.Internal
 							}
 							if (string.Compare(NewColumnMapping.DefaultValue, OldColumnMapping.DefaultValue, false, CultureInfo.InvariantCulture) != 0)
 							{
-								((StringCollection)Param).Add(string.Format(CultureInfo.InvariantCulture, DBEvolutorConst.sMapperChangedDefaultValue, NewClassDef.Name, NewAttributeMapping.Name, OldColumnMapping.DefaultValue.ToString(), NewColumnMapping.DefaultValue.ToString()));
+								((StringCollection)Param).Add(string.Format(CultureInfo.InvariantCulture, DBEvolutorConst.sMapperChangedDefaultValue, NewClassDef.Name, NewAttributeMapping.Name, OldColumnMapping.DefaultValue, NewColumnMapping.DefaultValue));
 							}
 						}
 					}

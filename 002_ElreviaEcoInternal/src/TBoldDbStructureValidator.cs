@@ -99,7 +99,7 @@ namespace Elrevia.Eco.Internal
                             TableName, 
                             ColumnName, 
                             BoldSQLColumnDescription.SqlType}));
-                Remedy.Add(BoldUtils.Format("alter table %s add %s %s %s;", new object[] {
+                Remedy.Add(BoldUtils.Format("alter table %s add %s;", new object[] {
                                 TableName, 
                                 DbMetaSupport.SqlForColumn(BoldSQLColumnDescription, DataBase.Config)}));
             }

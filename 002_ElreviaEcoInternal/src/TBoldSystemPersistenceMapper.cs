@@ -649,14 +649,14 @@ namespace Elrevia.Eco.Internal {
 		q.Open();
 		try {
 			// On first use the last-clock row is seeded with stamp 0 and the minimum SQL datetime.
-			// The in-memory LastClock is DateTime.MinValue, so the first comparison always exceeds
-			// any granularity.
+			// The in-memory LastClock is the same minimum SQL datetime, so the first comparison
+			// always exceeds any granularity.
 			if (q.Eof) {
 				ex.AssignSqlText(BoldUtils.Format("INSERT INTO %s (%s, %s) VALUES (0, :FIRSTCLOCK)", new object[] {this.LastClockTable.SqlName, BoldPMDefs.LASTTIMESTAMPCOLUMN_NAME, BoldPMDefs.LASTCLOCKCOLUMN_NAME}));
 				ex.ParamByName("FIRSTCLOCK").DbType = DbType.DateTime;
 				ex.ParamByName("FIRSTCLOCK").Value = (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue;
 				LastStamp = 0;
-				LastClock = DateTime.MinValue;
+				LastClock = (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue;
 				ex.ExecSql();
 			}
 			else {
@@ -1796,6 +1796,7 @@ namespace Elrevia.Eco.Internal {
                 /// </summary>
                 private static void AdjustDeletedAndNewObjectList ([In] ref ObjectChangeSet Changes, ObjectIdCollection NewObjectIds) {
                     ObjectId newId, result;
+                    ArrayList moved = new ArrayList();
                     foreach (ObjectId id in NewObjectIds as IEnumerable) {
                         newId = id as ObjectId;
                         result = Changes.Owner.TranslationList.TranslateToNewId(newId);
@@ -1803,7 +1804,11 @@ namespace Elrevia.Eco.Internal {
                             Changes.DeletedObjectIDList.Remove(result);
                             Changes.ModifiedObjectIDList.Add(newId);
                             Changes.NewObjectIDList.Remove(newId);
+                            moved.Add(newId);
                         }
+                    }
+                    foreach (ObjectId id in moved) {
+                        NewObjectIds.Remove(id);
                     }
                 }
 

@@ -17,24 +17,27 @@ namespace Elrevia.Eco.Handles {
 		public EditableRenderedTuple(IElement element, ITupleRenderingContext owner) : base(element, owner) {
 		}
 
+		private bool m_Ended;
+
 		/// <summary>
-		/// Begin and end need no work, since property writes go straight through to the value.
+		/// Begin needs no work, since property writes go straight through to the value; end marks
+		/// the new row as kept.
 		/// </summary>
 		void IEditableObject.BeginEdit() {
 			//no-op
 		}
 
 		void IEditableObject.EndEdit() {
-			//no-op
+			m_Ended = true;
 		}
 
 		/// <summary>
-		/// Cancelling deletes the wrapped element if it is an IObject, whether or not an edit
-		/// began; other elements are left untouched.
+		/// Cancelling deletes the wrapped element if it is an IObject whose edit has not ended yet,
+		/// whether or not an edit began; other elements are left untouched.
 		/// </summary>
 		void IEditableObject.CancelEdit() {
 			IObject eo = Element as IObject;
-			if (null != eo)
+			if (null != eo && !m_Ended)
 				eo.Delete();
 		}
 	}

@@ -170,7 +170,7 @@ namespace Elrevia.Eco.Collections
 		/// <param name="index">Start index to in array</param>
 		public void CopyTo( System.Array array, int index )
 		{
-			InternalList.CopyTo( array, index );
+			InternalList.Values.CopyTo( array, index );
 		}
 
 		/// <summary>The number of elements in the Collection</summary>

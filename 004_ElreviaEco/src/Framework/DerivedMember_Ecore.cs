@@ -28,7 +28,7 @@ namespace Elrevia.Eco.Framework
 		{
 			IOclService ocl = rootObj.ServiceProvider.GetEcoService(typeof(IOclService)) as IOclService;
 			IElement value = ocl.EvaluateAndSubscribe(rootObj, rootObj.UmlClass.EcoClass.GetDerivationOcl(member),
-					ReevaluateSubscriber, ResubscribeSubscriber);
+					subscribe ? ReevaluateSubscriber : null, subscribe ? ResubscribeSubscriber : null);
 			// A null element leaves val holding its previous value rather than clearing it.
 			if (value != null)
 			{
@@ -72,7 +72,7 @@ namespace Elrevia.Eco.Framework
 			{
 				// The argument order must match the generated method's parameters: the reevaluate
 				// subscriber first, then the resubscribe subscriber.
-				object[] args = new object[]{ReevaluateSubscriber, ResubscribeSubscriber};
+				object[] args = new object[]{subscribe ? ReevaluateSubscriber : null, subscribe ? ResubscribeSubscriber : null};
 				// Exceptions thrown by the generated method arrive wrapped in a
 				// TargetInvocationException.
 				val = methodInfo.Invoke(rootObj.AsObject, args);

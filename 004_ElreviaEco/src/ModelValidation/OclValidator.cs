@@ -143,11 +143,16 @@ namespace Elrevia.Eco.ModelValidation
 				return;
 
 			// Each entry has the form "name=expression" and is split at the first '='. An entry
-			// with no '=' gives a one-item array, so reading index 1 throws.
+			// with no '=' gives a one-item array and is reported as an error.
 			StringCollection expressions = CommaTextSupport.CommaTextToStringCollection(derivationExpressions);
 			foreach(string expression in expressions)
 			{
 				string[] nameAndExpression = expression.Split(new char[] {'='}, 2);
+				if (nameAndExpression.Length < 2)
+				{
+					m_Reports.AddError(InterfacesStringRes.sViolationMessage(InterfacesStringRes.sErrorHeader(Scope_DerivationExpression), expression), class_);
+					continue;
+				}
 				string name = nameAndExpression[0];
 				string expr = nameAndExpression[1];
 				IModelElement element = LocateModelElement(class_, name);

@@ -194,8 +194,8 @@ namespace Elrevia.Eco.Persistence.ORMapping
 				}
 			}
 			// Across all aliases, including inherited ones, each key may be implemented as
-			// auto-increment at most once. Hashtable.Add would throw on a second one, but the
-			// error branch above does not prevent that.
+			// auto-increment at most once. A second one is reported and not added, since
+			// Hashtable.Add would throw on it.
 			System.Collections.Hashtable h = new System.Collections.Hashtable();
 			foreach(AliasDefinition alias in classDef.AllAliases)
 			{
@@ -204,7 +204,9 @@ namespace Elrevia.Eco.Persistence.ORMapping
 						if (h.ContainsKey(keyImpl.Key)) {
 							Mapping.Error(InterfacesStringRes.sInvalidMapping_DuplicateAutoIncKeyImpl(keyImpl.Key.Name, classDef.Name, ((KeyImplementation)h[keyImpl.Key]).Alias.Name, alias.Name));
 						}	
-						h.Add(keyImpl.Key, keyImpl);
+						else {
+							h.Add(keyImpl.Key, keyImpl);
+						}
 					}
 				}
 			}
@@ -317,6 +319,7 @@ namespace Elrevia.Eco.Persistence.ORMapping
 			if(typeCond.Discriminator == null)
 			{
 				Mapping.Error(InterfacesStringRes.sMissingNameForDiscriminatorValue(classDef.Name));
+				return;
 			}
 			if(typeCond.Value == null || typeCond.Value.Length == 0)
 			{

@@ -236,6 +236,10 @@ namespace Elrevia.Eco.Persistence
 					// Something has gone wrong and the transaction was not closed,
 					// just return the connection and raise an error
 					m_Owner.ReturnDatabase(database);
+					if (m_Waiters > 0)
+					{
+						Monitor.Pulse(this);
+					}
 					// The connection is already released to the owner and not pooled, so the
 					// caller must not return it again after this exception.
 					throw new ArgumentException(PersistenceStringRes.sTransactionNotFinished);

@@ -1335,7 +1335,7 @@ namespace Elrevia.Eco.Persistence.Default {
 	  /// <param name="parameter">The parameter to set.</param>
 		public void StringToParameter(string value,
 			System.Data.IDataParameter parameter) {
-			ValueToParameter(MappingUtils.ConvertStringToInt64(value), parameter);
+			ValueToParameter(value == null || value.Length == 0 ? null : (object)UInt32.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture), parameter);
 		}
 	}
 
@@ -1419,7 +1419,7 @@ namespace Elrevia.Eco.Persistence.Default {
 	  /// <param name="parameter">The parameter to set.</param>
 		public void StringToParameter(string value,
 			System.Data.IDataParameter parameter) {
-			ValueToParameter(MappingUtils.ConvertStringToInt32(value), parameter);
+			ValueToParameter(value == null || value.Length == 0 ? null : (object)UInt16.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture), parameter);
 		}
 	}
 
@@ -1668,7 +1668,7 @@ namespace Elrevia.Eco.Persistence.Default {
 	  /// <param name="parameter">The parameter to set.</param>
 		public void StringToParameter(string value,
 			System.Data.IDataParameter parameter) {
-			ValueToParameter(MappingUtils.ConvertStringToDecimal(value), parameter);
+			ValueToParameter(value == null || value.Length == 0 ? null : (object)UInt64.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture), parameter);
 		}
 
 	}

@@ -53,7 +53,7 @@ namespace Elrevia.Eco.Persistence.Interbase
         
         public string ColumnType(int length)
         {
-            return "NCHAR(1) CHARACTER SET UNICODE_FSS";
+            return "CHAR(1) CHARACTER SET UNICODE_FSS";
         }
         
         public void ValueToParameter(object value, System.Data.IDataParameter parameter)

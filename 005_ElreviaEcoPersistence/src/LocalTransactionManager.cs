@@ -24,6 +24,7 @@ namespace Elrevia.Eco.Persistence
                 throw new ArgumentNullException("callback");
 
             object transactionContext = null;
+            bool updatePerformed = false;
             try
             {
                 // By convention - send an array list of databases which are already in the transaction.
@@ -33,17 +34,28 @@ namespace Elrevia.Eco.Persistence
                 // _Callback code - should return true when succeeded.
                 if (callback.PerformUpdate(context))
                 {
+                    updatePerformed = true;
                     CommitTransaction(transactionContext, databases);
                 }
                 else
                 {
+                    updatePerformed = true;
                     RollbackTransaction(transactionContext, databases);
                 }
             }
             catch
             {
                 // If StartTransaction failed part way, transactionContext may still be null.
-                RollbackTransaction(transactionContext, databases);
+                if (!updatePerformed)
+                {
+                    try
+                    {
+                        RollbackTransaction(transactionContext, databases);
+                    }
+                    catch
+                    {
+                    }
+                }
                 throw;
             }
         }

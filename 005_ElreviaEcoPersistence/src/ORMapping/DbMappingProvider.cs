@@ -155,6 +155,12 @@ namespace Elrevia.Eco.Persistence.ORMapping
                     throw new ArgumentException(InterfacesStringRes.sConnectionNotOpen);
                 }
 
+                // A database without the mapping table has no existing mapping to extract.
+                if (!CollectionContains(db.AllTableNames(EffectiveMappingTableName, false), EffectiveMappingTableName))
+                {
+                    return;
+                }
+
                 // Extract mapping information from the database using prefixes defined in the configuration
                 ISingleColumnAttributemapping mapper = GetMapper(config, "System.Byte[]");
                 IQuery q = db.GetQuery();

@@ -826,8 +826,8 @@ namespace Elrevia.Eco.Persistence.ORMapping
                 // replaced with an underscore so alias and table names differ.
                 if (aliasName == tableName)
                 {
-                    // Removes nothing at that index; the effect is appending an underscore.
-                    aliasName = aliasName.Remove(aliasName.Length, 1);
+                    // Removes the last character; an underscore is appended in its place.
+                    aliasName = aliasName.Remove(aliasName.Length - 1, 1);
                     aliasName = aliasName + '_';
                 }
 

@@ -71,13 +71,13 @@ namespace Elrevia.Eco.Persistence.Oracle
         "CREATE SEQUENCE {0} INCREMENT BY 1 START WITH 1 ORDER"
         , lSequenceName);
 
-      // The trigger always writes to the column named id, whatever columnName is passed.
+      // The trigger writes the next sequence value to the column given by columnName.
       string lCreateTriggerSql = String.Format(CultureInfo.InvariantCulture,
         "CREATE OR REPLACE TRIGGER {0}_BI BEFORE INSERT " +
         "\tON {0} " +
         "\tFOR EACH ROW begin " +
-        "\tselect {1}.nextval into :new.id from dual;end"
-        , tableName, lSequenceName);
+        "\tselect {1}.nextval into :new.{2} from dual;end"
+        , tableName, lSequenceName, columnName);
 
       IExecQuery lIX = database.GetExecQuery();
       try

@@ -48,8 +48,7 @@ namespace Elrevia.Eco.Persistence.Oracle
     /// <param name="parameter">The result parameter</param>
     public void StringToParameter(string value, IDataParameter parameter)
     {
-      // The string is parsed as an Int16 although ValueToParameter checks for byte.
-      ValueToParameter(MappingUtils.ConvertStringToInt16(value), parameter);
+      ValueToParameter(MappingUtils.ConvertStringToByte(value), parameter);
     }
 
     /// <summary>

@@ -34,11 +34,11 @@ namespace Elrevia.Eco.Persistence.Oracle
     /// <param name="columnValue">the database value to convert</param>
     public override object ColumnToValue(object columnValue)
     {
-      // Values are read back as int, unlike the decimal read by the other Oracle numeric mappings.
-      EnsureType(columnValue, typeof(int));
+      // Values are read back as decimal, like the other Oracle numeric mappings, and returned as int.
+      EnsureType(columnValue, typeof(decimal));
       if(DBNull.Value.Equals(columnValue))
         return null;
-      return columnValue;
+      return Convert.ToInt32(columnValue);
     }
   }
 }

@@ -47,8 +47,7 @@ namespace Elrevia.Eco.Persistence.Oracle
     /// <param name="parameter">The result parameter</param>
     public void StringToParameter(string value, IDataParameter parameter)
     {
-      // The string is parsed as a double although ValueToParameter checks for float.
-      ValueToParameter(MappingUtils.ConvertStringToDouble(value), parameter);
+      ValueToParameter(MappingUtils.ConvertStringToSingle(value), parameter);
     }
 
     /// <summary>

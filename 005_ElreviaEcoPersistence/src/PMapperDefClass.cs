@@ -137,7 +137,8 @@ namespace Elrevia.Eco.Persistence {
         if ( def.IsVersioned && versionedDatabase != null ) {
           throw new EcoException( PersistenceStringRes.sMultipleVersionedDatabasesNotAllowed );
         }
-        versionedDatabase = def;
+        if ( def.IsVersioned )
+          versionedDatabase = def;
       }
       if ( versionedDatabase == null ) {
         throw new EcoException( PersistenceStringRes.sNoDatabaseMarkedAsVersioned );
@@ -157,6 +158,8 @@ namespace Elrevia.Eco.Persistence {
         PMapperDef dbDef = new PMapperDef();
         dbDef.Mapper = source[i].Mapper;
         dbDef.Name = source[i].Name;
+        dbDef.IsVersioned = source[i].IsVersioned;
+        dbDef.ImportConfig = source[i].ImportConfig;
         Add(dbDef);
       }
     }

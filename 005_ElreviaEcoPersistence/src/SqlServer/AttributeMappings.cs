@@ -548,12 +548,19 @@ namespace Elrevia.Eco.Persistence.SqlServer
         }
         
         /// <summary>
-        /// An empty or null default becomes "0", which is false for a BIT column.
+        /// An empty or null default becomes "0", which is false for a BIT column; true or false
+        /// becomes "1" or "0".
         /// </summary>
         public string DefaultDbValue(string modeledValue, SqlDatabaseConfig sqlDatabaseConfig)
         {
             if (((modeledValue == null) 
                         || (modeledValue.Length == 0))) {
+                return 0.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+            if (string.Equals(modeledValue.Trim(), "true", StringComparison.OrdinalIgnoreCase)) {
+                return 1.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+            if (string.Equals(modeledValue.Trim(), "false", StringComparison.OrdinalIgnoreCase)) {
                 return 0.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             return modeledValue;

@@ -25,7 +25,7 @@ namespace Elrevia.Eco.Persistence.Sybase
     /// Pass the modelled Value to its corresponding Db Value.
     /// </summary>
     /// <returns>
-    /// The modeled value, or "0" when it is empty.
+    /// The modeled value with true or false given as "1" or "0", or "0" when it is empty.
     /// </returns>
     /// <param name="modeledValue">Value as defined in the modeled value. </param>
     /// <param name="sqlDatabaseConfig">The SQL Configuration file.</param>
@@ -33,6 +33,10 @@ namespace Elrevia.Eco.Persistence.Sybase
     {
       // An empty modeled value defaults to false, stored as "0".
       if(modeledValue == null || modeledValue.Length == 0)
+        return ((int)0).ToString(CultureInfo.InvariantCulture);
+      if(string.Equals(modeledValue.Trim(), "true", StringComparison.OrdinalIgnoreCase))
+        return ((int)1).ToString(CultureInfo.InvariantCulture);
+      if(string.Equals(modeledValue.Trim(), "false", StringComparison.OrdinalIgnoreCase))
         return ((int)0).ToString(CultureInfo.InvariantCulture);
       return modeledValue;
     }

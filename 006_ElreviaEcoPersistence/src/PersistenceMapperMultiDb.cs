@@ -204,15 +204,6 @@ namespace Elrevia.Eco.Persistence
 
 		ITransactionManager m_DistributedTransactionManager;
 
-		/// <summary>
-		/// For internal use only!
-		/// Used to give the adapter reference to the transaction manager so that
-		/// the adapter doesn't have to handle any disabled/local/distributed logic.
-		/// However only for clears and compacts the transaction manager is
-		/// actually in use.
-		/// </summary>
-		ITransactionManager effectiveTransactionManager;
-
 		PersistenceMapperDbCollection m_PersistenceMappers = new PersistenceMapperDbCollection();
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -253,7 +244,7 @@ namespace Elrevia.Eco.Persistence
 		public IDatabaseCollection RetrieveDatabaseConnections()
 		{
 			// Create a transaction manager with same transaction type as DistributedTransactionManager
-			effectiveTransactionManager = DistributedTransactionManager;
+			ITransactionManager effectiveTransactionManager = DistributedTransactionManager;
 			// An assigned DistributedTransactionManager overrides TransactionMode. With mode
 			// Disabled and none assigned, the collection gets a null manager.
 			if (effectiveTransactionManager == null)
@@ -402,10 +393,10 @@ namespace Elrevia.Eco.Persistence
 		            SetPersistenceMapperWithIDatabase(null);
 		            SetTypeSystemService(null);
 		            IDatabaseCollection databases = RetrieveDatabaseConnections();
-		            ORMappingDefinition orMappingDefinition = GetCompoundMapping(typeSystemService, databases,
-		                                                                         CreateMappingMode.Run);
 		            try
 		            {
+		                ORMappingDefinition orMappingDefinition = GetCompoundMapping(typeSystemService, databases,
+		                                                                             CreateMappingMode.Run);
 		                SetTypeSystemService(typeSystemService);
 		                SetPersistenceMapperWithIDatabase(PersistenceHandleDb.GetPersistenceMapper(TypeSystemService,
 		                                                                                           databases,

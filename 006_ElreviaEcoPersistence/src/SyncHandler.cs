@@ -107,8 +107,11 @@ namespace Elrevia.Eco.Persistence
 		/// </summary>
 		public override SyncVersion CurrentSyncVersion()
 		{
-			EmptyCommitQueue();
-			return new SyncVersion(m_CurrentVersion, m_Guid);
+			lock (this)
+			{
+				EmptyCommitQueue();
+				return new SyncVersion(m_CurrentVersion, m_Guid);
+			}
 		}
 
 		/// <summary>

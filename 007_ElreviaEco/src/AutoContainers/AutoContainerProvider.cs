@@ -37,7 +37,15 @@ namespace Elrevia.Eco.AutoContainers
 				return;
 			// Reads the current row of the control's binding, so what opens is the selected item,
 			// not the item under the pointer.
-			Elrevia.Eco.ObjectRepresentation.IElement element = Elrevia.Eco.Handles.CurrencyManagerHandle.CurrentElement( sender as Control);
+			Elrevia.Eco.ObjectRepresentation.IElement element;
+			try
+			{
+				element = Elrevia.Eco.Handles.CurrencyManagerHandle.CurrentElement( sender as Control);
+			}
+			catch (ArgumentNullException)
+			{
+				return;
+			}
 			if (element != null)
 			{
 				AutoContainerArgs args = new AutoContainerArgs (EcoSpace, false, AutoContainerMemberVisibility.AllMembers, ContainerReusage.NeverReuse, false);

@@ -62,12 +62,12 @@ namespace Elrevia.Eco.WinForm
 			ElementHandle  handle = grid.DataSource as ElementHandle;
 			
 			// With no table styles the loop below would find no column styles. The source is
-			// reassigned before a default table style is added.
+			// reassigned before a table style built from its currency manager is added.
 			if (grid.TableStyles.Count == 0)
 			{//create datagridtablestyle
 				grid.DataSource = null;
 				grid.DataSource = handle;
-				DataGridTableStyle tableStyle = new DataGridTableStyle(true);
+				DataGridTableStyle tableStyle = new DataGridTableStyle((CurrencyManager)grid.BindingContext[handle, grid.DataMember]);
 				grid.TableStyles.Add(tableStyle);
 			}
 			foreach (DataGridTableStyle tableStyle in grid.TableStyles)

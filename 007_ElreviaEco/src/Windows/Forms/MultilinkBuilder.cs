@@ -89,7 +89,7 @@ namespace Elrevia.Eco.Windows.Forms
 			int buttonPanelHeight = 0;
 			Panel buttonPanel = null;
 
-			if (!autoContainerArgs.ForceReadOnly)
+			if (autoContainerArgs == null || !autoContainerArgs.ForceReadOnly)
 			{
 				buttonPanel = new Panel();
 
@@ -119,13 +119,13 @@ namespace Elrevia.Eco.Windows.Forms
 			EcoDragDropExtender builderExtender = new EcoDragDropExtender();
 			builderExtender.SetEcoDragSource(grid,true);
 
-			if (autoContainerArgs.ForceReadOnly)
+			if (autoContainerArgs != null && autoContainerArgs.ForceReadOnly)
 				grid.ReadOnly = true;
 			else //DragDrop support
 				builderExtender.SetEcoDropTarget(grid,true);
 
 			//Optimization: If readonly then skip the hazzle to build all the buttons
-			if (autoContainerArgs.ForceReadOnly)
+			if (autoContainerArgs != null && autoContainerArgs.ForceReadOnly)
 				return;
 			
 			int buttonNextLeft = 4;

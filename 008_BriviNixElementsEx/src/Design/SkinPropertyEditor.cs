@@ -488,6 +488,8 @@ namespace BriviNix.ElementsEx.Design
 
 		private void btnLoad_Click(object sender, System.EventArgs e)
 		{
+			try
+			{
 			switch (ComboBoxToControlState(this.comboState.SelectedIndex))
 			{
 				case ControlState.Active:
@@ -509,6 +511,11 @@ namespace BriviNix.ElementsEx.Design
 					if (openFileDialog1.ShowDialog() == DialogResult.OK)
 						_skinData.ActiveMouseLeaveImage = Image.FromFile(openFileDialog1.FileName);
 					break;
+			}
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, "The selected file could not be loaded as an image.\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			UpdateScreen();
 		}

@@ -344,7 +344,8 @@ namespace BriviNix.ElementsEx.Design
         }
         private void lbMembers_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            propGrid.SelectedObject = lbPanels.Items[lbPanels.SelectedIndex];
+            if(lbPanels.SelectedIndex > -1)
+                propGrid.SelectedObject = lbPanels.Items[lbPanels.SelectedIndex];
             SetCtrlStates();
         }
         private void btnRemove_Click(object sender, System.EventArgs e)

@@ -491,7 +491,7 @@ namespace BriviNix.ElementsEx
 		private void listView_AfterLabelEdit(object sender, LabelEditEventArgs e)
 		{
 			// The edit starts out cancelled so the old name comes back if the label is empty or
-			// the move fails. It is set to false only after a successful rename.
+			// the move fails. It stays cancelled after a successful rename as well.
 			e.CancelEdit = true;
 
 			// The check is for "" only. A null label, which comes when the user leaves the text
@@ -517,8 +517,6 @@ namespace BriviNix.ElementsEx
 				// Repopulating replaces every item, including the edited one, so the list shows
 				// the renamed entry in its new place.
 				Populate(_dirInfo);
-
-				e.CancelEdit = false;
 			}
 			catch
 			{

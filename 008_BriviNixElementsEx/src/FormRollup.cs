@@ -404,6 +404,7 @@ namespace BriviNix.ElementsEx {
 						ConnectedForm.Top = old_top;
 						formState = FormWindowState.Maximized;
 					}
+					OldFormHeight = ConnectedForm.Height;
 					// Height 0 is clamped by Windows Forms to the minimum window height, leaving
 					// only the title bar visible.
 					ConnectedForm.Height = 0;
@@ -432,6 +433,7 @@ namespace BriviNix.ElementsEx {
 
 			public bool PreFilterMessage(ref Message m) {
 				if(ConnectedForm == null) return false;
+				if(!ConnectedForm.IsHandleCreated || m.HWnd != ConnectedForm.Handle) return false;
 				// roll up on the system menu click
 				if(m.Msg == (int) FormRollup.RollupData.WindowsMessage.WM_SYSCOMMAND) 
 					if((m.WParam.ToInt32() & 0xFFF0) == IDM_ROLLUP ) {

@@ -102,6 +102,11 @@ namespace BriviNix.ElementsEx
         /// <param name="dstImage">Destination image</param>
 		public static Image LightenDarkenImage(Image dstImage, Image srcImage, DrawStyle drawStyle)
 		{
+			// These styles return the source object itself rather than a copy, and nothing is
+			// drawn.
+			if(drawStyle == DrawStyle.UseImage || drawStyle == DrawStyle.None)
+				return srcImage;
+
 			// A missing or differently sized destination is replaced by a clone of the source, so
 			// the drawing matches the source size.
 			if(dstImage == null || dstImage.Width != srcImage.Width || dstImage.Height != srcImage.Height)
@@ -114,12 +119,6 @@ namespace BriviNix.ElementsEx
 			
 			switch(drawStyle)
 			{
-				case DrawStyle.UseImage:
-				case DrawStyle.None:
-					// These styles return the source object itself rather than a copy, and nothing
-					// is drawn.
-					return srcImage;
-
 				case DrawStyle.Light:						
 					// Each output channel is itself plus 0.15 times each of the other two. For
 					// example, (100,50,50) becomes R=115 and G=B=72.5, and results are clamped at
@@ -173,17 +172,17 @@ namespace BriviNix.ElementsEx
 					break;
 
 				case DrawStyle.DarkDarkGray:
-					colorMatrix.Matrix00 = _darkDarkValue; colorMatrix.Matrix01 = _darkDarkValue; colorMatrix.Matrix02 = _darkDarkValue;
-					colorMatrix.Matrix10 = _darkDarkValue; colorMatrix.Matrix11 = _darkDarkValue; colorMatrix.Matrix12 = _darkDarkValue;
-					colorMatrix.Matrix20 = _darkDarkValue; colorMatrix.Matrix21 = _darkDarkValue; colorMatrix.Matrix22 = _darkDarkValue;					
+					colorMatrix.Matrix00 = _darkDarkGrayValue; colorMatrix.Matrix01 = _darkDarkGrayValue; colorMatrix.Matrix02 = _darkDarkGrayValue;
+					colorMatrix.Matrix10 = _darkDarkGrayValue; colorMatrix.Matrix11 = _darkDarkGrayValue; colorMatrix.Matrix12 = _darkDarkGrayValue;
+					colorMatrix.Matrix20 = _darkDarkGrayValue; colorMatrix.Matrix21 = _darkDarkGrayValue; colorMatrix.Matrix22 = _darkDarkGrayValue;					
 					break;
 
 				case DrawStyle.LightLightGray:
-					// Every output channel is the value times (R+G+B). With the default of 0.25,
-					// (100,50,50) gives 50.
-					colorMatrix.Matrix00 = _lightLightValue; colorMatrix.Matrix01 = _lightLightValue; colorMatrix.Matrix02 = _lightLightValue;
-					colorMatrix.Matrix10 = _lightLightValue; colorMatrix.Matrix11 = _lightLightValue; colorMatrix.Matrix12 = _lightLightValue;
-					colorMatrix.Matrix20 = _lightLightValue; colorMatrix.Matrix21 = _lightLightValue; colorMatrix.Matrix22 = _lightLightValue;					
+					// Every output channel is the value times (R+G+B). With the default of 0.7,
+					// (100,50,50) gives 140.
+					colorMatrix.Matrix00 = _lightLightGrayValue; colorMatrix.Matrix01 = _lightLightGrayValue; colorMatrix.Matrix02 = _lightLightGrayValue;
+					colorMatrix.Matrix10 = _lightLightGrayValue; colorMatrix.Matrix11 = _lightLightGrayValue; colorMatrix.Matrix12 = _lightLightGrayValue;
+					colorMatrix.Matrix20 = _lightLightGrayValue; colorMatrix.Matrix21 = _lightLightGrayValue; colorMatrix.Matrix22 = _lightLightGrayValue;					
 					break;				
 			}
 
@@ -200,6 +199,9 @@ namespace BriviNix.ElementsEx
 				srcImage.Width, srcImage.Height,
 				GraphicsUnit.Pixel,
 				imgAttributes);
+
+			toReDraw.Dispose();
+			imgAttributes.Dispose();
 
 			return dstImage;
 		}

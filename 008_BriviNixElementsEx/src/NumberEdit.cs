@@ -64,7 +64,7 @@ namespace BriviNix.ElementsEx
 				get  {
 					// While the popup is open, the calculator holds unconfirmed input, so the last
 					// confirmed text is returned instead of calc.Text.
-					if (pop.Visible== false) _text= calc.Text;
+					if (pop== null || pop.Visible== false) _text= calc.Text;
 					return _text;
 				}
 				set  {
@@ -215,12 +215,11 @@ namespace BriviNix.ElementsEx
     
             private void SetPopupLocation()
             {
-                // The height of the parent's title bar and border is the difference between its
-                // outer height and client height.
-                int titleHeight= Parent.Height - Parent.ClientSize.Height;
+                // The popup opens just below the control, in screen coordinates.
+                Point p= PointToScreen(new Point(4, Height));
                 Rectangle r= new Rectangle(
-                    Parent.Left + 4 + Left + 4,
-                    Parent.Top + titleHeight - 4 + Top + Height,
+                    p.X,
+                    p.Y,
                     pop.Width,
                     pop.Height);
                 

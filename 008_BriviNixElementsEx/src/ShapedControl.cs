@@ -99,14 +99,21 @@ namespace BriviNix.ElementsEx
 				}
 			}
 			// This setter stores the value directly. It does not deregister a skin already there,
-			// does not register the new one, and does not notify the designer. Storing null leaves
-			// a null value in the table, and the Get and Set methods below treat that the same as
-			// having no entry.
+			// does not register the new one, and does not notify the designer. Storing null removes
+			// any entry for the control, and the Get and Set methods below treat that as having
+			// no entry.
 			set
 			{
 				// Any Control can be used as a key here, not only a Form, so this is the one path
 				// that can put a skin for a non-Form control into the table.
-				skins[index] = value;
+				if (value == null)
+				{
+					skins.Remove(index);
+				}
+				else
+				{
+					skins[index] = value;
+				}
 			}
 		}
 
@@ -141,8 +148,8 @@ namespace BriviNix.ElementsEx
 			{
 				// This runs after base.Dispose, so every skin still in the table is deregistered
 				// even when disposing is false. That includes skins added through the indexer,
-				// whose keys may not be forms. If the indexer has stored a null value, this loop
-				// calls Deregister on null.
+				// whose keys may not be forms. The indexer does not store null values, so every
+				// value here is a skin.
 				skin.Deregister();
 			}
 		}
@@ -315,8 +322,7 @@ namespace BriviNix.ElementsEx
 				// from the same stored skin.
 				skin.Register (extendee);
 				// Hashtable.Add throws if the key already exists. It is reached only when the
-				// lookup above found null, so the form has no entry yet, or holds a null stored
-				// through the indexer. In that second case Add throws.
+				// lookup above found null, so the form has no entry yet.
 				skins.Add (extendee, skin);
 				// The value read back is the constructor's default Enabled. A later SetSkinEnabled
 				// changes this same stored object.

@@ -454,6 +454,8 @@ namespace BriviNix.ElementsEx
                     _skinnedControl.MouseEnter -= this.ControlMouseEnterHandler;
                     _skinnedControl.MouseLeave -= this.ControlMouseLeaveHandler;
 
+                    _skinnedControl.Disposed -= this.ControlDisposedHandler;
+
                     _skinnedControl.GotFocus -= this.ControlGotFocusHandler;
                     _skinnedControl.LostFocus -= this.ControlLostFocusHandler;
 

@@ -168,6 +168,7 @@ namespace BriviNix.ElementsEx{
 		protected override void OnMouseUp(MouseEventArgs e) {
 			_MouseSizing = false;
 			base.Capture = false;
+			base.OnMouseUp(e);
 		}
       
 		internal void FireOwnerDrawPanel(StatusPanelOwnerEventArgs e){

@@ -214,7 +214,7 @@ namespace BackupMain
 			// absent leave their fields null.
 			foreach (string tok in this.ConnectionString.Split(';'))
 			{
-				pair = tok.Split('=');
+				pair = tok.Split(new char[]{'='}, 2);
 				if (string.CompareOrdinal(pair[0], "database")==0)
 					this.Database = pair[1];
 				else if (string.CompareOrdinal(pair[0], "username")==0)
@@ -307,9 +307,9 @@ namespace BackupMain
 				backupDevice.Database = Database;  
 				backupDevice.SQLBackup(this.SqlServer);
 				// No folder is prepended, so the .bak is written to the current working directory.
-				// File.Copy without overwrite throws if that file already exists there.
+				// File.Copy overwrites that file if it already exists there.
 				backupFilename = System.IO.Path.GetFileNameWithoutExtension(this.txtFile.Text) + ".bak";
-				System.IO.File.Copy(tempFilename, backupFilename);
+				System.IO.File.Copy(tempFilename, backupFilename, true);
 				System.IO.File.Delete(tempFilename);
 				ZipFile = new TGraniteZip(this.txtFile.Text);
 				// The entry is the bare .bak name, giving a single flat entry that Restore later
@@ -379,15 +379,15 @@ namespace BackupMain
 				// Try to use the servers config file with sql databases
 				if (System.IO.File.Exists(Application.StartupPath + @"\JaldeNoServer.Exe.Config")) 
 				{
-					System.IO.File.Copy("JaldeNoServer.Exe.Config", "HireBackup.exe.config", true);
+					System.IO.File.Copy(Application.StartupPath + @"\JaldeNoServer.Exe.Config", Application.StartupPath + @"\HireBackup.exe.config", true);
 				}
 					// Last try - strangely named file (not access)
 				else if (System.IO.File.Exists(Application.StartupPath + @"\JaldeNo.Exe.Config"))
 				{
-					System.IO.File.Copy("JaldeNo.Exe.Config", "HireBackup.exe.config", true);
+					System.IO.File.Copy(Application.StartupPath + @"\JaldeNo.Exe.Config", Application.StartupPath + @"\HireBackup.exe.config", true);
 				}
 			}
-			this.configurationAppSettings = new ConfigSettings("HireBackup.exe.config");
+			this.configurationAppSettings = new ConfigSettings(Application.StartupPath + @"\HireBackup.exe.config");
 			this.configurationAppSettings.SectionName = "appSettings";
 			this.SqlServer = new SQLServerClass();
 			this.StatusBarPanel2.Text = Application.ProductVersion;

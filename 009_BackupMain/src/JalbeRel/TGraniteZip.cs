@@ -86,7 +86,7 @@ namespace JalbeRel
 					string fileName = Path.GetFileName(theEntry.Name);
 
 					// create directory
-					if (!System.IO.Directory.Exists(directoryName))
+					if (!string.IsNullOrEmpty(directoryName) && !System.IO.Directory.Exists(directoryName))
 					{
 						System.IO.Directory.CreateDirectory(directoryName);
 					}
@@ -146,7 +146,7 @@ namespace JalbeRel
        		System.IO.Directory.CreateDirectory(directory);
 
           crc = new Crc32();
-          zipFile = new ZipOutputStream(new FileStream(this.FZipFilename, FileMode.OpenOrCreate));
+          zipFile = new ZipOutputStream(new FileStream(this.FZipFilename, FileMode.Create));
           // Compression level 6 on the 0 to 9 scale.
           zipFile.SetLevel(6);
           try

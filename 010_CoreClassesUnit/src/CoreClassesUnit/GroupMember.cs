@@ -283,6 +283,7 @@ namespace CoreClassesUnit
                             // at their plain prices from the line above.
                             this.ApplyPackagePrice(BestPackage);
                         }
+                        Result = this.MemberPrice;
                     }
                 }
             }
@@ -559,8 +560,8 @@ namespace CoreClassesUnit
                                         break;
                                     }
                                     // Reached when the gap's direction does not match the sign of
-                                    // the discount. Here the gap is taken the other way round.
-                                    CurrentItem.Discount = Math.Round((CurrentItem.Discount + (NewPrice - this.MemberPrice)), 2);
+                                    // the discount. Here the gap is added in the same way.
+                                    CurrentItem.Discount = Math.Round((CurrentItem.Discount + (this.MemberPrice - NewPrice)), 2);
                                     break;
                                 }
                             }

@@ -90,11 +90,13 @@ namespace CoreClassesUnit {
       // Retail stock takes the first price in the list and nothing else. Period, package and
       // extra-day rates are ignored, and addDays stays 0, so no extra days are ever charged.
       if ((this.HiredStockItem.ParentStock is RetailStock)) {
-        // When AskPrice is set and a price was already entered, adultDefault stays 0. That result
-        // then overwrites ItemPrice below.
+        // When AskPrice is set and a price was already entered, that entered price is kept.
         if (((!(this.HiredStockItem.ParentStock as RetailStock).AskPrice || (this.ItemPrice == 0)) 
                     && (allPricing.Count > 0))) {
           adultDefault = allPricing[0].Price;
+        }
+        else if ((this.HiredStockItem.ParentStock as RetailStock).AskPrice) {
+          adultDefault = this.ItemPrice;
         }
       }
       else {

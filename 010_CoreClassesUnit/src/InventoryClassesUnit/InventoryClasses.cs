@@ -11,6 +11,6 @@ namespace InventoryClassesUnit {
   [UmlMetaAttribute("ownedElement", typeof(BarcodePrint))]
   [UmlMetaAttribute("ownedElement", typeof(PickingListLabel))]
   [EcoCodeGenVersion("2.0")]
-  public class InventoryClasses {
+  public partial class InventoryClasses {
   }
 }

@@ -26,10 +26,10 @@ namespace EvsaTo.JaldeNo {
                 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TDateRangeDialog).TypeHandle);
             }
             /// <summary>
-            /// This hides the parameterless factory of the base metaclass rather than overriding
-            /// it. A call through a base-typed reference still builds a plain TGraniteDialog.
+            /// This overrides the parameterless factory of the base metaclass, so a call through
+            /// a base-typed reference also builds a TDateRangeDialog.
             /// </summary>
-            public virtual new object CreateInstance() {
+            public override object CreateInstance() {
                 return new global::EvsaTo.JaldeNo.TDateRangeDialog();
             }
             /// <summary>

@@ -24,7 +24,7 @@ namespace EvsaTo.JaldeNo {
                 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TGraniteDialog).TypeHandle);
             }
             /// <summary>
-            /// Factory for a plain TGraniteDialog. Derived metaclasses hide it with their own.
+            /// Factory for a plain TGraniteDialog. Derived metaclasses override it with their own.
             /// </summary>
             public virtual object CreateInstance() {
                 return new global::EvsaTo.JaldeNo.TGraniteDialog();

@@ -36,7 +36,7 @@ namespace Invisibles
           };
         }
         else
-          FOnError(sender, new UnhandledExceptionEventArgs(e, false));
+          FOnError(sender, new UnhandledExceptionEventArgs(e.Exception, false));
       if (FExitOnError)
         Application.Exit();
     }
@@ -114,6 +114,7 @@ namespace Invisibles
       string logDateText;
       DateTime logDate;
       bool logNeedsRewriting = false;
+      bool completed = false;
       bool tempFileOpened = false;
       StreamWriter tempFile = null;
 
@@ -191,9 +192,12 @@ namespace Invisibles
                     tempFile.WriteLine(line);
                   line = sr.ReadLine();
                 } while (sr.Peek() != -1);
+                if (line.Length > 0)
+                  tempFile.WriteLine(line);
                 tempFile.Flush();
               }
             }
+            completed = true;
           }
           finally
           {
@@ -203,12 +207,12 @@ namespace Invisibles
 
             // The original is deleted before the move because File.Move fails when the target
             // exists.
-            if (logNeedsRewriting && File.Exists(fname))
+            if (completed && logNeedsRewriting && File.Exists(fname))
             {
               File.Delete(fname);
             }
 
-            if (tempFile != null)
+            if (completed && tempFile != null)
             {
               // The temp file only exists here if a kept entry was found; if every entry was old,
               // the log is deleted and not recreated.

@@ -74,7 +74,7 @@ public class TGraniteZip
                 // An entry with no folder part falls back to the folder holding the archive.
                 if (string.IsNullOrEmpty(dirname)) dirname = Path.GetDirectoryName(FZipFilename);
                 pfile = Path.GetFileName(fileToCreate.Name);
-                if (!Directory.Exists(dirname)) Directory.CreateDirectory(dirname);
+                if (!string.IsNullOrEmpty(dirname) && !Directory.Exists(dirname)) Directory.CreateDirectory(dirname);
                 // Directory entries end in a separator and so have no file name; for them only the
                 // folder is created.
                 if (!string.IsNullOrEmpty(pfile)) {
@@ -122,7 +122,7 @@ public class TGraniteZip
 
         string tcDir = Path.GetDirectoryName(FZipFilename);
         if (!string.IsNullOrEmpty(tcDir)) Directory.CreateDirectory(tcDir);
-		FileStream fssz = new FileStream(FZipFilename, FileMode.OpenOrCreate);
+		FileStream fssz = new FileStream(FZipFilename, FileMode.Create);
 		s = new ZipOutputStream(fssz);
 		// Compression level on the 0 to 9 scale.
 		s.SetLevel(6);

@@ -141,6 +141,7 @@ namespace EvsaTo.JaldeNo
 
         public TBondAllocations(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
         {
+            this.InitializeComponent();
         }
 
         public TBondAllocations(IHireEcoSpace aEcoSpace, Hire aHire) : base(aEcoSpace)

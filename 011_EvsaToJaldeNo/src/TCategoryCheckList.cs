@@ -246,12 +246,9 @@ namespace EvsaTo.JaldeNo
 			get { return FCategoryList; }
 		}
 
-		/// <summary>
-		/// This constructor does not call InitializeComponent, so the list, label and handle stay
-		/// null.
-		/// </summary>
 		public TCategoryCheckList (IHireEcoSpace aEcoSpace) : base (aEcoSpace)
 		{
+			InitializeComponent();
 		}
 
 		static TCategoryCheckList()

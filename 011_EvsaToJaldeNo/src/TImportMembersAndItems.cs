@@ -87,12 +87,9 @@ namespace EvsaTo.JaldeNo
       InitializeComponent();
     }
 
-    /// <summary>
-    /// This overload does not call InitializeComponent, so no controls exist on a form built with
-    /// it.
-    /// </summary>
     public TImportMembersAndItems(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
     {
+      InitializeComponent();
     }
 
     public TImportMembersAndItems(IHireEcoSpace aEcoSpace, CoreClassesUnit.Hire aOldHire, CoreClassesUnit.Hire aNewHire) : base(aEcoSpace)

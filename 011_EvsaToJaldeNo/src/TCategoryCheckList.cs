@@ -130,6 +130,7 @@ namespace EvsaTo.JaldeNo
 				// can never be left with no categories through this dialog.
 				if (clbCategories.CheckedItems.Count > 0)
 				{
+					FCategoryList.Clear();
 					for (int index = 0; index < ehCategories.Element.GetAsCollection().Count; index++)
 					{
 						// Checked entries are matched to categories by CategoryName text, so two

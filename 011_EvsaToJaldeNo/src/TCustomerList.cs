@@ -386,14 +386,14 @@ namespace EvsaTo.JaldeNo
                 // first, whatever the other filters say. A customer with any one of these three
                 // fields filled in still passes.
                 PSHandle.Expression = @"Customer.AllInstances->reject((Address1 = '') and (Suburb = '') and (Postcode = ''))";
-                // A customer stays in if any hire has a pickup on or after the start date. A
-                // customer also stays in if any hire, possibly a different one, has a pickup on or
-                // before the end date. The two tests are separate, so no single hire has to fall
-                // inside the range. Dates are written in month/day/year order inside the OCL
-                // string.
+                // A customer stays in if one hire has a pickup on or after the start date and,
+                // when an end date is also set, on or before the end date. With only an end date,
+                // any hire on or before it keeps the customer. Dates are written in month/day/year
+                // order inside the OCL string.
                 if (vDatesOk)
-                    PSHandle.Expression += @"->Reject(e|e.GroupMember.MemberHire->select(PickupDate >= '" + vStartDate.ToString("MM/dd/yyyy") + "')->size = 0)";
-                if (vEndDatesOk)
+                    PSHandle.Expression += @"->Reject(e|e.GroupMember.MemberHire->select((PickupDate >= '" + vStartDate.ToString("MM/dd/yyyy") + "')" +
+                        (vEndDatesOk ? " and (PickupDate <= '" + vEndDate.ToString("MM/dd/yyyy") + "')" : "") + ")->size = 0)";
+                else if (vEndDatesOk)
                     PSHandle.Expression += @"->Reject(f|f.GroupMember.MemberHire->select(PickupDate <= '" + vEndDate.ToString("MM/dd/yyyy") + "')->size = 0)";
                 // The postcode filters compare text, not numbers, so '300' sorts above '2999'.
                 // They are added only when the box differs from the literal "0000" or "9999". With

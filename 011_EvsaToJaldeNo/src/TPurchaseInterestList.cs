@@ -121,17 +121,17 @@ namespace EvsaTo.JaldeNo
         PSHandle.Expression = "Customer.AllInstances->reject((Address1 = '') and (Suburb = '') and (Postcode = ''))";
         if (UseStart)
         {
-          // Dates go into OCL as MM/dd/yyyy. For example, 3 Feb 2006 becomes '02/03/2006', with
-          // '/' taken from the current culture.
+          // Dates go into OCL as MM/dd/yyyy. For example, 3 Feb 2006 becomes '02/03/2006'.
           PSHandle.Expression +=
-            "->Reject(e|e.GroupMember.MemberHire->select(PickupDate >= '" + StartDate.ToString("MM/dd/yyyy") + "')->size = 0)";
+            "->Reject(e|e.GroupMember.MemberHire->select((PickupDate >= '" + StartDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')" +
+            (UseEnd ? " and (PickupDate <= '" + EndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')" : "") + ")->size = 0)";
         }
-        if (UseEnd)
+        else if (UseEnd)
         {
-          // This test is separate from the start test. One hire after the start and a different
-          // hire before the end together satisfy the range.
+          // With only an end date, any hire on or before it keeps the customer; with both, the
+          // start test above needs one hire inside the range.
           PSHandle.Expression +=
-            "->Reject(f|f.GroupMember.MemberHire->select(PickupDate <= '" + EndDate.ToString("MM/dd/yyyy") + "')->size = 0)";
+            "->Reject(f|f.GroupMember.MemberHire->select(PickupDate <= '" + EndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')->size = 0)";
         }
         // Only customers with at least one purchase interest are kept.
         PSHandle.Expression += "->Select(InterestedInPurchasing->size > 0)";

@@ -631,6 +631,21 @@ namespace EvsaTo.JaldeNo
             // Replaces ehRoot as the data source; the label bindings then read the summary
             // objects' members by the same names.
             DataSource = FStockItemSummaryList;
+            RebindToReportDataSource(this.Detail.Controls);
+            RebindToReportDataSource(this.GroupHeader1.Controls);
+        }
+
+        private void RebindToReportDataSource(XRControlCollection aControls)
+        {
+            foreach (XRControl lControl in aControls)
+            {
+                System.Collections.ArrayList lBindings = new System.Collections.ArrayList(lControl.DataBindings);
+                lControl.DataBindings.Clear();
+                foreach (XRBinding lBinding in lBindings)
+                {
+                    lControl.DataBindings.Add(new XRBinding(lBinding.PropertyName, null, lBinding.DataMember, lBinding.FormatString));
+                }
+            }
         }
 
         static TEndOfSeasonReport()

@@ -53,11 +53,16 @@ namespace DevExpress.XtraReports.UI
         }
     }
 
+    public class XRControlCollection : XRControlCollection<XRControl>
+    {
+        public XRControlCollection(XRControl owner) : base(owner) { }
+    }
+
     public class XRControl : Component, IXRControl
     {
         public XRControl()
         {
-            Controls = new XRControlCollection<XRControl>(this);
+            Controls = new XRControlCollection(this);
         }
 
         public string Name { get; set; }
@@ -77,7 +82,7 @@ namespace DevExpress.XtraReports.UI
         public bool Multiline { get; set; }
         public StyleUsing ParentStyleUsing { get; } = new StyleUsing();
         public XRBindingCollection DataBindings { get; } = new XRBindingCollection();
-        public XRControlCollection<XRControl> Controls { get; }
+        public XRControlCollection Controls { get; }
         public XRControl Parent { get; internal set; }
 
         public event PrintEventHandler BeforePrint;
@@ -241,6 +246,7 @@ namespace DevExpress.XtraReports.UI
     public class XRBindingCollection : CollectionBase
     {
         public void AddRange(XRBinding[] bindings) => InnerList.AddRange(bindings);
+        public int Add(XRBinding binding) => InnerList.Add(binding);
     }
 
     public enum ReportUnit { TenthsOfAMillimeter }

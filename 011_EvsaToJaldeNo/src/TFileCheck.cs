@@ -31,11 +31,11 @@ namespace EvsaTo.JaldeNo
             bool ConnectionExists;
             System.Xml.XmlTextReader xmlTextReader;
             System.IO.StreamReader streamReader;
-            if (System.IO.File.Exists(FileName))
+            if (System.IO.File.Exists(System.IO.Path.Combine(AppInfo.DirectoryName, FileName)))
             {
                 try
                 {
-                    streamReader = new System.IO.StreamReader(FileName);
+                    streamReader = new System.IO.StreamReader(System.IO.Path.Combine(AppInfo.DirectoryName, FileName));
                 }
                 catch (System.Exception)
                 {
@@ -69,6 +69,10 @@ namespace EvsaTo.JaldeNo
                         return;
                     }
                     this.CheckVersionNumber(FileName, CorrectVersionNumber, ConnectString);
+                }
+                catch (System.Xml.XmlException)
+                {
+                    this.FProblemFileList.Add((object)("Failed to read " + FileName + " File"));
                 }
                 finally
                 {

@@ -599,8 +599,10 @@ namespace EvsaTo.JaldeNo
         chkFilterByPickup.Checked = false;
         chkFilterByPickup.CheckedChanged += new EventHandler(chkFilterByPickup_CheckedChanged);
         chkFilterByCustomer.Enabled = true;
-        // The customer checkbox shares the pickup handler, so this line runs the customer search.
-        chkFilterByCustomer.Checked = true;
+        // The customer checkbox shares the pickup handler, so checking it runs the customer search;
+        // when it is already checked the handler is called directly.
+        if (chkFilterByCustomer.Checked) chkFilterByPickup_CheckedChanged(this, null);
+        else chkFilterByCustomer.Checked = true;
       }
     }
 

@@ -232,9 +232,9 @@ namespace EvsaTo.JaldeNo
             {
                 ((DevExpress.XtraReports.UI.XRControl)this.XRCommentsPanel).Location = new System.Drawing.Point(((DevExpress.XtraReports.UI.XRControl)this.XRCommentsPanel).Location.X, ((DevExpress.XtraReports.UI.XRControl)this.XRTotalPanel).Location.Y);
                 ((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Location = new System.Drawing.Point(((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Location.X, ((DevExpress.XtraReports.UI.XRControl)this.XRCommentsPanel).Location.Y + ((DevExpress.XtraReports.UI.XRControl)this.XRCommentsPanel).Height);
-                // The footer height is chosen by comparing the heights of the terms and totals
-                // panels, not their bottom edges.
-                if (((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Height > ((DevExpress.XtraReports.UI.XRControl)this.XRTotalPanel).Height)
+                // The footer height is chosen by comparing the bottom edges of the terms and
+                // totals panels.
+                if (((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Location.Y + ((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Height > ((DevExpress.XtraReports.UI.XRControl)this.XRTotalPanel).Location.Y + ((DevExpress.XtraReports.UI.XRControl)this.XRTotalPanel).Height)
                 {
                     ((DevExpress.XtraReports.UI.XRControl)this.ReportFooter).Height = ((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Location.Y + ((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Height;
                 }
@@ -246,7 +246,7 @@ namespace EvsaTo.JaldeNo
             else
             { 
                 ((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Location = new System.Drawing.Point(((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Location.X, ((DevExpress.XtraReports.UI.XRControl)this.XRTotalPanel).Location.Y + ((DevExpress.XtraReports.UI.XRControl)this.XRTotalPanel).Height);
-                ((DevExpress.XtraReports.UI.XRControl)this.ReportFooter).Height = ((DevExpress.XtraReports.UI.XRControl)this.XRTotalPanel).Location.Y + ((DevExpress.XtraReports.UI.XRControl)this.XRTotalPanel).Height;
+                ((DevExpress.XtraReports.UI.XRControl)this.ReportFooter).Height = ((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Location.Y + ((DevExpress.XtraReports.UI.XRControl)this.XRTermsPanel).Height;
             }
         }
         internal void AddPaymentLabels()

@@ -332,7 +332,7 @@ namespace EvsaTo.JaldeNo
     public THireLocation(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
     {
       InitializeComponent();
-      // btnOK_Click writes back to this object, and only this constructor sets it.
+      // btnOK_Click writes back to this object, and the constructors taking an eco space set it.
       this.FLocation = frmMain.Utility.GetHireLocationObject();
       txtFirstName.Text = FLocation.FirstName;
       txtLastName.Text = FLocation.ABN;
@@ -362,6 +362,19 @@ namespace EvsaTo.JaldeNo
 
     public THireLocation(IHireEcoSpace aEcoSpace, Customer aCustomer) : base(aEcoSpace, aCustomer)
     {
+      InitializeComponent();
+      this.FLocation = frmMain.Utility.GetHireLocationObject();
+      txtFirstName.Text = FLocation.FirstName;
+      txtLastName.Text = FLocation.ABN;
+      txtAddress1.Text = FLocation.Address1;
+      txtAddress2.Text = FLocation.Address2;
+      txtSuburb.Text = FLocation.Suburb;
+      txtPostcode.Text = FLocation.Postcode;
+      cbState.Text = FLocation.State;
+      txtHomePhone.Text = FLocation.HomePhone;
+      txtEmail.Text = FLocation.Email;
+      txtAgreement1.Text = FLocation.AgreementTerms1;
+      txtAgreement2.Text = FLocation.AgreementTerms2;
     }
     #endregion
 	}

@@ -391,10 +391,10 @@ namespace EvsaTo.JaldeNo
                 // any hire on or before it keeps the customer. Dates are written in month/day/year
                 // order inside the OCL string.
                 if (vDatesOk)
-                    PSHandle.Expression += @"->Reject(e|e.GroupMember.MemberHire->select((PickupDate >= '" + vStartDate.ToString("MM/dd/yyyy") + "')" +
-                        (vEndDatesOk ? " and (PickupDate <= '" + vEndDate.ToString("MM/dd/yyyy") + "')" : "") + ")->size = 0)";
+                    PSHandle.Expression += @"->Reject(e|e.GroupMember.MemberHire->select((PickupDate >= '" + vStartDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')" +
+                        (vEndDatesOk ? " and (PickupDate <= '" + vEndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')" : "") + ")->size = 0)";
                 else if (vEndDatesOk)
-                    PSHandle.Expression += @"->Reject(f|f.GroupMember.MemberHire->select(PickupDate <= '" + vEndDate.ToString("MM/dd/yyyy") + "')->size = 0)";
+                    PSHandle.Expression += @"->Reject(f|f.GroupMember.MemberHire->select(PickupDate <= '" + vEndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')->size = 0)";
                 // The postcode filters compare text, not numbers, so '300' sorts above '2999'.
                 // They are added only when the box differs from the literal "0000" or "9999". With
                 // ZIP codes the boxes start at "00000" and "99999", so the defaults themselves add

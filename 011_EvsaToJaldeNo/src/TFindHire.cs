@@ -535,8 +535,8 @@ namespace EvsaTo.JaldeNo
       this.ActiveControl = txtGroupNumber;
 
       // Stringize the search text values
-      string aPickupDateStart = dtpPickupStart.Value.ToString("MM/dd/yyyy");
-      string aPickupDateEnd = dtpPickupEnd.Value.ToString("MM/dd/yyyy");
+      string aPickupDateStart = dtpPickupStart.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+      string aPickupDateEnd = dtpPickupEnd.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
       // We should use a delay so that the DB is not queried every keystroke
       KeyDownTimer.Interval = frmMain.SystemDefaults.FindScreenDelay;
@@ -614,8 +614,8 @@ namespace EvsaTo.JaldeNo
 
       // Dates are written month first for the query text; changing this format would change how
       // the bounds are read.
-      FPickupDateStartString = dtpPickupStart.Value.ToString("MM/dd/yyyy");
-      FPickupDateEndString = dtpPickupEnd.Value.ToString("MM/dd/yyyy");
+      FPickupDateStartString = dtpPickupStart.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+      FPickupDateEndString = dtpPickupEnd.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
       // Each box text gets a trailing % so it matches as a case-insensitive prefix; an empty box
       // matches every group.
@@ -639,8 +639,8 @@ namespace EvsaTo.JaldeNo
       ehRoot.Enabled = false;
       psHires.MaxAnswers = 250;
 
-      FPickupDateStartString = dtpPickupStart.Value.ToString("MM/dd/yyyy");
-      FPickupDateEndString = dtpPickupEnd.Value.ToString("MM/dd/yyyy");
+      FPickupDateStartString = dtpPickupStart.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+      FPickupDateEndString = dtpPickupEnd.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
       psHires.Expression = "Hire.allInstances->select(" +
         "(GroupNumber.sqlLikeCaseInsensitive(" + uUtilities.StrQuoted(txtGroupNumber.Text + "%", '\'') + "))" +

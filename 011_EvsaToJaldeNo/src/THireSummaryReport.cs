@@ -770,8 +770,8 @@ public class THireSummaryReport : TReportDatesBase
 
         XRTitleLabel.Text = "Hire Summary Report: " + this.FStartDate.ToString("d") + " - " + this.FEndDate.ToString("d");
 
-        from = this.FStartDate.ToString("MM/dd/yyyy 00:00");
-        to = this.FEndDate.ToString("MM/dd/yyyy 23:59");
+        from = this.FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+        to = this.FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
         // Totals for the header rows come from this query over Hire, before the handle is switched
         // to hired items. The bounds cover whole days: a start of 3 Jan 2005 gives '01/03/2005
         // 00:00', and an end of 5 Jan gives '01/05/2005 23:59'.

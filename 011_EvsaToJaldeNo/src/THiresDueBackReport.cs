@@ -101,8 +101,8 @@ namespace EvsaTo.JaldeNo
             
             // The range is compared as text in month-first form, whatever the display format. The
             // end string ends at 23:59 so returns on the last chosen day are still included.
-            FReturnStartDateString = FStartDate.ToString("MM/dd/yyyy 00:00");
-            FReturnEndDateString = FEndDate.ToString("MM/dd/yyyy 23:59");
+            FReturnStartDateString = FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+            FReturnEndDateString = FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
             
             // Must come after the date strings are set, since the expression reads them.
             PSHandle.Expression = GetExpressionString();

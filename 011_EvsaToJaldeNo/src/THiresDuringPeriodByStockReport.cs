@@ -121,8 +121,8 @@ namespace EvsaTo.JaldeNo
       this.XRTitleLabel.Text = (this.XRTitleLabel.Text + (FStartDate.ToString("d") + (" to " + FEndDate.ToString("d"))));
       // The start time 00:00 and end time 23:59 make the range inclusive of both whole days, so a
       // hire picked up at 17:30 on the end date still matches.
-      FReportStartDateString = FStartDate.ToString("MM/dd/yyyy 00:00");
-      FReportEndDateString = FEndDate.ToString("MM/dd/yyyy 23:59");
+      FReportStartDateString = FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+      FReportEndDateString = FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
       // The date strings must be set before this call, since the expression is built from them.
       PSHandle.Expression = GetExpressionString();
       PSHandle.Execute();

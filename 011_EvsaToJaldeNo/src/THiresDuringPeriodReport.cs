@@ -150,8 +150,8 @@ namespace EvsaTo.JaldeNo
             XRTitleLabel.Text = XRTitleLabel.Text + FStartDate.ToString("d") + " to " + FEndDate.ToString("d");
             // The start is pinned to 00:00 and the end to 23:59 so the whole of both end days is
             // included; these strings must be set before GetExpressionString reads them.
-            FReturnStartDateString = FStartDate.ToString("MM/dd/yyyy 00:00");
-            FReturnEndDateString = FEndDate.ToString("MM/dd/yyyy 23:59");
+            FReturnStartDateString = FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+            FReturnEndDateString = FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
             PSHandle.Expression = GetExpressionString();
             PSHandle.Execute();
             // Package stock items are dropped, and rows are ordered by group number joined to the

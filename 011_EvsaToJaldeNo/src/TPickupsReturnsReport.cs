@@ -43,8 +43,8 @@ namespace EvsaTo.JaldeNo
 			XRTitleLabel.Text = XRTitleLabel.Text + FStartDate.ToString("d") + " to " + FEndDate.ToString("d");
 			// The range runs from midnight of the start date to 23:59 of the end date; statuses in
 			// the last minute before midnight fall outside it.
-			string sd = FStartDate.ToString("MM/dd/yyyy 00:00");
-			string ed = FEndDate.ToString("MM/dd/yyyy 23:59");
+			string sd = FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+			string ed = FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
 			PSHandle.Expression = "HiredItemStatus.allInstances"+
 				"->select((StatusDateTime >= '" + sd + "') and (StatusDateTime <= '" + ed + "'))";
 			PSHandle.Execute();

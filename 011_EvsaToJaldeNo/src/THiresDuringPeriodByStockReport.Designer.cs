@@ -80,7 +80,7 @@ namespace EvsaTo.JaldeNo
       // 
       // PSHandle
       // 
-      this.PSHandle.Expression = "HiredItems.allInstances";
+      this.PSHandle.Expression = "HiredItem.allInstances";
       ((Elrevia.Eco.Handles.RootedHandle)(this.PSHandle)).RootHandle = this.rhRoot;
       // 
       // XRReportDateTime
@@ -137,7 +137,7 @@ namespace EvsaTo.JaldeNo
       // XRLabel4
       // 
       this.XRLabel4.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-            new DevExpress.XtraReports.UI.XRBinding("Text", this.ehRoot, "FullName", "")});
+            new DevExpress.XtraReports.UI.XRBinding("Text", this.ehRoot, "Fullname", "")});
       this.XRLabel4.Dpi = 254F;
       this.XRLabel4.Location = new System.Drawing.Point(783, 0);
       this.XRLabel4.Name = "XRLabel4";

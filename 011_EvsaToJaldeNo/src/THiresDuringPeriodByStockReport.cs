@@ -70,15 +70,15 @@ namespace EvsaTo.JaldeNo
     
     protected internal virtual string GetExpressionString()
     {
-      // An item is kept when its pickup date or its return date falls in the range; a hire that
-      // starts before and ends after the range matches neither test.
+      // An item is kept when its pickup date or its return date falls in the range, or when the
+      // hire starts before and ends after the range.
       return ("HiredItem.allInstances->select((("
         + ("ItemMember.MemberHire.PickupDate >= \'" 
         + (FReportStartDateString 
         + ("\') and (ItemMember.MemberHire.PickupDate <= \'" 
         + (FReportEndDateString 
         + "\')) or ((ItemMember.MemberHire.ReturnDate >= \'" + 
-        (FReportStartDateString + ("\') and (ItemMember.MemberHire.ReturnDate <= \'" + (FReportEndDateString + "\')))"))))))));
+        (FReportStartDateString + ("\') and (ItemMember.MemberHire.ReturnDate <= \'" + (FReportEndDateString + "\')) or ((ItemMember.MemberHire.PickupDate < \'" + FReportStartDateString + "\') and (ItemMember.MemberHire.ReturnDate > \'" + FReportEndDateString + "\')))"))))))));
     }
     
     public override void ExecuteExpression()

@@ -167,11 +167,11 @@ namespace EvsaTo.JaldeNo
         }
 
         /// <summary>
-        /// Either date inside the range includes the hire, so a hire picked up before the start and
-        /// returned after the end matches neither test and is left out.
+        /// Either date inside the range includes the hire, and a hire picked up before the start and
+        /// returned after the end is included as well.
         /// </summary>
         protected internal override string GetExpressionString() =>
-            ("HiredItem.allInstances->select(((ItemMember.MemberHire.PickupDate >= '" + this.FReturnStartDateString + "') and (ItemMember.MemberHire.PickupDate <= '" + this.FReturnEndDateString + "')) or ((ItemMember.MemberHire.ReturnDate >= '" + this.FReturnStartDateString + "') and (ItemMember.MemberHire.ReturnDate <= '" + this.FReturnEndDateString + "')))");
+            ("HiredItem.allInstances->select(((ItemMember.MemberHire.PickupDate >= '" + this.FReturnStartDateString + "') and (ItemMember.MemberHire.PickupDate <= '" + this.FReturnEndDateString + "')) or ((ItemMember.MemberHire.ReturnDate >= '" + this.FReturnStartDateString + "') and (ItemMember.MemberHire.ReturnDate <= '" + this.FReturnEndDateString + "')) or ((ItemMember.MemberHire.PickupDate <= '" + this.FReturnStartDateString + "') and (ItemMember.MemberHire.ReturnDate >= '" + this.FReturnEndDateString + "')))");
 
     }
 }

@@ -269,8 +269,8 @@ namespace EvsaTo.JaldeNo
 							skier.Height = Convert.ToInt32(fields[14]);
 							skier.Weight = Convert.ToInt32(fields[15]);
 							skier.Age = Convert.ToInt32(fields[17]);
-							if (fields[18].ToUpper() == "M") skier.Sex = "Male";
-							if (fields[18].ToUpper() == "F") skier.Sex = "Female";
+							if (fieldCount >= 19 && fields[18].ToUpper() == "M") skier.Sex = "Male";
+							if (fieldCount >= 19 && fields[18].ToUpper() == "F") skier.Sex = "Female";
 							if (SkierType == 1) skier.SkierType = "Type I";
 							else if (SkierType == 2) skier.SkierType = "Type II";
 							else if (SkierType == 3) skier.SkierType = "Type III";
@@ -284,8 +284,8 @@ namespace EvsaTo.JaldeNo
 							SnowClassesUnit.Boarder boarder = new SnowClassesUnit.Boarder(EcoSpace);
 							if (fields[19].ToUpper() == "N") boarder.Stance = "Natural";
 							if (fields[19].ToUpper() == "G") boarder.Stance = "Goofy";
-							boarder.BindingAngle = fields[20];
-							boarder.BootSize = Convert.ToInt32(fields[21]);
+							if (fieldCount >= 21) boarder.BindingAngle = fields[20];
+							if (fieldCount >= 22) boarder.BootSize = Convert.ToInt32(fields[21]);
 							member.MemberBoarder = boarder;
 						}
 						EcoSpace.UpdateDatabase();
@@ -299,7 +299,7 @@ namespace EvsaTo.JaldeNo
 			DateTime EndTime = DateTime.Now;
 			TimeSpan Duration = EndTime.Subtract(StartTime);
 			int ValidImport;
-			ValidImport = RecordCount - RejectCount;
+			ValidImport = RecordCount - RejectCount - DuplicateNumberCount - DuplicateCustomerCount - Invalid - ExceptionCount;
 			EvsaTo.JaldeNo.Units.uUtilities.GraniteInfoBox("Import of Customers Complete.\r\n" + ValidImport.ToString() + " Customers Imported\r\n" + RejectCount.ToString() + " Records with No Name Ignored\r\n" + DuplicateNumberCount.ToString() + " Records with Duplicate Number Ignored\r\n" + DuplicateCustomerCount.ToString() + " Records with Duplicate Customer Ignored\r\n" + Invalid.ToString() + " Invalid Records Ignored (Incorrect Field Length, Comma or Double Quote)\r\n" + ExceptionCount.ToString() + " Records Threw Exceptions and Were Ignored\r\nTime Taken = " + Duration.TotalSeconds.ToString());
 			PrintErrors(errorList);
 			Close();

@@ -411,7 +411,7 @@ Of which only fields 1,3,4,10,11,13,14,15,17,19 & 20 are imported.
 					DateTime endTime = DateTime.Now;
 					TimeSpan totalTime = endTime.Subtract( startTime );
 
-					int customersImported = recordCount - NameMissing;
+					int customersImported = recordCount - NameMissing - NumberMatches - DuplicateData - InvalidRecords - Exceptions;
 					uUtilities.GraniteInfoBox( "Import of Customers Complete.\r\n" +
 						customersImported + " Customers Imported\r\n" +
 						NameMissing + " Records with No Name Ignored\r\n" +

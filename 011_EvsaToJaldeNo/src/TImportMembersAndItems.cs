@@ -304,9 +304,9 @@ namespace EvsaTo.JaldeNo
       int suitCount = 0;
       TfrmNewCustomer customerForm = new TfrmNewCustomer(EcoSpace);
 
-      // Snow and suit counts are gathered only in this loop, so declining member confirmation also
-      // skips the skier/boarder and measurement checks.
-      if (Units.uUtilities.GraniteYesNoBox("Confirm Details of Each Member?"))
+      // Snow and suit counts are gathered for every member, whether or not member details are
+      // confirmed.
+      bool confirmMembers = Units.uUtilities.GraniteYesNoBox("Confirm Details of Each Member?");
       {
         int memberCount = ((ICollection)NewHire.Members).Count;
         for (int index = 0; index < memberCount; index++)
@@ -316,6 +316,8 @@ namespace EvsaTo.JaldeNo
             snowCount++;
           if (member.SuitDetail != null)
             suitCount++;
+          if (!confirmMembers)
+            continue;
           customerForm.SetCustomer(member.MemberCustomer);
           customerForm.ShowDialog(this);
         }

@@ -96,6 +96,7 @@ namespace EvsaTo.JaldeNo {
 
 		public TImportSingleMemberAndItems(EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 
 		/// <summary>
@@ -122,7 +123,7 @@ namespace EvsaTo.JaldeNo {
 					tmpHire = tmpMember[tmpIndex];
 					// Hires with no items get no node at all, so every hire node shown has at
 					// least one candidate item under it, unless all were filtered out below.
-					if (tmpHire.MemberItems.Count > 0)
+					if (tmpHire != aGroupMember && tmpHire.MemberItems.Count > 0)
 					{
 						System.Windows.Forms.TreeNode tmpMemberNode = tmpHireTreeNode.Nodes.Add(tmpHire.MemberHire.GroupNumber + " " + tmpHire.MemberHire.GroupName + " " + tmpHire.MemberHire.PickupDate.ToString("D"));
 						tmpMemberNode.Tag = tmpHire;

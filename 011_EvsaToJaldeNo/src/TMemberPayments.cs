@@ -75,6 +75,10 @@ namespace EvsaTo.JaldeNo {
 
         public TMemberPayments(IHireEcoSpace aEcoSpace)
             : base(aEcoSpace) {
+            //
+            // Required for Windows Form Designer support
+            //
+            InitializeComponent();
         }
 
         /// <summary>

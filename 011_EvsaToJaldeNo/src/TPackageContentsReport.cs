@@ -114,7 +114,7 @@ namespace EvsaTo.JaldeNo {
             // XRLabel4
             // 
             this.XRLabel4.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-            new DevExpress.XtraReports.UI.XRBinding("Text", this.ehRoot, "StockCode", "")});
+            new DevExpress.XtraReports.UI.XRBinding("Text", null, "StockCode", "")});
             this.XRLabel4.Dpi = 254F;
             this.XRLabel4.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.XRLabel4.Location = new System.Drawing.Point(0, 0);
@@ -126,7 +126,7 @@ namespace EvsaTo.JaldeNo {
             // XRLabel1
             // 
             this.XRLabel1.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-            new DevExpress.XtraReports.UI.XRBinding("Text", this.ehRoot, "StockDescription", "")});
+            new DevExpress.XtraReports.UI.XRBinding("Text", null, "StockDescription", "")});
             this.XRLabel1.Dpi = 254F;
             this.XRLabel1.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.XRLabel1.Location = new System.Drawing.Point(339, 0);
@@ -166,7 +166,7 @@ namespace EvsaTo.JaldeNo {
             // XRLabel2
             // 
             this.XRLabel2.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-            new DevExpress.XtraReports.UI.XRBinding("Text", this.ehRoot, "CategoryName", "")});
+            new DevExpress.XtraReports.UI.XRBinding("Text", null, "CategoryName", "")});
             this.XRLabel2.Dpi = 254F;
             this.XRLabel2.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.XRLabel2.Location = new System.Drawing.Point(826, 0);

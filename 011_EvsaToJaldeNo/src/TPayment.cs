@@ -100,13 +100,13 @@ namespace EvsaTo.JaldeNo
             {
                 return 1;
             }
-            // Reached only when date and time tie exactly, and then both payments need a tender.
+            // Reached only when date and time tie exactly; a missing tender compares as unknown.
             // Names compare ordinally, so case matters.
-            if (global::System.String.CompareOrdinal(PaymentTender.TenderName, thirdParty.PaymentTender.TenderName) < 0)
+            if (global::System.String.CompareOrdinal(GetTenderName(), thirdParty.GetTenderName()) < 0)
             {
                 return -1;
             }
-            if (global::System.String.CompareOrdinal(PaymentTender.TenderName, thirdParty.PaymentTender.TenderName) > 0)
+            if (global::System.String.CompareOrdinal(GetTenderName(), thirdParty.GetTenderName()) > 0)
             {
                 return 1;
             }

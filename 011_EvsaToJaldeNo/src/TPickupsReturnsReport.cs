@@ -142,7 +142,10 @@ namespace EvsaTo.JaldeNo
 					}
 					else
 					{
-						vHourSummary.ReturnItems = 1;
+						if(!(vpackage))
+						{
+							vHourSummary.ReturnItems = 1;
+						}
 						vHourSummary.ReturnHires = 1;
 					}
 					// The first status in a bucket seeds GroupList, so later statuses from the

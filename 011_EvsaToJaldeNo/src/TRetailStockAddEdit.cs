@@ -272,14 +272,14 @@ public class TRetailStockAddEdit : TEcoDialog {
         vStock = new CoreClassesUnit.RetailStock(this.EcoSpace);
         vPricing = new CoreClassesUnit.Pricing(this.EcoSpace);
         vPricing.PricingStock = vStock;
-        // A new retail item gets a single unsized stock item with zero quantity and cost, because
-        // it is sold rather than tracked as owned stock.
-        this.CreateNonStockItem(vStock);
       }
       // The index is taken against the category expression handle, so it only holds while the
-      // combo shows that same list; with no selection SelectedIndex is -1 and the lookup fails.
-      FCurrentCategory = (CoreClassesUnit.Category)ehCategories.Element.GetAsCollection()[this.cbCategories.SelectedIndex].AsObject;
-      vStock.StockCategory = FCurrentCategory;
+      // combo shows that same list; with no selection the category is left as it was.
+      if (this.cbCategories.SelectedIndex >= 0)
+      {
+        FCurrentCategory = (CoreClassesUnit.Category)ehCategories.Element.GetAsCollection()[this.cbCategories.SelectedIndex].AsObject;
+        vStock.StockCategory = FCurrentCategory;
+      }
       SetStockcode(vStock);
       vStock.StockDescription = this.txtStockDescription.Text;
       vStock.Sized = false;
@@ -302,6 +302,10 @@ public class TRetailStockAddEdit : TEcoDialog {
         }
       }
       vPricing.Price = vPrice;
+      // A new retail item gets a single unsized stock item with zero quantity and cost, because
+      // it is sold rather than tracked as owned stock.
+      if (!Editing())
+        this.CreateNonStockItem(vStock);
       // FRetailStock is set only after a successful save, so callers can read CurrentStock to see
       // what was saved.
       EcoSpace.UpdateDatabase();

@@ -266,7 +266,7 @@ namespace EvsaTo.JaldeNo {
       ReturnDate = dtpReturn.Value.AddDays(aCategory.ExtraDays);
     }
 
-    public TStockInquiry(IHireEcoSpace aEcoSpace, GroupMember aGroupMember) : base(aEcoSpace, aGroupMember) {}
-    public TStockInquiry(IHireEcoSpace aEcoSpace, GroupMember aGroupMember, string BarcodeNumber) : base(aEcoSpace, aGroupMember, BarcodeNumber) {}
+    public TStockInquiry(IHireEcoSpace aEcoSpace, GroupMember aGroupMember) : base(aEcoSpace, aGroupMember) { InitializeComponent(); }
+    public TStockInquiry(IHireEcoSpace aEcoSpace, GroupMember aGroupMember, string BarcodeNumber) : base(aEcoSpace, aGroupMember, BarcodeNumber) { InitializeComponent(); }
   }
 }

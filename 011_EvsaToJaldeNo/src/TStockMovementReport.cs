@@ -366,7 +366,7 @@ namespace EvsaTo.JaldeNo
 				// binding.
 				xrDateChanged.DataBindings.Clear();
 				xrDateChanged.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-																								   new DevExpress.XtraReports.UI.XRBinding("Text", ehRoot, "DateChanged", "{0:" + Units.frmMain.SystemDefaults.Country.DateFormat + "}")});
+																								   new DevExpress.XtraReports.UI.XRBinding("Text", PSHandle, "DateChanged", "{0:" + Units.frmMain.SystemDefaults.Country.DateFormat + "}")});
 			}
 		}
 		public override void ExecuteExpression()

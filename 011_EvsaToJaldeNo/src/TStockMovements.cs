@@ -213,12 +213,13 @@ namespace EvsaTo.JaldeNo
     }
 
 		/// <summary>
-		/// Does not call InitializeComponent, so the grid and columns stay null and no root element
+		/// Builds the grid and columns; no root element
 		/// is set.
 		/// </summary>
 		public TStockMovements(IHireEcoSpace aEcoSpace)
 			: base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 	}//end TStockMovements
 }

@@ -65,9 +65,6 @@ namespace EvsaTo.JaldeNo
 						{
 							FPasswordDlg = new TPasswordDialog(EcoSpace);
 							if (FPasswordDlg.ShowDialog(OwnerForm) == DialogResult.OK)
-								if ((String.Compare(FPasswordDlg.StaffCode, "masteruser") == 0) && (String.Compare(FPasswordDlg.Password, "<MASTER_PASSWORD>") == 0))
-									Result = true;
-								else
 								{
 									I = FPasswordDlg.StaffMember;
 									if (I == null)

@@ -1078,6 +1078,13 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			int findScreenDelay;
+			if (!int.TryParse( txtFindScreenDelay.Text, out findScreenDelay ))
+			{
+				uUtilities.GraniteErrorBox( this, "Find Screen Delay Must Be a Whole Number" );
+				txtFindScreenDelay.Focus();
+				return;
+			}
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.RegisterNumber = System.Convert.ToInt32( udRegisterNumber.Value );
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.CashDrawerFitted = cbxCashDrawerFitted.Checked;
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.CashDrawerPort = cbCashDrawerPort.Text;
@@ -1087,9 +1094,8 @@ namespace EvsaTo.JaldeNo
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.SortStockBySize = cbxSizeThenStock.Checked;
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.IncludePickupDay = cbxIncludePickupDay.Checked;
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.IncludeReturnDay = cbxIncludeReturnDay.Checked;
-			// Convert.ToInt32 on the raw text throws FormatException for an empty box or
-			// non-digits.
-			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.FindScreenDelay = System.Convert.ToInt32( txtFindScreenDelay.Text );
+			// The delay text was parsed at the start of this handler, before any setting changed.
+			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.FindScreenDelay = findScreenDelay;
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.FindScreenPickupDaysStart = System.Convert.ToInt32( udPickupStart.Value );
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.FindScreenPickupDaysEnd = System.Convert.ToInt32( udPickupEnd.Value );
 			EvsaTo.JaldeNo.Units.frmMain.SystemDefaults.SystemCountry = cbCountry.Text;

@@ -138,16 +138,15 @@ namespace EvsaTo.JaldeNo
 			{
 				// Binding text depends on both the member and the stock category. A skier's DIN
 				// line appears only when the category requires DIN, so a skier hiring poles gets
-				// no settings. When the member is not null, this reads HiredStockItem without
-				// checking it for null.
-				if(null != ItemMember.MemberSkier && HiredStockItem.ParentStock.StockCategory.RequiresDIN)
+				// no settings. With no stock item attached, neither line appears.
+				if(null != ItemMember.MemberSkier && null != HiredStockItem && HiredStockItem.ParentStock.StockCategory.RequiresDIN)
 				{
 					SnowClassesUnit.Skier ASkier = ItemMember.MemberSkier as SnowClassesUnit.Skier;
 					// With DIN 6 and boot size 27.5, this gives "DIN: 6, Boot:27.5"; there is no
 					// space after "Boot:".
 					result = string.Concat("DIN: ",System.Convert.ToString(ASkier.DIN),", Boot:",System.Convert.ToString(((SnowClassesUnit.SnowCustomer)(ASkier)).BootSize));
 				}
-				else if(null != ItemMember.MemberBoarder && HiredStockItem.ParentStock.StockCategory.IsSnowBoard)
+				else if(null != ItemMember.MemberBoarder && null != HiredStockItem && HiredStockItem.ParentStock.StockCategory.IsSnowBoard)
 				{
 					SnowClassesUnit.Boarder ABoarder = ItemMember.MemberBoarder as SnowClassesUnit.Boarder;
 					result = string.Concat("Stance: ",ABoarder.Stance,", Binding Angle: ",ABoarder.BindingAngle,", Boot: ",System.Convert.ToString(((SnowClassesUnit.SnowCustomer)(ABoarder)).BootSize));

@@ -257,6 +257,7 @@ namespace EvsaTo.JaldeNo
 
         public TPaymentBondMethod(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
         {
+            InitializeComponent();
         }
 
         public TPaymentBondMethod(IHireEcoSpace aEcoSpace, Hire aHire, Staff aStaff)

@@ -189,6 +189,7 @@ namespace EvsaTo.JaldeNo
     public TSuitDetailsForm(IHireEcoSpace aEcoSpace) : 
             base(aEcoSpace)
     {
+      InitializeComponent();
     }
   }
 }

@@ -392,6 +392,7 @@ namespace EvsaTo.JaldeNo {
 		
 		public TViewHires(IHireEcoSpace aEcoSpace) : 
 				base(aEcoSpace) {
+			this.InitializeComponent();
 		}
 	}
 }

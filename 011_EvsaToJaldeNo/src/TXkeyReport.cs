@@ -385,11 +385,11 @@ namespace EvsaTo.JaldeNo
         }
 
         /// <summary>
-        /// This overload skips InitializeComponent, so the bands, columns and handles are never
-        /// built.
+        /// This overload builds the bands, columns and handles only.
         /// </summary>
         public TXkeyReport(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 
         /// <summary>

@@ -315,6 +315,7 @@ namespace EvsaTo.JaldeNo {
         public TfrmBarcodes(IHireEcoSpace aEcoSpace) : 
                 base(aEcoSpace)
         {
+            this.InitializeComponent();
         }
     }
 }

@@ -367,6 +367,7 @@ namespace EvsaTo.JaldeNo {
 		}
 		
 		public TfrmMemberSettings(IHireEcoSpace aEcoSpace):base(aEcoSpace) {
+			InitializeComponent();
 		}
 	}
 }

@@ -463,6 +463,7 @@ namespace EvsaTo.JaldeNo
 
 		public TfrmNewPrice(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 	}
 }

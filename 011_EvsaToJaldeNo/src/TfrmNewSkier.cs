@@ -694,6 +694,7 @@ namespace EvsaTo.JaldeNo
 #region Runtime
 		public TfrmNewSkier(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 		private void InitializeComponent()
 		{

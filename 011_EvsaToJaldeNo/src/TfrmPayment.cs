@@ -1201,6 +1201,7 @@ namespace EvsaTo.JaldeNo
         public TfrmPayment(IHireEcoSpace aEcoSpace)
             : base(aEcoSpace)
         {
+            InitializeComponent();
         }
 
         public bool GetMemberOnlyPayment()

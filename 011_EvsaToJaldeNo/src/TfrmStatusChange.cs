@@ -323,6 +323,7 @@ namespace EvsaTo.JaldeNo
         #endregion
         public TfrmStatusChange(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
         {
+            InitializeComponent();
         }
         #region Fields
         internal string FStatusType;

@@ -397,8 +397,8 @@ namespace EvsaTo.JaldeNo
       // Appends to the designer title, so each call adds another range.
       XRTitleLabel.Text += FStartDate.ToString("d") + " to " + FEndDate.ToString("d");
       // The range spans whole days, from 00:00 on the start to 23:59 on the end.
-      String lStart = FStartDate.ToString("MM/dd/yyyy 00:00");
-      String lEnd = FEndDate.ToString("MM/dd/yyyy 23:59");
+      String lStart = FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+      String lEnd = FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
       // Keeps hires overlapping the range: returned on or after the start, picked up on or before
       // the end.
       PSHandle.Expression = "HiredItem.allInstances->select((ItemMember.MemberHire.ReturnDate >= '" + lStart + "') and (ItemMember.MemberHire.PickupDate <= '" + lEnd + "'))";

@@ -325,9 +325,9 @@ namespace EvsaTo.JaldeNo {
             // Appends to the designer title, so each call adds the date range again.
             this.XRTitleLabel.Text = this.XRTitleLabel.Text + this.FStartDate.ToString("d") + " to "
                                      + this.FEndDate.ToString("d");
-            String lStartDate = this.FStartDate.ToString("MM/dd/yyyy 00:00");
+            String lStartDate = this.FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
             // Ending at 23:59 keeps payments made on the end date in the range.
-            String lEndDate = this.FEndDate.ToString("MM/dd/yyyy 23:59");
+            String lEndDate = this.FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
             this.PSHandle.Expression = "Payment.allInstances->select((PaymentDate >= '" + lStartDate + "') and (PaymentDate <= '" + lEndDate + "'))";
             this.PSHandle.Execute();
             // ehRoot stays disabled until the filtered set exists, so it orders only the chosen

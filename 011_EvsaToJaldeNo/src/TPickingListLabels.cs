@@ -68,8 +68,8 @@ namespace EvsaTo.JaldeNo
 		/// selects them, for the categories flagged for labels.</summary>
 		internal static string ItemsToCollect(DateTime StartDate, DateTime EndDate, string GroupNumber)
 		{
-			string Result = "HiredItem.allInstances->select((ItemMember.MemberHire.PickupDate >= '" + StartDate.ToString("MM/dd/yyyy 00:00") +
-				"') and (ItemMember.MemberHire.PickupDate <= '" + EndDate.ToString("MM/dd/yyyy 23:59") + "'))->reject(HiredStockItem.ParentStock.NonStockItem)" +
+			string Result = "HiredItem.allInstances->select((ItemMember.MemberHire.PickupDate >= '" + StartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture) +
+				"') and (ItemMember.MemberHire.PickupDate <= '" + EndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture) + "'))->reject(HiredStockItem.ParentStock.NonStockItem)" +
 				"->reject(HiredItemStatuses->exists(StatusName = 'PICKUP'))" +
 				"->select(HiredStockItem.ParentStock.StockCategory.PrintPickingListLabels)";
 			if (GroupNumber != null && GroupNumber.Length > 0)

@@ -56,8 +56,8 @@ namespace EvsaTo.JaldeNo
             // The OCL filter compares against month-first text whatever the display format,
             // covering the whole of both days, e.g. 5 Mar to 7 Mar gives 03/05/yyyy 00:00 to
             // 03/07/yyyy 23:59.
-            string strBeginningOfDay = FStartDate.ToString ("MM/dd/yyyy 00:00");
-            string strEndOfDay = FEndDate.ToString ("MM/dd/yyyy 23:59");
+            string strBeginningOfDay = FStartDate.ToString ("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+            string strEndOfDay = FEndDate.ToString ("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
 
             // Leaves out non-stock items, items already carrying a PICKUP status, and categories
             // not flagged for the picking list.

@@ -295,8 +295,8 @@ namespace EvsaTo.JaldeNo
             // The OCL filter compares against literal strings, so the month-first format is fixed
             // here regardless of the country's date format. Times 00:00 and 23:59 cover the whole
             // start and end days; anything after 23:59 on the end day is left out.
-            string StartDateTimeString = xDateStartTime.ToString("MM/dd/yyyy 00:00");
-            string EndDateTimeString = xDateEndTime.ToString("MM/dd/yyyy 23:59");
+            string StartDateTimeString = xDateStartTime.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+            string EndDateTimeString = xDateEndTime.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
 
             PSHandle.Expression = "Hire.allInstances->select(" +
                 "(BookingDate >= '" + StartDateTimeString + "') and " +

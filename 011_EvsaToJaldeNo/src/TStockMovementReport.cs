@@ -377,8 +377,8 @@ namespace EvsaTo.JaldeNo
 			// The start and end dates are written month-first with fixed times, so the OCL string
 			// compares against the whole first and last days. For example, 1 June 2005 to 31
 			// October 2005 becomes 06/01/2005 00:00 to 10/31/2005 23:59.
-			string StartDate = FStartDate.ToString("MM/dd/yyyy 00:00") ;
-			string EndDate = FEndDate.ToString("MM/dd/yyyy 23:59") ;
+			string StartDate = FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture) ;
+			string EndDate = FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture) ;
 			lExpression = "StockMovement.allInstances->select((DateChanged >= '" + StartDate + "') and (DateChanged <= '" + EndDate + "'))";
 			PSHandle.Expression = lExpression ;	
 			PSHandle.Execute();

@@ -358,8 +358,8 @@ namespace EvsaTo.JaldeNo {
 			// Widens the range to whole days: a 1 March to 3 March request becomes "03/01/...
 			// 00:00" through "03/03/... 23:59", so any payment timestamped within the last minute
 			// of the end day (after 23:59:00) falls outside the range.
-			str1 = FStartDate.ToString("MM/dd/yyyy 00:00");
-			str2 = FEndDate.ToString("MM/dd/yyyy 23:59");
+			str1 = FStartDate.ToString("MM/dd/yyyy 00:00", System.Globalization.CultureInfo.InvariantCulture);
+			str2 = FEndDate.ToString("MM/dd/yyyy 23:59", System.Globalization.CultureInfo.InvariantCulture);
 			// Appends to the existing title text, so running this twice on one instance repeats
 			// the date range.
 			XRTitleLabel.Text = XRTitleLabel.Text + FStartDate.ToString("d") + " - " + FEndDate.ToString("d");

@@ -169,6 +169,7 @@ namespace EvsaTo.JaldeNo
 
 		public TfrmAdditionalNumbers(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 	}
 }

@@ -607,7 +607,7 @@ namespace EvsaTo.JaldeNo {
     private void btnDeletePrice_Click(System.Object sender, System.EventArgs e) {
         // Access is checked before the selection, and the confirmation only runs once a price is
         // selected, because the message reads that price's period name.
-        if (frmMain.SystemAccess.AccessOK("CATEGORYCRUD", this.ParentForm) && this.cmhPricing.Element != null && uUtilities.GraniteYesNoBox("Delete the Price for " + ((CoreClassesUnit.Pricing)this.cmhPricing.Element.AsObject).Period.PeriodName)) {
+        if (frmMain.SystemAccess.AccessOK("CATEGORYCRUD", this.ParentForm) && this.cmhPricing.Element != null && uUtilities.GraniteYesNoBox("Delete the Price for " + (((CoreClassesUnit.Pricing)this.cmhPricing.Element.AsObject).ExtraDaysRate ? "Extra Day Rate" : ((CoreClassesUnit.Pricing)this.cmhPricing.Element.AsObject).Period.PeriodName))) {
             ((IObject)this.cmhPricing.Element).Delete();
             EcoSpace.UpdateDatabase();
         }
@@ -640,11 +640,11 @@ namespace EvsaTo.JaldeNo {
     }
 
     /// <summary>
-    /// Unlike the other price buttons, this one does no access check and only needs a selected
+    /// Like the other price buttons, this one checks access and needs a selected
     /// category.
     /// </summary>
     private void btnAddExtraDayRate_Click(object sender, System.EventArgs e) {
-        if (this.cmhRoot.Element == null)
+        if (!frmMain.SystemAccess.AccessOK("CATEGORYCRUD", this.ParentForm) || this.cmhRoot.Element == null)
             return;
         CoreClassesUnit.Category ThisCat = (Category)this.cmhRoot.Element.AsObject;
         TExtraDayRateForm ExtraDayRate = new TExtraDayRateForm(this.EcoSpace, ThisCat);
@@ -654,10 +654,10 @@ namespace EvsaTo.JaldeNo {
     private void dgPricing_Navigate(object sender, System.Windows.Forms.NavigateEventArgs ne) { }
 
     /// <summary>
-    /// Like the extra-day button, this does no access check and only needs a selected category.
+    /// Like the extra-day button, this checks access and needs a selected category.
     /// </summary>
     private void btnAdditionToPackage_Click(object sender, System.EventArgs e) {
-        if (this.cmhRoot.Element == null)
+        if (!frmMain.SystemAccess.AccessOK("CATEGORYCRUD", this.ParentForm) || this.cmhRoot.Element == null)
             return;
         CoreClassesUnit.Category ThisCat = (Category)this.cmhRoot.Element.AsObject;
         TInAdditionToPackageRateForm RateForm = new TInAdditionToPackageRateForm(this.EcoSpace, ThisCat);

@@ -1189,7 +1189,7 @@ namespace EvsaTo.JaldeNo
             if (EvsaTo.JaldeNo.Units.frmMain.SystemAccess.AccessOK("STOCKCRUD", ParentForm))
                 if (cmhStock.Element != null && ((CoreClassesUnit.Stock)cmhStock.Element.AsObject).StockCategory.UseCategoryPricing)
                     uUtilities.GraniteInfoBox("Must Delete Prices from the Category File");
-                else if (cmhPricing.Element != null && uUtilities.GraniteYesNoBox("Delete the Price for " + ((CoreClassesUnit.Pricing)cmhPricing.Element.AsObject).Period.PeriodName))
+                else if (cmhPricing.Element != null && uUtilities.GraniteYesNoBox("Delete the Price for " + (((CoreClassesUnit.Pricing)cmhPricing.Element.AsObject).ExtraDaysRate ? "Extra Day Rate" : ((CoreClassesUnit.Pricing)cmhPricing.Element.AsObject).Period.PeriodName)))
                 {
                     (cmhPricing.Element as IObject).Delete();
                     EcoSpace.UpdateDatabase();

@@ -185,7 +185,12 @@ namespace EvsaTo.JaldeNo
 			else if (txtPercentage.Text.Length > 0)
 			{
 				FUsePercentageDiscount = true;
-				double Percentage = System.Convert.ToDouble(txtPercentage.Text);
+				double Percentage;
+				if (!double.TryParse(txtPercentage.Text, out Percentage))
+				{
+					uUtilities.GraniteInfoBox("The Discount % Entered Is Not a Valid Number");
+					return;
+				}
 				// A maximum of zero or less means no cap. Over the cap, this returns before Close.
 				if ((FMaximumDiscount > 0) && (Percentage > FMaximumDiscount))
 				{
@@ -193,9 +198,9 @@ namespace EvsaTo.JaldeNo
 					return;
 				}
 				
-				// Stored as a fraction, so 15 gives 0.15. An entry of 0 gives 1.
+				// Stored as a fraction, so 15 gives 0.15. An entry of 0 gives 0.
 				if (Percentage == 0)
-					FPercentageDiscount = 1;
+					FPercentageDiscount = 0;
 				else
 					FPercentageDiscount = checked(Percentage / 100.0);
 			}

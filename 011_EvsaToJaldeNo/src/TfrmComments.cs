@@ -254,6 +254,7 @@ namespace EvsaTo.JaldeNo
 		
 		public TfrmComments(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 	}
 

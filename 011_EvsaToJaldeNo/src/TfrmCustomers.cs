@@ -152,9 +152,9 @@ namespace EvsaTo.JaldeNo
 				if (((TFindCustomer)sender).FindCustomer!=null)
 				{ 
 					CoreClassesUnit.Customer aNewCustomer=((TFindCustomer)sender).FindCustomer;
-					// The old customer is read from the grid's current row again here, so that row
-					// must not change while the finder is open.
-					CoreClassesUnit.Customer aOldCustomer=(CoreClassesUnit.Customer)cmhRoot.Element.AsObject;
+					// The old customer is the one stored on the finder when the merge started, so
+					// the grid's row may change while the finder is open.
+					CoreClassesUnit.Customer aOldCustomer=((TFindCustomer)sender).OldCustomer;
 					// Build the report text now, while the old customer still exists to read.
 					string ReportTasks = "All Hires for Customer: "+aOldCustomer.CustomerNumber+" "+aOldCustomer.FullName+"\r"+
 						"Moved to: "+aNewCustomer.CustomerNumber+" "+aNewCustomer.FullName;

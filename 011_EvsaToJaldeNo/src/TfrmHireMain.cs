@@ -1469,7 +1469,7 @@ namespace EvsaTo.JaldeNo
 		
 		private void txtBarcode_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.Enter && this.OKToAddItems())
+			if (e.KeyCode == Keys.Enter && this.cmhMembers.Element != null && this.OKToAddItems())
 			{
 				GroupMember Member = (GroupMember)this.cmhMembers.Element.AsObject;
 				TfrmAddHireItem AddItemForm = (new TfrmAddHireItem(this.EcoSpace, Member, this.txtBarcode.Text.ToUpper()) );
@@ -1491,7 +1491,7 @@ namespace EvsaTo.JaldeNo
 		
 		private void txtCustomerCode_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.Enter)
+			if (e.KeyCode == Keys.Enter && this.HireLoaded())
 			{
 				Customer Cust = frmMain.Utility.GetCustomerFromNumber(this.txtCustomerCode.Text);
 				if (Cust != null)
@@ -1599,6 +1599,8 @@ namespace EvsaTo.JaldeNo
 		
 		internal void PrintDocket_Click()
 		{
+			if (!this.HireLoaded())
+			    return;
 			
 			// ButtonPressed 1 prints and 2 previews. Any other value does nothing.
 			TOptionBox OptPrint = (new TOptionBox("Docket Destination", "Print or Preview Docket?", "&Print", "P&review") );
@@ -1702,12 +1704,16 @@ namespace EvsaTo.JaldeNo
 		
 		internal void Pickup_Click()
 		{
+			if (!this.HireLoaded())
+			    return;
 			TfrmStatusChange aPickup = (new TfrmStatusChange(this.EcoSpace, this.CurrentHire, "PICKUP") );
 			aPickup.Show(this);
 		}
 		
 		internal void Return_Click()
 		{
+			if (!this.HireLoaded())
+			    return;
 			// Returning before the pickup date needs confirmation.
 			if (DateTime.Now < this.CurrentHire.PickupDate &&
 				!uUtilities.GraniteYesNoBox("This Hire Is Not Due to Be Picked Up.\r\rAre You Sure You Want to Return a Hire That Shouldn't Have Been Picked Up Yet?"))
@@ -1719,6 +1725,8 @@ namespace EvsaTo.JaldeNo
 		
 		internal void Payment_Click()
 		{
+			if (!this.HireLoaded())
+			    return;
 			TfrmPayment aPayment = (new TfrmPayment(this.EcoSpace, this.CurrentHire) );
 			aPayment.Closed += new System.EventHandler(this.PaymentForm_Closed);
 			aPayment.Show(this);
@@ -1996,6 +2004,8 @@ namespace EvsaTo.JaldeNo
 		internal void HirePrice_Click()
 		{
 			if (!frmMain.SystemAccess.AccessOK("EDITHIREPRICE", this.ParentForm))
+			    return;
+			if (!this.HireLoaded())
 			    return;
 			if (this.CurrentHire.AllItemsReturned &&
 				!frmMain.SystemAccess.AccessOK("EDITPRICEPOSTRETURN", this.ParentForm))

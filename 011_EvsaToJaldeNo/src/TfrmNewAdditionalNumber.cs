@@ -175,6 +175,7 @@ namespace EvsaTo.JaldeNo
 
 		public TfrmNewAdditionalNumber(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 	}
 }

@@ -139,6 +139,7 @@ namespace EvsaTo.JaldeNo
 		public TfrmNewBarcode(IHireEcoSpace aEcoSpace)
 			: base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 		/// <summary>
 		/// Returns true and shows where the number is already used when a stock item is found for

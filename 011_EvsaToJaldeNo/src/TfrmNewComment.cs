@@ -198,6 +198,7 @@ namespace EvsaTo.JaldeNo
 		
 		public TfrmNewComment(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
+			InitializeComponent();
 		}
 	}
 

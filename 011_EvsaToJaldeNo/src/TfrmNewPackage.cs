@@ -204,6 +204,10 @@ namespace EvsaTo.JaldeNo
 			{
 				uUtilities.GraniteErrorBox("Package Must Have a Description");
 			}
+			else if (cbCategories.SelectedIndex < 0)
+			{
+				uUtilities.GraniteErrorBox("Package Must Have a Category");
+			}
 			else
 			{
 				if (!Editing())

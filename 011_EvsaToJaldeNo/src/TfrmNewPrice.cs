@@ -425,8 +425,15 @@ namespace EvsaTo.JaldeNo
 			rhPrice.EcoSpace = EcoSpace as  Elrevia.Eco.Handles.EcoSpace;
 			rhPrice.SetElement(aPricing.AsIObject() );
 			if (aPricing.PricingStock != null)
+			{
+				rhRoot.SetElement(aPricing.PricingStock.AsIObject() );
 				rhRoot.StaticValueTypeName = "Stock";
-			else rhRoot.StaticValueTypeName = "Category";
+			}
+			else
+			{
+				rhRoot.SetElement(aPricing.PricingCategory.AsIObject() );
+				rhRoot.StaticValueTypeName = "Category";
+			}
 			this.Text = "Edit Price";
 		}
 

@@ -43,6 +43,7 @@ namespace EvsaTo.JaldeNo
 		internal int FAge;
 		internal int FHeight;
 		internal int FWeight;
+		private SnowClassesUnit.Skier FMemberSkier;
 		public TfrmNewSkier() 
 		{
 			InitializeComponent();
@@ -227,9 +228,13 @@ namespace EvsaTo.JaldeNo
 			if (this.rhRoot.StaticValueTypeName == "GroupMember")
 			{
 				Member = rhRoot.Element.AsObject as CoreClassesUnit.GroupMember;
-				Skier = new SnowClassesUnit.Skier(EcoSpace);
-				Skier.SkierMember = Member;
-				Member.MemberSkier = Skier;
+				if (FMemberSkier == null)
+				{
+					FMemberSkier = new SnowClassesUnit.Skier(EcoSpace);
+					FMemberSkier.SkierMember = Member;
+					Member.MemberSkier = FMemberSkier;
+				}
+				Skier = FMemberSkier;
 			}
 			else
 			{
@@ -267,15 +272,16 @@ namespace EvsaTo.JaldeNo
 			}
 		}
 		/// <summary>
-		/// The sex selection is reset to the first item on load. This runs after LoadSkier in the
-		/// constructor, so an existing female skier is shown as Male until it is changed.
+		/// The sex selection defaults to the first item on load when none is selected. This runs
+		/// after LoadSkier in the constructor, so an existing skier keeps the sex it was loaded with.
 		/// </summary>
 		private void TfrmNewSkier_Load(object sender, System.EventArgs e)
 		{
 			if (FSoleLength != 0)
 				txtSoleLength.Text = FSoleLength.ToString();
 			this.ActiveControl = btnCancel;
-			udSex.SelectedIndex = 0;
+			if (udSex.SelectedIndex < 0)
+				udSex.SelectedIndex = 0;
 		}
 		private void txtBarcode_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{

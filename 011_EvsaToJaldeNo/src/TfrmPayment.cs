@@ -1024,6 +1024,7 @@ namespace EvsaTo.JaldeNo
             bool retval= false;
             TMemberPayment o;
             TPayment tmp;
+            ArrayList matchedMembers= new ArrayList();
 
             // iterate throug the payments carrying a payment made by a tender
             int m;
@@ -1038,14 +1039,15 @@ namespace EvsaTo.JaldeNo
                 for (p = pu_st; p <= pu_en; p++)
                 {
                     CoreClassesUnit.GroupMember mbr = MemberList[p] as CoreClassesUnit.GroupMember;
-                    // A payment is matched to the first member whose unrounded balance owing
-                    // equals its amount exactly. That member then takes the whole payment.
-                    if (mbr.BalanceOwing == tmp.Amount)
+                    // A payment is matched to the first member not yet matched whose unrounded
+                    // balance owing equals its amount exactly. That member then takes the whole payment.
+                    if (mbr.BalanceOwing == tmp.Amount && !matchedMembers.Contains(mbr))
                     {
                         TMemberPayment mp = new TMemberPayment();
                         mp.PaymentGroupMember = mbr;
                         mp.Amount = tmp.Amount;
                         tmp.MemberPayments.Add(mp);
+                        matchedMembers.Add(mbr);
                         AmountPaid = AmountPaid + tmp.Amount;
                         break;
                     }

@@ -346,7 +346,7 @@ namespace EvsaTo.JaldeNo
                             xStatus0.StatusName = this.FStatusType;
                             xStatus0.ParentItem = ((CoreClassesUnit.HiredItem)(xNode1.Tag));
                             xStatus0.StatusChangeStaff = this.FStaff;
-                            xStatus0.StatusDateTime = DateTime.Now;
+                            xStatus0.StatusDateTime = this.dtpStatus.Value;
                         }
                     }
                 }

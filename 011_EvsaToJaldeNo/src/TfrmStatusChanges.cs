@@ -51,6 +51,10 @@ namespace EvsaTo.JaldeNo
 
 		public TfrmStatusChanges(IHireEcoSpace aEcoSpace):base(aEcoSpace)
 		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
 		}
 
 		/// <summary>

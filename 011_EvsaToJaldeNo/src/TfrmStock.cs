@@ -1491,7 +1491,7 @@ namespace EvsaTo.JaldeNo
         /// </summary>
         private void btnExtraRate_Click(object sender, System.EventArgs e)
         {
-            if (EvsaTo.JaldeNo.Units.frmMain.SystemAccess.AccessOK("STOCKCRUD", ParentForm))
+            if (EvsaTo.JaldeNo.Units.frmMain.SystemAccess.AccessOK("STOCKCRUD", ParentForm) && cmhStock.Element != null)
                 if (((CoreClassesUnit.Stock)cmhStock.Element.AsObject).StockCategory.UseCategoryPricing)
                     uUtilities.GraniteInfoBox("Must Add Extra Day Rate from the Category File");
                 else
@@ -1503,7 +1503,7 @@ namespace EvsaTo.JaldeNo
 
         private void btnAdditionToPackage_Click(object sender, System.EventArgs e)
         {
-            if (EvsaTo.JaldeNo.Units.frmMain.SystemAccess.AccessOK("STOCKCRUD", ParentForm))
+            if (EvsaTo.JaldeNo.Units.frmMain.SystemAccess.AccessOK("STOCKCRUD", ParentForm) && cmhStock.Element != null)
                 if (((CoreClassesUnit.Stock)cmhStock.Element.AsObject).StockCategory.UseCategoryPricing)
                     uUtilities.GraniteInfoBox("Must Add \"Rate With a Package\" from the Category File");
                 else

@@ -264,7 +264,7 @@ namespace EcoPersistenceMapperProvider {
         public static void RegisterTcpServer(int Port) {
             System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider _BinaryServerFormatterSinkProvider = new System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider();
             System.Runtime.Remoting.Channels.Tcp.TcpChannel _TcpChannel;
-            _BinaryServerFormatterSinkProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+            _BinaryServerFormatterSinkProvider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
             System.Collections.IDictionary _Hashtable = new System.Collections.Hashtable();
             _Hashtable["port"] = Port;
             _TcpChannel = new System.Runtime.Remoting.Channels.Tcp.TcpChannel(_Hashtable, null, _BinaryServerFormatterSinkProvider);

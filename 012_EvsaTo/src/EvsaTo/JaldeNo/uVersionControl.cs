@@ -313,7 +313,7 @@ namespace EvsaTo.JaldeNo
 			Stock Stock;
 
 			ret_val = false;
-			Element = EvaluateOclInDB("Stock.AllInstances->select(StockDescription = '" + aStockDescription + "')", 1);
+			Element = EvaluateOclInDB("Stock.AllInstances->select(StockDescription = '" + (aStockDescription ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'") + "')", 1);
 			if (Element != null && Element is Stock)
 			{
 				Stock = Element as Stock;

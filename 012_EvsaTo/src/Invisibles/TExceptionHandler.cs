@@ -46,7 +46,7 @@ namespace Invisibles
 				}
 				else
 				{
-					this.FOnError(sender, new System.UnhandledExceptionEventArgs(e, false));
+					this.FOnError(sender, new System.UnhandledExceptionEventArgs(e.Exception, false));
 				}
 			}
 			if (this.FExitOnError)
@@ -137,6 +137,7 @@ namespace Invisibles
 			string DateTimeLine;
 			System.DateTime EntryDate;
 			bool RemovedInactive = false;
+			bool Completed = false;
 			bool CreatedNewFile = false;
 			System.IO.StreamWriter NewLogWriter = null;
 
@@ -210,11 +211,12 @@ namespace Invisibles
 											NewLogWriter.WriteLine(LogLine);
 										}
 										LogLine = OldLogReader.ReadLine();
-									} while (OldLogReader.Peek() != -1);
+									} while (LogLine != null);
 									NewLogWriter.Flush();
 								}
 							}
 						}
+						Completed = true;
 					}
 					finally
 					{
@@ -226,11 +228,11 @@ namespace Invisibles
 						{
 							NewLogWriter.Close();
 						}
-						if (RemovedInactive && System.IO.File.Exists(FileName))
+						if (Completed && RemovedInactive && System.IO.File.Exists(FileName))
 						{
 							System.IO.File.Delete(FileName);
 						}
-						if (NewLogWriter != null)
+						if (Completed && NewLogWriter != null)
 						{
 							System.IO.File.Move(FileName + ".tmp", FileName);
 							System.IO.File.Delete(FileName + ".tmp");

@@ -125,7 +125,7 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
-        public void ResolverHelperBuildsAnUpdateOfAChangedRowThatRuns()
+        public void ResolverHelperBuildsAnUpdateOfAChangedRowAndADeleteOfItThatRun()
         {
             db.Run("INSERT INTO Items (Id, Name, Qty) VALUES (?, ?, ?)", 30, "Helmet", (short)1);
             var provider = new DataProvider("Items", new BdpDataAdapter(new BdpCommand("SELECT Id, Name, Qty FROM Items", db.Connection)), "Items");
@@ -150,7 +150,17 @@ namespace JaldeNo.Tests
             Assert.Equal(1, update.ExecuteNonQuery());
             Assert.Equal(0, update.ExecuteNonQuery());
             Assert.Equal(2, Convert.ToInt32(db.Scalar("SELECT Qty FROM Items WHERE Id = 30")));
-            db.Run("DELETE FROM Items WHERE Id = 30");
+
+            row.AcceptChanges();
+            row.Delete();
+            var delete = new BdpCommand("", db.Connection);
+            where = BdpResolverHelper.GenerateColList(resolver, schema.Rows, delete, ColumnListType.NameEqQuestion, true, BdpUpdateMode.Changed);
+            Assert.Equal("id = ?", where);
+            delete.CommandText = BdpResolverHelper.Delete + "Items" + BdpResolverHelper.Where + where;
+            foreach (BdpParameter p in delete.Parameters)
+                p.Value = row[p.SourceColumn, p.SourceVersion];
+            Assert.Equal(1, delete.ExecuteNonQuery());
+            Assert.Null(db.Scalar("SELECT Name FROM Items WHERE Id = 30"));
         }
     }
 }

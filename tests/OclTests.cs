@@ -117,6 +117,7 @@ namespace JaldeNo.Tests
             Assert.Equal(2, space.Evaluate("GroupMember.allInstances->select(MemberCustomer.LastName = 'Smith')->size").AsObject);
             Assert.Equal(2, space.Evaluate(g1.AsIObject(), "self.Members.MemberItems->size").AsObject);
             Assert.Equal(2, space.Evaluate("StockItem.allInstances->first.Hired->size").AsObject);
+            Assert.Equal(true, space.Evaluate(g1.AsIObject(), "self.existing").AsObject);
         }
 
         [Fact]

@@ -232,6 +232,23 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void RetailStockWithAQuoteInItsDescriptionIsSavedOnceAndRefusedTheSecondTime()
+        {
+            var space = Space();
+            var category = new Category(space) { CategoryName = "Retail" };
+            space.UpdateDatabase();
+            foreach (int boxes in new[] { 0, 1 })
+            {
+                using var form = new TRetailStockAddEdit(space) { CurrentCategory = category, BindingContext = new BindingContext() };
+                Boxes(() => form.Show());
+                Field<TextBox>(form, "txtPrice").Text = "4";
+                Field<TextBox>(form, "txtStockDescription").Text = "Kid's Wax";
+                Assert.Equal(boxes, Click(form, "btnOK_Click"));
+                space.UpdateDatabase();
+            }
+        }
+
+        [Fact]
         public void StockTypeSelectorNeedsATypeAndGivesTheOneChosen()
         {
             using var selector = new TStockTypeSelector();

@@ -71,11 +71,15 @@ namespace JaldeNo.Tests
         /// <summary>The backup window as its Load leaves it, on the tests' database and zip file.</summary>
         private static TBackupMain Open(string zip)
         {
-            // It reads its config from the current folder: the one its build copied beside the tests.
-            string folder = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(Part009Tests).Assembly.Location);
+            // It reads its config from its startup folder (the test runner's): the one its build
+            // copied beside the tests goes there while it starts.
+            string config = Path.Combine(Application.StartupPath, "HireBackup.exe.config");
+            bool copied = !File.Exists(config);
+            if (copied)
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Part009Tests).Assembly.Location), "HireBackup.exe.config"), config);
             var form = new TBackupMain();
-            Environment.CurrentDirectory = folder;
+            if (copied)
+                File.Delete(config);
             typeof(TBackupMain).GetField("Silent", Members).SetValue(form, true);
             typeof(TBackupMain).GetMethod("LoadDBSettings", Members).Invoke(form, null);
             typeof(TBackupMain).GetField("Database", Members).SetValue(form, Db);

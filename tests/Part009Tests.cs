@@ -68,6 +68,23 @@ namespace JaldeNo.Tests
             File.Delete(notes);
         }
 
+        [Fact]
+        public void ABackupOverALargerOneOfTheSameNameHoldsOnlyTheNewFile()
+        {
+            string big = Path.Combine(Path.GetTempPath(), "HireBackupBig.bak"), small = Path.Combine(Path.GetTempPath(), "HireBackupSmall.bak");
+            File.WriteAllText(big, string.Concat(Enumerable.Range(0, 5000).Select(i => i + " row\n")));
+            File.WriteAllText(small, "1 row");
+            string zip = Path.Combine(Path.GetTempPath(), "HireBackupTwice.zip");
+            File.Delete(zip);
+            new TGraniteZip(zip).AddToZipFile(big);
+            new TGraniteZip(zip).AddToZipFile(small);
+            using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip))
+                Assert.Equal("HireBackupSmall.bak", archive.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Single().Name);
+            File.Delete(big);
+            File.Delete(small);
+            File.Delete(zip);
+        }
+
         /// <summary>The backup window as its Load leaves it, on the tests' database and zip file.</summary>
         private static TBackupMain Open(string zip)
         {

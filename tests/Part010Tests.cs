@@ -61,6 +61,18 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void RetailStockThatAsksItsPriceKeepsThePriceEntered()
+        {
+            PricingPeriod weekend = Period(1, 3);
+            var stockContent = new Content();
+            stockContent.set_MemberByIndex(Stock.Eco_LoopbackIndices.StockPrice, new ArrayList { Price(weekend, 20) });
+            var stock = new RetailStock(stockContent) { StockCategory = new Category(new Content()) { UseCategoryPricing = false }, AskPrice = true };
+            var member = new GroupMember(new Content()) { UseAdultPrice = true, MemberCustomer = new Customer(new Content()) { DefaultDiscount = 0 } };
+            var item = new HiredItem(new Content()) { HiredStockItem = new StockItem(new Content()) { ParentStock = stock }, ItemMember = member, Discount = 0, ItemPrice = 12.5 };
+            Assert.Equal(12.5, item.CalculatePrice(false, false));
+        }
+
+        [Fact]
         public void DiscountAboveTheStockCapIsClippedAndRefused()
         {
             PricingPeriod weekend = Period(1, 3);

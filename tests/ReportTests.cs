@@ -427,7 +427,7 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
-        public void HiresDuringPeriodListHiresPickedUpOrReturnedInTheRange()
+        public void HiresDuringPeriodListHiresOutAtAnyTimeInTheRange()
         {
             var space = new ReportEcoSpace(db.Mapper);
             Hire(space, "H1", new DateTime(2026, 6, 1), new DateTime(2026, 6, 3), null);
@@ -437,9 +437,9 @@ namespace JaldeNo.Tests
 
             var read = new ReportEcoSpace(PersistenceDatabase.Connect(db));
             string text = ReportTests.Preview(Run(new THiresDuringPeriodReport(read), new DateTime(2026, 6, 1), new DateTime(2026, 6, 5)));
-            Assert.Contains("Rows: 2", text);
+            Assert.Contains("Rows: 3", text);
             Assert.True(text.IndexOf("H1") > 0 && text.IndexOf("H1") < text.IndexOf("H2"), text);
-            Assert.DoesNotContain("H3", text);
+            Assert.Contains("H3", text);
             Assert.Contains("Rows: 0", ReportTests.Preview(Run(new THiresDuringPeriodReport(read), new DateTime(2026, 7, 1), new DateTime(2026, 7, 5))));
         }
 

@@ -388,6 +388,12 @@ namespace JaldeNo.Tests
             Assert.DoesNotContain("D2", text);
             Assert.DoesNotContain("D3", text);
             Assert.Contains("Rows: 0", DueBack(new DateTime(2026, 9, 1), new DateTime(2026, 9, 30)));
+
+            // A machine whose regional settings write times with a dot lists the same hire.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fi-FI");
+            try { Assert.Contains("D1", DueBack(new DateTime(2026, 8, 4), new DateTime(2026, 8, 7))); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         private string Payments(DateTime start, DateTime end)

@@ -229,6 +229,17 @@ namespace JaldeNo.Tests
             Assert.Equal(12.5, stock.StockPrice[0].Price);
             Assert.True(stock.AskPrice);
             Assert.Same(category, stock.StockCategory);
+
+            // An item whose category is priced by category is not in the list: its edit keeps the category.
+            var priced = new Category(space) { CategoryName = "Priced", UseCategoryPricing = true };
+            stock.StockCategory = priced;
+            space.UpdateDatabase();
+            using var edit = new TRetailStockAddEdit(space, stock) { BindingContext = new BindingContext() };
+            Boxes(() => edit.Show());
+            Field<TextBox>(edit, "txtStockDescription").Text = "Race Wax";
+            Assert.Equal(0, Click(edit, "btnOK_Click"));
+            Assert.Equal("Race Wax", stock.StockDescription);
+            Assert.Same(priced, stock.StockCategory);
         }
 
         [Fact]

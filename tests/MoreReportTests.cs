@@ -70,6 +70,13 @@ namespace JaldeNo.Tests
             Assert.Contains("XRLabel26: $65.00", text);
             Assert.Contains("xrlHireItemsValue: $100.00", text);
             Assert.DoesNotContain("99", text);
+
+            // Hires picked up at two times of one day are one day's group.
+            var day = new ReportEcoSpace(db.Mapper);
+            Item(day, NewHire(day, "S5", new DateTime(2027, 1, 12, 9, 0, 0), new DateTime(2027, 1, 13)), Ski(day, "SE"), 30);
+            Item(day, NewHire(day, "S6", new DateTime(2027, 1, 12, 15, 0, 0), new DateTime(2027, 1, 13)), Ski(day, "SF"), 12);
+            Save(day);
+            Assert.Contains("XRLabel26: $42.00", Run(new THireSummaryReport(Read()), new DateTime(2027, 1, 12), new DateTime(2027, 1, 12)));
         }
 
         [Fact]

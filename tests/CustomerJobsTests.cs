@@ -185,7 +185,7 @@ namespace JaldeNo.Tests
             typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(find, old);
             Closed(customers, "FindCustomer_Closed", find); // the old customer is the current row
 
-            var merge = Own(new TFindCustomer(space) { DialogResult = DialogResult.OK });
+            var merge = Own(new TFindCustomer(space) { DialogResult = DialogResult.OK, OldCustomer = old }); // as CustomerMerge opens it on the current row
             typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(merge, keep);
             Assert.Single(Answer(() => Closed(customers, "FindMergeCustomer_Closed", merge))); // "All Hires for Customer ... Moved to ..."
 

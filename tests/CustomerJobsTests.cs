@@ -175,7 +175,8 @@ namespace JaldeNo.Tests
             var member = NewMember(space, old, "Merge");
             new AdditionalNumber(space) { AdditionalCustomerNumber = "M-1", ParentCustomer = old };
             old.InterestedInPurchasing.Add(new StockItem(space) { ParentStock = new Stock(space) { StockCode = "MRG" } });
-            NewCustomer(space, "Kim", "Kept");
+            NewCustomer(space, "Kim", "Kept").CustomerNumber = "500201";
+            space.UpdateDatabase();
             space = Space(); // the customers as the program reads them
             old = (Customer)space.OclService.Evaluate("Customer.allInstances->select(LastName = 'Merged')->first").AsObject;
             var keep = (Customer)space.OclService.Evaluate("Customer.allInstances->select(LastName = 'Kept')->first").AsObject;
@@ -187,6 +188,8 @@ namespace JaldeNo.Tests
 
             var merge = Own(new TFindCustomer(space) { DialogResult = DialogResult.OK, OldCustomer = old }); // as CustomerMerge opens it on the current row
             typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(merge, keep);
+            typeof(TFindCustomer).GetField("FCustomer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(find, keep);
+            Closed(customers, "FindCustomer_Closed", find); // the row moves on to the kept customer while the merge finder is open
             Assert.Single(Answer(() => Closed(customers, "FindMergeCustomer_Closed", merge))); // "All Hires for Customer ... Moved to ..."
 
             var read = Space();

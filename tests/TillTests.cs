@@ -74,6 +74,33 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void TwoEqualPaymentsForTwoMembersOwingTheSameGoOneToEach()
+        {
+            var space = Hire("Twin", DateTime.Today.AddDays(1), out Hire hire);
+            var second = new GroupMember(space) { MemberHire = hire, UseAdultPrice = true, MemberCustomer = new Customer(space) { FirstName = "Al", LastName = "Twin" } };
+            space.UpdateDatabase();
+            Assert.Equal(DialogResult.OK, new TfrmAddHireItem(space, second, "Twin").DialogResult);
+            new Tender(space) { TenderName = "Eftpos" };
+            new Staff(space) { StaffCode = "TW", FirstName = "Tam", LastName = "Wu" };
+            space.UpdateDatabase();
+            frmMain.SystemDefaults.PromptForBondAtPickup = true; // picked up tomorrow: no bond asked for now
+
+            var payment = new TfrmPayment(space, hire);
+            Assert.Equal(0, Boxes(() => payment.Show()));
+            foreach (GroupMember member in hire.Members)
+            {
+                Field<ComboBox>(payment, "cbTenders").SelectedIndex = 1;
+                Field<TextBox>(payment, "txtAmount").Text = member.BalanceOwing.ToString();
+                Field<TextBox>(payment, "txtStaffCode").Text = "TW";
+                Click(payment, "btnOK_Click"); // the second leaves no balance: "Print the docket?", answered no
+            }
+            Assert.True(payment.IsDisposed);
+
+            var read = (Hire)new MemoryHireSpace(db.Mapper).OclService.Evaluate("Hire.allInstances->select(GroupName = 'Twin')->first").AsObject;
+            Assert.All(read.Members.Cast<GroupMember>(), m => Assert.Equal(0, m.BalanceOwing));
+        }
+
+        [Fact]
         public void DocketGoesToTheAgreementPrinterSetting()
         {
             string docket = (string)WithSettings.Run(PrintDocket, "HireDocketLogo.ImageUrl", "logo.gif");

@@ -136,6 +136,10 @@ namespace JaldeNo.Tests
             Field<TextBox>(form, "txtNewPrice").Text = "42.50";
             Assert.Equal(0, Click(form, "btnOK_Click"));
             Assert.Equal(42.5, form.NewPrice);
+            var none = new TfrmChangePrice(50.0);
+            Field<TextBox>(none, "txtPercentage").Text = "0";
+            Assert.Equal(0, Click(none, "btnOK_Click"));
+            Assert.Equal(0, none.PercentageDiscount); // no discount, not the whole price
         }
 
         [Fact]

@@ -1,4 +1,4 @@
-// Node kinds of the OCL syntax tree beside those in BoldOclClasses.2.cs, which the parser backend
+// Node kinds of the OCL syntax tree beside those in BoldOclNodes.cs, which the parser backend
 // makes and the semantic checker and evaluator visit; the variable environment of a check or
 // evaluation; and the dictionary of installed OCL operations.
 namespace Elrevia.Eco.Internal

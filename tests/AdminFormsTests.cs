@@ -8,7 +8,7 @@ using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 18: the options, registration and system access jobs through their forms.</summary>
+    /// <summary>The options, registration and system access jobs through their forms.</summary>
     public class AdminFormsTests
     {
         /// <summary>The client's ecospace on the test's own database, started as TfrmMain starts it (schema evolved on first use).</summary>

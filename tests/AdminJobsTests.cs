@@ -13,7 +13,7 @@ using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 18: the main window's layout, about, error log and staff jobs through the forms' own code.</summary>
+    /// <summary>The main window's layout, about, error log and staff jobs through the forms' own code.</summary>
     public class AdminJobsTests
     {
         /// <summary>The main window on the space, its program folder a fresh one (where the layouts are kept).</summary>

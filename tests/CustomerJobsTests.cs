@@ -12,7 +12,7 @@ using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 14: the customer jobs of the main window, through the forms' own code on PostgreSQL.</summary>
+    /// <summary>The customer jobs of the main window, through the forms' own code on PostgreSQL.</summary>
     public class CustomerJobsTests : IClassFixture<PersistenceDatabase>, IDisposable
     {
         private readonly PersistenceDatabase db;

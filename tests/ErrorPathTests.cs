@@ -10,7 +10,7 @@ using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 27: a wrong staff code in the staff dialogs, and a client whose server is not running.</summary>
+    /// <summary>A wrong staff code in the staff dialogs, and a client whose server is not running.</summary>
     public class ErrorPathTests : IClassFixture<PersistenceDatabase>
     {
         private readonly PersistenceDatabase db;

@@ -11,7 +11,7 @@ using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 16: the grids bound to handles are told of their lists and rows under Mono.</summary>
+    /// <summary>The grids bound to handles are told of their lists and rows under Mono.</summary>
     public class GridRefreshTests : IClassFixture<PersistenceDatabase>
     {
         private readonly PersistenceDatabase db;

@@ -12,7 +12,7 @@ using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 16: the hire screen's jobs, through its forms' own code on a hire stored in PostgreSQL.</summary>
+    /// <summary>The hire screen's jobs, through its forms' own code on a hire stored in PostgreSQL.</summary>
     public class HireScreenTests : IClassFixture<PersistenceDatabase>, IDisposable
     {
         private readonly PersistenceDatabase db;

@@ -10,7 +10,7 @@ using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 24: the suburb list's file and the DIN chart row edit.</summary>
+    /// <summary>The suburb list's file and the DIN chart row edit.</summary>
     public class LocationAndDinRowTests
     {
         /// <summary>Each suburb typed for a new customer is written to the location file on close and offered by the next starts' defaults.</summary>

@@ -9,7 +9,7 @@ using static JaldeNo.Tests.FormDriver;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 16: a member added to a hire becomes current while the items grid has the focus.</summary>
+    /// <summary>A member added to a hire becomes current while the items grid has the focus.</summary>
     public class MemberPositionTests : IClassFixture<PersistenceDatabase>
     {
         private readonly PersistenceDatabase db;

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace JaldeNo.Tests
 {
-    /// <summary>Issue 25: the Stock Inquiry's grids show the rows of the category chosen.</summary>
+    /// <summary>The Stock Inquiry's grids show the rows of the category chosen.</summary>
     public class StockInquiryGridTests : IClassFixture<PersistenceDatabase>
     {
         private readonly PersistenceDatabase db;

@@ -6,16 +6,16 @@ namespace EvsaTo.JaldeNo
 	public partial class TEcoDialog
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class l : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTEcoDialog : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
-			public static l lj;
-			public l()
+			public static MetaTEcoDialog Instance;
+			public MetaTEcoDialog()
 			{
 				FInstanceTypeHandle = typeof(TEcoDialog).TypeHandle;
 			}
-			static l()
+			static MetaTEcoDialog()
 			{
-				lj = new l();
+				Instance = new MetaTEcoDialog();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TEcoDialog).TypeHandle);
 			}
 		}
@@ -23,16 +23,16 @@ namespace EvsaTo.JaldeNo
 	public partial class TDataForm
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class ah : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTDataForm : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
-			public static ah me;
-			public ah()
+			public static MetaTDataForm Instance;
+			public MetaTDataForm()
 			{
 				FInstanceTypeHandle = typeof(TDataForm).TypeHandle;
 			}
-			static ah()
+			static MetaTDataForm()
 			{
-				me = new ah();
+				Instance = new MetaTDataForm();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDataForm).TypeHandle);
 			}
 		}
@@ -40,16 +40,16 @@ namespace EvsaTo.JaldeNo
 	public partial class TLabelsBase
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class bh : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTLabelsBase : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
-			public static bh nd;
-			public bh()
+			public static MetaTLabelsBase Instance;
+			public MetaTLabelsBase()
 			{
 				FInstanceTypeHandle = typeof(TLabelsBase).TypeHandle;
 			}
-			static bh()
+			static MetaTLabelsBase()
 			{
-				nd = new bh();
+				Instance = new MetaTLabelsBase();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLabelsBase).TypeHandle);
 			}
 		}
@@ -57,16 +57,16 @@ namespace EvsaTo.JaldeNo
 	public partial class TReportBase
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class bk : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTReportBase : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
-			public static bk nh;
-			public bk()
+			public static MetaTReportBase Instance;
+			public MetaTReportBase()
 			{
 				FInstanceTypeHandle = typeof(TReportBase).TypeHandle;
 			}
-			static bk()
+			static MetaTReportBase()
 			{
-				nh = new bk();
+				Instance = new MetaTReportBase();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TReportBase).TypeHandle);
 			}
 		}
@@ -74,9 +74,9 @@ namespace EvsaTo.JaldeNo
 	public partial class TSystemDefaults
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class h : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTSystemDefaults : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
-			public h()
+			public MetaTSystemDefaults()
 			{
 				FInstanceTypeHandle = typeof(TSystemDefaults).TypeHandle;
 			}
@@ -85,9 +85,9 @@ namespace EvsaTo.JaldeNo
 	public partial class TTempPickingLabel
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class dr : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTTempPickingLabel : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
-			public dr()
+			public MetaTTempPickingLabel()
 			{
 				FInstanceTypeHandle = typeof(TTempPickingLabel).TypeHandle;
 			}
@@ -96,9 +96,9 @@ namespace EvsaTo.JaldeNo
 	public partial class THourSummary
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class du : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTHourSummary : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
-			public du()
+			public MetaTHourSummary()
 			{
 				FInstanceTypeHandle = typeof(THourSummary).TypeHandle;
 			}
@@ -107,9 +107,9 @@ namespace EvsaTo.JaldeNo
 	public partial class TTempBarcodeLabel
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class bi : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTTempBarcodeLabel : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
-			public bi()
+			public MetaTTempBarcodeLabel()
 			{
 				FInstanceTypeHandle = typeof(TTempBarcodeLabel).TypeHandle;
 			}

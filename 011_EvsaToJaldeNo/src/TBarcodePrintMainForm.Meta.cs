@@ -23,7 +23,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaTBarcodePrintMainForm : TDataForm.ah
+		public class MetaTBarcodePrintMainForm : TDataForm.MetaTDataForm
 		{
 			/// <summary>
 			/// Set once by the static constructor below. Every caller shares this one metaclass
@@ -38,7 +38,7 @@ namespace EvsaTo.JaldeNo
 				FInstanceTypeHandle = typeof(TBarcodePrintMainForm).TypeHandle;
 				// The parent metaclass must match the real base class TDataForm, or class-parent
 				// walks will skip a level.
-				FClassParent = TDataForm.ah.me;
+				FClassParent = TDataForm.MetaTDataForm.Instance;
 			}
 			static MetaTBarcodePrintMainForm()
 			{

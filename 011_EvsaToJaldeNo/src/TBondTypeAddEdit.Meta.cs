@@ -24,7 +24,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaTBondTypeAddEdit : TEcoDialog.l
+		public class MetaTBondTypeAddEdit : TEcoDialog.MetaTEcoDialog
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -38,7 +38,7 @@ namespace EvsaTo.JaldeNo
 				FInstanceTypeHandle = typeof(TBondTypeAddEdit).TypeHandle;
 				// The parent metaclass reflects the real base class TEcoDialog. It must change if
 				// the base class changes.
-				FClassParent = TEcoDialog.l.lj;
+				FClassParent = TEcoDialog.MetaTEcoDialog.Instance;
 			}
 
 			static MetaTBondTypeAddEdit()

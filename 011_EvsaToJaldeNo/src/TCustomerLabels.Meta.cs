@@ -22,7 +22,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaTCustomerLabels : TLabelsBase.bh
+		public class MetaTCustomerLabels : TLabelsBase.MetaTLabelsBase
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -34,7 +34,7 @@ namespace EvsaTo.JaldeNo
 				// Creation and type checks resolve to TCustomerLabels through this handle.
 				FInstanceTypeHandle = typeof(TCustomerLabels).TypeHandle;
 				// Must follow the base class TLabelsBase, or walks up the class parents go wrong.
-				FClassParent = TLabelsBase.bh.nd;
+				FClassParent = TLabelsBase.MetaTLabelsBase.Instance;
 			}
 
 			static MetaTCustomerLabels()

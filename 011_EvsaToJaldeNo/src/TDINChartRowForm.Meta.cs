@@ -16,7 +16,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTDINChartRowForm : TEcoDialog.l
+		public class MetaTDINChartRowForm : TEcoDialog.MetaTEcoDialog
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -28,7 +28,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation and type checks to TDINChartRowForm.
 				FInstanceTypeHandle = typeof(TDINChartRowForm).TypeHandle;
 				// Parent metaclass for the base class TEcoDialog.
-				FClassParent = TEcoDialog.l.lj;
+				FClassParent = TEcoDialog.MetaTEcoDialog.Instance;
 			}
 
 			static MetaTDINChartRowForm()

@@ -23,7 +23,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTEcoDataFrame : TEcoFrame.g
+		public class MetaTEcoDataFrame : TEcoFrame.MetaTEcoFrame
 		{
 			/// <summary>
 			/// Derived metaclasses read this field as their parent. The static constructor assigns
@@ -37,7 +37,7 @@ namespace EvsaTo.JaldeNo
 				// replace it.
 				FInstanceTypeHandle = typeof(TEcoDataFrame).TypeHandle;
 				// Parent metaclass for the base class TEcoFrame.
-				FClassParent = TEcoFrame.g.aj;
+				FClassParent = TEcoFrame.MetaTEcoFrame.Instance;
 			}
 
 			static MetaTEcoDataFrame()

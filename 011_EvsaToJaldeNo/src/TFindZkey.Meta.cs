@@ -21,7 +21,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTFindZkey : TEcoDialog.l
+		public class MetaTFindZkey : TEcoDialog.MetaTEcoDialog
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -33,7 +33,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation and type checks to TFindZkey.
 				FInstanceTypeHandle = typeof(TFindZkey).TypeHandle;
 				// Parent metaclass for the base class TEcoDialog.
-				FClassParent = TEcoDialog.l.lj;
+				FClassParent = TEcoDialog.MetaTEcoDialog.Instance;
 			}
 
 			static MetaTFindZkey()

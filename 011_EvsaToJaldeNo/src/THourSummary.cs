@@ -62,40 +62,40 @@ namespace EvsaTo.JaldeNo {
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static string ClassName(du Self) {
+        public static string ClassName(MetaTHourSummary Self) {
             string v = TObjectHelper.ClassName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static bool ClassNameIs(du Self, [System.Runtime.InteropServices.In] string Name) {
+        public static bool ClassNameIs(MetaTHourSummary Self, [System.Runtime.InteropServices.In] string Name) {
             bool v = TObjectHelper.ClassNameIs(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(du Self) {
+        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTHourSummary Self) {
             Elrevia.Delphi.__na21253d601aa31a4612b438b v = TObjectHelper.ClassParent(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static Type ClassInfo(du Self) {
+        public static Type ClassInfo(MetaTHourSummary Self) {
             Type v = TObjectHelper.ClassInfo(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static bool InheritsFrom(du Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(MetaTHourSummary Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
             bool v = TObjectHelper.InheritsFrom(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static System.Reflection.MemberInfo MethodAddress(du Self, [System.Runtime.InteropServices.In] string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(MetaTHourSummary Self, [System.Runtime.InteropServices.In] string AName) {
             System.Reflection.MemberInfo ACode;
             ACode = TObjectHelper.MethodAddress(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
             System.Reflection.MemberInfo v = ACode;
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static string MethodName(du Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(MetaTHourSummary Self, System.Reflection.MemberInfo ACode) {
             string v = TObjectHelper.MethodName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
             return v;
         }

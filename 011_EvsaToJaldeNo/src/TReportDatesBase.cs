@@ -22,7 +22,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaTReportDatesBase : TReportBase.bk
+		public class MetaTReportDatesBase : TReportBase.MetaTReportBase
 		{
 			/// <summary>
 			/// Derived metaclasses read this field as their parent. It must be assigned before they
@@ -36,7 +36,7 @@ namespace EvsaTo.JaldeNo
 				// replace it.
 				FInstanceTypeHandle = typeof(TReportDatesBase).TypeHandle;
 				// Parent metaclass for the base class TReportBase.
-				FClassParent = TReportBase.bk.nh;
+				FClassParent = TReportBase.MetaTReportBase.Instance;
 			}
 
 			static MetaTReportDatesBase()

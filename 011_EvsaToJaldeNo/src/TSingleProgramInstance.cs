@@ -112,38 +112,38 @@ namespace EvsaTo.JaldeNo {
         }
         
         [TMethod(4)]
-        public static string ClassName(TSingleProgramInstance.b Self) {
+        public static string ClassName(TSingleProgramInstance.MetaTSingleProgramInstance Self) {
             return ((TObjectHelper.ClassName(((__na21253d601aa31a4612b438b)(Self)))));
         }
         
         [TMethod(4)]
-        public static bool ClassNameIs(TSingleProgramInstance.b Self, [In()] string Name) {
+        public static bool ClassNameIs(TSingleProgramInstance.MetaTSingleProgramInstance Self, [In()] string Name) {
             return ((TObjectHelper.ClassNameIs(((__na21253d601aa31a4612b438b)(Self)), Name)));
         }
         
         [TMethod(4)]
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TSingleProgramInstance.b Self) {
+        public static __na21253d601aa31a4612b438b ClassParent(TSingleProgramInstance.MetaTSingleProgramInstance Self) {
             return ((TObjectHelper.ClassParent(((__na21253d601aa31a4612b438b)(Self)))));
         }
         
         [TMethod(4)]
-        public static Type ClassInfo(TSingleProgramInstance.b Self) {
+        public static Type ClassInfo(TSingleProgramInstance.MetaTSingleProgramInstance Self) {
             return ((TObjectHelper.ClassInfo(((__na21253d601aa31a4612b438b)(Self)))));
         }
         
         [TMethod(4)]
-        public static bool InheritsFrom(TSingleProgramInstance.b Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TSingleProgramInstance.MetaTSingleProgramInstance Self, __na21253d601aa31a4612b438b AClass) {
             return ((TObjectHelper.InheritsFrom(((__na21253d601aa31a4612b438b)(Self)), AClass)));
         }
         
         [TMethod(4)]
-        public static MemberInfo MethodAddress(TSingleProgramInstance.b Self, [In()] string AName) {
+        public static MemberInfo MethodAddress(TSingleProgramInstance.MetaTSingleProgramInstance Self, [In()] string AName) {
             return ((TObjectHelper.MethodAddress(((__na21253d601aa31a4612b438b)(Self)), AName)));
         }
         
         [TMethod(4)]
-        public static string MethodName(TSingleProgramInstance.b Self, MemberInfo ACode) {
+        public static string MethodName(TSingleProgramInstance.MetaTSingleProgramInstance Self, MemberInfo ACode) {
             return ((TObjectHelper.MethodName(((__na21253d601aa31a4612b438b)(Self)), ACode)));
         }
         

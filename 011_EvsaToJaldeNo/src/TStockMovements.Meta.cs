@@ -21,7 +21,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTStockMovements : TDataForm.ah
+		public class MetaTStockMovements : TDataForm.MetaTDataForm
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -33,7 +33,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation and type checks to TStockMovements.
 				FInstanceTypeHandle = typeof(TStockMovements).TypeHandle;
 				// Parent metaclass for the base class TDataForm. It must follow the declared base.
-				FClassParent = TDataForm.ah.me;
+				FClassParent = TDataForm.MetaTDataForm.Instance;
 			}
 
 			static MetaTStockMovements()

@@ -96,38 +96,38 @@ namespace EvsaTo.JaldeNo
         }
 
         [TMethod(4u)]
-        public static String ClassName(bi Self)
+        public static String ClassName(MetaTTempBarcodeLabel Self)
         {
             return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
         }
         [TMethod(4u)]
-        public static bool ClassNameIs(bi Self, [In]String Name)
+        public static bool ClassNameIs(MetaTTempBarcodeLabel Self, [In]String Name)
         {
             return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
         }
         [TMethod(4u)]
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bi Self)
+        public static __na21253d601aa31a4612b438b ClassParent(MetaTTempBarcodeLabel Self)
         {
             return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
         }
         [TMethod(4u)]
-        public static System.Type ClassInfo(bi Self)
+        public static System.Type ClassInfo(MetaTTempBarcodeLabel Self)
         {
             return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
         }
         [TMethod(4u)]
-        public static bool InheritsFrom(bi Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaTTempBarcodeLabel Self, __na21253d601aa31a4612b438b AClass)
         {
             return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
         }
         [TMethod(4u)]
-        public static System.Reflection.MemberInfo MethodAddress(bi Self, [In]String AName)
+        public static System.Reflection.MemberInfo MethodAddress(MetaTTempBarcodeLabel Self, [In]String AName)
         {
             return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
         }
         [TMethod(4u)]
-        public static String MethodName(bi Self, System.Reflection.MemberInfo ACode)
+        public static String MethodName(MetaTTempBarcodeLabel Self, System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
         }

@@ -22,7 +22,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTViewHires : TDataForm.ah
+		public class MetaTViewHires : TDataForm.MetaTDataForm
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -34,7 +34,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation to TViewHires.
 				FInstanceTypeHandle = typeof(TViewHires).TypeHandle;
 				// Parent metaclass for the base class TDataForm.
-				FClassParent = TDataForm.ah.me;
+				FClassParent = TDataForm.MetaTDataForm.Instance;
 			}
 
 			static MetaTViewHires()

@@ -22,7 +22,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTfrmAdditionalNumbers : TDataForm.ah
+		public class MetaTfrmAdditionalNumbers : TDataForm.MetaTDataForm
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -34,7 +34,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation to TfrmAdditionalNumbers.
 				FInstanceTypeHandle = typeof(TfrmAdditionalNumbers).TypeHandle;
 				// Parent metaclass for the base class TDataForm. It must match the declared base.
-				FClassParent = TDataForm.ah.me;
+				FClassParent = TDataForm.MetaTDataForm.Instance;
 			}
 
 			static MetaTfrmAdditionalNumbers()

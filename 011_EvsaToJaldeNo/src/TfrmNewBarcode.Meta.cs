@@ -21,7 +21,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTfrmNewBarcode : TEcoDialog.l
+		public class MetaTfrmNewBarcode : TEcoDialog.MetaTEcoDialog
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -33,7 +33,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation to TfrmNewBarcode.
 				FInstanceTypeHandle = typeof(TfrmNewBarcode).TypeHandle;
 				// Parent metaclass for the base class TEcoDialog.
-				FClassParent = TEcoDialog.l.lj;
+				FClassParent = TEcoDialog.MetaTEcoDialog.Instance;
 			}
 
 			static MetaTfrmNewBarcode()

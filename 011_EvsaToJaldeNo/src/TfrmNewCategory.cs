@@ -21,7 +21,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTfrmNewCategory : TEcoDialog.l
+		public class MetaTfrmNewCategory : TEcoDialog.MetaTEcoDialog
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -33,7 +33,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation to TfrmNewCategory.
 				FInstanceTypeHandle = typeof(TfrmNewCategory).TypeHandle;
 				// Parent metaclass for the base class TEcoDialog. It must match the declared base.
-				FClassParent = TEcoDialog.l.lj;
+				FClassParent = TEcoDialog.MetaTEcoDialog.Instance;
 			}
 
 			static MetaTfrmNewCategory()

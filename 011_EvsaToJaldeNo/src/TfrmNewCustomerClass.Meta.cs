@@ -21,7 +21,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTfrmNewCustomerClass : TEcoDialog.l
+		public class MetaTfrmNewCustomerClass : TEcoDialog.MetaTEcoDialog
 		{
 			/// <summary>
 			/// Shared metaclass object, assigned only by the static constructor.
@@ -34,7 +34,7 @@ namespace EvsaTo.JaldeNo
 				FInstanceTypeHandle = typeof(TfrmNewCustomerClass).TypeHandle;
 				// Parent metaclass for the base class TEcoDialog. Keep it in step with the
 				// declared base.
-				FClassParent = TEcoDialog.l.lj;
+				FClassParent = TEcoDialog.MetaTEcoDialog.Instance;
 			}
 
 			static MetaTfrmNewCustomerClass()

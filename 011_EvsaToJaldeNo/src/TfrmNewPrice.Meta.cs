@@ -23,7 +23,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTfrmNewPrice : TEcoDialog.l
+		public class MetaTfrmNewPrice : TEcoDialog.MetaTEcoDialog
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -35,7 +35,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation to TfrmNewPrice.
 				FInstanceTypeHandle = typeof(TfrmNewPrice).TypeHandle;
 				// Parent metaclass for the base class TEcoDialog.
-				FClassParent = TEcoDialog.l.lj;
+				FClassParent = TEcoDialog.MetaTEcoDialog.Instance;
 			}
 
 			static MetaTfrmNewPrice()

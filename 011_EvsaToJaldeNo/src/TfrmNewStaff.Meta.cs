@@ -22,7 +22,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTfrmNewStaff : TEcoDialog.l
+		public class MetaTfrmNewStaff : TEcoDialog.MetaTEcoDialog
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -34,7 +34,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation and type checks to TfrmNewStaff.
 				FInstanceTypeHandle = typeof(TfrmNewStaff).TypeHandle;
 				// Parent metaclass for the base class TEcoDialog.
-				FClassParent = TEcoDialog.l.lj;
+				FClassParent = TEcoDialog.MetaTEcoDialog.Instance;
 			}
 
 			static MetaTfrmNewStaff()

@@ -24,7 +24,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaTfrmPricingPeriods : TEcoWinForm.f
+		public class MetaTfrmPricingPeriods : TEcoWinForm.MetaTEcoWinForm
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.
@@ -36,7 +36,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation to TfrmPricingPeriods.
 				FInstanceTypeHandle = typeof(TfrmPricingPeriods).TypeHandle;
 				// Must follow the base class TEcoWinForm, or class-parent walks break.
-				FClassParent = TEcoWinForm.f.ai;
+				FClassParent = TEcoWinForm.MetaTEcoWinForm.Instance;
 			}
 
 			static MetaTfrmPricingPeriods()

@@ -12,22 +12,22 @@ namespace Invisibles
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class a : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTDefaultErrorDialog : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static a ae;
+      internal static MetaTDefaultErrorDialog Instance;
       
-      public a() 
+      public MetaTDefaultErrorDialog() 
       {
         // Records which type this instance builds; the base class keeps the handle in
         // FInstanceTypeHandle.
         this.FInstanceTypeHandle = typeof(global::Invisibles.TDefaultErrorDialog).TypeHandle;
       }
       
-      static a() 
+      static MetaTDefaultErrorDialog() 
       {
-        // ae is assigned before the outer static constructor runs, so setup that runs there can
+        // Instance is assigned before the outer static constructor runs, so setup that runs there can
         // already read it.
-        ae = new global::Invisibles.TDefaultErrorDialog.a();
+        Instance = new global::Invisibles.TDefaultErrorDialog.MetaTDefaultErrorDialog();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Invisibles.TDefaultErrorDialog).TypeHandle);
         return;
       }
@@ -35,7 +35,7 @@ namespace Invisibles
       /// <summary>
       /// Create and instance of TDefaultErrorDialog and set the exception to display.
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307(System.Exception E)
+      public virtual object Create(System.Exception E)
       {
         // A new dialog is made on every call, and it holds the exception given.
         object result = (object) new global::Invisibles.TDefaultErrorDialog(E);

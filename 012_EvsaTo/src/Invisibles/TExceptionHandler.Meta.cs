@@ -15,21 +15,21 @@ namespace Invisibles
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class c : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTExceptionHandler : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static c ag;
+      internal static MetaTExceptionHandler Instance;
       
-      public c() 
+      public MetaTExceptionHandler() 
       {
         // The handle stored here marks TExceptionHandler as the type this instance creates.
         this.FInstanceTypeHandle = typeof(global::Invisibles.TExceptionHandler).TypeHandle;
       }
       
-      static c() 
+      static MetaTExceptionHandler() 
       {
-        // Assigns ag before forcing the TExceptionHandler static constructor, so ag is never null
+        // Assigns Instance before forcing the TExceptionHandler static constructor, so Instance is never null
         // while that constructor runs.
-        ag = new global::Invisibles.TExceptionHandler.c();
+        Instance = new global::Invisibles.TExceptionHandler.MetaTExceptionHandler();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Invisibles.TExceptionHandler).TypeHandle);
         return;
       }
@@ -37,7 +37,7 @@ namespace Invisibles
       /// <summary>
       /// Create an instance of TExceptionHandler.
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // Every call makes a separate component instance; nothing here shares or caches it.
         object result = (object) new global::Invisibles.TExceptionHandler();

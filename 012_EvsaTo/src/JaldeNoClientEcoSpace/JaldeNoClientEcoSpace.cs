@@ -17,21 +17,21 @@ namespace JaldeNoClientEcoSpace
     /// </summary>
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class o : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTJaldeNoClientEcoSpace : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static o aq;
+      internal static MetaTJaldeNoClientEcoSpace Instance;
       
-      public o() 
+      public MetaTJaldeNoClientEcoSpace() 
       {
         // The handle of TJaldeNoClientEcoSpace records the space type this instance creates.
         this.FInstanceTypeHandle = typeof(TJaldeNoClientEcoSpace).TypeHandle;
       }
       
-      static o() 
+      static MetaTJaldeNoClientEcoSpace() 
       {
-        // aq is set before the client space's static constructor is forced to run, so it is ready
+        // Instance is set before the client space's static constructor is forced to run, so it is ready
         // when that constructor runs.
-        aq = new TJaldeNoClientEcoSpace.o();
+        Instance = new TJaldeNoClientEcoSpace.MetaTJaldeNoClientEcoSpace();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TJaldeNoClientEcoSpace).TypeHandle);
         return;
       }
@@ -39,7 +39,7 @@ namespace JaldeNoClientEcoSpace
       /// <summary>
       /// Default and only constructor
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // The client space has only this parameterless creator, so unlike the server space it
         // takes no practice flag.

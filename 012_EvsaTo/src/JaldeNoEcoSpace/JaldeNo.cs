@@ -18,34 +18,34 @@ namespace JaldeNoEcoSpace
     /// </summary>
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class h : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTJaldeNoEcoSpace : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static h ak;
+      internal static MetaTJaldeNoEcoSpace Instance;
       
-      public h() 
+      public MetaTJaldeNoEcoSpace() 
       {
         // The handle of TJaldeNoEcoSpace marks which object space type this instance
         // creates.
         this.FInstanceTypeHandle = typeof(TJaldeNoEcoSpace).TypeHandle;
       }
       
-      static h() 
+      static MetaTJaldeNoEcoSpace() 
       {
-        // ak is set before the object space's static constructor is forced, so it is already
+        // Instance is set before the object space's static constructor is forced, so it is already
         // available when that constructor runs.
-        ak = new TJaldeNoEcoSpace.h();
+        Instance = new TJaldeNoEcoSpace.MetaTJaldeNoEcoSpace();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TJaldeNoEcoSpace).TypeHandle);
         return;
       }
 
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // Every call returns a separate new space, typed as object.
         object result = (object) new TJaldeNoEcoSpace();
         return result;
       }
 
-      public virtual object __n44d8890f883820620ec58307(bool PracticeVersion)
+      public virtual object Create(bool PracticeVersion)
       {
         // PracticeVersion is passed straight to the space constructor; how it is used is decided
         // there.

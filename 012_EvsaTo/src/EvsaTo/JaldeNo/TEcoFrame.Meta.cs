@@ -13,22 +13,22 @@ namespace EvsaTo.JaldeNo
     /// </summary>
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class g : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTEcoFrame : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static g aj;
+      internal static MetaTEcoFrame Instance;
       
-      public g() 
+      public MetaTEcoFrame() 
       {
         // Stores the TEcoFrame type handle in the base class field, naming the control type this
         // instance creates.
         this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TEcoFrame).TypeHandle;
       }
       
-      static g() 
+      static MetaTEcoFrame() 
       {
-        // aj is assigned first, then the frame's static constructor is forced, so that constructor
-        // runs with aj set.
-        aj = new global::EvsaTo.JaldeNo.TEcoFrame.g();
+        // Instance is assigned first, then the frame's static constructor is forced, so that constructor
+        // runs with Instance set.
+        Instance = new global::EvsaTo.JaldeNo.TEcoFrame.MetaTEcoFrame();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TEcoFrame).TypeHandle);
         return;
       }
@@ -36,7 +36,7 @@ namespace EvsaTo.JaldeNo
       /// <summary>
       /// Creates an instance for the aEcoSpace passed in.
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
+      public virtual object Create(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
       {
         // The frame is built on the given object space; this method passes a null space on without
         // checking it.
@@ -47,7 +47,7 @@ namespace EvsaTo.JaldeNo
       /// <summary>
       /// Default constructor.
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // The frame is built without an object space.
         object result = (object) new global::EvsaTo.JaldeNo.TEcoFrame();

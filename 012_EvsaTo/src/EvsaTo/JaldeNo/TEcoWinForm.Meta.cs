@@ -13,22 +13,22 @@ namespace EvsaTo.JaldeNo
     /// </summary>
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class f : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTEcoWinForm : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static f ai;
+      internal static MetaTEcoWinForm Instance;
       
-      public f() 
+      public MetaTEcoWinForm() 
       {
         // Stores the TEcoWinForm type handle so the base class knows which form type this instance
         // creates.
         this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TEcoWinForm).TypeHandle;
       }
       
-      static f() 
+      static MetaTEcoWinForm() 
       {
-        // ai must hold an instance before the form's static constructor is forced, since that
+        // Instance must hold an instance before the form's static constructor is forced, since that
         // constructor runs right after.
-        ai = new global::EvsaTo.JaldeNo.TEcoWinForm.f();
+        Instance = new global::EvsaTo.JaldeNo.TEcoWinForm.MetaTEcoWinForm();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TEcoWinForm).TypeHandle);
         return;
       }
@@ -36,7 +36,7 @@ namespace EvsaTo.JaldeNo
       /// <summary>
       /// Default constructor.
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // Parameterless overload; the form is built without an object space.
         object result = (object) new global::EvsaTo.JaldeNo.TEcoWinForm();
@@ -46,7 +46,7 @@ namespace EvsaTo.JaldeNo
       /// <summary>
       /// Creates an instance for the aEcoSpace passed in.
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
+      public virtual object Create(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
       {
         // The given space is handed to the form constructor as is; this method itself neither
         // checks nor replaces a null.

@@ -12,32 +12,32 @@ namespace EvsaTo.JaldeNo
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class l : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTPostEvolveActions : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static l ao;
+      internal static MetaTPostEvolveActions Instance;
       
-      public l() 
+      public MetaTPostEvolveActions() 
       {
         // The TPostEvolveActions type handle is kept in the base class field.
         this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TPostEvolveActions).TypeHandle;
       }
       
-      static l() 
+      static MetaTPostEvolveActions() 
       {
-        // ao is set before the TPostEvolveActions static constructor is forced, so that
+        // Instance is set before the TPostEvolveActions static constructor is forced, so that
         // constructor runs with it set.
-        ao = new global::EvsaTo.JaldeNo.TPostEvolveActions.l();
+        Instance = new global::EvsaTo.JaldeNo.TPostEvolveActions.MetaTPostEvolveActions();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TPostEvolveActions).TypeHandle);
         return;
       }
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // Creates an instance with neither an object space nor a utility.
         object result = (object) new global::EvsaTo.JaldeNo.TPostEvolveActions();
         return result;
       }
 
-      public virtual object __n44d8890f883820620ec58307(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace, global::EvsaTo.JaldeNo.TUtility aUtility)
+      public virtual object Create(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace, global::EvsaTo.JaldeNo.TUtility aUtility)
       {
         // Both arguments go straight to the constructor, in this order; this method does not check
         // either of them for null.

@@ -13,22 +13,22 @@ namespace EvsaTo.JaldeNo
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class b : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTSingleProgramInstance : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static b af;
+      internal static MetaTSingleProgramInstance Instance;
       
-      public b() 
+      public MetaTSingleProgramInstance() 
       {
         // Ties this instance to TSingleProgramInstance through its type handle, kept in the base
         // class field.
         this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TSingleProgramInstance).TypeHandle;
       }
       
-      static b() 
+      static MetaTSingleProgramInstance() 
       {
-        // af is set first; only then is the outer class's static constructor forced to run, so it
-        // can see af.
-        af = new global::EvsaTo.JaldeNo.TSingleProgramInstance.b();
+        // Instance is set first; only then is the outer class's static constructor forced to run, so it
+        // can see Instance.
+        Instance = new global::EvsaTo.JaldeNo.TSingleProgramInstance.MetaTSingleProgramInstance();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TSingleProgramInstance).TypeHandle);
         return;
       }
@@ -36,7 +36,7 @@ namespace EvsaTo.JaldeNo
       /// <summary>
       /// Create and instance of TSingleProgramInstance
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // Builds an instance with no identifier; each call returns a new object typed as object.
         object result = (object) new global::EvsaTo.JaldeNo.TSingleProgramInstance();
@@ -46,7 +46,7 @@ namespace EvsaTo.JaldeNo
       /// <summary>
       /// Create an instance of this object with an identifier.
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307(string identifier)
+      public virtual object Create(string identifier)
       {
         // The identifier is passed through unchanged; callers cast the returned object back to
         // TSingleProgramInstance.

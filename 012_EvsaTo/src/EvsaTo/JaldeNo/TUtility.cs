@@ -18,33 +18,33 @@ namespace EvsaTo.JaldeNo
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class k : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTUtility : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static k an;
+      internal static MetaTUtility Instance;
       
-      public k() 
+      public MetaTUtility() 
       {
         // Records the TUtility type handle so the base class knows which component type this
         // instance creates.
         this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TUtility).TypeHandle;
       }
       
-      static k() 
+      static MetaTUtility() 
       {
-        // an is assigned first; the TUtility static constructor is forced afterwards and so runs
+        // Instance is assigned first; the TUtility static constructor is forced afterwards and so runs
         // with it already set.
-        an = new global::EvsaTo.JaldeNo.TUtility.k();
+        Instance = new global::EvsaTo.JaldeNo.TUtility.MetaTUtility();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TUtility).TypeHandle);
         return;
       }
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // Creates a TUtility without an object space.
         object result = (object) new global::EvsaTo.JaldeNo.TUtility();
         return result;
       }
 
-      public virtual object __n44d8890f883820620ec58307(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
+      public virtual object Create(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
       {
         // The object space is passed on unchanged; a null is not rejected here.
         object result = (object) new global::EvsaTo.JaldeNo.TUtility(aEcoSpace);

@@ -9,25 +9,25 @@ namespace EvsaTo.JaldeNo
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class j : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTVersionInfo : Elrevia.Delphi.__na21253d601aa31a4612b438b
     {
-      internal static j am;
+      internal static MetaTVersionInfo Instance;
       
-      public j() 
+      public MetaTVersionInfo() 
       {
         // Records the TVersionInfo type handle in the base class field.
         this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TVersionInfo).TypeHandle;
       }
       
-      static j() 
+      static MetaTVersionInfo() 
       {
-        // am gets its value before the TVersionInfo static constructor is forced, so that
+        // Instance gets its value before the TVersionInfo static constructor is forced, so that
         // constructor never sees it unset.
-        am = new global::EvsaTo.JaldeNo.TVersionInfo.j();
+        Instance = new global::EvsaTo.JaldeNo.TVersionInfo.MetaTVersionInfo();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TVersionInfo).TypeHandle);
         return;
       }
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         // Every call creates a fresh TVersionInfo.
         object result = (object) new global::EvsaTo.JaldeNo.TVersionInfo();

@@ -38,8 +38,7 @@ namespace Invisibles
       public virtual object Create(System.Exception E)
       {
         // A new dialog is made on every call, and it holds the exception given.
-        object result = (object) new global::Invisibles.TDefaultErrorDialog(E);
-        return result;
+        return new global::Invisibles.TDefaultErrorDialog(E);
       }
     }
   }

@@ -40,8 +40,7 @@ namespace Invisibles
       public virtual object Create()
       {
         // Every call makes a separate component instance; nothing here shares or caches it.
-        object result = (object) new global::Invisibles.TExceptionHandler();
-        return result;
+        return new global::Invisibles.TExceptionHandler();
       }
     }
   }

@@ -43,8 +43,7 @@ namespace JaldeNoClientEcoSpace
       {
         // The client space has only this parameterless creator, so unlike the server space it
         // takes no practice flag.
-        object result = (object) new TJaldeNoClientEcoSpace();
-        return result;
+        return new TJaldeNoClientEcoSpace();
       }
 
     }

@@ -41,16 +41,14 @@ namespace JaldeNoEcoSpace
       public virtual object Create()
       {
         // Every call returns a separate new space, typed as object.
-        object result = (object) new TJaldeNoEcoSpace();
-        return result;
+        return new TJaldeNoEcoSpace();
       }
 
       public virtual object Create(bool PracticeVersion)
       {
         // PracticeVersion is passed straight to the space constructor; how it is used is decided
         // there.
-        object result = (object) new TJaldeNoEcoSpace(PracticeVersion);
-        return result;
+        return new TJaldeNoEcoSpace(PracticeVersion);
       }
 
     }

@@ -40,8 +40,7 @@ namespace EvsaTo.JaldeNo
       {
         // The frame is built on the given object space; this method passes a null space on without
         // checking it.
-        object result = (object) new global::EvsaTo.JaldeNo.TEcoFrame(aEcoSpace);
-        return result;
+        return new global::EvsaTo.JaldeNo.TEcoFrame(aEcoSpace);
       }
 
       /// <summary>
@@ -50,8 +49,7 @@ namespace EvsaTo.JaldeNo
       public virtual object Create()
       {
         // The frame is built without an object space.
-        object result = (object) new global::EvsaTo.JaldeNo.TEcoFrame();
-        return result;
+        return new global::EvsaTo.JaldeNo.TEcoFrame();
       }
 
     }

@@ -39,8 +39,7 @@ namespace EvsaTo.JaldeNo
       public virtual object Create()
       {
         // Parameterless overload; the form is built without an object space.
-        object result = (object) new global::EvsaTo.JaldeNo.TEcoWinForm();
-        return result;
+        return new global::EvsaTo.JaldeNo.TEcoWinForm();
       }
 
       /// <summary>
@@ -50,8 +49,7 @@ namespace EvsaTo.JaldeNo
       {
         // The given space is handed to the form constructor as is; this method itself neither
         // checks nor replaces a null.
-        object result = (object) new global::EvsaTo.JaldeNo.TEcoWinForm(aEcoSpace);
-        return result;
+        return new global::EvsaTo.JaldeNo.TEcoWinForm(aEcoSpace);
       }
 
     }

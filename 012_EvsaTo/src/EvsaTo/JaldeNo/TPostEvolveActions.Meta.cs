@@ -33,16 +33,14 @@ namespace EvsaTo.JaldeNo
       public virtual object Create()
       {
         // Creates an instance with neither an object space nor a utility.
-        object result = (object) new global::EvsaTo.JaldeNo.TPostEvolveActions();
-        return result;
+        return new global::EvsaTo.JaldeNo.TPostEvolveActions();
       }
 
       public virtual object Create(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace, global::EvsaTo.JaldeNo.TUtility aUtility)
       {
         // Both arguments go straight to the constructor, in this order; this method does not check
         // either of them for null.
-        object result = (object) new global::EvsaTo.JaldeNo.TPostEvolveActions(aEcoSpace, aUtility);
-        return result;
+        return new global::EvsaTo.JaldeNo.TPostEvolveActions(aEcoSpace, aUtility);
       }
 
     }

@@ -39,8 +39,7 @@ namespace EvsaTo.JaldeNo
       public virtual object Create()
       {
         // Builds an instance with no identifier; each call returns a new object typed as object.
-        object result = (object) new global::EvsaTo.JaldeNo.TSingleProgramInstance();
-        return result;
+        return new global::EvsaTo.JaldeNo.TSingleProgramInstance();
       }
 
       /// <summary>
@@ -50,8 +49,7 @@ namespace EvsaTo.JaldeNo
       {
         // The identifier is passed through unchanged; callers cast the returned object back to
         // TSingleProgramInstance.
-        object result = (object) new global::EvsaTo.JaldeNo.TSingleProgramInstance(identifier);
-        return result;
+        return new global::EvsaTo.JaldeNo.TSingleProgramInstance(identifier);
       }
 
     }

@@ -40,15 +40,13 @@ namespace EvsaTo.JaldeNo
       public virtual object Create()
       {
         // Creates a TUtility without an object space.
-        object result = (object) new global::EvsaTo.JaldeNo.TUtility();
-        return result;
+        return new global::EvsaTo.JaldeNo.TUtility();
       }
 
       public virtual object Create(global::EvsaTo.JaldeNo.IHireEcoSpace aEcoSpace)
       {
         // The object space is passed on unchanged; a null is not rejected here.
-        object result = (object) new global::EvsaTo.JaldeNo.TUtility(aEcoSpace);
-        return result;
+        return new global::EvsaTo.JaldeNo.TUtility(aEcoSpace);
       }
 
     }

@@ -30,8 +30,7 @@ namespace EvsaTo.JaldeNo
       public virtual object Create()
       {
         // Every call creates a fresh TVersionInfo.
-        object result = (object) new global::EvsaTo.JaldeNo.TVersionInfo();
-        return result;
+        return new global::EvsaTo.JaldeNo.TVersionInfo();
       }
 
     }

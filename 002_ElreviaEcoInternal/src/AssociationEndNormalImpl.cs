@@ -91,7 +91,7 @@ namespace Elrevia.Eco.Internal
 			{
 				// Invalid model
 				CultureInfo cultureInfo = CultureInfo.CurrentCulture;
-				string errorString = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d (typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sAssociationEndTypeMismatch");
+				string errorString = Elrevia.Delphi.Units.System.LoadResString (typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sAssociationEndTypeMismatch");
 				object[] args = new object[] {
 					this.Name,
 					this.fClassImplOfOppositeEnd.Name,

@@ -104,7 +104,7 @@ namespace Elrevia.Eco.Internal
 		{
 			if (!((IStructuralFeature)AssociationEnd).EcoStructuralFeature.IsStoredInObject)
 			{
-				throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotSetValueOfNonembeddedLinkInCache"));
+				throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotSetValueOfNonembeddedLinkInCache"));
 			}
 			if (((IEcoStructuralFeature)AssociationEnd.EcoAssociationEnd).IsStoredInObject)
 			{
@@ -351,7 +351,7 @@ namespace Elrevia.Eco.Internal
 
 		public override void SetFetchedValue(IDefaultCacheLocatorInternal OwningObject, object Value)
 		{
-			throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sMultiLinksNotModifiableInICache"));
+			throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sMultiLinksNotModifiableInICache"));
 		}
 
 		public override object GetFetchedValue(IDefaultCacheLocatorInternal OwningObject)
@@ -443,12 +443,12 @@ namespace Elrevia.Eco.Internal
 
 		public int Add(object value)
 		{
-			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
+			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
 		}
 
 		public void Clear()
 		{
-			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
+			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
 		}
 
 		public System.Collections.IEnumerator GetEnumerator()
@@ -459,12 +459,12 @@ namespace Elrevia.Eco.Internal
 
 		public void Insert(int index, object value)
 		{
-			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
+			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
 		}
 
 		public void Remove(object value)
 		{
-			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
+			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
 		}
 
 		/// <summary>
@@ -483,7 +483,7 @@ namespace Elrevia.Eco.Internal
 
 		public void RemoveAt(int index)
 		{
-			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
+			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -503,7 +503,7 @@ namespace Elrevia.Eco.Internal
 
 		public void set_Item(int index, object Value)
 		{
-			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
+			throw new System.NotSupportedException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sListIsReadOnly"));
 		}
 
 		/// <summary>

@@ -38,7 +38,7 @@ namespace Elrevia.Eco.Internal
 			}
 			else
 			{
-				throw new ArgumentException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BoldOclError), "Elrevia.Eco.Internal.BoldOclError:boeParameterIsNotTOclType"), "OclType");
+				throw new ArgumentException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BoldOclError), "Elrevia.Eco.Internal.BoldOclError:boeParameterIsNotTOclType"), "OclType");
 			}
 			return Result;
 		}

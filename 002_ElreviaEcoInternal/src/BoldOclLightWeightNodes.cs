@@ -85,7 +85,7 @@ namespace Elrevia.Eco.Internal
                     }
                     else
                         if ((Element != null))
-                            throw new EBoldOCLError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldOclConst), @"Elrevia.Eco.Internal.BoldOclConst:sNotAllowedForSQLEvaluation"), new object[] { ((IModelElement)Element.UmlType).Name }, default(EBoldOCLError.ErrorFlags));
+                            throw new EBoldOCLError(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclConst), @"Elrevia.Eco.Internal.BoldOclConst:sNotAllowedForSQLEvaluation"), new object[] { ((IModelElement)Element.UmlType).Name }, default(EBoldOCLError.ErrorFlags));
             }
             return;
         }

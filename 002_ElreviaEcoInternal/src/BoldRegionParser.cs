@@ -7,7 +7,7 @@ namespace Elrevia.Eco.Internal {
         private System.Collections.Specialized.StringCollection fErrors;
         private int fLastSymbolPosition;
         private static string LoadResString(string key) {
-            return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), key);
+            return Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), key);
         }
         private bool GetEOS() {
             // Positions are 1-based, so the text is used up only once fPosition passes its length.

@@ -108,7 +108,7 @@ namespace Elrevia.Eco.Internal
 			IClass umlClass = (IClass)TypeSystem.GetClassifierByType(dotNetObject.GetType());
 			if (umlClass == null)
 			{
-				throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sClassIsNotInModel"), new object[] { dotNetObject.GetType().ToString() }));
+				throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sClassIsNotInModel"), new object[] { dotNetObject.GetType().ToString() }));
 			}
 			result = (DefaultFrontsideLocator)Cache.CreateNewObject(umlClass);
 			// The loopback must be set before the state changes, because those changes raise
@@ -313,7 +313,7 @@ namespace Elrevia.Eco.Internal
 			IObjectInstance result;
 			if (classPolicy == null)
 			{
-				throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sClassIsNotInModel"), new object[] { c.Name }));
+				throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sClassIsNotInModel"), new object[] { c.Name }));
 			}
 			result = classPolicy.CreateNewObject();
 			return result;
@@ -329,7 +329,7 @@ namespace Elrevia.Eco.Internal
 			IClass umlClass = (IClass)TypeSystem.GetClassifierByType(t);
 			if (umlClass == null)
 			{
-				throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sClassIsNotInModel"), new object[] { t.ToString() }));
+				throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sClassIsNotInModel"), new object[] { t.ToString() }));
 			}
 			result = CreateNewObject(umlClass);
 			return result;
@@ -341,7 +341,7 @@ namespace Elrevia.Eco.Internal
 			IClass umlClass = (IClass)TypeSystem.GetClassifierByName(className);
 			if (umlClass == null)
 			{
-				throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sClassIsNotInModel"), new object[] { className }));
+				throw new ArgumentException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sClassIsNotInModel"), new object[] { className }));
 			}
 			result = CreateNewObject(umlClass);
 			return result;
@@ -435,7 +435,7 @@ namespace Elrevia.Eco.Internal
 			// share this same policy.
 			if ((locator1 != null) && (locator2 != null) && ((!(locator1 is DefaultFrontsideLocator)) || (!(locator2 is DefaultFrontsideLocator)) || (!object.Equals(((DefaultFrontsideLocator)locator1).Policy, ((DefaultFrontsideLocator)locator2).Policy))))
 			{
-				throw new ArgumentException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectsBelongToDifferentEcoSpace"));
+				throw new ArgumentException(Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectsBelongToDifferentEcoSpace"));
 			}
 		}
 

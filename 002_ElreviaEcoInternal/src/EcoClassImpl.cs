@@ -293,7 +293,7 @@ namespace Elrevia.Eco.Internal
                 object[] args;
                 owningClass = this.fOwner;
                 raiseError = true;
-                message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sMultipleClassFeaturesSameName");
+                message = Elrevia.Delphi.Units.System.LoadResString(typeof(RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sMultipleClassFeaturesSameName");
                 args = new object[2];
                 args[0] = this.fOwner.Name;
                 args[1] = feature.Name;
@@ -328,7 +328,7 @@ namespace Elrevia.Eco.Internal
             this.fDefaultStringRepresentation = EcoTaggedValues.DefaultStringRepresentation.GetValue(localTaggedValues, "");
             // An empty own representation inherits the superclass's value, so an empty tag cannot
             // clear an inherited representation.
-            if (((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.fDefaultStringRepresentation, "")) == 0) && (superEcoClass != null))
+            if (((Elrevia.Delphi.Units.System.StringCompare(this.fDefaultStringRepresentation, "")) == 0) && (superEcoClass != null))
             {
                 this.fDefaultStringRepresentation = superEcoClass.DefaultStringRepresentation;
             }
@@ -497,7 +497,7 @@ namespace Elrevia.Eco.Internal
                             object[] args;
                             owningClass = fOwner;
                             raiseError = true;
-                            message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sNotValidOclDerivationOverride");
+                            message = Elrevia.Delphi.Units.System.LoadResString(typeof(RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sNotValidOclDerivationOverride");
                             args = new object[1];
                             args[0] = overrideName;
                             owningClass.InitializationError(raiseError, message, args);

@@ -75,7 +75,7 @@ namespace Elrevia.Eco.Internal
 			if ((this.fImplementation == null))
 			{
 				string implementationProgram = Elrevia.Eco.UmlRt.EcoTaggedValues.Body.GetValue (this.fOwner.get_TaggedValues (), string.Empty);
-				if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (implementationProgram, string.Empty) != 0))
+				if ((Elrevia.Delphi.Units.System.StringCompare (implementationProgram, string.Empty) != 0))
 				{
 					this.fImplementation = new Elrevia.Eco.Internal.OclActivityImpl (implementationProgram);
 				} 
@@ -95,7 +95,7 @@ namespace Elrevia.Eco.Internal
 			if ((this.fPrecondition == null))
 			{
 				string preconditionProgram = Elrevia.Eco.UmlRt.EcoTaggedValues.Precondition.GetValue (this.fOwner.get_TaggedValues (), string.Empty);
-				if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (preconditionProgram, string.Empty) != 0))
+				if ((Elrevia.Delphi.Units.System.StringCompare (preconditionProgram, string.Empty) != 0))
 				{
 					this.fPrecondition = new Elrevia.Eco.Internal.OclExpressionImpl (preconditionProgram);
 				} 

@@ -532,7 +532,7 @@ namespace Elrevia.Eco.Internal
         .Collections.ICollection;
       if (champ == null)
       {
-        throw new System.ArgumentException(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Eco
+        throw new System.ArgumentException(global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Eco
           .Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sArgumentNotICollection"), 
           "Value");
       }

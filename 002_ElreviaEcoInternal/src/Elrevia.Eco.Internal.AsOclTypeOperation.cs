@@ -21,7 +21,7 @@ namespace Elrevia.Eco.Internal
             // oclAsType.
             if (base.Support.GetAsType(Params.Values[1]) == null)
             {
-                throw new EBoldOclRunTimeError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldOclError), "Elrevia.Eco.Internal.BoldOclError:boeArgrtIsNotType"), new object[]{(byte)0x0, "->oclAsType"}, EBoldOCLError.ErrorFlags.aftNoLimit);
+                throw new EBoldOclRunTimeError(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclError), "Elrevia.Eco.Internal.BoldOclError:boeArgrtIsNotType"), new object[]{(byte)0x0, "->oclAsType"}, EBoldOCLError.ErrorFlags.aftNoLimit);
             }
             // A null element always passes the cast, so casting nothing yields nothing rather than
             // an error.
@@ -32,7 +32,7 @@ namespace Elrevia.Eco.Internal
             else
             {
                 // The error message carries both the actual type name and the requested type name.
-                throw new EBoldOclRunTimeError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldOclError), "Elrevia.Eco.Internal.BoldOclError:borteInvalidCast"), new object[]{(byte)0x0, Params.Values[0].Element.UmlType.Name, Params.Values[1].ClassifierValue.Name}, EBoldOCLError.ErrorFlags.aftNoLimit);
+                throw new EBoldOclRunTimeError(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclError), "Elrevia.Eco.Internal.BoldOclError:borteInvalidCast"), new object[]{(byte)0x0, Params.Values[0].Element.UmlType.Name, Params.Values[1].ClassifierValue.Name}, EBoldOCLError.ErrorFlags.aftNoLimit);
             }
         }
     }

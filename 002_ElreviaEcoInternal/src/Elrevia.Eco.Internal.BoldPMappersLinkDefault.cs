@@ -141,14 +141,14 @@ namespace Elrevia.Eco.Internal {
                         args[2] = SingleLinkDef.OtherEnd.Name;
                         args[3] = SingleLinkDef.KeyName;
                         args[4] = SingleLinkDef.OtherEnd.Name;
-                        throw new InvalidMappingException(BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInvalidMapping_InvalidSingleLinkKeyDefClass"), args));
+                        throw new InvalidMappingException(BoldUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInvalidMapping_InvalidSingleLinkKeyDefClass"), args));
                     }
                     args = new object[4];
                     args[0] = this.ObjectPersistenceMapper.ExpressionName;
                     args[1] = this.ExpressionName;
                     args[2] = SingleLinkDef.KeyName;
                     args[3] = SingleLinkDef.OtherEnd.Name;
-                    throw new InvalidMappingException(BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInvalidMapping_InvalidSingleLinkKeyDef"), args));
+                    throw new InvalidMappingException(BoldUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInvalidMapping_InvalidSingleLinkKeyDef"), args));
                 }
                 // One extra column is counted when the opposite end is unordered. Otherwise only
                 // the key signature's columns are counted.
@@ -193,9 +193,9 @@ namespace Elrevia.Eco.Internal {
                 // and others raise an EcoException. Both name the class and the member.
                 if (!newId.IsStorable) {
                     if (this.IsConstrained) {
-                        throw new EBoldInternal(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInternalIdInSingleLink"), new object[] { this.ObjectPersistenceMapper.ExpressionName, this.ExpressionName }, EcoException.EcoExceptionFlags.Create);
+                        throw new EBoldInternal(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInternalIdInSingleLink"), new object[] { this.ObjectPersistenceMapper.ExpressionName, this.ExpressionName }, EcoException.EcoExceptionFlags.Create);
                     }
-                    throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInternalIdInSingleLink2"), new object[] { this.ObjectPersistenceMapper.ExpressionName, this.ExpressionName }, EcoException.EcoExceptionFlags.Create);
+                    throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInternalIdInSingleLink2"), new object[] { this.ObjectPersistenceMapper.ExpressionName, this.ExpressionName }, EcoException.EcoExceptionFlags.Create);
                 }
             }
             else {
@@ -212,7 +212,7 @@ namespace Elrevia.Eco.Internal {
             // An inner link must always point to an object. Writing null throws before any
             // parameter is set.
             if (this.fIsInnerLink && (newId == null)) {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInnerLinkWriteNull"), new object[] { this.ObjectPersistenceMapper.ExpressionName, this.ExpressionName }, EcoException.EcoExceptionFlags.Create);
+                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInnerLinkWriteNull"), new object[] { this.ObjectPersistenceMapper.ExpressionName, this.ExpressionName }, EcoException.EcoExceptionFlags.Create);
             }
             // A null id is passed through to the key mapper, which fills the key parameters for an
             // empty link.
@@ -247,7 +247,7 @@ namespace Elrevia.Eco.Internal {
             // as the object being read.
             linkedId = keyMapper.IdFromFields(Fields, this.Key.Attributemappings, this.OtherEndObjectMapper.TopSortedIndex, ObjectContent.ObjectId.Timestamp);
             if (this.fIsInnerLink && (linkedId == null)) {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInnerLinkReadNull"), new object[] { this.ObjectPersistenceMapper.ExpressionName, this.ExpressionName }, EcoException.EcoExceptionFlags.Create);
+                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInnerLinkReadNull"), new object[] { this.ObjectPersistenceMapper.ExpressionName, this.ExpressionName }, EcoException.EcoExceptionFlags.Create);
             }
             // The stored key may name a superclass or a secondary key, so the id is queued to be
             // resolved to its exact class and id later. A null link is never queued.
@@ -276,7 +276,7 @@ namespace Elrevia.Eco.Internal {
                 args[1] = this.ExpressionName;
                 args[2] = linkDefinition.Key.Name;
                 args[3] = this.OtherEndObjectMapper.ExpressionName;
-                throw new InvalidMappingException(BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInvalidMapping_InvalidSingleLinkKeyDef"), args));
+                throw new InvalidMappingException(BoldUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sInvalidMapping_InvalidSingleLinkKeyDef"), args));
             }
             base.BuildMappingStructs(def, Databases);
             this.fIsConstrained = linkDefinition.IsConstrained;
@@ -456,7 +456,7 @@ namespace Elrevia.Eco.Internal {
                 }
             }
             else {
-                throw new NotImplementedException(BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sUnableToFindAJoinBetweenAliases"), new object[] { Alias1.AliasName, Alias2.AliasName }));
+                throw new NotImplementedException(BoldUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldPMConsts), "Elrevia.Eco.Internal.BoldPMConsts:sUnableToFindAJoinBetweenAliases"), new object[] { Alias1.AliasName, Alias2.AliasName }));
             }
         }
 

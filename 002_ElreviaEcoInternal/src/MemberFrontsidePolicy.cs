@@ -22,7 +22,7 @@ namespace Elrevia.Eco.Internal
 
 		protected void ThrowException(string method)
 		{
-			throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sMemberFailureMessage"), new object[]
+			throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sMemberFailureMessage"), new object[]
 			{
 				method,
 				Feature.Owner.Name,
@@ -66,7 +66,7 @@ namespace Elrevia.Eco.Internal
 			else
 			{
 				// Objects whose ID cannot be stored have nothing to fetch, so this throws.
-				throw new EBoldInternal(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectIDIsInternal"), new object[]
+				throw new EBoldInternal(Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectIDIsInternal"), new object[]
 				{
 					((DefaultFrontsideLocator)locator).get_UMLClass().Name,
 					"MakeDbCurrent"

@@ -151,7 +151,7 @@ namespace Elrevia.Eco.Internal
                 object[] args;
                 owningClass = this.OwningClass;
                 raiseError = true;
-                message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sMultipleParametersSameName");
+                message = Elrevia.Delphi.Units.System.LoadResString(typeof(RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sMultipleParametersSameName");
                 args = new object[2];
                 args[0] = this.OwningClass.Name;
                 args[1] = Parameter.Name;

@@ -57,7 +57,7 @@ namespace Elrevia.Eco.Internal
                 CultureInfo culture = CultureInfo.CurrentCulture;
                 // The format string takes five arguments: owner name, member name, the value's
                 // runtime type, the value's text and the expected type.
-                string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sIncompatibleTypesInSetAsObject");
+                string message = Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sIncompatibleTypesInSetAsObject");
                 object[] args = new object[5];
                 args[0] = fRtInfo.Owner.Name;
                 args[1] = fRtInfo.Name;

@@ -32,7 +32,7 @@ namespace Elrevia.Eco.Internal
 		/// <summary>The link is made by creating a link object, not by setting this end.</summary>
 		public override void SetLocator_fcache(IDefaultCacheLocatorInternal NewLocator, IDefaultCacheLocatorInternal OwningObject)
 		{
-			throw new InvalidOperationException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotSetValueOfNonembeddedLinkInCache"));
+			throw new InvalidOperationException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotSetValueOfNonembeddedLinkInCache"));
 		}
 
 		private IDefaultCacheLocatorInternal GetLinkObjectOtherLinkLocator(IDefaultCacheLocatorInternal LinkObjectLocator)

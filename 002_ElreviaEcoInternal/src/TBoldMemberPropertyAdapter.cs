@@ -61,7 +61,7 @@ namespace Elrevia.Eco.Internal
                 CultureInfo culture = CultureInfo.CurrentCulture;
                 // The format string takes three arguments: the operation name, the owning class
                 // name and the member name.
-                string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sMemberFailureMessage");
+                string message = Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sMemberFailureMessage");
                 object[] args = new object[3];
                 args[0] = "set_AsObject";
                 args[1] = fRtInfo.Owner.Name;

@@ -105,7 +105,7 @@ namespace Elrevia.Eco.Internal
         {
             var Result = ReferredLocator();
             if (Result == null)
-                throw new InvalidOperationException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectNotAssigned"));
+                throw new InvalidOperationException(Elrevia.Delphi.Units.System.LoadResString(typeof(BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectNotAssigned"));
             return Result;
         }
 

@@ -81,7 +81,7 @@ namespace Elrevia.Eco.Internal
 			{
 				EcoTypeSystemImpl sender = SystemTypeInfo;
 				bool isInitialPass = true;
-				string ecoError = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d (typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sMultipleAssociationsSameName");
+				string ecoError = Elrevia.Delphi.Units.System.LoadResString (typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sMultipleAssociationsSameName");
 				object[] args = new object[] {
 					Name};
 				sender.InitializationError (isInitialPass, ecoError, args);
@@ -141,7 +141,7 @@ namespace Elrevia.Eco.Internal
 			if ((this.fEnds[index] != null))
 			{
 				bool isInitialPass = false;
-				string ecoError = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d (typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sAssociationEndAlreadySet");
+				string ecoError = Elrevia.Delphi.Units.System.LoadResString (typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sAssociationEndAlreadySet");
 				object[] args = new object[] {
 					this.Name,
 					index};

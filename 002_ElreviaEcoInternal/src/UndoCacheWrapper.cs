@@ -25,7 +25,7 @@ namespace Elrevia.Eco.Internal
         {
             // Id translation is rejected here; it never reaches the next cache through this
             // wrapper.
-            throw new InvalidOperationException(System.__n1ed976cf218efd4876055e6d(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
+            throw new InvalidOperationException(System.LoadResString(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
         }
 
         /// <summary>
@@ -84,22 +84,22 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         public override void SetTimestamp(Locator locator, int value)
         {
-            throw new InvalidOperationException(System.__n1ed976cf218efd4876055e6d(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
+            throw new InvalidOperationException(System.LoadResString(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
         }
 
         public override void SetFetchedValue(Locator locator, Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature, object value)
         {
-            throw new InvalidOperationException(System.__n1ed976cf218efd4876055e6d(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
+            throw new InvalidOperationException(System.LoadResString(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
         }
 
         public override void SetCurrentAndFetchedOrderNo(Locator locator, Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature, int orderNo)
         {
-            throw new InvalidOperationException(System.__n1ed976cf218efd4876055e6d(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
+            throw new InvalidOperationException(System.LoadResString(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
         }
 
         public override void SetCurrentAndFetchedValue(Locator locator, Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature, object value)
         {
-            throw new InvalidOperationException(System.__n1ed976cf218efd4876055e6d(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
+            throw new InvalidOperationException(System.LoadResString(typeof(UndoConst), "Elrevia.Eco.Internal.UndoConst:sNotACallableOperation"));
         }
 
         /// <summary>

@@ -9,14 +9,8 @@ namespace Elrevia.Delphi.Units
 {
     public static partial class System
     {
-        /// <summary>The exception being handled (ExceptObject); the compiler sets it in each except block.</summary>
-        public static global::System.Exception __n27183e02080b4dd4d85181a9;
-
-        public static global::System.Exception ExceptObject
-        {
-            get { return __n27183e02080b4dd4d85181a9; }
-            set { __n27183e02080b4dd4d85181a9 = value; }
-        }
+        /// <summary>The exception being handled; the compiler sets it in each except block.</summary>
+        public static global::System.Exception ExceptObject;
 
         /// <summary>Argument Index of the command line; 0 is the program's path, past the end is empty.</summary>
         public static string ParamStr(int Index)
@@ -50,7 +44,6 @@ namespace Elrevia.Delphi.Units
             return Key;
         }
 
-        public static string __n1ed976cf218efd4876055e6d(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string LoadResourceString(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string GetResourceString(Type Unit, string Key) { return LoadResString(Unit, Key); }
         public static string LocalString(Type Unit, string Key) { return LoadResString(Unit, Key); }
@@ -59,7 +52,6 @@ namespace Elrevia.Delphi.Units
 
         /// <summary>Delphi string comparison: ordinal, nil equals the empty string.</summary>
         public static int StringCompare(string S1, string S2) { return string.CompareOrdinal(S1 ?? string.Empty, S2 ?? string.Empty); }
-        public static int __n5c13c701d68c16d38d30a747(string S1, string S2) { return StringCompare(S1, S2); }
 
         /// <summary>1-based position of Substr in S, 0 where it is not there.</summary>
         public static int Pos(string Substr, string S)
@@ -76,8 +68,6 @@ namespace Elrevia.Delphi.Units
             if (Index > S.Length || Count <= 0) return string.Empty;
             return S.Substring(Index - 1, Math.Min(Count, S.Length - Index + 1));
         }
-
-        public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count) { return Copy(S, Index, Count); }
 
         /// <summary>Writes S as a short string into Dest: a length byte, then at most MaxLen
         /// characters, one byte each.</summary>

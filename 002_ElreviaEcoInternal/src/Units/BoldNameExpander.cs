@@ -88,7 +88,7 @@ namespace Elrevia.Eco.Internal.Units
                 if (Position != 0) {
                     // The prefix text itself is never rescanned, because recursion only runs on
                     // the remainder after the tag.
-                    result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(S, 1, Position - 1) + info.Prefix + ExpandPrefixTag(ref info, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(S, Position + 8, int.MaxValue));
+                    result = Elrevia.Delphi.Units.System.Copy(S, 1, Position - 1) + info.Prefix + ExpandPrefixTag(ref info, Elrevia.Delphi.Units.System.Copy(S, Position + 8, int.MaxValue));
                 } else {
                     result = S;
                 }

@@ -58,7 +58,7 @@ namespace Elrevia.Eco.Internal.Units
                     if (!(E1 is IComparable))
                     {
                         CultureInfo CurrentCulture = CultureInfo.CurrentCulture;
-                        string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldOclConst), "Elrevia.Eco.Internal.BoldOclConst:sIComparableNotImplemented");
+                        string FormatStr = Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclConst), "Elrevia.Eco.Internal.BoldOclConst:sIComparableNotImplemented");
                         object[] Values = new object[]
                         {
                             E1.GetType().ToString()

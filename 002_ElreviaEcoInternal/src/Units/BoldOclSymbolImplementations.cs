@@ -57,13 +57,13 @@ namespace Elrevia.Eco.Internal.Units
                 b = Support.ConvertElement(ArgType1, Params.Values[1].Element);
             }
             else
-                throw new EBoldOCLError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldOclConst), "Elrevia.Eco.Internal.BoldOclConst:sTypesDoNotConform"), new object[] { ArgType1.Name(), ArgType2.Name() }, default(EBoldOCLError.ErrorFlags));
+                throw new EBoldOCLError(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclConst), "Elrevia.Eco.Internal.BoldOclConst:sTypesDoNotConform"), new object[] { ArgType1.Name(), ArgType2.Name() }, default(EBoldOCLError.ErrorFlags));
             // A null first value also fails this check, so it ends in the same error, not a
             // NullReferenceException.
             IComparable ComparableObject = a as IComparable;
             if (ComparableObject == null)
             {
-                throw new EBoldOCLError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldOclConst), "Elrevia.Eco.Internal.BoldOclConst:sIComparableNotImplemented"));
+                throw new EBoldOCLError(Elrevia.Delphi.Units.System.LoadResString(typeof(BoldOclConst), "Elrevia.Eco.Internal.BoldOclConst:sIComparableNotImplemented"));
             }
             else
                 result = ComparableObject.CompareTo(b);

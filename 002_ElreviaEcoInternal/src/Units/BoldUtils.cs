@@ -116,7 +116,7 @@ namespace Elrevia.Eco.Internal.Units
 
         internal static void ThrowInvalidFormat()
         {
-            throw new FormatException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Delphi.Units.System), "Elrevia.Delphi.System:SInvalidFormatString"));
+            throw new FormatException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Delphi.Units.System), "Elrevia.Delphi.System:SInvalidFormatString"));
         }
 
         internal static uint FormatBuf(ref StringBuilder Buffer, [System.Runtime.InteropServices.In] string Format, uint FmtLen, [System.Runtime.InteropServices.In] object[] Args, IFormatProvider Provider)
@@ -371,9 +371,9 @@ namespace Elrevia.Eco.Internal.Units
                 object __unhandled_exception = e is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) e).WrappedException : e;
                 // While the handler runs, the exception is published in the runtime's
                 // current-exception slot, and it is cleared afterwards.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = __unhandled_exception as Exception;
+                Elrevia.Delphi.Units.System.ExceptObject = __unhandled_exception as Exception;
                 result = @default;
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.ExceptObject = null;
             };
             return result;
         }

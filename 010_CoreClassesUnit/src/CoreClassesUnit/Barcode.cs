@@ -453,7 +453,7 @@ namespace CoreClassesUnit
       {
         // The exception is recorded, the partly built content is released, and the exception is
         // rethrown to the caller.
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.ExceptObject = E;
         this.Deinitialize(serviceProvider);
         throw;
       }

@@ -419,7 +419,7 @@ namespace CoreClassesUnit
 			{
 				// Records the exception in the runtime's exception variable before cleanup, as
 				// Delphi exception handling expects.
-				global::Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+				global::Elrevia.Delphi.Units.System.ExceptObject = e;
 				this.Deinitialize(serviceProvider);
 				throw;
 			}

@@ -211,7 +211,7 @@ namespace CoreClassesUnit
       {
         // Stores the caught exception in a Delphi runtime global before cleanup so the runtime's
         // own exception tracking sees it; the rethrow below keeps the original stack trace.
-        global::Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+        global::Elrevia.Delphi.Units.System.ExceptObject = e;
         // Hands the half-built content back to the factory and clears the field, so a failed
         // construction leaves no content bound to this object.
         Deinitialize(serviceProvider);
@@ -532,7 +532,7 @@ namespace CoreClassesUnit
       {
         // Records the exception for the Delphi runtime before the content is released and the
         // error is rethrown.
-        global::Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+        global::Elrevia.Delphi.Units.System.ExceptObject = e;
         Deinitialize(serviceProvider);
         throw ;
       }

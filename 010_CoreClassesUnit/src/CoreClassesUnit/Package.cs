@@ -72,7 +72,7 @@ namespace CoreClassesUnit
 			}
 			catch(global::System.Exception e)
 			{
-				global::Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+				global::Elrevia.Delphi.Units.System.ExceptObject = e;
 				this.Deinitialize(serviceProvider);
 				throw;
 			}

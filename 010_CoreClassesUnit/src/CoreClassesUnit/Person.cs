@@ -481,7 +481,7 @@ namespace CoreClassesUnit
             {
                 // The exception is stored in a runtime unit field before cleanup and is then
                 // rethrown unchanged, so the original stack trace is kept.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Elrevia.Delphi.Units.System.ExceptObject = ex;
                 Deinitialize(serviceProvider);
                 // A bare throw keeps the original stack trace. Cleanup happens first, so the
                 // caller never gets back a Person with dangling content.

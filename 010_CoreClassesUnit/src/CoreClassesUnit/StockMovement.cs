@@ -243,7 +243,7 @@ namespace CoreClassesUnit
             }
             catch (System.Exception e)
             {
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+                Elrevia.Delphi.Units.System.ExceptObject = e;
                 this.Deinitialize(serviceProvider);
                 // A bare throw keeps the original stack trace for the caller.
                 throw;

@@ -223,7 +223,7 @@ namespace CoreClassesUnit
       catch(global::System.Exception E)
       {
         // The exception is recorded before cleanup, and then it is rethrown unchanged.
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.ExceptObject = E;
         this.Deinitialize(serviceProvider);
         throw;
       }

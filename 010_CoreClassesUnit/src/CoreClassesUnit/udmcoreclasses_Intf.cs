@@ -181,7 +181,7 @@ namespace CoreClassesUnit
             {
                 // The exception is stored in the runtime unit's field before cleanup, and the bare
                 // throw then rethrows it with its original stack.
-                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exception;
+                Elrevia.Delphi.Units.System.ExceptObject = exception;
                 // Cleanup happens before the rethrow so the half-built eCo object is handed back
                 // to the content factory instead of staying in the space.
                 Deinitialize(serviceProvider);

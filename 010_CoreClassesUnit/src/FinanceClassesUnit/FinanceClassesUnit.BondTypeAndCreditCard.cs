@@ -385,7 +385,7 @@ namespace FinanceClassesUnit
       }
       catch (System.Exception E)
       {
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.ExceptObject = E;
         this.Deinitialize(serviceProvider);
         throw;
       }
@@ -929,7 +929,7 @@ namespace FinanceClassesUnit
       }
       catch (System.Exception E)
       {
-        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.ExceptObject = E;
         this.Deinitialize(serviceProvider);
         throw;
       }

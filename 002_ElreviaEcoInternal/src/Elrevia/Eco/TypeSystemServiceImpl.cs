@@ -69,7 +69,7 @@ namespace Elrevia.Eco
                 // A type that does not implement IOclOperation stops construction with
                 // InvalidOperationException, and the message names that type.
                 if (!(opObj is Ocl.Support.IOclOperation))
-                    throw new System.InvalidOperationException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Internal.Units.BoldHandlesConst), "Elrevia.Eco.Internal.BoldHandlesConst:sIOclOperationNotImplemented"), new object[]{opAttr.Operation.Name}));
+                    throw new System.InvalidOperationException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Elrevia.Delphi.Units.System.LoadResString(typeof(Internal.Units.BoldHandlesConst), "Elrevia.Eco.Internal.BoldHandlesConst:sIOclOperationNotImplemented"), new object[]{opAttr.Operation.Name}));
                 // Only query operations go into the OCL service. Every operation, query or not,
                 // goes into the action-language service, which shares the same instance.
                 if (opAttr.IsQuery)

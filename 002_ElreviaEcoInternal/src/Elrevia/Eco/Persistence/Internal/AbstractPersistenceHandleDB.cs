@@ -46,14 +46,14 @@ namespace Elrevia.Eco.Persistence.Internal
 			}
 			if (NewMappingProvider.Mapping == null)
 			{
-				throw new InvalidOperationException(DelphiSystemUnit.__n1ed976cf218efd4876055e6d(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sCannotCreateSchema_NoNewMapping"));
+				throw new InvalidOperationException(DelphiSystemUnit.LoadResString(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sCannotCreateSchema_NoNewMapping"));
 			}
 			// Only the new mapping shapes the tables. The old provider contributes system table
 			// names and stores the mapping afterwards.
 			mapper = new TBoldSystemPersistenceMapper(TypeSystemService, NewMappingProvider.Mapping, Databases);
 			try
 			{
-				BoldPMDefs.SqlMetaLog(DelphiSystemUnit.__n1ed976cf218efd4876055e6d(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sGenerateDatabaseSchema"));
+				BoldPMDefs.SqlMetaLog(DelphiSystemUnit.LoadResString(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sGenerateDatabaseSchema"));
 				// System tables named by both providers are registered before storage is created,
 				// so the clean step sees them all. Names listed by both are passed twice.
 				configureCleanPS.InstallExternalSystemTables(NewMappingProvider.SystemTableNames(database.Config));
@@ -68,9 +68,9 @@ namespace Elrevia.Eco.Persistence.Internal
 			{
 				// The caught exception is stored in the runtime's shared slot before logging, and
 				// the original is then rethrown with its stack intact.
-				DelphiSystemUnit.__n27183e02080b4dd4d85181a9 = TempObject;
+				DelphiSystemUnit.ExceptObject = TempObject;
 				var e = TempObject;
-				BoldPMDefs.SqlMetaLog(String.Format(CultureInfo.CurrentCulture, DelphiSystemUnit.__n1ed976cf218efd4876055e6d(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sSchemaGenerationAborted"), e.ToString()));
+				BoldPMDefs.SqlMetaLog(String.Format(CultureInfo.CurrentCulture, DelphiSystemUnit.LoadResString(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sSchemaGenerationAborted"), e.ToString()));
 				throw;
 			}
 		}
@@ -109,11 +109,11 @@ namespace Elrevia.Eco.Persistence.Internal
 			IDatabase lDatabase = Databases.GetDatabase(DbName);
 			if (OldMappingProvider.Mapping == null)
 			{
-				throw new InvalidOperationException(DelphiSystemUnit.__n1ed976cf218efd4876055e6d(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sCannotEvolve_NoOldMapping"));
+				throw new InvalidOperationException(DelphiSystemUnit.LoadResString(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sCannotEvolve_NoOldMapping"));
 			}
 			if (NewMappingProvider.Mapping == null)
 			{
-				throw new InvalidOperationException(DelphiSystemUnit.__n1ed976cf218efd4876055e6d(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sCannotEvolve_NoNewMapping"));
+				throw new InvalidOperationException(DelphiSystemUnit.LoadResString(typeof(BoldDBConst), "Elrevia.Eco.Internal.BoldDBConst:sCannotEvolve_NoNewMapping"));
 			}
 			newMapper = new TBoldSystemPersistenceMapper(TypeSystemService, NewMappingProvider.Mapping, Databases);
 			lFormerNamesHandler = new FormerNamesHandler();

@@ -15,18 +15,18 @@ namespace CoreClassesUnit
 	}
 	partial class Category
 	{
-		public class v : DelphiClassRef { public v() : base(typeof(Category)) { } }
+		public class MetaCategory : DelphiClassRef { public MetaCategory() : base(typeof(Category)) { } }
 		partial class Eco_LoopbackIndices
 		{
-			public class cq : DelphiClassRef { public cq() : base(typeof(Category.Eco_LoopbackIndices)) { } }
+			public class MetaEco_LoopbackIndices : DelphiClassRef { public MetaEco_LoopbackIndices() : base(typeof(Category.Eco_LoopbackIndices)) { } }
 		}
 	}
 	partial class Comment
 	{
-		public class s : DelphiClassRef { public s() : base(typeof(Comment)) { } }
+		public class MetaComment : DelphiClassRef { public MetaComment() : base(typeof(Comment)) { } }
 		partial class Eco_LoopbackIndices
 		{
-			public class ck : DelphiClassRef { public ck() : base(typeof(Comment.Eco_LoopbackIndices)) { } }
+			public class MetaEco_LoopbackIndices : DelphiClassRef { public MetaEco_LoopbackIndices() : base(typeof(Comment.Eco_LoopbackIndices)) { } }
 		}
 	}
 	partial class CoreClasses
@@ -98,22 +98,22 @@ namespace CoreClassesUnit
 	{
 		partial class Eco_LoopbackIndices
 		{
-			public class cs : DelphiClassRef { public cs() : base(typeof(Package.Eco_LoopbackIndices)) { } }
+			public class MetaEco_LoopbackIndices : DelphiClassRef { public MetaEco_LoopbackIndices() : base(typeof(Package.Eco_LoopbackIndices)) { } }
 		}
 	}
 	partial class Person
 	{
-		public class p : DelphiClassRef { public p() : base(typeof(Person)) { } }
+		public class MetaPerson : DelphiClassRef { public MetaPerson() : base(typeof(Person)) { } }
 		partial class Eco_LoopbackIndices
 		{
-			public class ce : DelphiClassRef { public ce() : base(typeof(Person.Eco_LoopbackIndices)) { } }
+			public class MetaEco_LoopbackIndices : DelphiClassRef { public MetaEco_LoopbackIndices() : base(typeof(Person.Eco_LoopbackIndices)) { } }
 		}
 	}
 	partial class Staff
 	{
 		partial class Eco_LoopbackIndices
 		{
-			public class cg : DelphiClassRef { public cg() : base(typeof(Staff.Eco_LoopbackIndices)) { } }
+			public class MetaEco_LoopbackIndices : DelphiClassRef { public MetaEco_LoopbackIndices() : base(typeof(Staff.Eco_LoopbackIndices)) { } }
 		}
 	}
 	partial class StockMovement
@@ -142,18 +142,18 @@ namespace FinanceClassesUnit
 {
 	partial class BondType
 	{
-		public class m : DelphiClassRef { public m() : base(typeof(BondType)) { } }
+		public class MetaBondType : DelphiClassRef { public MetaBondType() : base(typeof(BondType)) { } }
 		partial class Eco_LoopbackIndices
 		{
-			public class bq : DelphiClassRef { public bq() : base(typeof(BondType.Eco_LoopbackIndices)) { } }
+			public class MetaEco_LoopbackIndices : DelphiClassRef { public MetaEco_LoopbackIndices() : base(typeof(BondType.Eco_LoopbackIndices)) { } }
 		}
 	}
 	partial class CreditCardDetails
 	{
-		public class n : DelphiClassRef { public n() : base(typeof(CreditCardDetails)) { } }
+		public class MetaCreditCardDetails : DelphiClassRef { public MetaCreditCardDetails() : base(typeof(CreditCardDetails)) { } }
 		partial class Eco_LoopbackIndices
 		{
-			public class bs : DelphiClassRef { public bs() : base(typeof(CreditCardDetails.Eco_LoopbackIndices)) { } }
+			public class MetaEco_LoopbackIndices : DelphiClassRef { public MetaEco_LoopbackIndices() : base(typeof(CreditCardDetails.Eco_LoopbackIndices)) { } }
 		}
 	}
 	partial class MemberBond
@@ -186,7 +186,7 @@ namespace InventoryClassesUnit
 	}
 	partial class InventoryClasses
 	{
-		public class ar : DelphiClassRef { public ar() : base(typeof(InventoryClasses)) { } }
+		public class MetaInventoryClasses : DelphiClassRef { public MetaInventoryClasses() : base(typeof(InventoryClasses)) { } }
 	}
 	partial class PickingListLabel
 	{

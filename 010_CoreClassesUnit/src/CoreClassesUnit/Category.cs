@@ -76,44 +76,44 @@ namespace CoreClassesUnit
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
-			public static string ClassName(Eco_LoopbackIndices.cq Self)
+			public static string ClassName(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
 			{
 				return global::Elrevia.Delphi.TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
-			public static bool ClassNameIs(Eco_LoopbackIndices.cq Self, [global::System.Runtime.InteropServices.In] string Name)
+			public static bool ClassNameIs(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [global::System.Runtime.InteropServices.In] string Name)
 			{
 				return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), Name);
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
 			[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-			public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Eco_LoopbackIndices.cq Self)
+			public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
 			{
 				return global::Elrevia.Delphi.TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
-			public static global::System.Type ClassInfo(Eco_LoopbackIndices.cq Self)
+			public static global::System.Type ClassInfo(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
 			{
 				return global::Elrevia.Delphi.TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
-			public static bool InheritsFrom(Eco_LoopbackIndices.cq Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+			public static bool InheritsFrom(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
 			{
 				return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), AClass);
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
-			public static global::System.Reflection.MemberInfo MethodAddress(Eco_LoopbackIndices.cq Self, [global::System.Runtime.InteropServices.In] string AName)
+			public static global::System.Reflection.MemberInfo MethodAddress(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [global::System.Runtime.InteropServices.In] string AName)
 			{
 				return global::Elrevia.Delphi.TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), AName);
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
-			public static string MethodName(Eco_LoopbackIndices.cq Self, global::System.Reflection.MemberInfo ACode)
+			public static string MethodName(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, global::System.Reflection.MemberInfo ACode)
 			{
 				return global::Elrevia.Delphi.TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), ACode);
 			}
@@ -507,44 +507,44 @@ namespace CoreClassesUnit
 		}
 
 		[global::Elrevia.Delphi.TMethodAttribute(4u)]
-		public static string ClassName(Category.v Self)
+		public static string ClassName(Category.MetaCategory Self)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
 		} 
 
 		[global::Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool ClassNameIs(Category.v Self, [global::System.Runtime.InteropServices.In] string Name)
+		public static bool ClassNameIs(Category.MetaCategory Self, [global::System.Runtime.InteropServices.In] string Name)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), Name);
 		} 
 
 		[global::Elrevia.Delphi.TMethodAttribute(4u)]
 		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Category.v Self)
+		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Category.MetaCategory Self)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
 		} 
 
 		[global::Elrevia.Delphi.TMethodAttribute(4u)]
-		public static global::System.Type ClassInfo(Category.v Self)
+		public static global::System.Type ClassInfo(Category.MetaCategory Self)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
 		} 
 
 		[global::Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(Category.v Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(Category.MetaCategory Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), AClass);
 		} 
 
 		[global::Elrevia.Delphi.TMethodAttribute(4u)]
-		public static global::System.Reflection.MemberInfo MethodAddress(Category.v Self, [global::System.Runtime.InteropServices.In] string AName)
+		public static global::System.Reflection.MemberInfo MethodAddress(Category.MetaCategory Self, [global::System.Runtime.InteropServices.In] string AName)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), AName);
 		} 
 
 		[global::Elrevia.Delphi.TMethodAttribute(4u)]
-		public static string MethodName(Category.v Self, global::System.Reflection.MemberInfo ACode)
+		public static string MethodName(Category.MetaCategory Self, global::System.Reflection.MemberInfo ACode)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), ACode);
 		} 

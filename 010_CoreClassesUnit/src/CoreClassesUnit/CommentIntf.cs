@@ -251,44 +251,44 @@ namespace CoreClassesUnit
     /// call on to TObjectHelper.
     /// </summary>
     [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-    public static string ClassName(Comment.s Self)
+    public static string ClassName(Comment.MetaComment Self)
     {
       return TObjectHelper.ClassName(Self);
     }
 
     [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-    public static bool ClassNameIs(Comment.s Self, [System.Runtime.InteropServices.In()] string Name)
+    public static bool ClassNameIs(Comment.MetaComment Self, [System.Runtime.InteropServices.In()] string Name)
     {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
     [return: Elrevia.Delphi.TAliasType(typeof(TClass))]
-    public static TClass ClassParent(Comment.s Self)
+    public static TClass ClassParent(Comment.MetaComment Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
 
     [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-    public static System.Type ClassInfo(Comment.s Self)
+    public static System.Type ClassInfo(Comment.MetaComment Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
 
     [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-    public static bool InheritsFrom(Comment.s Self, TClass AClass)
+    public static bool InheritsFrom(Comment.MetaComment Self, TClass AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-    public static System.Reflection.MemberInfo MethodAddress(Comment.s Self, [System.Runtime.InteropServices.In()] string AName)
+    public static System.Reflection.MemberInfo MethodAddress(Comment.MetaComment Self, [System.Runtime.InteropServices.In()] string AName)
     {
       return TObjectHelper.MethodAddress(Self, AName);
     }
 
     [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-    public static string MethodName(Comment.s Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(Comment.MetaComment Self, System.Reflection.MemberInfo ACode)
     {
       return TObjectHelper.MethodName(Self, ACode);
     }
@@ -317,44 +317,44 @@ namespace CoreClassesUnit
       }
 
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-      public static string ClassName(Comment.Eco_LoopbackIndices.ck Self)
+      public static string ClassName(Comment.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return TObjectHelper.ClassName(Self);
       }
 
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-      public static bool ClassNameIs(Comment.Eco_LoopbackIndices.ck Self, [System.Runtime.InteropServices.In()] string Name)
+      public static bool ClassNameIs(Comment.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [System.Runtime.InteropServices.In()] string Name)
       {
         return TObjectHelper.ClassNameIs(Self, Name);
       }
 
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
       [return: Elrevia.Delphi.TAliasType(typeof(TClass))]
-      public static TClass ClassParent(Comment.Eco_LoopbackIndices.ck Self)
+      public static TClass ClassParent(Comment.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return TObjectHelper.ClassParent(Self);
       }
 
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-      public static System.Type ClassInfo(Comment.Eco_LoopbackIndices.ck Self)
+      public static System.Type ClassInfo(Comment.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return TObjectHelper.ClassInfo(Self);
       }
 
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-      public static bool InheritsFrom(Comment.Eco_LoopbackIndices.ck Self, TClass AClass)
+      public static bool InheritsFrom(Comment.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, TClass AClass)
       {
         return TObjectHelper.InheritsFrom(Self, AClass);
       }
 
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-      public static System.Reflection.MemberInfo MethodAddress(Comment.Eco_LoopbackIndices.ck Self, [System.Runtime.InteropServices.In()] string AName)
+      public static System.Reflection.MemberInfo MethodAddress(Comment.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [System.Runtime.InteropServices.In()] string AName)
       {
         return TObjectHelper.MethodAddress(Self, AName);
       }
 
       [Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.@static)]
-      public static string MethodName(Comment.Eco_LoopbackIndices.ck Self, System.Reflection.MemberInfo ACode)
+      public static string MethodName(Comment.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, System.Reflection.MemberInfo ACode)
       {
         return TObjectHelper.MethodName(Self, ACode);
       }

@@ -502,44 +502,44 @@ namespace CoreClassesUnit
         }
 
         [TMethod(4)]
-        public static string ClassName(Person.p Self)
+        public static string ClassName(Person.MetaPerson Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
         [TMethod(4)]
-        public static bool ClassNameIs(Person.p Self, [In] string Name)
+        public static bool ClassNameIs(Person.MetaPerson Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
         [TMethod(4)]
-        public static __na21253d601aa31a4612b438b ClassParent(Person.p Self)
+        public static __na21253d601aa31a4612b438b ClassParent(Person.MetaPerson Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
         [TMethod(4)]
-        public static System.Type ClassInfo(Person.p Self)
+        public static System.Type ClassInfo(Person.MetaPerson Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(Person.p Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(Person.MetaPerson Self, __na21253d601aa31a4612b438b AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [TMethod(4)]
-        public static System.Reflection.MemberInfo MethodAddress(Person.p Self, [In] string AName)
+        public static System.Reflection.MemberInfo MethodAddress(Person.MetaPerson Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [TMethod(4)]
-        public static string MethodName(Person.p Self, System.Reflection.MemberInfo ACode)
+        public static string MethodName(Person.MetaPerson Self, System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }
@@ -612,44 +612,44 @@ namespace CoreClassesUnit
             }
 
             [TMethod(4)]
-            public static string ClassName(Person.Eco_LoopbackIndices.ce Self)
+            public static string ClassName(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassName(Self);
             }
 
             [TMethod(4)]
-            public static bool ClassNameIs(Person.Eco_LoopbackIndices.ce Self, [In] string Name)
+            public static bool ClassNameIs(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string Name)
             {
                 return TObjectHelper.ClassNameIs(Self, Name);
             }
 
             [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
             [TMethod(4)]
-            public static __na21253d601aa31a4612b438b ClassParent(Person.Eco_LoopbackIndices.ce Self)
+            public static __na21253d601aa31a4612b438b ClassParent(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassParent(Self);
             }
 
             [TMethod(4)]
-            public static System.Type ClassInfo(Person.Eco_LoopbackIndices.ce Self)
+            public static System.Type ClassInfo(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassInfo(Self);
             }
 
             [TMethod(4)]
-            public static bool InheritsFrom(Person.Eco_LoopbackIndices.ce Self, __na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, __na21253d601aa31a4612b438b AClass)
             {
                 return TObjectHelper.InheritsFrom(Self, AClass);
             }
 
             [TMethod(4)]
-            public static System.Reflection.MemberInfo MethodAddress(Person.Eco_LoopbackIndices.ce Self, [In] string AName)
+            public static System.Reflection.MemberInfo MethodAddress(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string AName)
             {
                 return TObjectHelper.MethodAddress(Self, AName);
             }
 
             [TMethod(4)]
-            public static string MethodName(Person.Eco_LoopbackIndices.ce Self, System.Reflection.MemberInfo ACode)
+            public static string MethodName(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, System.Reflection.MemberInfo ACode)
             {
                 return TObjectHelper.MethodName(Self, ACode);
             }

@@ -254,44 +254,44 @@ namespace CoreClassesUnit
             /// TObject helpers, giving the type TObject-style class methods.
             /// </summary>
             [TMethod(4)]
-            public static string ClassName(cg Self)
+            public static string ClassName(MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
             }
 
             [TMethod(4)]
-            public static bool ClassNameIs(cg Self, [In] string Name)
+            public static bool ClassNameIs(MetaEco_LoopbackIndices Self, [In] string Name)
             {
                 return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
             }
 
             [TMethod(4)]
             [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public static __na21253d601aa31a4612b438b ClassParent(cg Self)
+            public static __na21253d601aa31a4612b438b ClassParent(MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
             }
 
             [TMethod(4)]
-            public static Type ClassInfo(cg Self)
+            public static Type ClassInfo(MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
             }
 
             [TMethod(4)]
-            public static bool InheritsFrom(cg Self, __na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(MetaEco_LoopbackIndices Self, __na21253d601aa31a4612b438b AClass)
             {
                  return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);            
             }
 
             [TMethod(4)]
-            public static MemberInfo MethodAddress(cg Self, [In] string AName)
+            public static MemberInfo MethodAddress(MetaEco_LoopbackIndices Self, [In] string AName)
             {
                  return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);            
             }
 
             [TMethod(4)]
-            public static string MethodName(cg Self, MemberInfo ACode)
+            public static string MethodName(MetaEco_LoopbackIndices Self, MemberInfo ACode)
             {
                  return TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);            
             }

@@ -71,43 +71,43 @@ namespace FinanceClassesUnit
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static string ClassName(BondType.Eco_LoopbackIndices.bq Self)
+      public static string ClassName(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static bool ClassNameIs(BondType.Eco_LoopbackIndices.bq Self, [In] string Name)
+      public static bool ClassNameIs(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string Name)
       {
         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(BondType.Eco_LoopbackIndices.bq Self)
+      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static Type ClassInfo(BondType.Eco_LoopbackIndices.bq Self)
+      public static Type ClassInfo(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static bool InheritsFrom(BondType.Eco_LoopbackIndices.bq Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
       {
         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static MemberInfo MethodAddress(BondType.Eco_LoopbackIndices.bq Self, [In] string AName)
+      public static MemberInfo MethodAddress(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string AName)
       {
         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static string MethodName(BondType.Eco_LoopbackIndices.bq Self, MemberInfo ACode)
+      public static string MethodName(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, MemberInfo ACode)
       {
         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
       }
@@ -410,43 +410,43 @@ namespace FinanceClassesUnit
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static string ClassName(BondType.m Self)
+    public static string ClassName(BondType.MetaBondType Self)
     {
       return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static bool ClassNameIs(BondType.m Self, [In] string Name)
+    public static bool ClassNameIs(BondType.MetaBondType Self, [In] string Name)
     {
       return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(BondType.m Self)
+    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(BondType.MetaBondType Self)
     {
       return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static Type ClassInfo(BondType.m Self)
+    public static Type ClassInfo(BondType.MetaBondType Self)
     {
       return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static bool InheritsFrom(BondType.m Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(BondType.MetaBondType Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
     {
       return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static MemberInfo MethodAddress(BondType.m Self, [In] string AName)
+    public static MemberInfo MethodAddress(BondType.MetaBondType Self, [In] string AName)
     {
       return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static string MethodName(BondType.m Self, MemberInfo ACode)
+    public static string MethodName(BondType.MetaBondType Self, MemberInfo ACode)
     {
       return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
     }
@@ -664,43 +664,43 @@ namespace FinanceClassesUnit
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static string ClassName(CreditCardDetails.Eco_LoopbackIndices.bs Self)
+      public static string ClassName(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static bool ClassNameIs(CreditCardDetails.Eco_LoopbackIndices.bs Self, [In] string Name)
+      public static bool ClassNameIs(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string Name)
       {
         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(CreditCardDetails.Eco_LoopbackIndices.bs Self)
+      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static Type ClassInfo(CreditCardDetails.Eco_LoopbackIndices.bs Self)
+      public static Type ClassInfo(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static bool InheritsFrom(CreditCardDetails.Eco_LoopbackIndices.bs Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
       {
         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static MemberInfo MethodAddress(CreditCardDetails.Eco_LoopbackIndices.bs Self, [In] string AName)
+      public static MemberInfo MethodAddress(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string AName)
       {
         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static string MethodName(CreditCardDetails.Eco_LoopbackIndices.bs Self, MemberInfo ACode)
+      public static string MethodName(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, MemberInfo ACode)
       {
         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
       }
@@ -954,43 +954,43 @@ namespace FinanceClassesUnit
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static string ClassName(CreditCardDetails.n Self)
+    public static string ClassName(CreditCardDetails.MetaCreditCardDetails Self)
     {
       return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static bool ClassNameIs(CreditCardDetails.n Self, [In] string Name)
+    public static bool ClassNameIs(CreditCardDetails.MetaCreditCardDetails Self, [In] string Name)
     {
       return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(CreditCardDetails.n Self)
+    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(CreditCardDetails.MetaCreditCardDetails Self)
     {
       return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static Type ClassInfo(CreditCardDetails.n Self)
+    public static Type ClassInfo(CreditCardDetails.MetaCreditCardDetails Self)
     {
       return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static bool InheritsFrom(CreditCardDetails.n Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(CreditCardDetails.MetaCreditCardDetails Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
     {
       return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static MemberInfo MethodAddress(CreditCardDetails.n Self, [In] string AName)
+    public static MemberInfo MethodAddress(CreditCardDetails.MetaCreditCardDetails Self, [In] string AName)
     {
       return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static string MethodName(CreditCardDetails.n Self, MemberInfo ACode)
+    public static string MethodName(CreditCardDetails.MetaCreditCardDetails Self, MemberInfo ACode)
     {
       return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
     }

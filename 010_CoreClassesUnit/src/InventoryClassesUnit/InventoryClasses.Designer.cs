@@ -18,31 +18,31 @@ namespace InventoryClassesUnit
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }[Elrevia.Delphi.TMethod(4u)]
-        public static string ClassName([System.Runtime.InteropServices.In] InventoryClasses.ar Self)
+        public static string ClassName([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self)
         {
             return Elrevia.Delphi.TObjectHelper.ClassName(Self);
         }[Elrevia.Delphi.TMethod(4u)]
-        public static bool ClassNameIs([System.Runtime.InteropServices.In] InventoryClasses.ar Self, [System.Runtime.InteropServices.In] string Name)
+        public static bool ClassNameIs([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self, [System.Runtime.InteropServices.In] string Name)
         {
             return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }[Elrevia.Delphi.TMethod(4u)][return :  Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent([System.Runtime.InteropServices.In] InventoryClasses.ar Self)
+        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self)
         {
             return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }[Elrevia.Delphi.TMethod(4u)]
-        public static System.Type ClassInfo([System.Runtime.InteropServices.In] InventoryClasses.ar Self)
+        public static System.Type ClassInfo([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self)
         {
             return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }[Elrevia.Delphi.TMethod(4u)]
-        public static bool InheritsFrom([System.Runtime.InteropServices.In] InventoryClasses.ar Self, [System.Runtime.InteropServices.In] Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self, [System.Runtime.InteropServices.In] Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
         {
             return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }[Elrevia.Delphi.TMethod(4u)]
-        public static System.Reflection.MemberInfo MethodAddress([System.Runtime.InteropServices.In] InventoryClasses.ar Self, [System.Runtime.InteropServices.In] string AName)
+        public static System.Reflection.MemberInfo MethodAddress([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self, [System.Runtime.InteropServices.In] string AName)
         {
             return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }[Elrevia.Delphi.TMethod(4u)]
-        public static string MethodName([System.Runtime.InteropServices.In] InventoryClasses.ar Self, [System.Runtime.InteropServices.In] System.Reflection.MemberInfo ACode)
+        public static string MethodName([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self, [System.Runtime.InteropServices.In] System.Reflection.MemberInfo ACode)
         {
             return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         }

@@ -10,19 +10,19 @@ namespace EvsaTo.JaldeNo {
         public partial class TDateRangeDialogMeta : global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta {
             /// <summary>
             /// Records the dialog type this metaclass creates. Its parent metaclass is the granite
-            /// dialog's, so it depends on that metaclass's static field la being set.
+            /// dialog's, so it depends on that metaclass's static field Instance being set.
             /// </summary>
             public TDateRangeDialogMeta() {
                 this.FInstanceTypeHandle = typeof(global::EvsaTo.JaldeNo.TDateRangeDialog).TypeHandle;
-                this.FClassParent = global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta.la;
+                this.FClassParent = global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta.Instance;
             }
             
             /// <summary>
-            /// Creates the single shared instance in kz, then runs the dialog's own static
+            /// Creates the single shared Instance, then runs the dialog's own static
             /// constructor so the type is ready before any instance is created.
             /// </summary>
             static TDateRangeDialogMeta() {
-                global::EvsaTo.JaldeNo.TDateRangeDialog.TDateRangeDialogMeta.kz = new global::EvsaTo.JaldeNo.TDateRangeDialog.TDateRangeDialogMeta();
+                global::EvsaTo.JaldeNo.TDateRangeDialog.TDateRangeDialogMeta.Instance = new global::EvsaTo.JaldeNo.TDateRangeDialog.TDateRangeDialogMeta();
                 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TDateRangeDialog).TypeHandle);
             }
             /// <summary>

@@ -16,11 +16,11 @@ namespace EvsaTo.JaldeNo {
             }
             
             /// <summary>
-            /// Fills the shared field la with the one instance that derived metaclasses use as
+            /// Fills the shared field Instance with the one instance that derived metaclasses use as
             /// their parent.
             /// </summary>
             static TGraniteDialogMeta() {
-                global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta.la = new global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta();
+                global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta.Instance = new global::EvsaTo.JaldeNo.TGraniteDialog.TGraniteDialogMeta();
                 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::EvsaTo.JaldeNo.TGraniteDialog).TypeHandle);
             }
             /// <summary>

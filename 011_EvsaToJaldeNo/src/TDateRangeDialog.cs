@@ -53,7 +53,7 @@ namespace EvsaTo.JaldeNo
 
 		public partial class TDateRangeDialogMeta
 		{
-			internal static TDateRangeDialogMeta kz;
+			internal static TDateRangeDialogMeta Instance;
 		}
 	}
 }

@@ -28,7 +28,7 @@ namespace EvsaTo.JaldeNo
 
 		public partial class TGraniteDialogMeta
 		{
-			internal static TGraniteDialogMeta la;
+			internal static TGraniteDialogMeta Instance;
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace EvsaTo.JaldeNo
 				// Ties creation to TRichTextDialog.
 				FInstanceTypeHandle = typeof(TRichTextDialog).TypeHandle;
 				// Parent metaclass for the base class TGraniteDialog.
-				FClassParent = TGraniteDialog.TGraniteDialogMeta.la;
+				FClassParent = TGraniteDialog.TGraniteDialogMeta.Instance;
 			}
 
 			static MetaTRichTextDialog()

@@ -31,51 +31,51 @@ namespace CoreClassesUnit
 	}
 	partial class CoreClasses
 	{
-		partial class AdditionallNumbers { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class BarcodeAddedBarcodesStockMovementStockAdded { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class BarcodePrintBarcodesToPrintStockItemParentStockItem { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class BarcodeRemovedBarcodesStockMovementStockRemoved { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class BarcodesScanned { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class CategoryPackages { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class CategoryPricing { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class CustomerCustomersCustomerClassCustomerClass { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class CustomerLinks { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class CustomerSkierSettings { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class GenericBooking { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class GroupCustomer { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class GroupMemberMemberSuitDetailsSuitDetailsSuitDetail { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class GroupMemberPrimaryHirerHireResponsibleFor { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class GroupMembers { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class GroupMembersBonds { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HireBonds { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HireComments { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HireParentHireImageDetailsHireImage { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HirePayments { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HirePricingPeriods { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HireStaff { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HiredItems { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HiredPackage { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class HiredStockItems { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class ItemBarcodes { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class MemberBoarders { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class MemberSkiers { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class MovementsStaff { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class PricePeriods { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class PurchaseInterest { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StaffBonds { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StaffComments { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StaffPayment { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StaffStatusChanges { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StatusChanges { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StockCategories { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StockCommentStockCommentComments { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StockItemCommentStockItemCommentComments { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StockItems { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StockMovements { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
-		partial class StockPricing { partial class _fakeCreatorName { private static __na21253d601aa31a4612b438b _pvUnitInstance; } }
+		partial class AdditionallNumbers { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class BarcodeAddedBarcodesStockMovementStockAdded { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class BarcodePrintBarcodesToPrintStockItemParentStockItem { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class BarcodeRemovedBarcodesStockMovementStockRemoved { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class BarcodesScanned { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class CategoryPackages { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class CategoryPricing { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class CustomerCustomersCustomerClassCustomerClass { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class CustomerLinks { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class CustomerSkierSettings { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class GenericBooking { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class GroupCustomer { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class GroupMemberMemberSuitDetailsSuitDetailsSuitDetail { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class GroupMemberPrimaryHirerHireResponsibleFor { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class GroupMembers { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class GroupMembersBonds { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HireBonds { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HireComments { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HireParentHireImageDetailsHireImage { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HirePayments { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HirePricingPeriods { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HireStaff { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HiredItems { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HiredPackage { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class HiredStockItems { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class ItemBarcodes { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class MemberBoarders { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class MemberSkiers { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class MovementsStaff { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class PricePeriods { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class PurchaseInterest { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StaffBonds { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StaffComments { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StaffPayment { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StaffStatusChanges { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StatusChanges { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StockCategories { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StockCommentStockCommentComments { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StockItemCommentStockItemCommentComments { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StockItems { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StockMovements { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
+		partial class StockPricing { partial class _fakeCreatorName { private static TClass _pvUnitInstance; } }
 		partial class _fakeCreatorName
 		{
-			private static __na21253d601aa31a4612b438b _pvUnitInstance;
+			private static TClass _pvUnitInstance;
 		}
 	}
 	partial class CustomerClass

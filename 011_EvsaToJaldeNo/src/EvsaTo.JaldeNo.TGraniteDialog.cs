@@ -7,7 +7,7 @@ namespace EvsaTo.JaldeNo {
         
         [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [global::System.CLSCompliantAttribute(false)]
-        public partial class TGraniteDialogMeta : global::Elrevia.Delphi.__na21253d601aa31a4612b438b {
+        public partial class TGraniteDialogMeta : global::Elrevia.Delphi.TClass {
             /// <summary>
             /// Records the form type this metaclass creates. It sets no class parent.
             /// </summary>

@@ -6,7 +6,7 @@ namespace EvsaTo.JaldeNo
 	public partial class TEcoDialog
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class MetaTEcoDialog : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTEcoDialog : Elrevia.Delphi.TClass
 		{
 			public static MetaTEcoDialog Instance;
 			public MetaTEcoDialog()
@@ -23,7 +23,7 @@ namespace EvsaTo.JaldeNo
 	public partial class TDataForm
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class MetaTDataForm : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTDataForm : Elrevia.Delphi.TClass
 		{
 			public static MetaTDataForm Instance;
 			public MetaTDataForm()
@@ -40,7 +40,7 @@ namespace EvsaTo.JaldeNo
 	public partial class TLabelsBase
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class MetaTLabelsBase : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTLabelsBase : Elrevia.Delphi.TClass
 		{
 			public static MetaTLabelsBase Instance;
 			public MetaTLabelsBase()
@@ -57,7 +57,7 @@ namespace EvsaTo.JaldeNo
 	public partial class TReportBase
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class MetaTReportBase : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTReportBase : Elrevia.Delphi.TClass
 		{
 			public static MetaTReportBase Instance;
 			public MetaTReportBase()
@@ -74,7 +74,7 @@ namespace EvsaTo.JaldeNo
 	public partial class TSystemDefaults
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class MetaTSystemDefaults : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTSystemDefaults : Elrevia.Delphi.TClass
 		{
 			public MetaTSystemDefaults()
 			{
@@ -85,7 +85,7 @@ namespace EvsaTo.JaldeNo
 	public partial class TTempPickingLabel
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class MetaTTempPickingLabel : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTTempPickingLabel : Elrevia.Delphi.TClass
 		{
 			public MetaTTempPickingLabel()
 			{
@@ -96,7 +96,7 @@ namespace EvsaTo.JaldeNo
 	public partial class THourSummary
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class MetaTHourSummary : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTHourSummary : Elrevia.Delphi.TClass
 		{
 			public MetaTHourSummary()
 			{
@@ -107,7 +107,7 @@ namespace EvsaTo.JaldeNo
 	public partial class TTempBarcodeLabel
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public class MetaTTempBarcodeLabel : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTTempBarcodeLabel : Elrevia.Delphi.TClass
 		{
 			public MetaTTempBarcodeLabel()
 			{

@@ -25,7 +25,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaTBarcodePrintGeneration : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTBarcodePrintGeneration : Elrevia.Delphi.TClass
 		{
 			/// <summary>
 			/// Single shared metaclass object, assigned only by the static constructor.

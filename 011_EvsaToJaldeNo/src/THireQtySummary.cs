@@ -21,7 +21,7 @@ namespace EvsaTo.JaldeNo
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTHireQtySummary : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class MetaTHireQtySummary : Elrevia.Delphi.TClass
 		{
 			/// <summary>
 			/// Shared metaclass object, set only in the static constructor.

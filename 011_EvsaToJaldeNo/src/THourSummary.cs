@@ -56,47 +56,47 @@ namespace EvsaTo.JaldeNo {
             // not cleared here.
             TObjectHelper.Free(this);
         }
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b v = TObjectHelper.ClassType(this);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.TClass ClassType() {
+            Elrevia.Delphi.TClass v = TObjectHelper.ClassType(this);
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
         public static string ClassName(MetaTHourSummary Self) {
-            string v = TObjectHelper.ClassName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+            string v = TObjectHelper.ClassName(((Elrevia.Delphi.TClass)(Self)));
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
         public static bool ClassNameIs(MetaTHourSummary Self, [System.Runtime.InteropServices.In] string Name) {
-            bool v = TObjectHelper.ClassNameIs(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
+            bool v = TObjectHelper.ClassNameIs(((Elrevia.Delphi.TClass)(Self)), Name);
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTHourSummary Self) {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b v = TObjectHelper.ClassParent(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.TClass ClassParent(MetaTHourSummary Self) {
+            Elrevia.Delphi.TClass v = TObjectHelper.ClassParent(((Elrevia.Delphi.TClass)(Self)));
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
         public static Type ClassInfo(MetaTHourSummary Self) {
-            Type v = TObjectHelper.ClassInfo(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+            Type v = TObjectHelper.ClassInfo(((Elrevia.Delphi.TClass)(Self)));
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static bool InheritsFrom(MetaTHourSummary Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
-            bool v = TObjectHelper.InheritsFrom(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
+        public static bool InheritsFrom(MetaTHourSummary Self, Elrevia.Delphi.TClass AClass) {
+            bool v = TObjectHelper.InheritsFrom(((Elrevia.Delphi.TClass)(Self)), AClass);
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
         public static System.Reflection.MemberInfo MethodAddress(MetaTHourSummary Self, [System.Runtime.InteropServices.In] string AName) {
             System.Reflection.MemberInfo ACode;
-            ACode = TObjectHelper.MethodAddress(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
+            ACode = TObjectHelper.MethodAddress(((Elrevia.Delphi.TClass)(Self)), AName);
             System.Reflection.MemberInfo v = ACode;
             return v;
         }
         [Elrevia.Delphi.TMethodAttribute(4U)]
         public static string MethodName(MetaTHourSummary Self, System.Reflection.MemberInfo ACode) {
-            string v = TObjectHelper.MethodName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
+            string v = TObjectHelper.MethodName(((Elrevia.Delphi.TClass)(Self)), ACode);
             return v;
         }
         public object FieldAddress([System.Runtime.InteropServices.In] string AName) {

@@ -61,8 +61,8 @@ public class TLogEntry : IComparable
 
     public delegate TLogEntry di(bool AAllocatePriv);
 
-    [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-    public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+    [return: TAliasType(typeof(TClass))]
+    public TClass ClassType() => TObjectHelper.ClassType(this);
 
     [TMethod(4)]
     public static string ClassName(di Self) => TObjectHelper.ClassName(Self);
@@ -71,14 +71,14 @@ public class TLogEntry : IComparable
     public static bool ClassNameIs(di Self, string Name) => TObjectHelper.ClassNameIs(Self, Name);
 
     [TMethod(4)]
-    [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-    public static __na21253d601aa31a4612b438b ClassParent(di Self) => TObjectHelper.ClassParent(Self);
+    [return: TAliasType(typeof(TClass))]
+    public static TClass ClassParent(di Self) => TObjectHelper.ClassParent(Self);
 
     [TMethod(4)]
     public static System.Type ClassInfo(di Self) => TObjectHelper.ClassInfo(Self);
 
     [TMethod(4)]
-    public static bool InheritsFrom(di Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+    public static bool InheritsFrom(di Self, TClass AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 
     [TMethod(4)]
     public static System.Reflection.MemberInfo MethodAddress(di Self, string AName) => TObjectHelper.MethodAddress(Self, AName);

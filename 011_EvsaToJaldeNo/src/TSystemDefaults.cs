@@ -1194,30 +1194,30 @@ using EvsaTo.Text;
 			SetSetting("SystemCountry", Value);
 		}
 
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+		[return: TAliasType(typeof(TClass))]
+		public TClass ClassType() => TObjectHelper.ClassType(this);
 
 		[TMethod(4)]
-		public static string ClassName(TSystemDefaults.MetaTSystemDefaults Self) => TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+		public static string ClassName(TSystemDefaults.MetaTSystemDefaults Self) => TObjectHelper.ClassName((TClass)Self);
 
 		[TMethod(4)]
-		public static bool ClassNameIs(TSystemDefaults.MetaTSystemDefaults Self, [In] string Name) => TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+		public static bool ClassNameIs(TSystemDefaults.MetaTSystemDefaults Self, [In] string Name) => TObjectHelper.ClassNameIs((TClass)Self, Name);
 
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TSystemDefaults.MetaTSystemDefaults Self) => TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+		[return: TAliasType(typeof(TClass))]
+		public static TClass ClassParent(TSystemDefaults.MetaTSystemDefaults Self) => TObjectHelper.ClassParent((TClass)Self);
 
 		[TMethod(4)]
-		public static System.Type ClassInfo(TSystemDefaults.MetaTSystemDefaults Self) => TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+		public static System.Type ClassInfo(TSystemDefaults.MetaTSystemDefaults Self) => TObjectHelper.ClassInfo((TClass)Self);
 
 		[TMethod(4)]
-		public static bool InheritsFrom(TSystemDefaults.MetaTSystemDefaults Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+		public static bool InheritsFrom(TSystemDefaults.MetaTSystemDefaults Self, TClass AClass) => TObjectHelper.InheritsFrom((TClass)Self, AClass);
 
 		[TMethod(4)]
-		public static System.Reflection.MemberInfo MethodAddress(TSystemDefaults.MetaTSystemDefaults Self, [In] string AName) => TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+		public static System.Reflection.MemberInfo MethodAddress(TSystemDefaults.MetaTSystemDefaults Self, [In] string AName) => TObjectHelper.MethodAddress((TClass)Self, AName);
 
 		[TMethod(4)]
-		public static string MethodName(TSystemDefaults.MetaTSystemDefaults Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+		public static string MethodName(TSystemDefaults.MetaTSystemDefaults Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName((TClass)Self, ACode);
 
 		public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);
 

@@ -89,8 +89,8 @@ namespace EvsaTo.JaldeNo
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -98,38 +98,38 @@ namespace EvsaTo.JaldeNo
         [TMethod(4u)]
         public static String ClassName(MetaTTempBarcodeLabel Self)
         {
-            return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassName((TClass)Self);
         }
         [TMethod(4u)]
         public static bool ClassNameIs(MetaTTempBarcodeLabel Self, [In]String Name)
         {
-            return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+            return TObjectHelper.ClassNameIs((TClass)Self, Name);
         }
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(MetaTTempBarcodeLabel Self)
+        [return: TAliasType(typeof(TClass))]
+        public static TClass ClassParent(MetaTTempBarcodeLabel Self)
         {
-            return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassParent((TClass)Self);
         }
         [TMethod(4u)]
         public static System.Type ClassInfo(MetaTTempBarcodeLabel Self)
         {
-            return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassInfo((TClass)Self);
         }
         [TMethod(4u)]
-        public static bool InheritsFrom(MetaTTempBarcodeLabel Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaTTempBarcodeLabel Self, TClass AClass)
         {
-            return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+            return TObjectHelper.InheritsFrom((TClass)Self, AClass);
         }
         [TMethod(4u)]
         public static System.Reflection.MemberInfo MethodAddress(MetaTTempBarcodeLabel Self, [In]String AName)
         {
-            return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+            return TObjectHelper.MethodAddress((TClass)Self, AName);
         }
         [TMethod(4u)]
         public static String MethodName(MetaTTempBarcodeLabel Self, System.Reflection.MemberInfo ACode)
         {
-            return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+            return TObjectHelper.MethodName((TClass)Self, ACode);
         }
         public object FieldAddress([In]String AName)
         {

@@ -8,23 +8,23 @@ namespace EvsaTo.JaldeNo
 	public partial class TTempPickingLabel
 	{
 		public void Free() => Elrevia.Delphi.TObjectHelper.Free(this);
-		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.TClass ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);
 		[Elrevia.Delphi.TMethodAttribute((uint)4)]
-		public static string ClassName(TTempPickingLabel.MetaTTempPickingLabel Self) => Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+		public static string ClassName(TTempPickingLabel.MetaTTempPickingLabel Self) => Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TClass)Self);
 		[Elrevia.Delphi.TMethodAttribute((uint)4)]
-		public static bool ClassNameIs(TTempPickingLabel.MetaTTempPickingLabel Self, [System.Runtime.InteropServices.InAttribute()]string Name) => Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+		public static bool ClassNameIs(TTempPickingLabel.MetaTTempPickingLabel Self, [System.Runtime.InteropServices.InAttribute()]string Name) => Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TClass)Self, Name);
 		[Elrevia.Delphi.TMethodAttribute((uint)4)]
-		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TTempPickingLabel.MetaTTempPickingLabel Self) => Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.TClass ClassParent(TTempPickingLabel.MetaTTempPickingLabel Self) => Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TClass)Self);
 		[Elrevia.Delphi.TMethodAttribute((uint)4)]
-		public static System.Type ClassInfo(TTempPickingLabel.MetaTTempPickingLabel Self) => Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+		public static System.Type ClassInfo(TTempPickingLabel.MetaTTempPickingLabel Self) => Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TClass)Self);
 		[Elrevia.Delphi.TMethodAttribute((uint)4)]
-		public static bool InheritsFrom(TTempPickingLabel.MetaTTempPickingLabel Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) => Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+		public static bool InheritsFrom(TTempPickingLabel.MetaTTempPickingLabel Self, Elrevia.Delphi.TClass AClass) => Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TClass)Self, AClass);
 		[Elrevia.Delphi.TMethodAttribute((uint)4)]
-		public static System.Reflection.MemberInfo MethodAddress(TTempPickingLabel.MetaTTempPickingLabel Self, [System.Runtime.InteropServices.InAttribute()]string AName) => Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+		public static System.Reflection.MemberInfo MethodAddress(TTempPickingLabel.MetaTTempPickingLabel Self, [System.Runtime.InteropServices.InAttribute()]string AName) => Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TClass)Self, AName);
 		[Elrevia.Delphi.TMethodAttribute((uint)4)]
-		public static string MethodName(TTempPickingLabel.MetaTTempPickingLabel Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+		public static string MethodName(TTempPickingLabel.MetaTTempPickingLabel Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TClass)Self, ACode);
 		public object FieldAddress([System.Runtime.InteropServices.InAttribute()]string AName) => Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 		public void Dispatch(ref object Message) => Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		[System.ComponentModel.BrowsableAttribute(true)]

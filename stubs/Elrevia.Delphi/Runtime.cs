@@ -54,22 +54,22 @@ namespace Elrevia.Delphi
     }
 
     /// <summary>A Delphi class reference (TClass): stands for a class and makes its instances.</summary>
-    public class __na21253d601aa31a4612b438b
+    public class TClass
     {
         protected RuntimeTypeHandle FInstanceTypeHandle;
-        protected __na21253d601aa31a4612b438b FClassParent;
+        protected TClass FClassParent;
 
         /// <summary>The class reference a unit's metaclass publishes from its class constructor.</summary>
-        protected static __na21253d601aa31a4612b438b _pvUnitInstance;
+        protected static TClass _pvUnitInstance;
 
-        public __na21253d601aa31a4612b438b() { }
-        internal __na21253d601aa31a4612b438b(Type type) { FInstanceTypeHandle = type.TypeHandle; }
+        public TClass() { }
+        internal TClass(Type type) { FInstanceTypeHandle = type.TypeHandle; }
 
         public Type InstanceType { get { return Type.GetTypeFromHandle(FInstanceTypeHandle); } }
 
         public override bool Equals(object obj)
         {
-            var other = obj as __na21253d601aa31a4612b438b;
+            var other = obj as TClass;
             return other != null && other.InstanceType == InstanceType;
         }
 
@@ -77,7 +77,7 @@ namespace Elrevia.Delphi
     }
 
     /// <summary>The class reference the compiler writes for a class's metaclass.</summary>
-    public class DelphiClassRef : __na21253d601aa31a4612b438b
+    public class DelphiClassRef : TClass
     {
         public DelphiClassRef() { }
         public DelphiClassRef(Type type) : base(type) { }
@@ -105,7 +105,7 @@ namespace Elrevia.Delphi
 
         private static Type TypeOf(object Self)
         {
-            var classRef = Self as __na21253d601aa31a4612b438b;
+            var classRef = Self as TClass;
             return classRef != null ? classRef.InstanceType : Self.GetType();
         }
 
@@ -124,7 +124,7 @@ namespace Elrevia.Delphi
 
         public static Type ClassInfo(object Self) { return TypeOf(Self); }
 
-        public static bool InheritsFrom(object Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(object Self, TClass AClass)
         {
             return AClass != null && AClass.InstanceType.IsAssignableFrom(TypeOf(Self));
         }

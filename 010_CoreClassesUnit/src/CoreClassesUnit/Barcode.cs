@@ -59,8 +59,8 @@ namespace CoreClassesUnit
         Elrevia.Delphi.TObjectHelper.Free(this);
       }
 
-      [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-      public __na21253d601aa31a4612b438b ClassType()
+      [return: TAliasType(typeof(TClass))]
+      public TClass ClassType()
       {
         return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -68,44 +68,44 @@ namespace CoreClassesUnit
       [TMethod(4)]
       public static string ClassName(MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassName((TClass)Self);
       }
 
       [TMethod(4)]
       public static bool ClassNameIs(MetaEco_LoopbackIndices Self, [In] string Name)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+        return Elrevia.Delphi.TObjectHelper.ClassNameIs((TClass)Self, Name);
       }
 
       [TMethod(4)]
-      [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-      public static __na21253d601aa31a4612b438b ClassParent(MetaEco_LoopbackIndices Self)
+      [return: TAliasType(typeof(TClass))]
+      public static TClass ClassParent(MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassParent((TClass)Self);
       }
 
       [TMethod(4)]
       public static global::System.Type ClassInfo(MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassInfo((TClass)Self);
       }
 
       [TMethod(4)]
-      public static bool InheritsFrom(MetaEco_LoopbackIndices Self, __na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(MetaEco_LoopbackIndices Self, TClass AClass)
       {
-        return Elrevia.Delphi.TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+        return Elrevia.Delphi.TObjectHelper.InheritsFrom((TClass)Self, AClass);
       }
 
       [TMethod(4)]
       public static MemberInfo MethodAddress(MetaEco_LoopbackIndices Self, [In] string AName)
       {
-        return Elrevia.Delphi.TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+        return Elrevia.Delphi.TObjectHelper.MethodAddress((TClass)Self, AName);
       }
 
       [TMethod(4)]
       public static string MethodName(MetaEco_LoopbackIndices Self, MemberInfo ACode)
       {
-        return Elrevia.Delphi.TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+        return Elrevia.Delphi.TObjectHelper.MethodName((TClass)Self, ACode);
       }
 
       public object FieldAddress([In] string AName)
@@ -464,8 +464,8 @@ namespace CoreClassesUnit
       Elrevia.Delphi.TObjectHelper.Free(this);
     }
 
-    [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-    public __na21253d601aa31a4612b438b ClassType()
+    [return: TAliasType(typeof(TClass))]
+    public TClass ClassType()
     {
       return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
@@ -473,44 +473,44 @@ namespace CoreClassesUnit
     [TMethod(4)]
     public static string ClassName(MetaBarcode Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName((TClass)Self);
     }
 
     [TMethod(4)]
     public static bool ClassNameIs(MetaBarcode Self, [In] string Name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs((TClass)Self, Name);
     }
 
     [TMethod(4)]
-    [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-    public static __na21253d601aa31a4612b438b ClassParent(MetaBarcode Self)
+    [return: TAliasType(typeof(TClass))]
+    public static TClass ClassParent(MetaBarcode Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent((TClass)Self);
     }
 
     [TMethod(4)]
     public static global::System.Type ClassInfo(MetaBarcode Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo((TClass)Self);
     }
 
     [TMethod(4)]
-    public static bool InheritsFrom(MetaBarcode Self, __na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(MetaBarcode Self, TClass AClass)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom((TClass)Self, AClass);
     }
 
     [TMethod(4)]
     public static MemberInfo MethodAddress(MetaBarcode Self, [In] string AName)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress((TClass)Self, AName);
     }
 
     [TMethod(4)]
     public static string MethodName(MetaBarcode Self, MemberInfo ACode)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName((TClass)Self, ACode);
     }
 
     public object FieldAddress([In] string AName)

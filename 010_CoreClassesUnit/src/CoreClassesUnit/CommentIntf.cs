@@ -1,7 +1,6 @@
 namespace CoreClassesUnit
 {
   using Elrevia.Delphi;
-  using TClass = Elrevia.Delphi.__na21253d601aa31a4612b438b;
   using CoreClassesUnit.Units;
 
 

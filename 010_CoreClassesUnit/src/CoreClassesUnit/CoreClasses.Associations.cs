@@ -37,7 +37,7 @@ namespace CoreClassesUnit {
     
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+    public partial class _fakeCreatorName : TClass {
       /// <summary>
       /// A static constructor runs once per AppDomain, before the first use of this helper type. So
       /// _pvUnitInstance is set exactly once, whichever code touches the type first.
@@ -77,7 +77,7 @@ namespace CoreClassesUnit {
     public partial class HireStaff {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// This follows the same pattern as the CoreClasses helper, aimed at HireStaff. The
         /// instance is stored first, and then HireStaff's type initializer is forced to run.
@@ -108,7 +108,7 @@ namespace CoreClassesUnit {
     public partial class HireComments {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The helper is assigned before HireComments' class constructor is forced to run. Keep
         /// this order if the lines are edited.
@@ -135,7 +135,7 @@ namespace CoreClassesUnit {
     public partial class StaffComments {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// RunClassConstructor on StaffComments does nothing if that type has already been
         /// initialised, so this line can run safely after other use of it.
@@ -161,7 +161,7 @@ namespace CoreClassesUnit {
     public partial class GroupMembers {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for GroupMembers. The type named in all three places in this
         /// helper must be the enclosing class.
@@ -187,7 +187,7 @@ namespace CoreClassesUnit {
     public partial class GroupCustomer {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for GroupCustomer. Copying this helper into another class
         /// without updating every typeof would record the wrong type handle.
@@ -213,7 +213,7 @@ namespace CoreClassesUnit {
     public partial class AdditionallNumbers {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// AdditionallNumbers is the association class as the model names it. Renaming it here
         /// alone would break the match with every typeof in this helper.
@@ -239,7 +239,7 @@ namespace CoreClassesUnit {
     public partial class CustomerLinks {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for CustomerLinks. The instance is stored first, and then the
         /// class initializer is forced.
@@ -265,7 +265,7 @@ namespace CoreClassesUnit {
     public partial class CustomerSkierSettings {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for CustomerSkierSettings.
         /// </summary>
@@ -290,7 +290,7 @@ namespace CoreClassesUnit {
     public partial class PurchaseInterest {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for PurchaseInterest.
         /// </summary>
@@ -315,7 +315,7 @@ namespace CoreClassesUnit {
     public partial class CustomerCustomersCustomerClassCustomerClass {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The long name CustomerCustomersCustomerClassCustomerClass is an identifier here. It must
         /// be written the same way in the typeof calls and the new expression below.
@@ -341,7 +341,7 @@ namespace CoreClassesUnit {
     public partial class HiredItems {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for HiredItems. This association class is separate from the
         /// HiredItem class listed at the top.
@@ -367,7 +367,7 @@ namespace CoreClassesUnit {
     public partial class MemberBoarders {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for MemberBoarders.
         /// </summary>
@@ -392,7 +392,7 @@ namespace CoreClassesUnit {
     public partial class MemberSkiers {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for MemberSkiers.
         /// </summary>
@@ -417,7 +417,7 @@ namespace CoreClassesUnit {
     public partial class StockPricing {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StockPricing. This association class is separate from the
         /// Pricing class listed at the top.
@@ -443,7 +443,7 @@ namespace CoreClassesUnit {
     public partial class PricePeriods {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for PricePeriods.
         /// </summary>
@@ -468,7 +468,7 @@ namespace CoreClassesUnit {
     public partial class HirePricingPeriods {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for HirePricingPeriods.
         /// </summary>
@@ -493,7 +493,7 @@ namespace CoreClassesUnit {
     public partial class CategoryPricing {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for CategoryPricing.
         /// </summary>
@@ -518,7 +518,7 @@ namespace CoreClassesUnit {
     public partial class GroupMembersBonds {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for GroupMembersBonds.
         /// </summary>
@@ -543,7 +543,7 @@ namespace CoreClassesUnit {
     public partial class GroupMemberPrimaryHirerHireResponsibleFor {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for GroupMemberPrimaryHirerHireResponsibleFor. All three typeof
         /// and new references below must use this exact name.
@@ -569,7 +569,7 @@ namespace CoreClassesUnit {
     public partial class GroupMemberMemberSuitDetailsSuitDetailsSuitDetail {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for GroupMemberMemberSuitDetailsSuitDetailsSuitDetail. All
         /// three references below must use this exact name.
@@ -595,7 +595,7 @@ namespace CoreClassesUnit {
     public partial class HiredStockItems {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for HiredStockItems.
         /// </summary>
@@ -620,7 +620,7 @@ namespace CoreClassesUnit {
     public partial class StaffStatusChanges {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StaffStatusChanges.
         /// </summary>
@@ -645,7 +645,7 @@ namespace CoreClassesUnit {
     public partial class StatusChanges {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StatusChanges.
         /// </summary>
@@ -670,7 +670,7 @@ namespace CoreClassesUnit {
     public partial class HiredPackage {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for HiredPackage. This association class is separate from the
         /// Package class listed at the top.
@@ -696,7 +696,7 @@ namespace CoreClassesUnit {
     public partial class ItemBarcodes {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for ItemBarcodes. This association class is separate from the
         /// Barcode class listed at the top.
@@ -722,7 +722,7 @@ namespace CoreClassesUnit {
     public partial class BarcodesScanned {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for BarcodesScanned.
         /// </summary>
@@ -747,7 +747,7 @@ namespace CoreClassesUnit {
     public partial class StockMovements {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StockMovements. This association class is separate from the
         /// StockMovement class listed at the top.
@@ -773,7 +773,7 @@ namespace CoreClassesUnit {
     public partial class MovementsStaff {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for MovementsStaff.
         /// </summary>
@@ -798,7 +798,7 @@ namespace CoreClassesUnit {
     public partial class BarcodeAddedBarcodesStockMovementStockAdded {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for BarcodeAddedBarcodesStockMovementStockAdded. Its partner
         /// for removed barcodes follows next and must keep its own distinct Id.
@@ -824,7 +824,7 @@ namespace CoreClassesUnit {
     public partial class BarcodeRemovedBarcodesStockMovementStockRemoved {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for BarcodeRemovedBarcodesStockMovementStockRemoved.
         /// </summary>
@@ -849,7 +849,7 @@ namespace CoreClassesUnit {
     public partial class GenericBooking {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for GenericBooking.
         /// </summary>
@@ -874,7 +874,7 @@ namespace CoreClassesUnit {
     public partial class CategoryPackages {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for CategoryPackages.
         /// </summary>
@@ -899,7 +899,7 @@ namespace CoreClassesUnit {
     public partial class StockCategories {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StockCategories.
         /// </summary>
@@ -924,7 +924,7 @@ namespace CoreClassesUnit {
     public partial class StockItems {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StockItems. This association class is separate from the
         /// StockItem class listed at the top.
@@ -950,7 +950,7 @@ namespace CoreClassesUnit {
     public partial class StockCommentStockCommentComments {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StockCommentStockCommentComments.
         /// </summary>
@@ -975,7 +975,7 @@ namespace CoreClassesUnit {
     public partial class StockItemCommentStockItemCommentComments {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StockItemCommentStockItemCommentComments.
         /// </summary>
@@ -1000,7 +1000,7 @@ namespace CoreClassesUnit {
     public partial class BarcodePrintBarcodesToPrintStockItemParentStockItem {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for BarcodePrintBarcodesToPrintStockItemParentStockItem.
         /// </summary>
@@ -1025,7 +1025,7 @@ namespace CoreClassesUnit {
     public partial class HireBonds {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for HireBonds.
         /// </summary>
@@ -1050,7 +1050,7 @@ namespace CoreClassesUnit {
     public partial class HirePayments {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for HirePayments.
         /// </summary>
@@ -1075,7 +1075,7 @@ namespace CoreClassesUnit {
     public partial class HireParentHireImageDetailsHireImage {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for HireParentHireImageDetailsHireImage.
         /// </summary>
@@ -1100,7 +1100,7 @@ namespace CoreClassesUnit {
     public partial class StaffPayment {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StaffPayment.
         /// </summary>
@@ -1125,7 +1125,7 @@ namespace CoreClassesUnit {
     public partial class StaffBonds {
       [System.Runtime.InteropServices.ComVisible(false)]
       [System.CLSCompliant(false)]
-      public partial class _fakeCreatorName : __na21253d601aa31a4612b438b {
+      public partial class _fakeCreatorName : TClass {
         /// <summary>
         /// The same pattern applies for StaffBonds. This is the last association helper, and a new
         /// association would need its own copy with every typeof updated.

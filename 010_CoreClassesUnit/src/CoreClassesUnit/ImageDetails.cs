@@ -156,10 +156,10 @@ namespace CoreClassesUnit
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType()
         {
-            __na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+            TClass result = TObjectHelper.ClassType(this);
             return result;
         }
         
@@ -178,10 +178,10 @@ namespace CoreClassesUnit
         }
         
         [TMethodAttribute(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(ImageDetailsClass Self)
+        [return: TAliasType(typeof(TClass))]
+        public static TClass ClassParent(ImageDetailsClass Self)
         {
-            __na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+            TClass result = TObjectHelper.ClassParent(Self);
             return result;
         }
         
@@ -193,7 +193,7 @@ namespace CoreClassesUnit
         }
         
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(ImageDetailsClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(ImageDetailsClass Self, TClass AClass)
         {
             bool result = TObjectHelper.InheritsFrom(Self, AClass);
             return result;
@@ -261,10 +261,10 @@ namespace CoreClassesUnit
                 TObjectHelper.Free(this);
             }
             
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public __na21253d601aa31a4612b438b ClassType()
+            [return: TAliasType(typeof(TClass))]
+            public TClass ClassType()
             {
-                __na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+                TClass result = TObjectHelper.ClassType(this);
                 return result;
             }
             
@@ -283,10 +283,10 @@ namespace CoreClassesUnit
             }
             
             [TMethodAttribute(4u)]
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public static __na21253d601aa31a4612b438b ClassParent(LoopbackIndicesClass Self)
+            [return: TAliasType(typeof(TClass))]
+            public static TClass ClassParent(LoopbackIndicesClass Self)
             {
-                __na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+                TClass result = TObjectHelper.ClassParent(Self);
                 return result;
             }
             
@@ -298,7 +298,7 @@ namespace CoreClassesUnit
             }
             
             [TMethodAttribute(4u)]
-            public static bool InheritsFrom(LoopbackIndicesClass Self, __na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(LoopbackIndicesClass Self, TClass AClass)
             {
                 bool result = TObjectHelper.InheritsFrom(Self, AClass);
                 return result;

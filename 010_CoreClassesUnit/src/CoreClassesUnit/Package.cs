@@ -104,8 +104,8 @@ namespace CoreClassesUnit
 				global::Elrevia.Delphi.TObjectHelper.Free(this);
 			}
 
-			[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-			public global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+			[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+			public global::Elrevia.Delphi.TClass ClassType()
 			{
 				return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
 			}
@@ -113,44 +113,44 @@ namespace CoreClassesUnit
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
 			public static string ClassName(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
 			{
-				return global::Elrevia.Delphi.TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
+				return global::Elrevia.Delphi.TObjectHelper.ClassName(((global::Elrevia.Delphi.TClass) Self));
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
 			public static bool ClassNameIs(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [global::System.Runtime.InteropServices.In] string Name)
 			{
-				return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), Name);
+				return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.TClass) Self), Name);
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
-			[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-			public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
+			[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+			public static global::Elrevia.Delphi.TClass ClassParent(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
 			{
-				return global::Elrevia.Delphi.TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
+				return global::Elrevia.Delphi.TObjectHelper.ClassParent(((global::Elrevia.Delphi.TClass) Self));
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
 			public static global::System.Type ClassInfo(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
 			{
-				return global::Elrevia.Delphi.TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self));
+				return global::Elrevia.Delphi.TObjectHelper.ClassInfo(((global::Elrevia.Delphi.TClass) Self));
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
-			public static bool InheritsFrom(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+			public static bool InheritsFrom(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, global::Elrevia.Delphi.TClass AClass)
 			{
-				return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), AClass);
+				return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.TClass) Self), AClass);
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
 			public static global::System.Reflection.MemberInfo MethodAddress(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [global::System.Runtime.InteropServices.In] string AName)
 			{
-				return global::Elrevia.Delphi.TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), AName);
+				return global::Elrevia.Delphi.TObjectHelper.MethodAddress(((global::Elrevia.Delphi.TClass) Self), AName);
 			}
 
 			[global::Elrevia.Delphi.TMethodAttribute(4u)]
 			public static string MethodName(Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, global::System.Reflection.MemberInfo ACode)
 			{
-				return global::Elrevia.Delphi.TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) Self), ACode);
+				return global::Elrevia.Delphi.TObjectHelper.MethodName(((global::Elrevia.Delphi.TClass) Self), ACode);
 			}
 
 			public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)

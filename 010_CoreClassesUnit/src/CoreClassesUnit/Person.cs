@@ -495,8 +495,8 @@ namespace CoreClassesUnit
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -513,9 +513,9 @@ namespace CoreClassesUnit
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+        [return: TAliasType(typeof(TClass))]
         [TMethod(4)]
-        public static __na21253d601aa31a4612b438b ClassParent(Person.MetaPerson Self)
+        public static TClass ClassParent(Person.MetaPerson Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -527,7 +527,7 @@ namespace CoreClassesUnit
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(Person.MetaPerson Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(Person.MetaPerson Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -605,8 +605,8 @@ namespace CoreClassesUnit
                 TObjectHelper.Free(this);
             }
 
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public __na21253d601aa31a4612b438b ClassType()
+            [return: TAliasType(typeof(TClass))]
+            public TClass ClassType()
             {
                 return TObjectHelper.ClassType(this);
             }
@@ -623,9 +623,9 @@ namespace CoreClassesUnit
                 return TObjectHelper.ClassNameIs(Self, Name);
             }
 
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+            [return: TAliasType(typeof(TClass))]
             [TMethod(4)]
-            public static __na21253d601aa31a4612b438b ClassParent(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
+            public static TClass ClassParent(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassParent(Self);
             }
@@ -637,7 +637,7 @@ namespace CoreClassesUnit
             }
 
             [TMethod(4)]
-            public static bool InheritsFrom(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, __na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(Person.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, TClass AClass)
             {
                 return TObjectHelper.InheritsFrom(Self, AClass);
             }

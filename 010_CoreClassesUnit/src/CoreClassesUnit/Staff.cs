@@ -243,8 +243,8 @@ namespace CoreClassesUnit
             {
                 TObjectHelper.Free(this);
             }
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public __na21253d601aa31a4612b438b ClassType()
+            [return: TAliasType(typeof(TClass))]
+            public TClass ClassType()
             {
                 return TObjectHelper.ClassType(this);
             }
@@ -256,44 +256,44 @@ namespace CoreClassesUnit
             [TMethod(4)]
             public static string ClassName(MetaEco_LoopbackIndices Self)
             {
-                return TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+                return TObjectHelper.ClassName((TClass) Self);
             }
 
             [TMethod(4)]
             public static bool ClassNameIs(MetaEco_LoopbackIndices Self, [In] string Name)
             {
-                return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+                return TObjectHelper.ClassNameIs((TClass) Self, Name);
             }
 
             [TMethod(4)]
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public static __na21253d601aa31a4612b438b ClassParent(MetaEco_LoopbackIndices Self)
+            [return: TAliasType(typeof(TClass))]
+            public static TClass ClassParent(MetaEco_LoopbackIndices Self)
             {
-                return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+                return TObjectHelper.ClassParent((TClass) Self);
             }
 
             [TMethod(4)]
             public static Type ClassInfo(MetaEco_LoopbackIndices Self)
             {
-                return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+                return TObjectHelper.ClassInfo((TClass) Self);
             }
 
             [TMethod(4)]
-            public static bool InheritsFrom(MetaEco_LoopbackIndices Self, __na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(MetaEco_LoopbackIndices Self, TClass AClass)
             {
-                 return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);            
+                 return TObjectHelper.InheritsFrom((TClass) Self, AClass);            
             }
 
             [TMethod(4)]
             public static MemberInfo MethodAddress(MetaEco_LoopbackIndices Self, [In] string AName)
             {
-                 return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);            
+                 return TObjectHelper.MethodAddress((TClass) Self, AName);            
             }
 
             [TMethod(4)]
             public static string MethodName(MetaEco_LoopbackIndices Self, MemberInfo ACode)
             {
-                 return TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);            
+                 return TObjectHelper.MethodName((TClass) Self, ACode);            
             }
 
             public object FieldAddress([In] string AName)

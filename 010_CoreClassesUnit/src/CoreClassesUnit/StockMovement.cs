@@ -255,10 +255,10 @@ namespace CoreClassesUnit
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType()
         {
-            __na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+            TClass result = TObjectHelper.ClassType(this);
             return result;
         }
         
@@ -277,10 +277,10 @@ namespace CoreClassesUnit
         }
         
         [TMethodAttribute(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(StockMovementClass Self)
+        [return: TAliasType(typeof(TClass))]
+        public static TClass ClassParent(StockMovementClass Self)
         {
-            __na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+            TClass result = TObjectHelper.ClassParent(Self);
             return result;
         }
         
@@ -292,7 +292,7 @@ namespace CoreClassesUnit
         }
         
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(StockMovementClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(StockMovementClass Self, TClass AClass)
         {
             bool result = TObjectHelper.InheritsFrom(Self, AClass);
             return result;
@@ -372,10 +372,10 @@ namespace CoreClassesUnit
                 TObjectHelper.Free(this);
             }
             
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public __na21253d601aa31a4612b438b ClassType()
+            [return: TAliasType(typeof(TClass))]
+            public TClass ClassType()
             {
-                __na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+                TClass result = TObjectHelper.ClassType(this);
                 return result;
             }
             
@@ -394,10 +394,10 @@ namespace CoreClassesUnit
             }
             
             [TMethodAttribute(4u)]
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public static __na21253d601aa31a4612b438b ClassParent(LoopbackIndicesClass Self)
+            [return: TAliasType(typeof(TClass))]
+            public static TClass ClassParent(LoopbackIndicesClass Self)
             {
-                __na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+                TClass result = TObjectHelper.ClassParent(Self);
                 return result;
             }
             
@@ -409,7 +409,7 @@ namespace CoreClassesUnit
             }
             
             [TMethodAttribute(4u)]
-            public static bool InheritsFrom(LoopbackIndicesClass Self, __na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(LoopbackIndicesClass Self, TClass AClass)
             {
                 bool result = TObjectHelper.InheritsFrom(Self, AClass);
                 return result;

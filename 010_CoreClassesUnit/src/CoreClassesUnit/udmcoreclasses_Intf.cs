@@ -197,8 +197,8 @@ namespace CoreClassesUnit
             // this object wraps.
             TObjectHelper.Free(this);
         }
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -212,9 +212,9 @@ namespace CoreClassesUnit
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
         [TMethodAttribute(4)]
-        public static __na21253d601aa31a4612b438b ClassParent(MetaCustomerClass Self)
+        public static TClass ClassParent(MetaCustomerClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -224,7 +224,7 @@ namespace CoreClassesUnit
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4)]
-        public static bool InheritsFrom(MetaCustomerClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaCustomerClass Self, Elrevia.Delphi.TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -419,8 +419,8 @@ namespace CoreClassesUnit
             {
                 TObjectHelper.Free(this);
             }
-            [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-            public __na21253d601aa31a4612b438b ClassType()
+            [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+            public TClass ClassType()
             {
                 return TObjectHelper.ClassType(this);
             }
@@ -434,9 +434,9 @@ namespace CoreClassesUnit
             {
                 return TObjectHelper.ClassNameIs(Self, Name);
             }
-            [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+            [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
             [TMethodAttribute(4)]
-            public static __na21253d601aa31a4612b438b ClassParent(MetaLoopbackIndices Self)
+            public static TClass ClassParent(MetaLoopbackIndices Self)
             {
                 return TObjectHelper.ClassParent(Self);
             }
@@ -446,7 +446,7 @@ namespace CoreClassesUnit
                 return TObjectHelper.ClassInfo(Self);
             }
             [TMethodAttribute(4)]
-            public static bool InheritsFrom(MetaLoopbackIndices Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(MetaLoopbackIndices Self, Elrevia.Delphi.TClass AClass)
             {
                 return TObjectHelper.InheritsFrom(Self, AClass);
             }
@@ -643,8 +643,8 @@ namespace CoreClassesUnit
         {
             TObjectHelper.Free(this);
         }
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -658,9 +658,9 @@ namespace CoreClassesUnit
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
         [TMethodAttribute(4)]
-        public static __na21253d601aa31a4612b438b ClassParent(MetaPackageSummary Self)
+        public static TClass ClassParent(MetaPackageSummary Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -670,7 +670,7 @@ namespace CoreClassesUnit
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4)]
-        public static bool InheritsFrom(MetaPackageSummary Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaPackageSummary Self, Elrevia.Delphi.TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -65,7 +65,7 @@ namespace FinanceClassesUnit
         Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      public Elrevia.Delphi.TClass ClassType()
       {
         return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -73,43 +73,43 @@ namespace FinanceClassesUnit
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static string ClassName(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TClass)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static bool ClassNameIs(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string Name)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+        return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TClass)Self, Name);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
+      public static Elrevia.Delphi.TClass ClassParent(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TClass)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static Type ClassInfo(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TClass)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static bool InheritsFrom(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, Elrevia.Delphi.TClass AClass)
       {
-        return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+        return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TClass)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static MemberInfo MethodAddress(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string AName)
       {
-        return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+        return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TClass)Self, AName);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static string MethodName(BondType.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, MemberInfo ACode)
       {
-        return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+        return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TClass)Self, ACode);
       }
       
       public object FieldAddress([In] string AName)
@@ -404,7 +404,7 @@ namespace FinanceClassesUnit
       Elrevia.Delphi.TObjectHelper.Free(this);
     }
     
-    public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+    public Elrevia.Delphi.TClass ClassType()
     {
       return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
@@ -412,43 +412,43 @@ namespace FinanceClassesUnit
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static string ClassName(BondType.MetaBondType Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TClass)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static bool ClassNameIs(BondType.MetaBondType Self, [In] string Name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TClass)Self, Name);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(BondType.MetaBondType Self)
+    public static Elrevia.Delphi.TClass ClassParent(BondType.MetaBondType Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TClass)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static Type ClassInfo(BondType.MetaBondType Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TClass)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static bool InheritsFrom(BondType.MetaBondType Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(BondType.MetaBondType Self, Elrevia.Delphi.TClass AClass)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TClass)Self, AClass);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static MemberInfo MethodAddress(BondType.MetaBondType Self, [In] string AName)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TClass)Self, AName);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static string MethodName(BondType.MetaBondType Self, MemberInfo ACode)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TClass)Self, ACode);
     }
     
     public object FieldAddress([In] string AName)
@@ -658,7 +658,7 @@ namespace FinanceClassesUnit
         Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      public Elrevia.Delphi.TClass ClassType()
       {
         return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -666,43 +666,43 @@ namespace FinanceClassesUnit
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static string ClassName(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TClass)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static bool ClassNameIs(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string Name)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+        return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TClass)Self, Name);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
+      public static Elrevia.Delphi.TClass ClassParent(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TClass)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static Type ClassInfo(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self)
       {
-        return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+        return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TClass)Self);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-      public static bool InheritsFrom(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, Elrevia.Delphi.TClass AClass)
       {
-        return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+        return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TClass)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static MemberInfo MethodAddress(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, [In] string AName)
       {
-        return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+        return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TClass)Self, AName);
       }
       
       [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
       public static string MethodName(CreditCardDetails.Eco_LoopbackIndices.MetaEco_LoopbackIndices Self, MemberInfo ACode)
       {
-        return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+        return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TClass)Self, ACode);
       }
       
       public object FieldAddress([In] string AName)
@@ -948,7 +948,7 @@ namespace FinanceClassesUnit
       Elrevia.Delphi.TObjectHelper.Free(this);
     }
     
-    public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+    public Elrevia.Delphi.TClass ClassType()
     {
       return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
@@ -956,43 +956,43 @@ namespace FinanceClassesUnit
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static string ClassName(CreditCardDetails.MetaCreditCardDetails Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TClass)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static bool ClassNameIs(CreditCardDetails.MetaCreditCardDetails Self, [In] string Name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TClass)Self, Name);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(CreditCardDetails.MetaCreditCardDetails Self)
+    public static Elrevia.Delphi.TClass ClassParent(CreditCardDetails.MetaCreditCardDetails Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TClass)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static Type ClassInfo(CreditCardDetails.MetaCreditCardDetails Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TClass)Self);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
-    public static bool InheritsFrom(CreditCardDetails.MetaCreditCardDetails Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(CreditCardDetails.MetaCreditCardDetails Self, Elrevia.Delphi.TClass AClass)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TClass)Self, AClass);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static MemberInfo MethodAddress(CreditCardDetails.MetaCreditCardDetails Self, [In] string AName)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TClass)Self, AName);
     }
     
     [Elrevia.Delphi.TMethod(TMethodImplementationFlags.Final)]
     public static string MethodName(CreditCardDetails.MetaCreditCardDetails Self, MemberInfo ACode)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TClass)Self, ACode);
     }
     
     public object FieldAddress([In] string AName)

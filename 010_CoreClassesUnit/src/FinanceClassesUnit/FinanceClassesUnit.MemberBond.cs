@@ -56,8 +56,8 @@ namespace FinanceClassesUnit
                 TObjectHelper.Free(this);
             }
             
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-            public __na21253d601aa31a4612b438b ClassType()
+            [return: TAliasType(typeof(TClass))]
+            public TClass ClassType()
             {
                 return TObjectHelper.ClassType(this);
             }
@@ -65,44 +65,44 @@ namespace FinanceClassesUnit
             [TMethod(4u)]
             public static string ClassName(MemberBond.Eco_LoopbackIndices.MetaClass Self)
             {
-                return TObjectHelper.ClassName(((__na21253d601aa31a4612b438b)(Self)));
+                return TObjectHelper.ClassName(((TClass)(Self)));
             }
             
             [TMethod(4u)]
             public static bool ClassNameIs(MemberBond.Eco_LoopbackIndices.MetaClass Self, [In()] string Name)
             {
-                return TObjectHelper.ClassNameIs(((__na21253d601aa31a4612b438b)(Self)), Name);
+                return TObjectHelper.ClassNameIs(((TClass)(Self)), Name);
             }
             
-            [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+            [return: TAliasType(typeof(TClass))]
             [TMethod(4u)]
-            public static __na21253d601aa31a4612b438b ClassParent(MemberBond.Eco_LoopbackIndices.MetaClass Self)
+            public static TClass ClassParent(MemberBond.Eco_LoopbackIndices.MetaClass Self)
             {
-                return TObjectHelper.ClassParent(((__na21253d601aa31a4612b438b)(Self)));
+                return TObjectHelper.ClassParent(((TClass)(Self)));
             }
             
             [TMethod(4u)]
             public static Type ClassInfo(MemberBond.Eco_LoopbackIndices.MetaClass Self)
             {
-                return TObjectHelper.ClassInfo(((__na21253d601aa31a4612b438b)(Self)));
+                return TObjectHelper.ClassInfo(((TClass)(Self)));
             }
             
             [TMethod(4u)]
-            public static bool InheritsFrom(MemberBond.Eco_LoopbackIndices.MetaClass Self, __na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(MemberBond.Eco_LoopbackIndices.MetaClass Self, TClass AClass)
             {
-                return TObjectHelper.InheritsFrom(((__na21253d601aa31a4612b438b)(Self)), AClass);
+                return TObjectHelper.InheritsFrom(((TClass)(Self)), AClass);
             }
             
             [TMethod(4u)]
             public static System.Reflection.MemberInfo MethodAddress(MemberBond.Eco_LoopbackIndices.MetaClass Self, [In()] string AName)
             {
-                return TObjectHelper.MethodAddress(((__na21253d601aa31a4612b438b)(Self)), AName);
+                return TObjectHelper.MethodAddress(((TClass)(Self)), AName);
             }
             
             [TMethod(4u)]
             public static string MethodName(MemberBond.Eco_LoopbackIndices.MetaClass Self, System.Reflection.MemberInfo ACode)
             {
-                return TObjectHelper.MethodName(((__na21253d601aa31a4612b438b)(Self)), ACode);
+                return TObjectHelper.MethodName(((TClass)(Self)), ACode);
             }
             
             public object FieldAddress([In()] string AName)
@@ -353,8 +353,8 @@ namespace FinanceClassesUnit
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -362,44 +362,44 @@ namespace FinanceClassesUnit
         [TMethod(4u)]
         public static string ClassName(MemberBond.MetaClass Self)
         {
-            return TObjectHelper.ClassName(((__na21253d601aa31a4612b438b)(Self)));
+            return TObjectHelper.ClassName(((TClass)(Self)));
         }
         
         [TMethod(4u)]
         public static bool ClassNameIs(MemberBond.MetaClass Self, [In()] string Name)
         {
-            return TObjectHelper.ClassNameIs(((__na21253d601aa31a4612b438b)(Self)), Name);
+            return TObjectHelper.ClassNameIs(((TClass)(Self)), Name);
         }
         
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+        [return: TAliasType(typeof(TClass))]
         [TMethod(4u)]
-        public static __na21253d601aa31a4612b438b ClassParent(MemberBond.MetaClass Self)
+        public static TClass ClassParent(MemberBond.MetaClass Self)
         {
-            return TObjectHelper.ClassParent(((__na21253d601aa31a4612b438b)(Self)));
+            return TObjectHelper.ClassParent(((TClass)(Self)));
         }
         
         [TMethod(4u)]
         public static Type ClassInfo(MemberBond.MetaClass Self)
         {
-            return TObjectHelper.ClassInfo(((__na21253d601aa31a4612b438b)(Self)));
+            return TObjectHelper.ClassInfo(((TClass)(Self)));
         }
         
         [TMethod(4u)]
-        public static bool InheritsFrom(MemberBond.MetaClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MemberBond.MetaClass Self, TClass AClass)
         {
-            return TObjectHelper.InheritsFrom(((__na21253d601aa31a4612b438b)(Self)), AClass);
+            return TObjectHelper.InheritsFrom(((TClass)(Self)), AClass);
         }
         
         [TMethod(4u)]
         public static System.Reflection.MemberInfo MethodAddress(MemberBond.MetaClass Self, [In()] string AName)
         {
-            return TObjectHelper.MethodAddress(((__na21253d601aa31a4612b438b)(Self)), AName);
+            return TObjectHelper.MethodAddress(((TClass)(Self)), AName);
         }
         
         [TMethod(4u)]
         public static string MethodName(MemberBond.MetaClass Self, System.Reflection.MemberInfo ACode)
         {
-            return TObjectHelper.MethodName(((__na21253d601aa31a4612b438b)(Self)), ACode);
+            return TObjectHelper.MethodName(((TClass)(Self)), ACode);
         }
         
         public object FieldAddress([In()] string AName)

@@ -1,5 +1,5 @@
 using Loopback = Elrevia.Eco.ObjectImplementation.ILoopBack;
-using TClass = Elrevia.Delphi.__na21253d601aa31a4612b438b;
+using TClass = Elrevia.Delphi.TClass;
 using static FinanceClassesUnit.FinanceClasses;
 namespace FinanceClassesUnit
 {

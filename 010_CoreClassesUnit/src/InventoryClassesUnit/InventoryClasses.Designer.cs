@@ -13,8 +13,8 @@ namespace InventoryClassesUnit
         public void Free()
         {
             Elrevia.Delphi.TObjectHelper.Free(this);
-        }[return :  Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+        }[return :  Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.TClass ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }[Elrevia.Delphi.TMethod(4u)]
@@ -25,8 +25,8 @@ namespace InventoryClassesUnit
         public static bool ClassNameIs([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self, [System.Runtime.InteropServices.In] string Name)
         {
             return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
-        }[Elrevia.Delphi.TMethod(4u)][return :  Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self)
+        }[Elrevia.Delphi.TMethod(4u)][return :  Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.TClass ClassParent([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self)
         {
             return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }[Elrevia.Delphi.TMethod(4u)]
@@ -34,7 +34,7 @@ namespace InventoryClassesUnit
         {
             return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }[Elrevia.Delphi.TMethod(4u)]
-        public static bool InheritsFrom([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self, [System.Runtime.InteropServices.In] Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom([System.Runtime.InteropServices.In] InventoryClasses.MetaInventoryClasses Self, [System.Runtime.InteropServices.In] Elrevia.Delphi.TClass AClass)
         {
             return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }[Elrevia.Delphi.TMethod(4u)]

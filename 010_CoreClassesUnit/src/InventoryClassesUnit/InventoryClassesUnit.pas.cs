@@ -181,7 +181,7 @@ namespace InventoryClassesUnit
             TObjectHelper.Free(this);
         }
         
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+        public Elrevia.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -199,7 +199,7 @@ namespace InventoryClassesUnit
         }
         
         [TMethod(4u)]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaBarcodePrint Self)
+        public static Elrevia.Delphi.TClass ClassParent(MetaBarcodePrint Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -211,7 +211,7 @@ namespace InventoryClassesUnit
         }
         
         [TMethod(4u)]
-        public static bool InheritsFrom(MetaBarcodePrint Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaBarcodePrint Self, Elrevia.Delphi.TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -245,7 +245,7 @@ namespace InventoryClassesUnit
                 TObjectHelper.Free(this);
             }
             
-            public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+            public Elrevia.Delphi.TClass ClassType()
             {
                 return TObjectHelper.ClassType(this);
             }
@@ -263,7 +263,7 @@ namespace InventoryClassesUnit
             }
             
             [TMethod(4u)]
-            public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaEco_LoopbackIndices Self)
+            public static Elrevia.Delphi.TClass ClassParent(MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassParent(Self);
             }
@@ -275,7 +275,7 @@ namespace InventoryClassesUnit
             }
             
             [TMethod(4u)]
-            public static bool InheritsFrom(MetaEco_LoopbackIndices Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(MetaEco_LoopbackIndices Self, Elrevia.Delphi.TClass AClass)
             {
                 return TObjectHelper.InheritsFrom(Self, AClass);
             }
@@ -615,7 +615,7 @@ namespace InventoryClassesUnit
             TObjectHelper.Free(this);
         }
         
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+        public Elrevia.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -633,7 +633,7 @@ namespace InventoryClassesUnit
         }
         
         [TMethod(4u)]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaPickingListLabel Self)
+        public static Elrevia.Delphi.TClass ClassParent(MetaPickingListLabel Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -645,7 +645,7 @@ namespace InventoryClassesUnit
         }
         
         [TMethod(4u)]
-        public static bool InheritsFrom(MetaPickingListLabel Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaPickingListLabel Self, Elrevia.Delphi.TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -679,7 +679,7 @@ namespace InventoryClassesUnit
                 TObjectHelper.Free(this);
             }
             
-            public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+            public Elrevia.Delphi.TClass ClassType()
             {
                 return TObjectHelper.ClassType(this);
             }
@@ -697,7 +697,7 @@ namespace InventoryClassesUnit
             }
             
             [TMethod(4u)]
-            public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaEco_LoopbackIndices Self)
+            public static Elrevia.Delphi.TClass ClassParent(MetaEco_LoopbackIndices Self)
             {
                 return TObjectHelper.ClassParent(Self);
             }
@@ -709,7 +709,7 @@ namespace InventoryClassesUnit
             }
             
             [TMethod(4u)]
-            public static bool InheritsFrom(MetaEco_LoopbackIndices Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(MetaEco_LoopbackIndices Self, Elrevia.Delphi.TClass AClass)
             {
                 return TObjectHelper.InheritsFrom(Self, AClass);
             }

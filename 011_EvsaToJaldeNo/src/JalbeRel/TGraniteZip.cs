@@ -177,53 +177,53 @@ public class TGraniteZip
         Elrevia.Delphi.TObjectHelper.Free(this);
     }
     
-    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-    public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType(
+    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+    public Elrevia.Delphi.TClass ClassType(
     ) {
         return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
     
     [Elrevia.Delphi.TMethod(4u)]
     public static string ClassName(
-        Elrevia.Delphi.__na21253d601aa31a4612b438b Self
+        Elrevia.Delphi.TClass Self
     ) {
         return Elrevia.Delphi.TObjectHelper.ClassName(Self);
     }
     
     [Elrevia.Delphi.TMethod(4u)]
     public static bool ClassNameIs(
-        Elrevia.Delphi.__na21253d601aa31a4612b438b Self, 
+        Elrevia.Delphi.TClass Self, 
         [System.Runtime.InteropServices.InAttribute()] string Name
     ) {
         return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
     
     [Elrevia.Delphi.TMethod(4u)]
-    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(
-        Elrevia.Delphi.__na21253d601aa31a4612b438b Self
+    [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+    public static Elrevia.Delphi.TClass ClassParent(
+        Elrevia.Delphi.TClass Self
     ) {
         return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
     }
     
     [Elrevia.Delphi.TMethod(4u)]
     public static System.Type ClassInfo(
-        Elrevia.Delphi.__na21253d601aa31a4612b438b Self
+        Elrevia.Delphi.TClass Self
     ) {
         return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
     }
     
     [Elrevia.Delphi.TMethod(4u)]
     public static bool InheritsFrom(
-        Elrevia.Delphi.__na21253d601aa31a4612b438b Self, 
-        Elrevia.Delphi.__na21253d601aa31a4612b438b AClass
+        Elrevia.Delphi.TClass Self, 
+        Elrevia.Delphi.TClass AClass
     ) {
         return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
     
     [Elrevia.Delphi.TMethod(4u)]
     public static System.Reflection.MemberInfo MethodAddress(
-        Elrevia.Delphi.__na21253d601aa31a4612b438b Self, 
+        Elrevia.Delphi.TClass Self, 
         [System.Runtime.InteropServices.InAttribute()] string AName
     ) {
         return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
@@ -231,7 +231,7 @@ public class TGraniteZip
     
     [Elrevia.Delphi.TMethod(4u)]
     public static string MethodName(
-        Elrevia.Delphi.__na21253d601aa31a4612b438b Self, 
+        Elrevia.Delphi.TClass Self, 
         System.Reflection.MemberInfo ACode
     ) {
         return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);

@@ -12,7 +12,7 @@ namespace Invisibles
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTDefaultErrorDialog : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTDefaultErrorDialog : Elrevia.Delphi.TClass
     {
       internal static MetaTDefaultErrorDialog Instance;
       

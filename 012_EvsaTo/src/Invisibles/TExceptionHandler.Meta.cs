@@ -15,7 +15,7 @@ namespace Invisibles
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTExceptionHandler : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTExceptionHandler : Elrevia.Delphi.TClass
     {
       internal static MetaTExceptionHandler Instance;
       

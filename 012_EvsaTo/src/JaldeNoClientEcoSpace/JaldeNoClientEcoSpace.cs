@@ -17,7 +17,7 @@ namespace JaldeNoClientEcoSpace
     /// </summary>
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTJaldeNoClientEcoSpace : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTJaldeNoClientEcoSpace : Elrevia.Delphi.TClass
     {
       internal static MetaTJaldeNoClientEcoSpace Instance;
       

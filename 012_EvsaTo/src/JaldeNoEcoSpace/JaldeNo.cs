@@ -18,7 +18,7 @@ namespace JaldeNoEcoSpace
     /// </summary>
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTJaldeNoEcoSpace : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTJaldeNoEcoSpace : Elrevia.Delphi.TClass
     {
       internal static MetaTJaldeNoEcoSpace Instance;
       

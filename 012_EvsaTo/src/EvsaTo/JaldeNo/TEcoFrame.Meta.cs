@@ -13,7 +13,7 @@ namespace EvsaTo.JaldeNo
     /// </summary>
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTEcoFrame : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTEcoFrame : Elrevia.Delphi.TClass
     {
       internal static MetaTEcoFrame Instance;
       

@@ -12,7 +12,7 @@ namespace EvsaTo.JaldeNo
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTPostEvolveActions : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTPostEvolveActions : Elrevia.Delphi.TClass
     {
       internal static MetaTPostEvolveActions Instance;
       

@@ -13,7 +13,7 @@ namespace EvsaTo.JaldeNo
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTSingleProgramInstance : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTSingleProgramInstance : Elrevia.Delphi.TClass
     {
       internal static MetaTSingleProgramInstance Instance;
       

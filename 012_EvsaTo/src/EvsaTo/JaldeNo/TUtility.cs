@@ -18,7 +18,7 @@ namespace EvsaTo.JaldeNo
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTUtility : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTUtility : Elrevia.Delphi.TClass
     {
       internal static MetaTUtility Instance;
       

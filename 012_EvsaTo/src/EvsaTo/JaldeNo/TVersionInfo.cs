@@ -9,7 +9,7 @@ namespace EvsaTo.JaldeNo
   {
     [ComVisibleAttribute(false),
      CLSCompliantAttribute(false)]
-    public class MetaTVersionInfo : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class MetaTVersionInfo : Elrevia.Delphi.TClass
     {
       internal static MetaTVersionInfo Instance;
       

@@ -129,8 +129,8 @@ namespace Elrevia.Eco.Internal
 			byte[] buffer = new byte[256];
 			// 255 is the largest count the single length byte can hold. Raising it would not fit
 			// in that byte.
-			Elrevia.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref buffer, 255, value as string);
-			Elrevia.Delphi.Units.System.__n09688b0716ad84475c4fbc4d(ref shortString.Data, buffer);
+			Elrevia.Delphi.Units.System.SetShortString(ref buffer, 255, value as string);
+			Elrevia.Delphi.Units.System.CopyShortString(ref shortString.Data, buffer);
 			result = shortString;
 			return result;
 		}

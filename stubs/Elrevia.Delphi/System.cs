@@ -71,7 +71,7 @@ namespace Elrevia.Delphi.Units
 
         /// <summary>Writes S as a short string into Dest: a length byte, then at most MaxLen
         /// characters, one byte each.</summary>
-        public static void __nf957b88e6f47dace8bdf982e(ref byte[] Dest, int MaxLen, string S)
+        public static void SetShortString(ref byte[] Dest, int MaxLen, string S)
         {
             int length = S == null ? 0 : Math.Min(Math.Min(S.Length, MaxLen), Math.Min(255, Dest.Length - 1));
             Dest[0] = (byte)length;
@@ -79,7 +79,7 @@ namespace Elrevia.Delphi.Units
         }
 
         /// <summary>Copies the short string Source (length byte and characters) into Dest.</summary>
-        public static void __n09688b0716ad84475c4fbc4d(ref byte[] Dest, byte[] Source)
+        public static void CopyShortString(ref byte[] Dest, byte[] Source)
         {
             int length = Math.Min(Source[0], Dest.Length - 1);
             Dest[0] = (byte)length;

@@ -32,10 +32,10 @@ namespace Elrevia.Eco.Internal
     public bool IsSynchronized => false;
 
     /// <summary>
-    /// Each access wraps the feature in a new Qualifier2, so callers compare items with IsSame
+    /// Each access wraps the feature in a new QualifierImpl, so callers compare items with IsSame
     /// rather than by reference.
     /// </summary>
-    public IQualifier this[int Index] => (IQualifier) new Qualifier2((IStructuralFeature) this.fQualifiers[Index], this.fOwningRole);
+    public IQualifier this[int Index] => (IQualifier) new QualifierImpl((IStructuralFeature) this.fQualifiers[Index], this.fOwningRole);
 
     public QualifierCollection(
       UmlStructuralFeatureImplCollection Qualifiers,

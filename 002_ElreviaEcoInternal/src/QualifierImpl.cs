@@ -5,7 +5,7 @@ namespace Elrevia.Eco.Internal
   using Elrevia.Eco.UmlRt;
   using System.Runtime.CompilerServices;
 
-  internal sealed class Qualifier2 : IQualifier, IModelElement
+  internal sealed class QualifierImpl : IQualifier, IModelElement
   {
     private IStructuralFeature fQualifier;
     private IAssociationEnd fOwningRole;
@@ -16,9 +16,9 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     public bool IsSame(IModelElement value)
     {
-      Qualifier2 qualifierImpl;
+      QualifierImpl qualifierImpl;
       int num;
-      if ((qualifierImpl = value as Qualifier2) != null)
+      if ((qualifierImpl = value as QualifierImpl) != null)
       {
         if (string.CompareOrdinal(qualifierImpl.Name, this.Name) != 0 || !((IModelElement) qualifierImpl.fOwningRole).IsSame((IModelElement) this.fOwningRole))
           num = 0;
@@ -49,7 +49,7 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     public IPackage Package => (IPackage) null;
 
-    public Qualifier2(IStructuralFeature Qualifier, IAssociationEnd OwningRole)
+    public QualifierImpl(IStructuralFeature Qualifier, IAssociationEnd OwningRole)
     {
       fQualifier = Qualifier;
       fOwningRole = OwningRole;
@@ -57,6 +57,6 @@ namespace Elrevia.Eco.Internal
 
     public void Free() => TObjectHelper.Free((object) this);
 
-    static Qualifier2() => RuntimeHelpers.RunClassConstructor(typeof (BoldSystemRT).TypeHandle);
+    static QualifierImpl() => RuntimeHelpers.RunClassConstructor(typeof (BoldSystemRT).TypeHandle);
   }
 }

@@ -106,7 +106,7 @@ namespace Elrevia.Eco.Internal {
                 // Only syntax errors abort the current expression. Parse catches them and moves on
                 // to the next expression. Semantic errors are recorded, and parsing carries on
                 // from the current position.
-                throw new EcoException2(message);
+                throw new RegionSyntaxException(message);
             }
         }
         private void CheckRegionReferences() {
@@ -286,7 +286,7 @@ namespace Elrevia.Eco.Internal {
                 Skip();
                 try {
                     ParseCurrentExpression();
-                } catch (EcoException2) {
+                } catch (RegionSyntaxException) {
                     // the error has already been added to Errors
                 }
             }
@@ -317,12 +317,12 @@ namespace Elrevia.Eco.Internal {
             }
         }
     }
-    internal class EcoException2 : System.Exception {
-        public EcoException2() {
+    internal class RegionSyntaxException : System.Exception {
+        public RegionSyntaxException() {
         }
-        public EcoException2(string message) : base(message) {
+        public RegionSyntaxException(string message) : base(message) {
         }
-        public EcoException2(string message, System.Exception innerException) : base(message, innerException) {
+        public RegionSyntaxException(string message, System.Exception innerException) : base(message, innerException) {
         }
     }
     public sealed class TBoldRegion {

@@ -78,7 +78,7 @@ namespace Elrevia.Eco.Internal {
   /// </summary>
   [StructLayout(LayoutKind.Auto)]
   internal struct ObjectChangeSet {
-    public FactoryHost2 Owner;
+    public UpdateOperationParams Owner;
     public ObjectIdCollection DeletedObjectIDList;
     public ObjectIdCollection ModifiedObjectIDList;
     public ObjectIdCollection NewObjectIDList;

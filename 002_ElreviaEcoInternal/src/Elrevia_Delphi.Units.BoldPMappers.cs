@@ -19,7 +19,7 @@ using Type = System.Type;
 
 namespace Elrevia.Eco.Internal
 {
-  internal partial class FactoryHost2
+  internal partial class UpdateOperationParams
   {
     public IDatabaseCollection Databases;
     public TDatabaseCollection DatabasesRT;
@@ -47,44 +47,44 @@ namespace Elrevia.Eco.Internal
     }
   
     [TMethod(MethodKind.mkClassProcedure)]
-    public static string ClassName(HostFactory Self)
+    public static string ClassName(MetaUpdateOperationParams Self)
     {
       return TObjectHelper.ClassName(Self);
     }
   
     [TMethod(MethodKind.mkClassProcedure)]
-    public static bool ClassNameIs(HostFactory Self, [In] string Name)
+    public static bool ClassNameIs(MetaUpdateOperationParams Self, [In] string Name)
     {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
   
     [TMethod(MethodKind.mkClassProcedure)]
     [return: TAliasType(typeof(DelphiClassRef))]
-    public static DelphiClassRef ClassParent(HostFactory Self)
+    public static DelphiClassRef ClassParent(MetaUpdateOperationParams Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
   
     [TMethod(MethodKind.mkClassProcedure)]
-    public static Type ClassInfo(HostFactory Self)
+    public static Type ClassInfo(MetaUpdateOperationParams Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
   
     [TMethod(MethodKind.mkClassProcedure)]
-    public static bool InheritsFrom(HostFactory Self, DelphiClassRef AClass)
+    public static bool InheritsFrom(MetaUpdateOperationParams Self, DelphiClassRef AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
   
     [TMethod(MethodKind.mkClassProcedure)]
-    public static MemberInfo MethodAddress(HostFactory Self, [In] string AName)
+    public static MemberInfo MethodAddress(MetaUpdateOperationParams Self, [In] string AName)
     {
       return TObjectHelper.MethodAddress(Self, AName);
     }
   
     [TMethod(MethodKind.mkClassProcedure)]
-    public static string MethodName(HostFactory Self, MemberInfo ACode)
+    public static string MethodName(MetaUpdateOperationParams Self, MemberInfo ACode)
     {
       return TObjectHelper.MethodName(Self, ACode);
     }
@@ -101,15 +101,15 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Makes sure the BoldPMappers unit is initialised before this class is first used.
     /// </summary>
-    static FactoryHost2()
+    static UpdateOperationParams()
     {
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldPMappers).TypeHandle);
     }
   }
 
-    /// <summary>The class reference of FactoryHost2.</summary>
-    public class HostFactory : Elrevia.Delphi.DelphiClassRef
+    /// <summary>The class reference of UpdateOperationParams.</summary>
+    public class MetaUpdateOperationParams : Elrevia.Delphi.DelphiClassRef
     {
-        public HostFactory() : base(typeof(FactoryHost2)) { }
+        public MetaUpdateOperationParams() : base(typeof(UpdateOperationParams)) { }
     }
 }

@@ -1270,7 +1270,7 @@ namespace Elrevia.Eco.Internal {
 				ObjectChangeSet O = default(ObjectChangeSet);
 				ObjectIdCollection ProcessLater;
 				Datablock ObjVal;
-				O.Owner = (FactoryHost2)(OperationParams);
+				O.Owner = (UpdateOperationParams)(OperationParams);
 				// The precondition is checked before anything is written, so a failed optimistic
 				// lock leaves the database untouched.
 				O.Owner.aResult = this.EnsurePrecondition(O.Owner.Databases, O.Owner.Precondition, O.Owner.TranslationList);
@@ -1393,7 +1393,7 @@ namespace Elrevia.Eco.Internal {
 			/// </summary>
 			public void PMUpdate (IDatabaseCollection Databases, ObjectIdList IdList, Datablock ValueSpace, UpdatePrecondition Precondition, IdTranslationList TranslationList, ref int TimeStamp, out UpdateResult aResult, out SyncVersion aSyncVersion, ISyncSink SyncSink) {
 				TDatabaseRT db2;
-				FactoryHost2 O;
+				UpdateOperationParams O;
 				if (IdList.Count != 0) {
 					TDatabaseCollection TmpDatabases = new TDatabaseCollection(Databases);
 					ObjectIdList InexactifiedIdList;
@@ -1422,7 +1422,7 @@ namespace Elrevia.Eco.Internal {
 							db2.CurrentTimeStamp = -1;
 						}
 					}
-					O = new FactoryHost2();
+					O = new UpdateOperationParams();
 					O.Databases = Databases;
 					O.IdList = IdList;
 					O.ValueSpace = ValueSpace;

@@ -38,8 +38,8 @@ namespace Elrevia.Eco.Internal.Units
         /// </summary>
         internal static string BoldExpandSqlName(string Name, string ReplacementName, int MaxIdentifierLength)
         {
-            FactoryHost expander;
-            expander = new FactoryHost();
+            SqlNameExpander expander;
+            expander = new SqlNameExpander();
             string result = expander.TruncateName(expander.MapCharacters(expander.ExpandName(Name, ReplacementName)), MaxIdentifierLength);
             return result;
         }

@@ -7,7 +7,7 @@ namespace Elrevia.Eco.Internal.Units
     /// The name expander BoldNameExpander.BoldExpandSqlName runs a name through: the name tag
     /// expanded, characters mapped, then the result cut to the identifier length.
     /// </summary>
-    internal sealed class FactoryHost
+    internal sealed class SqlNameExpander
     {
         private const string NameTag = "<Name>";
 

@@ -21,6 +21,11 @@ namespace Elrevia.Eco.Internal
 			EnsureContentsCurrent(locator);
 			if ( !Object.Equals(ValueLocator, Cache.GetCurrentValue(locator, Feature)) )
 			{
+				// Checked before the other object is unlinked, so a refusal changes nothing.
+				if ( GetIsReadOnly(locator) )
+				{
+					ThrowException("ApplyMemberValue");
+				}
 				if ( ValueLocator != null )
 				{
 					// Any object already pointing at the new value is found through the opposite
@@ -36,12 +41,6 @@ namespace Elrevia.Eco.Internal
 						Cache.SetCurrentValue(OppositeLocator, Feature, null);
 						EndModify(OppositeLocator);
 					}
-				}
-				// Checked after the other object was unlinked, so a refusal here comes after that
-				// change.
-				if ( GetIsReadOnly(locator) )
-				{
-					ThrowException("ApplyMemberValue");
 				}
 				Cache.SetCurrentValue(locator, Feature, ValueLocator);
 				EndModify(locator);

@@ -24,6 +24,11 @@ namespace Elrevia.Eco.Internal
 			if ( !Object.Equals(ValueLocator, CurrentLocator) )
 			{
 				OppositeEndPolicy = GetOppositeEndPolicy();
+				// Checked before the old partner is unlinked, so a refusal changes nothing.
+				if ( (ValueLocator != null) && OppositeEndPolicy.GetIsReadOnly(ValueLocator) )
+				{
+					ThrowException("ApplyMemberValue");
+				}
 				// The old partner is unlinked before the new one is linked. EndModify is never
 				// called for this object itself.
 				if ( CurrentLocator != null )
@@ -37,10 +42,6 @@ namespace Elrevia.Eco.Internal
 				}
 				if ( ValueLocator != null )
 				{
-					if ( OppositeEndPolicy.GetIsReadOnly(ValueLocator) )
-					{
-						ThrowException("ApplyMemberValue");
-					}
 					Cache.SetCurrentValue(ValueLocator, OppositeEnd, locator);
 					OppositeEndPolicy.EndModify(ValueLocator);
 				}

@@ -162,5 +162,20 @@ namespace JaldeNo.Tests
             Assert.Equal(1, delete.ExecuteNonQuery());
             Assert.Null(db.Scalar("SELECT Name FROM Items WHERE Id = 30"));
         }
+
+        [Fact]
+        public void AddRangeRejectsANameAlreadyPresent()
+        {
+            var columns = new BdpColumnCollection();
+            columns.Add("Name", BdpType.String);
+            var moreColumns = new BdpColumnCollection();
+            moreColumns.Add("Name", BdpType.String);
+            Assert.Throws<BdpException>(() => columns.AddRange(moreColumns));
+            var parameters = new BdpParameterCollection();
+            parameters.Add("Id", 1);
+            var moreParameters = new BdpParameterCollection();
+            moreParameters.Add("Id", 2);
+            Assert.Throws<BdpException>(() => parameters.AddRange(moreParameters));
+        }
     }
 }

@@ -199,12 +199,12 @@ namespace Elrevia.Data.Common {
     public void AddRange(BdpParameterCollection value)
     {
       string paramName;
-      // Parameters are appended without a duplicate-name check. A null collection throws
+      // A name already present is rejected as in Add. A null collection throws
       // NullReferenceException.
       foreach (BdpParameter param in value)
       {
         if(param.ParameterName.Length != 0)
-          items.Add(param);
+          Add(param);
         else
         {
           // As in Add, the number is raised until the name is not already in use.

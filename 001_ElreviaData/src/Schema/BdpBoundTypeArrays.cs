@@ -348,7 +348,7 @@ namespace Elrevia.Data.Schema
 			foreach(BdpColumn bc in value)
 			{
 				if (bc.ColumnName.Length != 0)
-					m_ItemArray.Add(bc);
+					Add(bc);
 				else
 				{
 					// Count grows with each append, so successive unnamed columns get increasing

@@ -348,6 +348,25 @@ namespace JaldeNo.Tests
                 Assert.Equal("C2", ((Customer)found[0].AsObject).CustomerNumber);
             }
         }
+
+        [Fact]
+        public void IdsReservedWhileABlockIsLeftAreNotHandedOutTwice()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Server.Run("CREATE TABLE ECO_ID (BOLD_ID INTEGER NOT NULL)");
+                DefaultEcoIdMapper ids = new DefaultEcoIdMapper();
+                ids.Initialize(db.Mapper.SqlDatabaseConfig, null);
+                Elrevia.Eco.Persistence.Connection.IDatabase database = db.Mapper.ConnectionPool.RetrieveDatabaseConnection(true);
+                System.Collections.Generic.HashSet<object> handed = new System.Collections.Generic.HashSet<object>();
+                foreach (char step in "RRNRRNNRN")
+                    if (step == 'R')
+                        ids.ReserveId();
+                    else
+                        Assert.True(handed.Add(ids.NewIdPreUpdate(database, new DefaultId("new", 1)).Key));
+                db.Mapper.ConnectionPool.ReturnDatabaseConnection(database);
+            }
+        }
     }
 
     public class PersistenceSpaceTests

@@ -464,8 +464,8 @@ namespace Elrevia.Eco.Persistence
 
 		/// <summary>
 		/// Ids in the block m_NextId..m_LastReservedId are handed out without touching the
-		/// database. m_ReservedCount counts ReserveId calls since the last allocation and sets the
-		/// size of the next block fetched.
+		/// database. m_ReservedCount counts ReserveId calls since the last block was fetched and
+		/// sets the size of the next block fetched.
 		/// </summary>
 		int m_ReservedCount;
 		int m_LastReservedId;
@@ -622,6 +622,9 @@ namespace Elrevia.Eco.Persistence
 					// back.
 					m_NextId = dbStartID - m_ReservedCount;
 					m_LastReservedId = (m_NextId + m_ReservedCount) - 1;
+					// Cleared only once a block is fetched, so ReserveId calls made while a block
+					// is left still size the next fetch.
+					m_ReservedCount = 0;
 				}
 				catch (Exception ex) 
 				{
@@ -636,9 +639,6 @@ namespace Elrevia.Eco.Persistence
 					db.ReleaseExecQuery(execQuery);
 				}
 			}
-			// The reservation count is cleared on every call, whether a block was fetched or not.
-			// Later ReserveId calls therefore size only the next fetch.
-			m_ReservedCount = 0;
 			ObjectId result = new DefaultId(m_NextId, oldId.ClassId);
 			m_NextId++;
 			return result;

@@ -72,6 +72,16 @@ namespace JaldeNo.Tests
             Assert.Equal("Collection(HiredItem)", ocl.ExpressionType("HiredItem.allInstances->select((ItemMember.MemberHire.PickupDate >= #2005-08-01) and (ItemMember.MemberHire.PickupDate <= #2005-08-02))", null, true).Name);
         }
 
+        // taggedValue on an unset single link gives an empty string.
+        [Fact]
+        public void TaggedValueOfAnUnsetLinkIsEmpty()
+        {
+            var space = new ModelEcoSpace();
+            space.Active = true;
+            var item = new HiredItem(space);
+            Assert.Equal("", space.Service<IOclService>().Evaluate(item.AsIObject(), "self.ItemMember.taggedValue('x')").AsObject);
+        }
+
         [Theory]
         [InlineData("1 +", 3, "sExpressionNotComplete")]
         [InlineData("1 + (2", 6, "boeUnmatchedParentesis")]

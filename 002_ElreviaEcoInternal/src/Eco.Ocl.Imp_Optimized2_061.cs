@@ -594,9 +594,8 @@ namespace Elrevia.Eco.Internal {
             Elrevia.Eco.ObjectRepresentation.IObject vObj;
             string vTagName;
             string vRetValue_TaggedValue;
-            // Elements that are not objects yield an empty string. The first operand's Element is
-            // dereferenced with no null check.
-            if ((Params.Values[0].Element.ContentType == ContentType.Object)) {
+            // A null element or object, or an element that is not an object, yields an empty string.
+            if ((Params.Values[0].Element?.AsObject != null) && (Params.Values[0].Element.ContentType == ContentType.Object)) {
                 vObj = ((Elrevia.Eco.ObjectRepresentation.IObject)(Params.Values[0].Element));
                 vTagName = this.Support.GetAsString(Params.Values[1]);
                 // The tag is looked up on the object's class, not on the instance.

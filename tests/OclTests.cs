@@ -72,6 +72,13 @@ namespace JaldeNo.Tests
             Assert.Equal("Collection(HiredItem)", ocl.ExpressionType("HiredItem.allInstances->select((ItemMember.MemberHire.PickupDate >= #2005-08-01) and (ItemMember.MemberHire.PickupDate <= #2005-08-02))", null, true).Name);
         }
 
+        // Escapes in a string literal.
+        [Fact]
+        public void StringLiteralEscapesAreDecoded()
+        {
+            Assert.Equal("a\nb", Eval("'a\\nb'"));
+        }
+
         // taggedValue on an unset single link gives an empty string.
         [Fact]
         public void TaggedValueOfAnUnsetLinkIsEmpty()

@@ -352,7 +352,7 @@ namespace Elrevia.Eco.Internal
                   break;
                 //convert to tab
                 case 'n':
-                  builder.Append('\u000D');
+                  builder.Append('\u000A');
                   break;
                 case 'v':
                   builder.Append('\u000B');
@@ -363,7 +363,7 @@ namespace Elrevia.Eco.Internal
                   break;
                 //convert to formfeed
                 case 'r':
-                  builder.Append('\u000A');
+                  builder.Append('\u000D');
                   break;
                 case '\'':
                   builder.Append('\'');

@@ -72,11 +72,13 @@ namespace JaldeNo.Tests
             Assert.Equal("Collection(HiredItem)", ocl.ExpressionType("HiredItem.allInstances->select((ItemMember.MemberHire.PickupDate >= #2005-08-01) and (ItemMember.MemberHire.PickupDate <= #2005-08-02))", null, true).Name);
         }
 
-        // Escapes in a string literal.
+        // Escapes in a string literal, also as its last two characters.
         [Fact]
         public void StringLiteralEscapesAreDecoded()
         {
             Assert.Equal("a\nb", Eval("'a\\nb'"));
+            Assert.Equal("a\n", Eval("'a\\n'"));
+            Assert.Equal("a\r", Eval("'a\\r'"));
         }
 
         // taggedValue on an unset single link gives an empty string.

@@ -329,10 +329,8 @@ namespace Elrevia.Eco.Internal
         {
           if (SourceString[I - 1] == '\\')
           {
-            // The condition requires a character after the one following the backslash. A
-            // backslash in the last two positions is therefore copied literally, together with
-            // whatever comes after it.
-            if ((I + 1) < (SourceString?.Length ?? 0))
+            // A backslash as the last character has nothing to escape and is copied literally.
+            if ((I + 1) <= (SourceString?.Length ?? 0))
             {
               switch (SourceString[I + 1 - 1])
               {

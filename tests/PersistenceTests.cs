@@ -190,6 +190,20 @@ namespace JaldeNo.Tests
                 Assert.DoesNotContain(again.GenerateDbScript(), statement => statement.StartsWith("CREATE TABLE"));
             }
         }
+
+        /// <summary>An update refused for a closed database leaves it behind: the script made afterwards does not use it.</summary>
+        [Fact]
+        public void ScriptAfterARefusedUpdateLeavesTheDatabaseAlone()
+        {
+            SqlDatabaseConfig config = PersistenceDatabase.NewMapper().SqlDatabaseConfig;
+            var script = new Elrevia.Eco.Internal.TBoldDataBaseEvolutorScript();
+            script.AddSQLStatement("UPDATE Customer SET LastName = ''");
+            var closed = new Elrevia.Eco.Persistence.Connection.Bdp.BdpDatabase(new Elrevia.Data.Provider.BdpConnection(), config);
+            Assert.Throws<ArgumentException>(() => script.UpdateDatabase(closed, config));
+            StringCollection lines = new StringCollection();
+            script.GenerateScript(lines, config);
+            Assert.True(lines.Contains("UPDATE Customer SET LastName = '';"));
+        }
     }
 
     /// <summary>Saves, fetches, updates and deletes through the persistence mapper the ecospaces are lent.</summary>

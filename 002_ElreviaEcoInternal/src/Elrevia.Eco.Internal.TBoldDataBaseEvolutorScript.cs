@@ -374,12 +374,12 @@ public class TBoldDataBaseEvolutorScript
       }
     }
     public void UpdateDatabase(IDatabase DataBase, SqlDatabaseConfig SQLDataBaseConfig) {
-      fDataBase = DataBase;
-      fSQLDataBaseConfig = SQLDataBaseConfig;
-      // The database is stored before the connection check, so a failed check leaves it set.
+      // The connection is checked before the database is stored, so a failed check leaves none set.
       if (!DataBase.Connected) {
         throw new ArgumentException(InterfacesStringRes.sConnectionNotOpen);
       };
+      fDataBase = DataBase;
+      fSQLDataBaseConfig = SQLDataBaseConfig;
       try {
         Execute();
       }

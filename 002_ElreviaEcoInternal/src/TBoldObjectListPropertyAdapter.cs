@@ -43,7 +43,7 @@ namespace Elrevia.Eco.Internal
 			{
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldObjectListPropertyAdapter).TypeHandle);
 			}
-			public virtual object CreateInstance(global::Elrevia.Eco.Cache.Locator Locator, global::Elrevia.Eco.UmlRt.IStructuralFeature RtInfo)
+			public override object CreateInstance(global::Elrevia.Eco.Cache.Locator Locator, global::Elrevia.Eco.UmlRt.IStructuralFeature RtInfo)
 			{
 				object a = new TBoldObjectListPropertyAdapter(Locator, RtInfo);
 				return a;

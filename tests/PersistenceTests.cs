@@ -300,6 +300,25 @@ namespace JaldeNo.Tests
             }
         }
 
+        /// <summary>A fetch with no member list (null) fetches the whole object.</summary>
+        [Fact]
+        public void FetchWithANullMemberListFetchesTheWholeObject()
+        {
+            using (PersistenceDatabase db = new PersistenceDatabase())
+            {
+                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
+                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
+                Datablock block = new Datablock();
+                ObjectContents customer = New(block, "Customer");
+                customer.SetMember(Member("Customer", "CustomerNumber"), "C1");
+                ObjectIdList ids = new ObjectIdList();
+                ids.Add(Save(mapper, block).TranslateToNewId(customer.ObjectId));
+                Datablock fetched;
+                mapper.Fetch(ids, out fetched, null);
+                Assert.Equal("C1", fetched.GetObjectContents(ids[0]).GetMember(Member("Customer", "CustomerNumber")));
+            }
+        }
+
         [Fact]
         public void SaveThatBreaksADatabaseRuleIsRolledBackWhole()
         {

@@ -36,7 +36,7 @@ namespace Elrevia.Eco.Internal
     public void Fetch(IDatabaseCollection databases, ObjectIdList ObjectIdList, out Datablock ValueSpace, params int[] MemberIdList)
     {
       // Copied so the caller's array is not modified by the mapper.
-      MemberIdList = (int[]) MemberIdList.Clone();
+      MemberIdList = (int[]) MemberIdList?.Clone();
       IdTranslationList TranslationList = new IdTranslationList();
       ValueSpace = new Datablock();
       ArrayList TimeStampUpdatedDBs = GetCleanDatabases(databases);

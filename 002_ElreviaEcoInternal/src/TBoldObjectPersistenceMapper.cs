@@ -1363,8 +1363,7 @@ namespace Elrevia.Eco.Internal
         internal void PMMultiPurposeRetrieveExactIdList(IDatabaseCollection Databases, ObjectIdCollection ObjectsToFetch, Datablock Precondition, int[] MemberIdList, int FetchMode, IdTranslationList TranslationList, Datablock FailureList, int TimeStamp)
         {
             IField[] KeyFields = null;
-            // Clone throws when MemberIdList is null, although later code checks it for null.
-            MemberIdList = (int[])MemberIdList.Clone();
+            MemberIdList = (int[])MemberIdList?.Clone();
             if (!ObjectsToFetch.IsEmpty)
             {
                 int MemberIdCount = (MemberIdList != null) ? MemberIdList.Length : 0;
@@ -1513,7 +1512,7 @@ namespace Elrevia.Eco.Internal
 
         internal void PMMultiPurposeRetrievePolymorphIdList(IDatabaseCollection Databases, ObjectIdCollection ObjectsToFetch, Datablock Precondition, int[] MemberIdList, int FetchMode, IdTranslationList TranslationList, Datablock FailureList, int TimeStamp)
         {
-            MemberIdList = (int[])MemberIdList.Clone();
+            MemberIdList = (int[])MemberIdList?.Clone();
             ObjectIdCollection IdListForSameClass, WorkList;
             while (!ObjectsToFetch.IsEmpty)
             {
@@ -1656,7 +1655,7 @@ namespace Elrevia.Eco.Internal
             a.CustomFetchMemberList = CustomFetchMemberList;
             a.DefaultFetchMemberList = DefaultFetchMemberList;
             // Cloning keeps the caller's array from being changed through the context.
-            MemberIdList = (int[])MemberIdList.Clone();
+            MemberIdList = (int[])MemberIdList?.Clone();
             a.MemberIdList = MemberIdList;
             int Index;
             if (((a.MemberIdList != null) ? a.MemberIdList.Length : 0) > 0)
@@ -1879,7 +1878,7 @@ namespace Elrevia.Eco.Internal
 
         public virtual void PMFetchPolymorphIdList(IDatabaseCollection Databases, ObjectIdCollection IdList, Datablock ValueSpace, int[] MemberIdList, int FetchMode, IdTranslationList TranslationList)
         {
-            MemberIdList = (int[])MemberIdList.Clone();
+            MemberIdList = (int[])MemberIdList?.Clone();
             TBoldObjectPersistenceMapper ObjMapper;
             ObjectId Id;
             ObjectIdCollection IdListForSameClass, WorkList;
@@ -1919,7 +1918,7 @@ namespace Elrevia.Eco.Internal
 
         public void PMFetchExactIDList(IDatabaseCollection Databases, ObjectIdCollection IdList, Datablock ValueSpace, int[] MemberIdList, int FetchMode, IdTranslationList TranslationList)
         {
-            MemberIdList = (int[])MemberIdList.Clone();
+            MemberIdList = (int[])MemberIdList?.Clone();
             if (!(IdList.Count == 0))
             {
                 ObjectIdCollection IdListBlock, WorkList;

@@ -166,7 +166,7 @@ namespace Elrevia.Eco.Internal
 		{
 			// The params array is cloned so that the caller's array is never changed by this
 			// method.
-			MemberIdList = (System.Int32[])MemberIdList.Clone();
+			MemberIdList = (System.Int32[])MemberIdList?.Clone();
 			#region Local Declarations
 			LocatorHolder Holder = new LocatorHolder();
 			System.Int32 i;
@@ -1042,7 +1042,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		public void Fetch(Elrevia.Eco.Cache.Locator[] locators, params System.Int32[] members)
 		{
-			members = (System.Int32[])members.Clone();
+			members = (System.Int32[])members?.Clone();
 			locators = (Elrevia.Eco.Cache.Locator[])locators.Clone();
 			#region Local Declarations
 			Elrevia.Eco.DataRepresentation.ObjectIdList ObjectIdList;

@@ -1104,7 +1104,7 @@ namespace Elrevia.Eco.Internal {
 			public void PMFetch (IDatabaseCollection Databases, ObjectIdList IdList, Datablock ValueSpace, int[] MemberIdList, IdTranslationList TranslationList) {
 				ObjectIdCollection ProcessNow;
 				ArrayList IDatabases;
-				MemberIdList = (int[])((ICloneable)MemberIdList).Clone();
+				MemberIdList = (int[])((ICloneable)MemberIdList)?.Clone();
 				ProcessNow = new ObjectIdCollection(IdList);
 				IDatabases = new ArrayList();
 				foreach (IDatabase db in Databases as IEnumerable) {

@@ -144,5 +144,15 @@ namespace JaldeNo.Tests
                 Assert.Equal("Docket", ((System.ComponentModel.ITypedList)found).GetItemProperties(null)["SettingValue"].GetValue(found[0]));
             }
         }
+
+        [Fact]
+        public void MethodPanelsHostIsAsWideAsItsWidestMethodPanel()
+        {
+            using var host = new Panel();
+            var hire = (Elrevia.Eco.UmlRt.IClass)ModelEcoSpace.TypeSystemService.TypeSystem.GetClassifierByName("Hire");
+            Elrevia.Eco.Windows.Forms.MethodCallBuilder.BuildControls(host, space, rhRoot, hire, new Elrevia.Eco.AutoContainers.AutoContainerArgs(
+                space, false, Elrevia.Eco.AutoContainers.AutoContainerMemberVisibility.AllMembers, Elrevia.Eco.AutoContainers.ContainerReusage.NeverReuse, false));
+            Assert.Equal(host.Controls.Cast<Control>().Max(c => c.Width), host.Width);
+        }
     }
 }

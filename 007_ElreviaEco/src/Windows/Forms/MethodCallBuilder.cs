@@ -78,11 +78,11 @@ namespace Elrevia.Eco.Windows.Forms
                         {
                             methodPanel.Anchor = AnchorStyles.Left | AnchorStyles.Top;
                         }
-                        maxWidth = Math.Max(methodPanel.Width, maxWidth);
                         // Bottom is read after the height is final, so the next panel starts
                         // directly below this one.
                         nextTop = methodPanel.Bottom;
                         BuildControlsForMethod(methodPanel, ecoSpace, handle, umlMethod);
+                        maxWidth = Math.Max(methodPanel.Width, maxWidth);
 
                         hostControl.Controls.Add(methodPanel);
                     }

@@ -127,25 +127,25 @@ namespace BriviNix.ElementsEx {
 			[DllImport("kernel32")]
 			public static extern int GetCurrentThreadId ();
 			[DllImport("user32",CharSet=CharSet.Auto,CallingConvention=CallingConvention.StdCall)]
-			public static extern int SetWindowsHookEx(int idHook, HookProcDelegate lpfn, int hmod, int dwThreadId);
+			public static extern IntPtr SetWindowsHookEx(int idHook, HookProcDelegate lpfn, IntPtr hmod, int dwThreadId);
 
 			[DllImport("user32",CharSet=CharSet.Auto,CallingConvention=CallingConvention.StdCall)]
-			public static extern bool UnhookWindowsHookEx(int hhk);
+			public static extern bool UnhookWindowsHookEx(IntPtr hhk);
             
 			[DllImport("user32",CallingConvention=CallingConvention.StdCall)]
-			public static extern int CallNextHookEx(int hhk, int nCode, int wParam, int lParam);
+			public static extern int CallNextHookEx(IntPtr hhk, int nCode, IntPtr wParam, IntPtr lParam);
 
 			[DllImport("user32",CallingConvention=CallingConvention.StdCall)]
-			public static extern int GetSystemMenu(int hWnd, bool bRevert);
+			public static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
     
 			[DllImport("user32.dll")]
-			protected static extern bool AppendMenu(int hMenu, int wFlags, int wIDNewItem, string lpNewItem);
+			protected static extern bool AppendMenu(IntPtr hMenu, int wFlags, int wIDNewItem, string lpNewItem);
 			[DllImport("user32.dll")]
-			protected static extern bool ModifyMenu(int hMenu, int uPosition, int UFlags, int uIDNewItem, string lpNewItem);
+			protected static extern bool ModifyMenu(IntPtr hMenu, int uPosition, int UFlags, int uIDNewItem, string lpNewItem);
 			[DllImport("user32.dll")]
-			protected static extern bool DeleteMenu(int hMenu, int uPosition, int uFlags);			
+			protected static extern bool DeleteMenu(IntPtr hMenu, int uPosition, int uFlags);			
     
-			public delegate int HookProcDelegate(int nCode, int wParam, int lParam);
+			public delegate int HookProcDelegate(int nCode, IntPtr wParam, IntPtr lParam);
     
 			public enum WindowsMessage {
 				WM_SIZE =						0x0005,		
@@ -186,12 +186,12 @@ namespace BriviNix.ElementsEx {
 				/// </summary>
 				private int _X;
 				private int _Y;
-				private int _Hwnd;
+				private IntPtr _Hwnd;
 				private short _HitTestCode;
 				private IntPtr _ExtraInfo;
 				public int X {get{return _X;} set{_X = value;}}
 				public int Y {get{return _Y;} set{_Y = value;}}
-				public int Hwnd {get{return _Hwnd;} set{_Hwnd = value;}}
+				public IntPtr Hwnd {get{return _Hwnd;} set{_Hwnd = value;}}
 				public MousePositionCode HitTestCode  {get{return (MousePositionCode)_HitTestCode;} set{_HitTestCode = (short) value;}}
 				public IntPtr ExtraInfo {get{return _ExtraInfo;}}
 			};
@@ -218,7 +218,7 @@ namespace BriviNix.ElementsEx {
 			private EventHandler formClosedHandler = null;
 			private EventHandler formResizeHandler = null;
 			private bool inRollUp = false;
-			int mouseHookID = 0;
+			IntPtr mouseHookID = IntPtr.Zero;
 			HookProcDelegate hookMouseProcHandler = null;
 			bool hooked = false;
 			FormWindowState formState = FormWindowState.Normal;
@@ -260,7 +260,7 @@ namespace BriviNix.ElementsEx {
 				hookMouseProcHandler = new HookProcDelegate(InterceptMouseProc);
 				// Hook type 7 with hmod 0 and the current thread id installs a thread-local mouse
 				// hook, so only windows on this UI thread are seen.
-				mouseHookID = SetWindowsHookEx(7, hookMouseProcHandler, 0, GetCurrentThreadId());
+				mouseHookID = SetWindowsHookEx(7, hookMouseProcHandler, IntPtr.Zero, GetCurrentThreadId());
 				hooked = true;
 			}
 
@@ -269,7 +269,7 @@ namespace BriviNix.ElementsEx {
 				if(hookMouseProcHandler != null) UnhookWindowsHookEx(mouseHookID);
 				hooked = false;
 			}
-			public int InterceptMouseProc(int nCode, int wParam, int lParam) {
+			public int InterceptMouseProc(int nCode, IntPtr wParam, IntPtr lParam) {
 				if(ConnectedForm == null) {
                     return CallNextHookEx(mouseHookID, nCode, wParam, lParam);
 				}
@@ -278,21 +278,21 @@ namespace BriviNix.ElementsEx {
 				}
 				// A zero lParam has no structure to read, so it is passed through before
 				// marshaling.
-				if(lParam == 0) {
+				if(lParam == IntPtr.Zero) {
                     return CallNextHookEx(mouseHookID, nCode, wParam, lParam);
 				}
                 if(!ConnectedForm.IsHandleCreated) return CallNextHookEx(mouseHookID, nCode, wParam, lParam);
-				IntPtr intptr = new IntPtr(lParam);
+				IntPtr intptr = lParam;
 				MouseHookStruct hookStr = (MouseHookStruct) Marshal.PtrToStructure(intptr, typeof(MouseHookStruct));
 				// The hook sees every window on the thread, so only events for the connected
 				// form's handle are acted on.
-				if(ConnectedForm.Handle.ToInt32() != hookStr.Hwnd) {
+				if(ConnectedForm.Handle != hookStr.Hwnd) {
                     return CallNextHookEx(mouseHookID, nCode, wParam, lParam);
 				}
                     
                 // Only a double-click on the caption toggles. Other areas keep their normal
                 // behaviour, including maximize on double-click elsewhere.
-                if(wParam == (int) WindowsMessage.WM_NCLBUTTONDBLCLK && hookStr.HitTestCode == MouseHookStruct.MousePositionCode.HTCAPTION) {
+                if(wParam.ToInt32() == (int) WindowsMessage.WM_NCLBUTTONDBLCLK && hookStr.HitTestCode == MouseHookStruct.MousePositionCode.HTCAPTION) {
 					hookStr.HitTestCode = MouseHookStruct.MousePositionCode.HTNOWHERE;
 					if(RolledUp) RollDown();
 					else RollUp();
@@ -307,7 +307,7 @@ namespace BriviNix.ElementsEx {
 
 			protected void RegisterSystemMenu() {
 				if(ConnectedForm == null) return;
-				int hMenu = GetSystemMenu(ConnectedForm.Handle.ToInt32(), false);
+				IntPtr hMenu = GetSystemMenu(ConnectedForm.Handle, false);
 				// Separator and item are appended once per registration. Deregister deletes both
 				// by command id, so registering twice without deregistering would leave
 				// duplicates.
@@ -320,14 +320,14 @@ namespace BriviNix.ElementsEx {
 			protected void DeregisterSystemMenu() {
 				if(ConnectedForm == null) return;
 				Application.RemoveMessageFilter(this);
-				int hMenu = GetSystemMenu(ConnectedForm.Handle.ToInt32(), false);
+				IntPtr hMenu = GetSystemMenu(ConnectedForm.Handle, false);
 				DeleteMenu(hMenu, IDM_ROLLUP, MF_BYCOMMAND);
 				DeleteMenu(hMenu, IDM_ROLLUPSEP, MF_BYCOMMAND);
 			}
 
 			protected void ChangeSystemMenuItemText(string newText) {
 				if(ConnectedForm == null) return;
-				int hMenu = GetSystemMenu(ConnectedForm.Handle.ToInt32(), false);
+				IntPtr hMenu = GetSystemMenu(ConnectedForm.Handle, false);
 				ModifyMenu(hMenu, IDM_ROLLUP, Enabled ? FormRollup.RollupData.MF_enabled : FormRollup.RollupData.MF_GRAYED, IDM_ROLLUP, newText);
 			}
 

@@ -98,6 +98,19 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void ImportCustomersSavesNothingOfARowThatThrows()
+        {
+            string csv = File("import18.csv",
+                "\"D1\",\"Kim\",\"Dale\",\"\",\"\",\"Perisher\",\"NSW\",\"2624\",\"\",\"\",\"\",\"\",\"\",\"\",\"171\",\"60\",\"2\",\"30\"",
+                "\"D2\",\"Lee\",\"Dale\",\"\",\"\",\"Perisher\",\"NSW\",\"2624\",\"\",\"\",\"\",\"\",\"\",\"\",\"172\",\"heavy\",\"2\",\"30\"",
+                "\"D3\",\"Lee\",\"Dale\",\"\",\"\",\"Perisher\",\"NSW\",\"2624\",\"\",\"\",\"\",\"\",\"\",\"\",\"173\",\"60\",\"2\",\"30\"");
+            Assert.Equal(1, Process(new TImportCustomers(Space()), csv));
+            Assert.Equal(0, Space().Count("Customer.allInstances->select(CustomerNumber = 'D2')"));
+            Assert.Equal(0, Space().Count("Skier.allInstances->select(Height = 172)"));
+            Assert.Equal(1, Space().Count("Customer.allInstances->select(CustomerNumber = 'D3')")); // not a repeat of the refused D2
+        }
+
+        [Fact]
         public void ImportIntoGroupMakesAHireWhoseMembersAreTheFilesCustomers()
         {
             var space = Space();
@@ -105,8 +118,9 @@ namespace JaldeNo.Tests
             new Staff(space) { StaffCode = "IG", FirstName = "Ida", LastName = "Gale" };
             space.UpdateDatabase();
             string csv = File("group.csv",
-                "\"G1\",\"Cat\",\"Dune\",\"\",\"\",\"Thredbo\",\"NSW\",\"2625\",\"\",\"\",\"\",\"\",\"\",\"\"",
-                "\"G2\",\"Dan\",\"Dune\",\"\",\"\",\"Thredbo\",\"NSW\",\"2625\",\"\",\"\",\"\",\"\",\"\",\"\"");
+                "\"G1\",\"Cat\",\"Dune\",\"\",\"\",\"Thredbo\",\"NSW\",\"2625\",\"\",\"\",\"\",\"\",\"\",\"\",\"170\",\"70\",\"2\",\"30\"",
+                "\"G2\",\"Dan\",\"Dune\",\"\",\"\",\"Thredbo\",\"NSW\",\"2625\",\"\",\"\",\"\",\"\",\"\",\"\",\"170\",\"70\",\"2\",\"30\"",
+                "\"G3\",\"Eve\",\"Dune\",\"\",\"\",\"Thredbo\",\"NSW\",\"2625\",\"\",\"\",\"\",\"\",\"\",\"\",\"170\",\"heavy\",\"2\",\"30\""); // refused: no member
             var form = new TImportCustomers(space) { LoadIntoGroup = true };
             Assert.Equal(1, Process(form, csv, hire =>
             {
@@ -141,6 +155,22 @@ namespace JaldeNo.Tests
             var fay = (Customer)Space().OclService.Evaluate("Customer.allInstances->select(CustomerNumber = 'M3')->first").AsObject;
             Assert.Equal("Harrietville", fay.Suburb);
             Assert.Equal("3741", fay.Postcode);
+        }
+
+        [Fact]
+        public void ImportMYOBCustomersSavesNothingOfARowThatThrows()
+        {
+            string Row(string number, string first)
+            {
+                var c = Enumerable.Repeat("", 32).ToArray();
+                c[0] = number; c[2] = first; c[3] = "Gray"; c[12] = "Omeo";
+                return string.Join("\t", c);
+            }
+            var space = Space();
+            string next = (Convert.ToInt32(frmMain.Utility.GetNewCustomerNumber()) + 1).ToString();
+            string file = File("myob2.txt", Row("Card ID", "First Name"), Row(next, "Hal"), Row("", "Ian")); // Ian gets the number Hal has
+            Assert.Equal(1, Process(new TImportMYOBCustomers(space), file));
+            Assert.Equal(0, Space().Count("Customer.allInstances->select(FirstName = 'Ian')"));
         }
 
         /// <summary>An earlier hire of one customer with a member holding a pair of skis.</summary>

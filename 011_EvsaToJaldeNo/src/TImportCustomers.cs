@@ -266,6 +266,8 @@ namespace EvsaTo.JaldeNo
 						{
 							int SkierType = Convert.ToInt32(fields[16]);
 							SnowClassesUnit.Skier skier = new SnowClassesUnit.Skier(EcoSpace);
+							customer.DefaultSkierSettings = skier;
+							if (FLoadIntoGroup) member.MemberSkier = skier;
 							skier.Height = Convert.ToInt32(fields[14]);
 							skier.Weight = Convert.ToInt32(fields[15]);
 							skier.Age = Convert.ToInt32(fields[17]);
@@ -276,20 +278,24 @@ namespace EvsaTo.JaldeNo
 							else if (SkierType == 3) skier.SkierType = "Type III";
 							else if (SkierType == 4) skier.SkierType = "(Type III+)";
 							else if (SkierType == 0) skier.SkierType = "(Type -I)";
-							customer.DefaultSkierSettings = skier;
-							if (FLoadIntoGroup) member.MemberSkier = skier;
 						}
 						if (fieldCount >= 20 && FLoadIntoGroup)
 						{
 							SnowClassesUnit.Boarder boarder = new SnowClassesUnit.Boarder(EcoSpace);
+							member.MemberBoarder = boarder;
 							if (fields[19].ToUpper() == "N") boarder.Stance = "Natural";
 							if (fields[19].ToUpper() == "G") boarder.Stance = "Goofy";
 							if (fieldCount >= 21) boarder.BindingAngle = fields[20];
 							if (fieldCount >= 22) boarder.BootSize = Convert.ToInt32(fields[21]);
-							member.MemberBoarder = boarder;
 						}
 						EcoSpace.UpdateDatabase();
 					} catch (Exception exc)	{
+						// Delete what the record made (a member's skier and boarder go with it), so no part of it is saved,
+						// and drop the saved values, so a next row is not taken as a repeat of the deleted customer.
+						if (customer.DefaultSkierSettings != null) ((SnowClassesUnit.Skier)customer.DefaultSkierSettings).AsIObject().Delete();
+						while (customer.GroupMember.Count > 0) customer.GroupMember[0].AsIObject().Delete();
+						customer.AsIObject().Delete();
+						headerRow = null;
 						errorList.Add(string.Concat("Record ", RecordCount.ToString(), " : Threw an Exception. ", reader.GetCurrentLine()));
 						ExceptionCount++;
 					}

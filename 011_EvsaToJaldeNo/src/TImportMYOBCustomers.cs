@@ -399,6 +399,8 @@ Of which only fields 1,3,4,10,11,13,14,15,17,19 & 20 are imported.
 							}
 							catch ( Exception error )
 							{
+								// Delete the customer the row made, so it is not saved.
+								lCustomer.AsIObject().Delete();
 								errorList.Add( "Record " + recordCount.ToString() + " : Threw an Exception. " + csv.GetCurrentLine() );
 								Exceptions++;
 							}

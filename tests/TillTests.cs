@@ -135,6 +135,18 @@ namespace JaldeNo.Tests
         }
 
         [Fact]
+        public void XKeyMadeWithOnlyTheEcoSpacePrintsItsTotals()
+        {
+            var space = Hire("Grey", DateTime.Today, out Hire hire);
+            new FinanceClassesUnit.Payment(space) { PaymentHire = hire, PaymentTender = new Tender(space) { TenderName = "Cash" }, Amount = 10, Register = 1, PaymentDate = DateTime.Now };
+            space.UpdateDatabase();
+            var xKey = new TXkeyReport(space);
+            Assert.True(xKey.PrepareData());
+            Assert.Contains("XRLabel11: $", ReportTests.Preview(xKey)); // total takings
+            xKey.CloseData();
+        }
+
+        [Fact]
         public void ZKeyClosesTheDayWithTotalsOfThePaymentsAndIsReprinted()
         {
             var space = Hire("Black", DateTime.Today, out Hire hire);

@@ -385,11 +385,14 @@ namespace EvsaTo.JaldeNo
         }
 
         /// <summary>
-        /// This overload builds the bands, columns and handles only.
+        /// This overload builds the bands, columns and handles and sets the report source on the
+        /// space; the report type is left at its default, an X-key.
         /// </summary>
         public TXkeyReport(IHireEcoSpace aEcoSpace) : base(aEcoSpace)
 		{
 			InitializeComponent();
+            rhReportSource.EcoSpaceType = EcoSpace.GetType();
+            rhReportSource.EcoSpace = EcoSpace as EcoSpace;
 		}
 
         /// <summary>

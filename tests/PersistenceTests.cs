@@ -282,6 +282,11 @@ namespace JaldeNo.Tests
                 Assert.Equal("C1", fetched.GetMember(Member("Customer", "CustomerNumber")));
                 ObjectContents fetchedNumber = FetchAll(fresh, "AdditionalNumber", out count);
                 Assert.Equal(customerId, ((SingleAssociationEnd)fetchedNumber.GetMember(Member("AdditionalNumber", "ParentCustomer"))).Id);
+                ObjectIdList customerIds = new ObjectIdList();
+                customerIds.Add(customerId);
+                Datablock whole;
+                fresh.Fetch(customerIds, out whole, null); // no member list: the whole object
+                Assert.Equal("C1", whole.GetObjectContents(customerId).GetMember(Member("Customer", "CustomerNumber")));
 
                 Datablock change = new Datablock();
                 ObjectContents changed = change.GetEnsuredObjectContents(customerId);
@@ -297,25 +302,6 @@ namespace JaldeNo.Tests
                 FetchAll(fresh, "AdditionalNumber", out count);
                 Assert.Equal(0, count);
                 Assert.Equal(1L, Convert.ToInt64(db.Server.Scalar("SELECT COUNT(*) FROM Customer")));
-            }
-        }
-
-        /// <summary>A fetch with no member list (null) fetches the whole object.</summary>
-        [Fact]
-        public void FetchWithANullMemberListFetchesTheWholeObject()
-        {
-            using (PersistenceDatabase db = new PersistenceDatabase())
-            {
-                db.Mapper.CreateDataBaseSchema(PersistenceModel.Instance);
-                IPersistenceMapper mapper = db.Mapper.GetPersistenceMapper(PersistenceModel.Instance);
-                Datablock block = new Datablock();
-                ObjectContents customer = New(block, "Customer");
-                customer.SetMember(Member("Customer", "CustomerNumber"), "C1");
-                ObjectIdList ids = new ObjectIdList();
-                ids.Add(Save(mapper, block).TranslateToNewId(customer.ObjectId));
-                Datablock fetched;
-                mapper.Fetch(ids, out fetched, null);
-                Assert.Equal("C1", fetched.GetObjectContents(ids[0]).GetMember(Member("Customer", "CustomerNumber")));
             }
         }
 
